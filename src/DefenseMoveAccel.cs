@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class DefenseMoveAccel : DefenseMove
+{
+    float Speed = 0f;
+    float AccelTime = 0f;
+
+    public void Setup(float Speed, float StartTime, float EndTime, Vector3 startPos, Vector3 endPos ,float AccelTime)
+    {
+        this.Speed = Speed;
+        this.AccelTime = AccelTime;
+        base.Setup(StartTime,EndTime,startPos,endPos);
+    }
+
+    public override void Move(float step)
+    {
+        Vector3 pos = this.StartPos;
+        float a = 0;
+        float s = 0;
+        float v = Speed;
+        float At = AccelTime;
+        // StartTime is overwritten with the current time, so t counts from when Move runs, not
+        // from the scheduled start.
+        StartTime = Time.time;
+        while (Time.time < EndTime)
+        {
+            float t = Time.time - StartTime;
+            if (t < At)
+            {
+                // The cosine falls from 1 at t=0 to 0 at t=At, so the extra acceleration fades out
+                // over AccelTime. At t=At/2 it is about 35.4*Speed.
+                a = 50 * Speed * Mathf.Cos(90 * Mathf.PI / 180 * t / At);
+                v = Speed + a * t;
+                s += v * Time.deltaTime;
+            }
+            else
+            {
+                s += Speed * Time.deltaTime;
+            }
+            // s is used as the Lerp fraction, and Lerp clamps it, so pos stays at EndPos once s
+            // reaches 1.
+            pos = Vector3.Lerp(StartPos, EndPos, s);
+            SetPos(pos);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using SaveData.EventWorldInfo;
+using static EventMode.Championship.ChampionshipModels;
+
+namespace EventMode.Championship
+{
+    /// <summary>
+    /// Scheduler contract: build the schedule, then advance one round per NextRound call.
+    /// </summary>
+    public interface IScheduler
+    {
+        void MakeSchedule();
+
+        void NextRound();
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Pairs a team TID with a card TID.
+/// </summary>
+public class LeagueFarmPlayerData
+{
+	public int teamTID;
+
+	public int cardTID;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Match
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class Ground
+    {
+
+    }
+}

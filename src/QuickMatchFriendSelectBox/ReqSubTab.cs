@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+using MyClub;
+
+using Xml;
+using static MyClub.PacketStruct.PSGuildData;
+
+// Quick Match 에서 친구와 선수 구성 or 대전
+namespace QuickMatchFriendSelectBox
+{
+    /// <summary>
+    /// Tabs for friend requests received and sent in quick match.
+    /// </summary>
+    public enum ReqSubTab
+    { 
+        Recv,//받은 요청
+        Send,//보낸 요청
+    }
+}
