@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
 using Unit;
-using GameDefine;
 
 /// <summary>
 ///  < 리그전-커스텀 > 입장하기 팝업 UI

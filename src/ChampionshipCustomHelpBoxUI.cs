@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using Manage;
 using Unit;
 using Lorrotix.UI;
-using GameDefine;
 
 /// <summary>
 /// < 리그전 > 도움말 팝업

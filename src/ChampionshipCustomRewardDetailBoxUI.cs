@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using Unit;
 using Lorrotix.UI;
-using Protocol;
 using Manage;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Lorrotix.UI;
-using Table;
 
 public class ChampionshipCustomRoomInfoUI : UIBase
 {

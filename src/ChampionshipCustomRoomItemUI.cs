@@ -1,4 +1,4 @@
-using Championship; using Manage; using System; using System.Collections; using System.Collections.Generic; using System.IO; using System.Text; using TitleMessage; using TMPro; using UnityEngine; using UnityEngine.UI;
+using Championship; using Manage; using System; using System.Collections; using System.Collections.Generic; using System.IO; using System.Text; using TMPro; using UnityEngine; using UnityEngine.UI;
 using UnityEngine.UI;
 using UnityEngine;
 

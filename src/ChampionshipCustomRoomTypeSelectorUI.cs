@@ -1,5 +1,6 @@
 using Championship;
 using Manage;
+using Utility = Manage.Utility;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -4,9 +4,6 @@ using Lorrotix;
 using Lorrotix.UI;
 
 using Unit;
-using Roster;
-using Formation;
-using Manage.Local;
 
 using UnityEngine;
 using UnityEngine.UI;
@@ -63,7 +60,7 @@ public class ChampionshipLineupBoxUI : UIManager
 		public Championship.RoomInfo		roomInfo;
 		public LineupUI.OnChangePlayer		onSwapPlayer;
 		public LineupUI.OnChangePlayer		onSwapPosition;
-		public Action<int, Roster.Roster>	onReloadComplete;
+		public Action<int, Roster>	onReloadComplete;
 
 		public SetInfo()
 		{
@@ -343,7 +340,7 @@ public class ChampionshipLineupBoxUI : UIManager
 	}
 
     //----------------------------------------------------------------------
-    private void	OnSwapPlayer(Roster.Roster roster, int srcUID, RosterType srcRoster, int dstUID, RosterType dstRoster)
+    private void	OnSwapPlayer(Roster roster, int srcUID, RosterType srcRoster, int dstUID, RosterType dstRoster)
     {
 		// Forwards only when a callback is set; otherwise the swap is dropped here.
 		if(null == mSetInfo || null == mSetInfo.onSwapPlayer) return;
@@ -351,7 +348,7 @@ public class ChampionshipLineupBoxUI : UIManager
 		mSetInfo.onSwapPlayer(roster, srcUID, srcRoster, dstUID, dstRoster);
     }
 
-	private void	OnSwapPosition(Roster.Roster roster, int srcUID, RosterType srcRoster, int dstUID, RosterType dstRoster)
+	private void	OnSwapPosition(Roster roster, int srcUID, RosterType srcRoster, int dstUID, RosterType dstRoster)
     {
 		if(null == mSetInfo || null == mSetInfo.onSwapPosition) return;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using TeamTrain;
 using UnityEngine.UI;
 using Unit;
 using Lorrotix.UI;

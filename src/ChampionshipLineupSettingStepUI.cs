@@ -2,7 +2,6 @@ using System;
 using Unit;
 using Lorrotix.UI;
 using UnityEngine;
-using TeamTrain;
 using UnityEngine.UI;
 
 public class ChampionshipLineupSettingStepUI : UIBase

@@ -1,8 +1,5 @@
-using Roster;
 using Unit;
 using Match;
-using Info;
-using Formation;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -5,8 +5,6 @@ using Lorrotix;
 using Lorrotix.UI;
 
 using Unit;
-using Message;
-using Server;
 using Match;
 
 using UnityEngine;

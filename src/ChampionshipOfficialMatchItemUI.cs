@@ -10,8 +10,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
-using Challenge = Game.Info.Challenge;
 
 /// <summary>
 /// Match row item. Its Apply leaves every field untouched, so the row keeps whatever state its

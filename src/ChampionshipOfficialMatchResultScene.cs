@@ -11,10 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
 using Champ = Championship;
-using Challenge = Game.Info.Challenge;
-using Match = Manage.Match;
 
 /// <summary>
 /// Result page shown after an official championship match. It tells the server the match has

@@ -11,10 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
-using Match = Manage.Match;
 
-using Protocol = Net.Protocol;
 
 /// <summary>
 /// Result dim that holds one MatchResultUI instance. It shows the result and, during the tournament
@@ -29,7 +26,7 @@ public class ChampionshipOfficialMatchResultSceneUI : UIBase
 	public Action		onClickOk;
 
 	private bool		isVaild				{ get { return (null != uiMatchResult) ? true : false;	} }
-	private Championship.Manager.ChampionshipManager		champMgr						{ get { return Singleton<Championship.Manager.ChampionshipManager>.Inst;	} }
+	private ChampionshipManager		champMgr						{ get { return Singleton<ChampionshipManager>.Inst;	} }
 
 	public override void Init()
 	{

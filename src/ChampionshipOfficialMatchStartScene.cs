@@ -11,10 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
 using Champ = Championship;
-using Challenge = Game.Info.Challenge;
-using Match = Manage.Match;
 
 /// <summary>
 /// Pre-match page that compares the two teams and loads the game when the player starts the match.

@@ -11,9 +11,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
 
-using Match = Manage.Match;
 
 /// <summary>
 /// Start dim. It fills the team comparison (emblem and top/bottom lineup overall totals for each
@@ -24,7 +22,7 @@ public class ChampionshipOfficialMatchStartSceneUI : UIBase
 	private MatchStartUI		matchStartUI;
 
 	// private			var
-	private				Championship.Manager.ChampionshipManager	champMgr	{ get { return Singleton<Championship.Manager.ChampionshipManager>.Inst;	} }
+	private				ChampionshipManager	champMgr	{ get { return Singleton<ChampionshipManager>.Inst;	} }
 	private				Match.DataManager							matchMgr	{ get{ return champMgr.matchMgr; } }
 
 	// public			func

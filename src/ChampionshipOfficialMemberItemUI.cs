@@ -10,8 +10,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
-using Challenge = Game.Info.Challenge;
 
 public class ChampionshipOfficialMemberItemUI : ChampionshipCustomMemberBaseUI
 {

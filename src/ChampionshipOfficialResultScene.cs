@@ -11,8 +11,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
-using Challenge = Game.Info.Challenge;
 
 /// <summary>
 /// League result scene. It opens the help popup and the reward popup through callbacks set on its

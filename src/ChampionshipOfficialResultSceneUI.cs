@@ -12,11 +12,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Manage;
-using Manage.History;
-using Challenge = Game.Info.Challenge;
 
 using Net;
-using Protocol = Net.Protocol;
 
 /// <summary>
 /// Result dim. Its buttons only forward to actions the scene sets, and a null action is ignored.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Unit;
-using GameDataEnum;
 
 public class ChampionshipOfficialRewardInfoBoxUI : UIBase
 {

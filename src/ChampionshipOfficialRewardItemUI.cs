@@ -1,7 +1,6 @@
 using UnityEngine;
 using Lorrotix.UI;
 using Unit;
-using GameDataEnum;
 
 /// <summary>
 /// Apply takes no data and changes nothing. The reward box calls it once for each row it adds.

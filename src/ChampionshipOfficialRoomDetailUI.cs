@@ -41,7 +41,7 @@ public class ChampionshipOfficialRoomDetailUI : UIBase
     [SerializeField] private UILabel                        label_RewardName;
 
     private RoomInfo                                        roomInfo        { get; set; }
-    private User                                            userInfo        { get; set; }
+    private Championship.User                               userInfo        { get; set; }
     private RoundMatch                                      userMatch       { get; set; }
 
     private bool                                            isRebuild       { get; set; }
@@ -72,7 +72,7 @@ public class ChampionshipOfficialRoomDetailUI : UIBase
     /// <param name="roomInfo"></param>
     /// <param name="userInfo"></param>
     /// <param name="userMatch">유저 대진 정보</param>
-    public void Apply(RoomInfo roomInfo, User userInfo, RoundMatch userMatch)
+    public void Apply(RoomInfo roomInfo, Championship.User userInfo, RoundMatch userMatch)
     {
         // Fields are replaced before the null check, so a call with a null room or user clears the
         // old state but updates no UI and schedules no rebuild.

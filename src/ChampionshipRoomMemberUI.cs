@@ -2,7 +2,6 @@
 /// 챔피언십 방 회원 틀
 ///--------------------------------------------------------------------------
 using EventMode.Championship;
-using Global;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -112,7 +111,7 @@ public class ChampionshipRoomMemberUI : UIBase {
         int firstIdx = ( curPageNo - 1 ) * dataCount;
 
         for( int i = 0 ; i < dataCount ; ++i ) {
-            User userData = userList.Get( firstIdx + i );        // 챔피언십 유저
+            EventMode.Championship.User userData = userList.Get( firstIdx + i );        // 챔피언십 유저
             // When Get returns null for a slot, the item's Apply hides it. That is how a short
             // last page shows fewer rows.
             ui_UserItems[i].Apply( userData );

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Unit;
-using Lorrotix.Net;
-using WebCommon;
 
 public class ChampionshipRoomResultPageUI : UIBase
 {

@@ -2,7 +2,6 @@
 /// 챔피언십 방 선수 정보 틀
 ///--------------------------------------------------------------------------
 using EventMode.Championship;
-using Global;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,10 +17,10 @@ public class ChampionshipRoomUserItemUI : UIBase {
 
     public Action<int, int> onDetail { get; set; }
 
-    User user = null;
+    EventMode.Championship.User user = null;
 
     // 선수 정보 표시
-    public void Apply( User user ) {
+    public void Apply( EventMode.Championship.User user ) {
         // The user is stored even when null, so a click on an empty slot is ignored.
         this.user = user;
 

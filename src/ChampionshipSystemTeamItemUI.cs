@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.U2D;
 using Lorrotix.UI;
-using Lorrotix.Net;
-using WebCommon;
-using Manage.Event;
 
 /// <summary>
 /// One selectable team emblem in the team list. It reports the click back with its own team data.

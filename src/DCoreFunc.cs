@@ -1,4 +1,3 @@
-using DB;
 using Match;
 using UnityEngine;
 

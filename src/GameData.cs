@@ -1,4 +1,5 @@
 using Match;
+using UnityEngine;
 
 /** @summary
  * 게임의 데이터 저장하는 곳

@@ -1,5 +1,4 @@
 using Net;
-using NetData;
 using UnityEngine;
 using UnityEngine.UI;
 using LitJson;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Lorrotix.UI;
 using Manage;
-using GameDB;
 
 /// <summary>
 /// One slot in the growth mission track; each Apply redraws it from a single mission and its state.

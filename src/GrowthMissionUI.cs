@@ -1,7 +1,6 @@
 using UnityEngine;
 using Lorrotix.UI;
 using Manage;
-using GameDB;
 
 /// <summary>
 /// Growth mission page: a row of season tabs plus the mission track of the chosen season.

@@ -5,9 +5,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 
-using GameDefine;
 using Manage;
-using TableEnum;
 
 /// <summary>
 /// Inventory tab of team management; it owns one InvenLineupUI and forwards the player's actions to

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
-using GameDB;
 
 /// <summary>
 /// Shows either a fatigue bar or a remaining-stamina bar for a player, never both.

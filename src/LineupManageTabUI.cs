@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
-using SBBSys;
 
 /// <summary>
 /// Sub-tab row (graph, storage, inventory) built from toggles, with a colour highlight on the

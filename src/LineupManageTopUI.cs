@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
-using SBBSys;
 
 /// <summary>
 /// Batter/pitcher main tab header; the colour state for each tab is configured in the inspector.

@@ -6,7 +6,6 @@ using Lorrotix.Platform;
 using Lorrotix.Platform.GPConstants;
 
 using Match;
-using UI;
 
 /// <summary>
 /// Login scene: runs the patch and login state machine and can start a tutorial match over it.

@@ -1,12 +1,7 @@
 using System.Collections;
 using UnityEngine;
-using Timeline;
-using GameLogicAPI;
-using cc;
 using Manage;
-using Table;
 using Unit;
-using PostEffect;
 
 /// <summary>
 /// Main menu scene. It builds the menu UI and protocol handler, opens banners once, routes mode

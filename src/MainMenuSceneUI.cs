@@ -1,4 +1,3 @@
-using GameLogicAPI;
 using System;
 using UnityEngine;
 using Unit;

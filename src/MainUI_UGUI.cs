@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 /// Static entry point for the shared UI root. Initialize must succeed before most members are used,
 /// since several dereference UIManager.uiMainMgr without a null check.
 /// </summary>
-public static class MainUI_UGUI
+public static partial class MainUI
 {
     public static DepthManager depthMgr = null;
     public static EventSystem eventSystem = null;
@@ -81,7 +81,7 @@ public static class MainUI_UGUI
 
         // Slots are sized by UI.size before Init, so every UI value used as an index must be below
         // UI.size.
-        UIManager.uiMainMgr.NewBases((int)UI.size);
+        UIManager.uiMainMgr.NewBases((int)UI.Max);
         UIManager.uiMainMgr.Init();
 
         // The root survives scene loads, so it stays until Destroy removes it.
@@ -142,19 +142,19 @@ public static class MainUI_UGUI
         // 메세지 박스 UI
         MessageBoxUI.main = UIManager.uiMainMgr.AddByMake<MessageBoxUI>(
               1000 // depth layer
-            , (int)UI.MessageBoxUI
+            , (int)UI.MessageBox
             , new UIResc("Common", "BoxUI", "MessageBoxUI"));
 
         // 메세지 UI
         MessageUI.main = UIManager.uiMainMgr.AddByMake<MessageUI>(
               1000 // depth layer
-            , (int)UI.MessageUI_Scr
+            , (int)UI.Message
             , new UIResc("Common", "MessageUI"));
 
         // 대기 UI
         WaitingUI.main = UIManager.uiMainMgr.AddByMake<WaitingUI>(
               1000 // depth layer
-            , (int)UI.WaitingUI
+            , (int)UI.Waiting
             , new UIResc("Common", "WaitingUI"));
 
         /* 방해하면서까지 떠야할 놈들은 마지막에 만들어지고 max depth 가되어야 한다 */
@@ -162,7 +162,7 @@ public static class MainUI_UGUI
         // 오래누르기 UI
         LongTouchUI.instance = UIManager.uiMainMgr.AddByMake<LongTouchUI>(
               1100 // depth layer
-            , (int)UI.LongTouchUI
+            , (int)UI.LongTouch
             , new UIResc("Common", "LongTouchUI")
             , null, true);
 
@@ -174,7 +174,7 @@ public static class MainUI_UGUI
     }
 
     // 활성화된 UI 를 불러온다
-    public static T ActiveUI<T>(UI type, UIResc resc, int depth, bool _active = false, bool _static = false) where T : UIBase
+    public static T ActiveUI<T>(UI type, UIResc resc, int depth = (int)ShowType.Default, bool sceneActive = true, bool newUIRoot = false) where T : UIBase
     {
         if (null == UIManager.uiMainMgr)
         {
@@ -186,8 +186,8 @@ public static class MainUI_UGUI
         {
             // SetAsLastSibling makes uGUI draw this panel above its siblings under the same
             // parent.
-            ui.SetActive(_active);
-            ui.SetStatic(_static);
+            ui.SetActive(sceneActive);
+            ui.SetStatic(newUIRoot);
             ui.transform.SetAsLastSibling();
         }
         return ui;
@@ -250,7 +250,7 @@ public static class MainUI_UGUI
         }
 
         // UI 삭제
-        for (int i = 0; i < (int)UI.size; ++i)
+        for (int i = 0; i < (int)UI.Max; ++i)
         {
             UIBase ui = UIManager.uiMainMgr.At(i);
             if (null == ui)

@@ -1,4 +1,3 @@
-using Bit;
 
 public class MatchSelectInfo
 {

@@ -3,9 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 
-using GameDefine;
 using Manage;
-using TableEnum;
 
 public class MissionData
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Lorrotix.UI;
-using Lorrotix.Sound;
-using Protocols;
 
 public class MissionGuideUI : UIBase {
 	public static MissionGuideUI instance;

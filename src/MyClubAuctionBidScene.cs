@@ -1,6 +1,4 @@
 using System;
-using XD;
-using UserInfoFriend;
 using UnityEngine;
 using LitJson;
 using MyClub;

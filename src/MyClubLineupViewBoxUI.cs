@@ -10,23 +10,23 @@ public class MyClubLineupViewBoxUI : UIManager
 	private UserLineupViewMyClubEquipUI			myClubEquipUI							= null;
 	private UserLineupViewMyClubVersusUI		versusViewUI						= null;
 
-	private LineupUI.VersusViewSetInfo								setFileInfo				= null;
+	private Lineup.ViewSetInfo								setFileInfo				= null;
 
-	public static LineupUI.VersusViewSetInfo GetSetInfo()
+	public static Lineup.ViewSetInfo GetSetInfo()
 	{
 		MyClubLineupViewBoxUI									ui											= MainUI.GetUI<MyClubLineupViewBoxUI>(UI.MyClubLineupViewBoxUI);
 
 		if (null != ui)
 		{
-			LineupUI.VersusViewSetInfo				setInfo			= ui.setFileInfo;
+			Lineup.ViewSetInfo				setInfo			= ui.setFileInfo;
 
-			return setInfo == null ? new LineupUI.VersusViewSetInfo() : setInfo;
+			return setInfo == null ? new Lineup.ViewSetInfo() : setInfo;
 		}
 
-		return new LineupUI.VersusViewSetInfo();
+		return new Lineup.ViewSetInfo();
 	}
 
-	public static MyClubLineupViewBoxUI Open(LineupUI.VersusViewSetInfo setInfo)
+	public static MyClubLineupViewBoxUI Open(Lineup.ViewSetInfo setInfo)
 	{
 		if (setInfo == null)
 			return null;
@@ -88,7 +88,7 @@ public class MyClubLineupViewBoxUI : UIManager
 		return true;
 	}
 
-	public void Apply(LineupUI.VersusViewSetInfo viewInfo)
+	public void Apply(Lineup.ViewSetInfo viewInfo)
 	{
 		// This is stored before the null check, so passing null clears the kept info and
 		// GetSetInfo then hands back a fresh empty one.

@@ -1,6 +1,4 @@
 using Net;
-using Protocols;
-using Manage.Events;
 using UnityEngine;
 
 /**

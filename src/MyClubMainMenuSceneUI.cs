@@ -1,6 +1,4 @@
-using Manage.Events;
 using System.Collections.Generic;
-using Common;
 using System.Linq;
 using UnityEngine;
 

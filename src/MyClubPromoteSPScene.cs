@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Manage;
-using Manage.Localization;
 
 /// <summary>
 /// Sub-scene for spending skill points (SP) on the selected roster cards; it wires its UI's

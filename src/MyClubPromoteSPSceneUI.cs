@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Manage;
-using Manage.Localization;
 using Lorrotix.UI;
 
 /// <summary>

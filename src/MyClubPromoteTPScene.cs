@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Manage;
-using Manage.Localization;
 
 /// <summary>
 /// Sub-scene for spending training points (TP); same flow as the SP scene, but the confirmation

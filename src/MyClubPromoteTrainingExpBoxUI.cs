@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
 
-using Manage.Localization;
 
 /// <summary>
 /// Popup that spends TP to raise one card's training experience, or, when TP is short, sends the

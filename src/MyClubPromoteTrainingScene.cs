@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Manage;
-using Manage.Localization;
 using Lorrotix.UI;
 
 /// <summary>

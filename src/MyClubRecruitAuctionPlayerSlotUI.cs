@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using Unit;
 
-using LinearCoroutine;
 
 /// <summary>
 /// One auction listing: player card, countdown, current bid and buy-now price, favourite star, and

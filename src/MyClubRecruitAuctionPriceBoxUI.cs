@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 using Unit;
 
-using LinearCoroutine;
 
 /// <summary>
 /// Popup for the bid price filter: a price typed in or built up from fixed amounts, plus whether

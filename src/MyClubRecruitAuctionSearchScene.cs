@@ -1,6 +1,5 @@
 using System;
 using MyClub;
-using Manage.Data;
 
 /// <summary>
 /// Search sub-scene. It builds criteria in searchInfo through pop-up boxes, sends search, paging

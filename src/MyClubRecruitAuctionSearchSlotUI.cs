@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using BSK;
 using UnityEngine.U2D;
 using Unit;
 

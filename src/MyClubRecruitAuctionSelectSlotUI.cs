@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Manage.Club;
-using Ty;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.U2D;
 using Unit;
-using ConfrontSystem;
 
 public class MyClubRecruitAuctionSelectSlotUI : UIBase
 {

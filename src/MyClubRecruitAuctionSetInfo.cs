@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using cs.tb;
 using MyClub;
 
 public class MyClubRecruitAuctionSetInfo {

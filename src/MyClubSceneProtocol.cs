@@ -1,20 +1,13 @@
 using UnityEngine;
 
-using Ntreev.Library.Psd;
 
 using Manage;
-using Manage.Option;
-using Manage.Save;
-using Manage.File;
-using Manage.Image;
-using Manage.Localization;
-using Manage.Table;
-using Manage.Sqlite;
 using System.Collections.Generic;
 
 using Net;
 
 using MyClub;
+using Utility = Manage.Utility;
 
 /// <summary>
 /// Sends MyClub requests through Net.GProtocol and handles their replies. On success it updates

@@ -1,4 +1,3 @@
-using Log;
 
 /// <summary>
 /// 마이 클럽 씬 UI
@@ -78,8 +77,18 @@ public class MyClubSceneUI : UIManager
         // 시즌 - 로딩
         SeasonLoading = 30,
 
+        // 선수육성 & 전술 - 2군 보관함
+        TeamManageStorage = 31,
+        // 영입 - 경매장
+        RecruitAuctionLobby = 32,
+        RecruitAuctionSearch = 33,
+        RecruitAuctionFavorite = 34,
+        RecruitAuctionRegist = 35,
+        // 승부 - 메인
+        VersusMain = 36,
+
         // MAX
-        Max = 31,
+        Max = 37,
     }
 
     /// <summary>

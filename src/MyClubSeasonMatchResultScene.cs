@@ -1,4 +1,3 @@
-using SmashLeague.Match;
 using MyClub;
 using LeagueSeason;
 using League;
@@ -110,7 +109,7 @@ public class MyClubSeasonMatchResultScene : MyClubSubScene
     }
 
     //---------------------------------------------------------------------------
-    void OnOpenPlayerDetail(SmashLeague.PlayerBase playerBase)
+    void OnOpenPlayerDetail(PlayerBase playerBase)
     {
         PlayerDetailBoxUI.SetInfo setInfo = PlayerDetailBoxUI.setInfo;
         setInfo.isMyPlayer = true;

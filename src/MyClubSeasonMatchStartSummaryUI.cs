@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Lorrotix.Localization;
 using Manage;
-using Manage.Data;
-using Manage.Localization;
 using Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Type = Lorrotix.UI.ColorUnit.State;
-using Message = Manage.Localization.Message;
 using Lorrotix.UI;
 using MyClub;
 

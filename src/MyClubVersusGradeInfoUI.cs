@@ -1,4 +1,3 @@
-using DataTool;
 using Manage;
 using Manage.Record;
 using MyClub;

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using DG.Tweening;
-using L2XlsData;
-using PROTOCOL.GAME;
 using Unit;
 
 /// <summary>

@@ -1,9 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using GameDB;
-using L2XlsData;
-using PROTOCOL;
-using PROTOCOL.GAME;
 
 /// <summary>
 /// MyClub.Versus 로비 씬

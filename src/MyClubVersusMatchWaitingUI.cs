@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using TALVORA.Uni2D;
 
 public class MyClubVersusMatchWaitingUI : UIBase
 {

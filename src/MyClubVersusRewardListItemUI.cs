@@ -1,4 +1,3 @@
-using DataTool;
 using MyClub;
 using UnityEngine;
 using UnityEngine.UI;

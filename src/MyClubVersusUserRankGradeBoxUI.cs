@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
-using EventType = Lorrotix.EventType;
 using Manage;
 using MyClub;
 using System.Collections.Generic;

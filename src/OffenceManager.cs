@@ -606,7 +606,7 @@ public class OffenceManager
 		// The assignment sits inside the condition. The slot is always overwritten when the index
 		// is valid, even with a null aiRunner, and the base tables are registered only when
 		// aiRunner is not null.
-		if (-1 < runnerIndex && (runnerAI[(int)runnerIndex] = player.aiRunner) != null)
+		if (-1 < (int)runnerIndex && (runnerAI[(int)runnerIndex] = player.aiRunner) != null)
 		{
 			SetOnBaseRunner((BaseType)runnerIndex, player.playerRole, isIgnore: false);
 			func.RefreshForcePlayer();
@@ -652,7 +652,7 @@ public class OffenceManager
 			// With first base as 1, num is the base offset. Offsets 1, 5 and 9 assume runDirection
 			// lays out three groups of four per base, so for second base (num 1) the states 2, 6
 			// and 10 match.
-			int num = currBase - 1;
+			int num = (int)currBase - 1;
 			for (runnerIndex index = runnerIndex.Batter; (int)index < 4; index++)
 			{
 				RunnerAI runner3 = GetRunner(index);

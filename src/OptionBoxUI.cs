@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Lorrotix.Platform;
-using Manage.Resource;
 
 /// <summary>
 /// The settings window. Each tab is a serialised sub-object that the window initialises, fills and

@@ -4,7 +4,6 @@ using Manage;
 using UnityEngine;
 using UnityEngine.PostProcessing;
 using UnityEngine.UI;
-using UIUtility = Lorrotix.UI.UIUtility;
 using Utility = Manage.Utility;
 
 public class OptionSelectUI : UIBase

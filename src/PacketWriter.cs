@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Text;
 
+namespace Net
+{
+
 
 /// <summary>
 /// Builds an outgoing packet body; the bytes written so far, taken from the stream position, become
@@ -224,4 +227,5 @@ public class PacketWriter
         Encoding.ASCII.GetBytes(val, 0, val.Length, szStringUni, 0);
         _bw.Write(szStringUni, 0, szStringUni.Length);
     }
+}
 }

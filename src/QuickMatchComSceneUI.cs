@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Lorrotix.UI;
-using Manage.Table;
 
 /// <summary>
 /// Screen for a quick match against the computer: wires the away and home team panels, the

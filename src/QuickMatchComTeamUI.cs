@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Unit;
-using Manage.Table;
 
 /// <summary>
 /// One side's team panel for the computer match: a shared team view plus an empty-state overlay

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
-using Manage.Table;
 using Unit;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Match;
-using Manage.Table;
 
 /// <summary>
 /// Friend match sub scene. When matchInfo.isAblePlay is true, changes are sent to the server as

@@ -1,4 +1,3 @@
-using Manage.Play;
 using Unit;
 
 using UnityEngine;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// 刷新界面
 /// </summary>
-public class RefreshUI : Singleton<RefreshUI>
+public partial class RefreshUI : Singleton<RefreshUI>
 {
     /// <summary>
     /// Callbacks grouped by an int key, each tagged with a UID. Null until Initialize and again

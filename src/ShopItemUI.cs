@@ -5,7 +5,6 @@ using UnityEngine.U2D;
 using UnityEngine.UI;
 using Unit;
 using Shop;
-using datatable;
 
 /// <summary>
 /// Shop tile: shows one goods entry and passes it to onOpenDetail when tapped.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Lorrotix.UI;
-using Lorrotix.Scene;
 
 using Unit;
 

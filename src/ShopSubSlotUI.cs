@@ -1,5 +1,4 @@
 using Lorrotix.UI;
-using Lorrotix.Scene;
 
 using Unit;
 

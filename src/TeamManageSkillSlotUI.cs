@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Video;
 using UnityEngine.UI;
-using GameTable;
-using Common;
 
 /// <summary>
 /// One grid slot for a team skill. It shows locked, levelled or max state and turns clicks into

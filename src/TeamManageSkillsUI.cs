@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Video;
 using UnityEngine.UI;
-using GameTable;
-using Common;
 
 /// <summary>
 /// Team skill screen: point balance, skill slot grid and reset. Slot events are forwarded to this

@@ -5,9 +5,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 
-using GameDefine;
 using Manage;
-using TableEnum;
 
 /// <summary>
 /// Second-team storage sub-scene; it checks requests, then sends the farm protocol messages.

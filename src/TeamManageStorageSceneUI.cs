@@ -4,9 +4,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 
-using GameDefine;
 using Manage;
-using TableEnum;
 
 /// <summary>
 /// Storage tab UI; it owns one SecondLineupUI and shows the count, the slot price and the timed

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Manager;
-using Tweening;
 
 //! mypage上の一番上のグループ
 public class TitleGroupUI : Unit.UnitLoopScrollItem

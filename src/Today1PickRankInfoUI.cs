@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using Unit;
 using Manage;
-using Manage.Account;
 
 /// <summary>
 /// Shows the player's own points, rank and the reward for that rank band.

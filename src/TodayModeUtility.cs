@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.U2D;
 using Lorrotix.UI;
-using IXRAVIA.UNDEAD;
 
 public class TodayModeUtility
 {

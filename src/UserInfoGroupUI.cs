@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Manager;
-using Tweening;
 
 /// <summary>
 /// ユーザー情報グループViewのController

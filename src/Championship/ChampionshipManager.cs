@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Match;
 using Manage.Record;
-using Manage.Prefs;
 using Championship;
 
 /** @summary
@@ -11,8 +10,8 @@ using Championship;
  */
 public class ChampionshipManager : Singleton<ChampionshipManager>
 {	
-	public User userInfo		{ get; private set; }
-	public Team teamInfo		{ get; private set; }
+	public Championship.User userInfo		{ get; private set; }
+	public Championship.Team teamInfo		{ get; private set; }
 	public RoomInfo roomInfo	{ get; private set; }
 	public UserList memberList	{ get; private set; }
 	public Schedule schedule	{ get; private set; }
@@ -47,8 +46,8 @@ public class ChampionshipManager : Singleton<ChampionshipManager>
 
 	public void Initialize()
 	{
-		this.userInfo		= new User();
-		this.teamInfo		= new Team();
+		this.userInfo		= new Championship.User();
+		this.teamInfo		= new Championship.Team();
 		this.roomSearchInfo = new RoomSearchInfo();
 		this.roomInfo		= new RoomInfo();
 		this.roomList		= new RoomList();
@@ -97,7 +96,7 @@ public class ChampionshipManager : Singleton<ChampionshipManager>
 	/// Members are always added as players, not viewers, with no duplicate check. The entry flagged
 	/// isUser becomes userInfo.
 	/// </summary>
-	public void AddMember(User newUser)
+	public void AddMember(Championship.User newUser)
 	{
 		if (newUser == null)
 			return;
@@ -129,7 +128,7 @@ public class ChampionshipManager : Singleton<ChampionshipManager>
 		round.Add(newMatch);
 	}
 
-	public void SetTeam(Team teamInfo)
+	public void SetTeam(Championship.Team teamInfo)
 	{
 		this.teamInfo = teamInfo;
 	}

@@ -3,7 +3,6 @@ using System;
 using Manage;
 using System.Collections.Generic;
 using System.Linq;
-using ServerCommon;
 
 namespace Championship
 {

@@ -55,7 +55,7 @@ namespace DataCenter
 			matchInfo.Set( data );
 		}
 
-		public void SetTeam( UnitEnum.FieldType type, Replay.Team teamInfo )
+		public void SetTeam( FieldType type, Replay.Team teamInfo )
 		{
 			team[ ( int )( type ) ].Set( teamInfo );
 		}

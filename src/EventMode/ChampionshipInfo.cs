@@ -1,9 +1,4 @@
-using C_Const;
-using playData.ChampionshipData;
-using SaveData.EventWorldInfo;
 using UnityEngine;
-using UserInfoTypes;
-using datatable;
 
 namespace EventMode
 {

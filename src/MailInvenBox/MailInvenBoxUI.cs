@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Manage.Data;
 using Manage;
-using UserMercenary;
 
 ///===================================================================================================
 /// <summary>

@@ -221,7 +221,7 @@ namespace Match
     /// <summary>
     /// Top is 0 and Bottom is 1; Max is 2.
     /// </summary>
-    public enum InningType { Top = 0, Bottom, Max }
+    public enum InningType { Top = 0, Bottom, Max, AWAY = Top, HOME = Bottom }
 
     public enum MatchResult { Win = 0, Lose, Draw, Max }
 
@@ -262,7 +262,7 @@ namespace Match
         Max,
     }
 
-    public enum PlayStyle { All = 0, Attack, Defense }
+    public enum PlayStyle { All = 0, Attack, Defense, Single }
 
     public enum PlayerAttributeType
     {

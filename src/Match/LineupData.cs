@@ -1,4 +1,3 @@
-using Constants;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,3 @@
-using CsScript;
 using UnityEngine;
 
 namespace Match 

@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Manage;
-using Manage.Data;
-using Manage.Localization;
-using Message = Manage.Localization.Message;
 
 /// <summary>
 /// 시즌 모드 다음 경기 까지 진행 명령 실행 창

@@ -2,9 +2,9 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Manage;
-using Manage.Data;
 using LeagueSeason;
 using MyClub;
+using SeriesType = LeagueSeason.SeriesType;
 /// <summary>
 /// 시즌 매치 결과 창
 /// </summary>

@@ -1,15 +1,9 @@
-using Lorrotix.EntryMode.MyClub;
-using UnitOption = Manage.Option.UnitOption;
-using PocketRewardType = Lorrotix.EntryMode.MyClub.PocketRewardData.PocketRewardType;
 using Net;
 using UnityEngine;
 using UnityEngine.UI;
 using Lorrotix.UI;
 using Random = System.Random;
 using System.Collections.Generic;
-using Manage.Joint;
-using Lorrotix.EntryMode;
-using AchievementRecord = Lorrotix.Achievement.AchievementRecord;
 
 
 namespace MyClub {

@@ -6,10 +6,7 @@ using System;
 using Net;
 using System.Reflection.Emit;
 using UnityEngine.UI;
-using static NetworkCallBackFieldImpl;
-using static UnityEngine.GraphicsBuffer;
 using static NetworkCallBack;
-using static VersusBattleResult;
 using Match;
 
 namespace Net

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using NetData;
-using DB;
 using MyClub;
 using LeagueSeason;
 using Match;
 using Manage;
-using Manage.Localization;
 
 namespace Net
 {
@@ -171,7 +168,7 @@ namespace Net
         {
             Packet.Lock(PROTOCOL_TYPE.R_SEASON_INFO_ROUND);
             WaitingUI.Active(true);
-            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_INFO_ROUND, NetData.PACKET_ENCRYPT_TYPE.pET_NONE);
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_INFO_ROUND, PACKET_ENCRYPT_TYPE.pET_NONE);
             if (writer.SendPacketEx() == false)
                 return Result.Failed;
             return Result.OK;
@@ -225,7 +222,7 @@ namespace Net
         {
             Packet.Lock(PROTOCOL_TYPE.R_SEASON_START);
             WaitingUI.Active(true);
-            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_START, NetData.PACKET_ENCRYPT_TYPE.pET_NONE);
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_START, PACKET_ENCRYPT_TYPE.pET_NONE);
             // The leading select byte is always 0 here.
             writer.Serialize((Byte)0); //select
             writer.Serialize(level);
@@ -271,7 +268,7 @@ namespace Net
         {
             Packet.Lock(PROTOCOL_TYPE.R_SEASON_DESTROY);
             WaitingUI.Active(true);
-            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_DESTROY, NetData.PACKET_ENCRYPT_TYPE.pET_NONE);
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_DESTROY, PACKET_ENCRYPT_TYPE.pET_NONE);
             if (writer.SendPacketEx() == false)
                 return Result.Failed;
             return Result.OK;
@@ -305,7 +302,7 @@ namespace Net
             if (Packet.Lock(PROTOCOL_TYPE.R_SEASON_MATCH_START) == false)
                 return Result.Locked;
             WaitingUI.Active(true);
-            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_MATCH_START, NetData.PACKET_ENCRYPT_TYPE.pET_NONE);
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_MATCH_START, PACKET_ENCRYPT_TYPE.pET_NONE);
             writer.Serialize(playType);
             writer.Serialize(itemUID);
             if (writer.SendPacketEx() == false)
@@ -552,7 +549,7 @@ namespace Net
             if (Packet.Lock(PROTOCOL_TYPE.R_SEASON_MATCH_CONTINUE) == false)
                 return Result.Locked;
             WaitingUI.Active(true);
-            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_MATCH_CONTINUE, NetData.PACKET_ENCRYPT_TYPE.pET_NONE);
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_SEASON_MATCH_CONTINUE, PACKET_ENCRYPT_TYPE.pET_NONE);
             if (writer.SendPacketEx() == false)
                 return Result.Failed;
             return Result.OK;
@@ -886,7 +883,7 @@ namespace Net
                 return Result.Locked;
             WaitingUI.Active(true);
             // Unlike the other requests here, the round result is sent with AES encryption.
-            PacketWriter writer = Singleton<NetworkManager>.Inst.PacketEx(PROTOCOL_TYPE.R_SEASON_MATCH_END, NetData.PACKET_ENCRYPT_TYPE.pET_AES);
+            PacketWriter writer = Singleton<NetworkManager>.Inst.PacketEx(PROTOCOL_TYPE.R_SEASON_MATCH_END, PACKET_ENCRYPT_TYPE.pET_AES);
             {
                 var pennantRace = seasonSchedule.pennantRace;
                 var matchPlaying = pennantRace.matchPlaying;

@@ -4,7 +4,6 @@ using UnityEngine;
 namespace Net
 {
     using System;
-    using FieldType = Match.FieldType;
     using PlayerInfo = LeagueManager.PlayerInfo;
     using TeamInfo = LeagueManager.TeamInfo;
     using PlayType = LeagueManager.PlayType;

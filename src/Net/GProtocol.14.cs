@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using cs_core;
-using Database;
 using Manage;
 using User;
-using WebDB;
 
 namespace Net
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Manage;
-using Manage.Data;
-using Data;
 using Shop;
 using DataCenter;
-using Common;
 
 namespace Net
 {
@@ -14,7 +11,7 @@ namespace Net
     /// the waiting UI before it sends. The matching OnRecv_A_* releases both before it reads
     /// anything, so a failed result still clears the lock and the UI.
     /// </summary>
-    public static class GProtocol
+    public static partial class GProtocol
     {
         
         

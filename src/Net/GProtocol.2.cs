@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using Device;
 using Match;
 using Manage;
 using LitJson;

@@ -5,7 +5,6 @@ using UnityEngine;
 namespace Net
 {
     using System;
-    using FieldType = Match.FieldType;
     using PlayerInfo = LeagueManager.PlayerInfo;
     using TeamInfo = LeagueManager.TeamInfo;
     using PlayType = LeagueManager.PlayType;
@@ -167,15 +166,15 @@ namespace Net
 				// logged and the match still starts.
 				if (false == matchInfoData.isQuickPlay)
                 {
-                    if ((false == MyClub.Utility.BuildPlayerRecRankInfo(matchInfoData, Match.FieldType.Away, 5)) ||
-                        (false == MyClub.Utility.BuildPlayerRecRankInfo(matchInfoData, Match.FieldType.Home, 5)))
+                    if ((false == MyClub.Utility.BuildPlayerRecRankInfo(matchInfoData, FieldType.Away, 5)) ||
+                        (false == MyClub.Utility.BuildPlayerRecRankInfo(matchInfoData, FieldType.Home, 5)))
                     {
                         Debug.LogError("!!!--ERROR--!!!");
                         Debug.Break();
                     }
 
-                    if ((false == MyClub.Utility.BuildSeasonPlayerRecords(matchInfoData, Match.FieldType.Away)) ||
-                        (false == MyClub.Utility.BuildSeasonPlayerRecords(matchInfoData, Match.FieldType.Home)))
+                    if ((false == MyClub.Utility.BuildSeasonPlayerRecords(matchInfoData, FieldType.Away)) ||
+                        (false == MyClub.Utility.BuildSeasonPlayerRecords(matchInfoData, FieldType.Home)))
                     {
                         Debug.LogError("!!!--ERROR--!!!");
                         Debug.Break();

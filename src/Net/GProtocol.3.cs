@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using Framework;
 using UnityEngine;
 
 namespace Net

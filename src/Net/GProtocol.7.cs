@@ -1,5 +1,3 @@
-using Solletor.Net.Packet;
-using Solletor.Net.Packet.ENCRYPT_TYPE;
 using Match;
 using Net;
 using System;

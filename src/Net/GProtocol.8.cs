@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO.Compression;
 using System.Linq;
-using PRC;
-using PRC.op;
-using KeyTable;
 
 
 namespace Net

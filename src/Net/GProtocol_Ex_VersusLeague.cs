@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Net.Match;
-using Net.MyClub;
+using Match;
+using MyClub;
 
 namespace Net
 {
@@ -195,11 +195,11 @@ namespace Net
 
                     if (bFieldType == (byte)FieldType.Away) // 어웨이
                     {
-                        gameLoader.awayTeamInfo.inningScore.Add(new Net.Match.xInningScore(bInningIndex, usScore));
+                        gameLoader.awayTeamInfo.inningScore.Add(new Match.xInningScore(bInningIndex, usScore));
                     }
                     else // 홈
                     {
-                        gameLoader.homeTeamInfo.inningScore.Add(new Net.Match.xInningScore(bInningIndex, usScore));
+                        gameLoader.homeTeamInfo.inningScore.Add(new Match.xInningScore(bInningIndex, usScore));
                     }
                 }
 

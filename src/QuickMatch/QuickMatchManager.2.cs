@@ -1,6 +1,5 @@
 using System;
 
-using Manage.Database;
 using UnitEnum;
 using DataCenter;
 using QuickMatch;
@@ -59,7 +58,7 @@ namespace QuickMatch
 		/// </summary>
 		public bool isCreater
 		{
-			get { return Singleton<User.UserInfo>.Inst.accountID == createAccountID; }
+			get { return Singleton<UserInfo>.Inst.accountID == createAccountID; }
 		}
 
 		public void Clear()
@@ -352,7 +351,7 @@ namespace QuickMatch
 		{
 			Team team = isMyTeam ? myTeam : opTeam;
 			// The roster is rebuilt first because the player lookup below depends on it.
-			Manage.RosterFactory.BuildRoster_QuickMatch( ref team.roster, teamInfo.teamTID );
+			RosterFactory.BuildRoster_QuickMatch( ref team.roster, teamInfo.teamTID );
 			team.fieldType			= type;
 			team.teamTID			= teamInfo.teamTID;
 			team.name				= teamInfo.teamName;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UI;
 using UnityEngine.UI;
 
 namespace Unit

@@ -2,18 +2,8 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Ntreev.Library;
-using Ntreev.Library.Json;
-using Ntreev.Library.Linq;
-using Ntreev.Library.Commands;
 
-using ChampManager = Manager.ChampManager;
 
-using Datas;
-using Manager;
-using static Game.UtilityScene;
-using static Game.UtilityLog;
-using Common;
 
 namespace User
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using TMPro;
-using static UserMasteryCommonUIData;
 using UnityEngine.UI;
 using FirebaseWebGL.Scripts.FirebaseBridge;
 

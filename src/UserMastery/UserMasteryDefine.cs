@@ -2,7 +2,6 @@ using Manage;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UserMasteryUI;
 
 namespace UserMastery
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using SaveData.EventWorldInfo;
-using static EventMode.Championship.ChampionshipModels;
 
 namespace EventMode.Championship
 {

@@ -22,6 +22,29 @@ namespace Lorrotix.UI
 			Custom9,
 			// 한계에 도달할 경우 이 줄만 복사해서 붙여넣기 한 후 숫자만 변경하면 됩니다
 			// CUSTOM9 추가할 경우 CUSTOM10으로 하여 붙여넣고 Custom9를 CUSTOM10으로 변경 하시면 됩니다
+			COLOR_1,
+			COLOR_2,
+			ColorA,
+			ColorB,
+			Custom,
+			D4,
+			DEFAULT,
+			Default,
+			Disabled,
+			Even,
+			Negative,
+			Odd,
+			Off,
+			On,
+			Over,
+			PointBg,
+			Positive,
+			SELECT,
+			Touched,
+			Type_Black,
+			Type_White,
+			color0,
+			color1,
 		}
 
 		////////////////////////////////////////////////////////////////

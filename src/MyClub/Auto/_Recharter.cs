@@ -1,6 +1,6 @@
 using MyClub;
 
-namespace MyClub.Auto
+namespace League.Auto
 {
     public class _Recharter : Base
     {

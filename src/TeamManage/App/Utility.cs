@@ -1,6 +1,5 @@
 using Com.LuisPedroFonseca.ProCamera2D;
 using UnityEngine;
-using WebDB;
 
 namespace TeamManage.App
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using static Festa.Client.Module;
 
 namespace EventMode.Championship.CustomRoomCreation
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Manage.SoundSystem;
 
 using Unit;
-using UserInfomation;
 using EventMode.Championship.RewardDetail;
 using UnityEngine;
 using UnityEngine.UI;

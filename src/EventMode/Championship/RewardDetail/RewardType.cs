@@ -1,5 +1,4 @@
 using UnityEngine;
-using static Defines;
 using UnityEngine.UIElements;
 using UnityEngine.UI;
 using TMPro;

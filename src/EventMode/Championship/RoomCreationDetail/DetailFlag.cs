@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using static Festa.Client.EnumDefine;
 
 namespace EventMode.Championship.RoomCreationDetail
 {

@@ -1,0 +1,3 @@
+public class AIDefenseChangeConstTBL : UnreadTable<AIDefenseChangeConstTBL>
+{
+}

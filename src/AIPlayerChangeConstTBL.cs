@@ -1,0 +1,3 @@
+public class AIPlayerChangeConstTBL : UnreadTable<AIPlayerChangeConstTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class AIRunnerConditionTBL : UnreadTable<AIRunnerConditionTBL>
+{
+}

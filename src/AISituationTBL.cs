@@ -1,0 +1,3 @@
+public class AISituationTBL : UnreadTable<AISituationTBL>
+{
+}

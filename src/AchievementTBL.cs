@@ -1,0 +1,3 @@
+public class AchievementTBL : UnreadTable<AchievementTBL>
+{
+}

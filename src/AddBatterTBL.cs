@@ -1,0 +1,3 @@
+public class AddBatterTBL : UnreadTable<AddBatterTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class AddPitcherTBL : UnreadTable<AddPitcherTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class AnimationShadowTBL : UnreadTable<AnimationShadowTBL>
+{
+}

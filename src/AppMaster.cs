@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// The app's lasting parts: the root object that ticks AppData and takes the back key, and the
+/// sound managers under it. Made once, at the login scene.
+/// </summary>
+public static class AppMaster
+{
+	static GameObject goRoot = null;
+
+	public static void Initialize()
+	{
+		if (null != goRoot)
+			return;
+
+		goRoot = new GameObject("AppMaster");
+		goRoot.AddComponent<g_AppManager>();
+		Object.DontDestroyOnLoad(goRoot);
+
+		AppSound.Initialize(goRoot);
+	}
+
+	/// <summary>
+	/// The back key: the waiting overlay swallows it, then the shown UIs from the top, then the
+	/// scenes.
+	/// </summary>
+	public static void OnBack()
+	{
+		if (null != WaitingUI.main && WaitingUI.main.isActive)
+			return;
+
+		if (null != UIManager.uiMainMgr && UIManager.uiMainMgr.Shuts())
+			return;
+
+		AppScene.OnBack();
+	}
+
+	public static void ShowGameExit()
+	{
+		MessageBoxUI.Open(MsgType.OkCancel,
+			(id) =>
+			{
+				if (MsgID.Ok == id)
+					Application.Quit();
+			},
+			"게임을 종료하시겠습니까?");
+	}
+}

@@ -1,0 +1,3 @@
+public class AssetBundleLoadTBL : UnreadTable<AssetBundleLoadTBL>
+{
+}

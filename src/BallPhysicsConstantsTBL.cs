@@ -1,0 +1,3 @@
+public class BallPhysicsConstantsTBL : UnreadTable<BallPhysicsConstantsTBL>
+{
+}

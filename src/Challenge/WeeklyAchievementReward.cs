@@ -1,0 +1,6 @@
+namespace Challenge
+{
+	public class WeeklyAchievementReward
+	{
+	}
+}

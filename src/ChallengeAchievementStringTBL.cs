@@ -1,0 +1,3 @@
+public class ChallengeAchievementStringTBL : UnreadTable<ChallengeAchievementStringTBL>
+{
+}

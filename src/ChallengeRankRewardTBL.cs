@@ -1,0 +1,3 @@
+public class ChallengeRankRewardTBL : UnreadTable<ChallengeRankRewardTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class ChallengeRecommendTeamTBL : UnreadTable<ChallengeRecommendTeamTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class ChallengeTieBreakTBL : UnreadTable<ChallengeTieBreakTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class ChallengeUISettingTBL : UnreadTable<ChallengeUISettingTBL>
+{
+}

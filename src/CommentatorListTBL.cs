@@ -1,0 +1,3 @@
+public class CommentatorListTBL : UnreadTable<CommentatorListTBL>
+{
+}

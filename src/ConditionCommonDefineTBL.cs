@@ -1,0 +1,3 @@
+public class ConditionCommonDefineTBL : UnreadTable<ConditionCommonDefineTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class CorrectionStatVSTBL : UnreadTable<CorrectionStatVSTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class CorrectionStatValueTBL : UnreadTable<CorrectionStatValueTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DHitCatchMotionInfoTBL : UnreadTable<DHitCatchMotionInfoTBL>
+{
+}

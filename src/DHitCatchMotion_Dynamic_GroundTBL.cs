@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Dynamic_GroundTBL : UnreadTable<DHitCatchMotion_Dynamic_GroundTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Easy_GroundTBL : UnreadTable<DHitCatchMotion_Easy_GroundTBL>
+{
+}

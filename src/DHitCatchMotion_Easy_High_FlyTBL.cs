@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Easy_High_FlyTBL : UnreadTable<DHitCatchMotion_Easy_High_FlyTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Easy_WaistTBL : UnreadTable<DHitCatchMotion_Easy_WaistTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Fence_PlayTBL : UnreadTable<DHitCatchMotion_Fence_PlayTBL>
+{
+}

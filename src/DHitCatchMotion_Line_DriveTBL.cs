@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Line_DriveTBL : UnreadTable<DHitCatchMotion_Line_DriveTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Tough_GroundTBL : UnreadTable<DHitCatchMotion_Tough_GroundTBL>
+{
+}

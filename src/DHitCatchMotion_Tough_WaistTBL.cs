@@ -1,0 +1,3 @@
+public class DHitCatchMotion_Tough_WaistTBL : UnreadTable<DHitCatchMotion_Tough_WaistTBL>
+{
+}

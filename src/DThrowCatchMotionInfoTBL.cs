@@ -1,0 +1,3 @@
+public class DThrowCatchMotionInfoTBL : UnreadTable<DThrowCatchMotionInfoTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DThrowMotionConditionTBL : UnreadTable<DThrowMotionConditionTBL>
+{
+}

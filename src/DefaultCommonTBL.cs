@@ -1,0 +1,3 @@
+public class DefaultCommonTBL : UnreadTable<DefaultCommonTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DefaultDefenderTBL : UnreadTable<DefaultDefenderTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class DefaultRunnerConstTBL : UnreadTable<DefaultRunnerConstTBL>
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Friend rules; each value is its row index in the FriendDefine table.
+/// </summary>
+public enum FriendDefineData
+{
+	ListSearchMax,
+}

@@ -1,0 +1,3 @@
+public class GameConfigTBL : UnreadTable<GameConfigTBL>
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Game mode a local game record belongs to.
+/// </summary>
+public enum GameModeType
+{
+	MyClubLeagure,
+}

@@ -1,0 +1,194 @@
+using Match;
+using UnityEngine;
+
+/// <summary>
+/// Root of the match scene: plays the match GameData holds for the mode, then hands over to the
+/// mode again (the result screen, the mode's scene, or back to the login for the tutorial).
+/// </summary>
+public class GamePlayScene : MonoBehaviour, IScene
+{
+	public GamePlaySceneUI sceneUI { get; private set; }
+	public GamePlaySceneProtocol sceneProtocol { get; private set; }
+
+	DataManager dataMgr;
+	bool isStart;
+
+	void Start()
+	{
+		AppScene.Push(this);
+
+		if (!AppData.isValid)
+		{
+			AppData.Initialize();
+			MainUI.SettingUI();
+		}
+
+		dataMgr = GameData.matchDataMgr;
+		if (null == dataMgr)
+		{
+			Debug.LogError("[GAMEPLAY] no match data for the mode.");
+			AppScene.Load(SceneType.MainMenuScene);
+			return;
+		}
+
+		Match.Instance.Initialize(dataMgr, this, false);
+
+		sceneUI = MainUI.ActiveUI<GamePlaySceneUI>(UI.GamePlayScene, new UIResc("InGame", "GamePlaySceneUI"), 1, true, false);
+		if (null != sceneUI)
+			sceneUI.LoadTutorialUI();
+
+		sceneProtocol = new GamePlaySceneProtocol();
+		sceneProtocol.Initialize(this);
+
+		Match.Instance.Loading();
+	}
+
+	void Update()
+	{
+		GameManager gameMgr = Match.Instance.gameMgr;
+		if (null == gameMgr)
+			return;
+
+		if (false == isStart)
+		{
+			if (false == Match.Instance.rescLoader.isDone)
+				return;
+			StartGame(gameMgr);
+			return;
+		}
+
+		gameMgr.Update();
+	}
+
+	void StartGame(GameManager gameMgr)
+	{
+		isStart = true;
+		MainUI.InactiveUI<GameLoadingPageUI>(UI.GameLoadingPage);
+
+		if (null == gameMgr.awayTeam || null == gameMgr.homeTeam || null == gameMgr.gameModule)
+		{
+			Debug.LogError("[GAMEPLAY] the match could not be loaded.");
+			OnGameExit();
+			return;
+		}
+
+		if (null != dataMgr.gameLoader)
+			dataMgr.gameLoader.ApplyMatchGame(gameMgr, false == dataMgr.gameLoader.isContinue);
+
+		gameMgr.onGameExit = OnGameExit;
+		if (null != sceneUI)
+			gameMgr.gameModuleUI.SetModuleUIGetter(sceneUI.GetModuleUI, gameMgr.curModuleType, gameMgr.GetGameState());
+		gameMgr.StartGame();
+	}
+
+	void OnDestroy()
+	{
+		if (null != sceneProtocol)
+		{
+			sceneProtocol.Destroy();
+			sceneProtocol = null;
+		}
+
+		Match.Instance.Destroy();
+		Time.timeScale = 1f;
+	}
+
+	/// <summary>
+	/// The back key pauses the match or lets it go on.
+	/// </summary>
+	public bool OnBack()
+	{
+		if (null != Match.Instance.gameInterface && isStart)
+			Match.Instance.gameInterface.OnPause(!Match.Instance.gameInfo.pause);
+		return true;
+	}
+
+	public bool OnMove(int subScene, int subTab)
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// The tutorial's choice: the user bats (his side attacks) or pitches (his side fields).
+	/// </summary>
+	public void ChangeTutotial(bool isBatting)
+	{
+		GameManager gameMgr = Match.Instance.gameMgr;
+		if (null == gameMgr)
+			return;
+
+		gameMgr.attackTeam.controlType = isBatting ? ControlType.Player : ControlType.AI;
+		gameMgr.defenseTeam.controlType = isBatting ? ControlType.AI : ControlType.Player;
+	}
+
+	/// <summary>
+	/// The match is left: each mode takes over from here.
+	/// </summary>
+	void OnGameExit()
+	{
+		Time.timeScale = 1f;
+
+		switch (dataMgr.gameMode)
+		{
+			case GameMode.Tutorial:
+				ExitTutorial();
+				break;
+
+			case GameMode.QuickMatch:
+				if (dataMgr.gameSubMode == GameSubMode.Quick_AI && false == sceneProtocol.OnSend_R_QUICKMATCH_AI_MATCH_END().isOK)
+					OpenMatchResult(dataMgr);
+				break;
+
+			case GameMode.Today:
+				AppScene.Load(SceneType.TodayModeScene, (int)TodayModeScene.SubScene.TodayList);
+				break;
+
+			case GameMode.MyClub:
+				AppScene.Load(SceneType.MyClubScene);
+				break;
+
+			case GameMode.Championship:
+				AppScene.Load(SceneType.ChampionshipScene);
+				break;
+
+			case GameMode.Challenge:
+				AppScene.Load(SceneType.ChallengeScene);
+				break;
+
+			default:
+				AppScene.Load(SceneType.MainMenuScene);
+				break;
+		}
+	}
+
+	/// <summary>
+	/// The tutorial match was loaded over the login scene: it goes away and the login goes on.
+	/// </summary>
+	void ExitTutorial()
+	{
+		MainUI.RemoveUI(UI.GamePlayScene);
+		LoginScene loginScene = Object.FindObjectOfType<LoginScene>();
+		Destroy(gameObject);
+		if (null != loginScene)
+			loginScene.OnQuitTutorial();
+	}
+
+	/// <summary>
+	/// Shows the result of the match; its last page returns to the mode's scene.
+	/// </summary>
+	public void OpenMatchResult(DataManager matchMgr)
+	{
+		if (null == sceneUI)
+		{
+			AppScene.Load(SceneType.QuickMatchSceneX, (int)QuickMatchSubSceneX.Type.vsCom);
+			return;
+		}
+
+		MatchResultSceneUI ui = sceneUI.OpenMatchResult();
+		if (null == ui)
+			return;
+
+		ui.onPageEnd = () => AppScene.Load(SceneType.QuickMatchSceneX, (int)QuickMatchSubSceneX.Type.vsCom);
+		ui.Apply(matchMgr);
+	}
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Helpers for the match screens.
+/// </summary>
+public static class GameUtil
+{
+	/// <summary>
+	/// A pitch speed shown as whole km/h.
+	/// </summary>
+	public static int CalcPitchSpeedForUI(float ballSpeed)
+	{
+		return UnityEngine.Mathf.RoundToInt(ballSpeed);
+	}
+}

@@ -1,0 +1,3 @@
+public class GlobalConstTBL : UnreadTable<GlobalConstTBL>
+{
+}

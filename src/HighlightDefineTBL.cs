@@ -1,0 +1,3 @@
+public class HighlightDefineTBL : UnreadTable<HighlightDefineTBL>
+{
+}

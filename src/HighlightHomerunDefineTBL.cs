@@ -1,0 +1,3 @@
+public class HighlightHomerunDefineTBL : UnreadTable<HighlightHomerunDefineTBL>
+{
+}

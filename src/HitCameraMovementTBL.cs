@@ -1,0 +1,3 @@
+public class HitCameraMovementTBL : UnreadTable<HitCameraMovementTBL>
+{
+}

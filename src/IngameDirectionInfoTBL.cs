@@ -1,0 +1,3 @@
+public class IngameDirectionInfoTBL : UnreadTable<IngameDirectionInfoTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class ItemCategoryTBL : UnreadTable<ItemCategoryTBL>
+{
+}

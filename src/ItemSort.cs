@@ -1,0 +1,7 @@
+/// <summary>
+/// Orders the inventory can be listed in.
+/// </summary>
+public enum ItemSort
+{
+	SortNo
+}

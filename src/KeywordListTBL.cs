@@ -1,0 +1,3 @@
+public class KeywordListTBL : UnreadTable<KeywordListTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class LeagueFarmPlayerTBL : UnreadTable<LeagueFarmPlayerTBL>
+{
+}

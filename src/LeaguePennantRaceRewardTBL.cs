@@ -1,0 +1,3 @@
+public class LeaguePennantRaceRewardTBL : UnreadTable<LeaguePennantRaceRewardTBL>
+{
+}

@@ -1,0 +1,6 @@
+namespace LeagueSeason
+{
+	public class PostSeasonSchedule
+	{
+	}
+}

@@ -1,0 +1,3 @@
+public class LeagueSpecTBL : UnreadTable<LeagueSpecTBL>
+{
+}

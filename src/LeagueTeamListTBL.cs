@@ -1,0 +1,3 @@
+public class LeagueTeamListTBL : UnreadTable<LeagueTeamListTBL>
+{
+}

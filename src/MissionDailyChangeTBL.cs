@@ -1,0 +1,3 @@
+public class MissionDailyChangeTBL : UnreadTable<MissionDailyChangeTBL>
+{
+}

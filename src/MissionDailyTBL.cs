@@ -1,0 +1,3 @@
+public class MissionDailyTBL : UnreadTable<MissionDailyTBL>
+{
+}

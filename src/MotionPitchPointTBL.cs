@@ -1,0 +1,3 @@
+public class MotionPitchPointTBL : UnreadTable<MotionPitchPointTBL>
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The button a MessageBoxUI was answered with.
+/// </summary>
+public enum MsgID
+{
+	Ok,
+	Cancel,
+	Action,
+}

@@ -1,0 +1,7 @@
+namespace MyClub
+{
+    public class TeamPatch : TeamEquipment
+    {
+        public override EquipType type { get { return EquipType.Patch; } }
+    }
+}

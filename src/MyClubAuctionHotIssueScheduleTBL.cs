@@ -1,0 +1,3 @@
+public class MyClubAuctionHotIssueScheduleTBL : UnreadTable<MyClubAuctionHotIssueScheduleTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class MyClubAuctionHotIssueTypeTBL : UnreadTable<MyClubAuctionHotIssueTypeTBL>
+{
+}

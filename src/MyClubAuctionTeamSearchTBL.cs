@@ -1,0 +1,3 @@
+public class MyClubAuctionTeamSearchTBL : UnreadTable<MyClubAuctionTeamSearchTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class MyClubFarmPlayerSlotTBL : UnreadTable<MyClubFarmPlayerSlotTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class MyClubHeadCoachCardResouceTBL : UnreadTable<MyClubHeadCoachCardResouceTBL>
+{
+}

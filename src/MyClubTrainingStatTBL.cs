@@ -1,0 +1,3 @@
+public class MyClubTrainingStatTBL : UnreadTable<MyClubTrainingStatTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class NewAccountCreateGiftTBL : UnreadTable<NewAccountCreateGiftTBL>
+{
+}

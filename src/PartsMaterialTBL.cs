@@ -1,0 +1,3 @@
+public class PartsMaterialTBL : UnreadTable<PartsMaterialTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class PatchListTBL : UnreadTable<PatchListTBL>
+{
+}

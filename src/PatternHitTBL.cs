@@ -1,0 +1,3 @@
+public class PatternHitTBL : UnreadTable<PatternHitTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class PlayerBallStatTBL : UnreadTable<PlayerBallStatTBL>
+{
+}

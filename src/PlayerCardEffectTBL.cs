@@ -1,0 +1,3 @@
+public class PlayerCardEffectTBL : UnreadTable<PlayerCardEffectTBL>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The normal-size player card (lists, picks).
+/// </summary>
+public class PlayerCard_Normal : PlayerCard_Base
+{
+}

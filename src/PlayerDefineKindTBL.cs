@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Card kinds (grades), read from the "PlayerDefineKind" table file.
+/// Columns: tID, name.
+/// </summary>
+public class PlayerDefineKindTBL : Singleton<PlayerDefineKindTBL>, ITable
+{
+	private List<PlayerDefineKindData> lst = new List<PlayerDefineKindData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "PlayerDefineKind", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			PlayerDefineKindData data = new PlayerDefineKindData();
+			int num = 0;
+			data.tID = int.Parse(array[num++]);
+			data.name = array[num++];
+			lst.Add(data);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		lst.Clear();
+	}
+
+	public static PlayerDefineKindData GetData(int tID)
+	{
+		return Inst.lst.Find(a => a.tID == tID);
+	}
+}

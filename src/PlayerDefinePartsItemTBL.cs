@@ -1,0 +1,3 @@
+public class PlayerDefinePartsItemTBL : UnreadTable<PlayerDefinePartsItemTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class PlayerMyClubTBL : UnreadTable<PlayerMyClubTBL>
+{
+}

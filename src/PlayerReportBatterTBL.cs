@@ -1,0 +1,3 @@
+public class PlayerReportBatterTBL : UnreadTable<PlayerReportBatterTBL>
+{
+}

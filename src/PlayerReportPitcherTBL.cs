@@ -1,0 +1,3 @@
+public class PlayerReportPitcherTBL : UnreadTable<PlayerReportPitcherTBL>
+{
+}

@@ -1,0 +1,6 @@
+namespace QuickMatch
+{
+	public class PrepareInfo
+	{
+	}
+}

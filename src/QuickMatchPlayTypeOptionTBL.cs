@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The match lengths quick match offers, read from the "QuickMatchPlayTypeOption" table file.
+/// Columns: tID, playRuleType.
+/// </summary>
+public class QuickMatchPlayTypeOptionTBL : Singleton<QuickMatchPlayTypeOptionTBL>, ITable
+{
+	private List<QuickMatchPlayTypeOptionData> lst = new List<QuickMatchPlayTypeOptionData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "QuickMatchPlayTypeOption", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			QuickMatchPlayTypeOptionData data = new QuickMatchPlayTypeOptionData();
+			int num = 0;
+			data.tID = int.Parse(array[num++]);
+			data.playRuleType = (PlayRuleType)int.Parse(array[num++]);
+			lst.Add(data);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		lst.Clear();
+	}
+
+	public static QuickMatchPlayTypeOptionData GetData(int tID)
+	{
+		return Inst.lst.Find(a => a.tID == tID);
+	}
+}

@@ -1,0 +1,3 @@
+public class QuickMatchPlayerinfoTBL : UnreadTable<QuickMatchPlayerinfoTBL>
+{
+}

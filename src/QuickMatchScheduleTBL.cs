@@ -1,0 +1,3 @@
+public class QuickMatchScheduleTBL : UnreadTable<QuickMatchScheduleTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class QuickMatchStadiumOptionTBL : UnreadTable<QuickMatchStadiumOptionTBL>
+{
+}

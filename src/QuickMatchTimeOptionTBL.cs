@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The times of day quick match offers (timeTID 0 is the default), read from the "QuickMatchTimeOption" table file.
+/// Columns: tID, timeTID.
+/// </summary>
+public class QuickMatchTimeOptionTBL : Singleton<QuickMatchTimeOptionTBL>, ITable
+{
+	private List<QuickMatchTimeOptionData> lst = new List<QuickMatchTimeOptionData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "QuickMatchTimeOption", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			QuickMatchTimeOptionData data = new QuickMatchTimeOptionData();
+			int num = 0;
+			data.tID = int.Parse(array[num++]);
+			data.timeTID = int.Parse(array[num++]);
+			lst.Add(data);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		lst.Clear();
+	}
+
+	public static QuickMatchTimeOptionData GetData(int tID)
+	{
+		return Inst.lst.Find(a => a.tID == tID);
+	}
+
+	public static QuickMatchTimeOptionData GetDataByTimeTID(int timeTID)
+	{
+		return Inst.lst.Find(a => a.timeTID == timeTID);
+	}
+}

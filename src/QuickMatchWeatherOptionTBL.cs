@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The weathers quick match offers (weatherTID 0 is the default), read from the "QuickMatchWeatherOption" table file.
+/// Columns: tID, weatherTID.
+/// </summary>
+public class QuickMatchWeatherOptionTBL : Singleton<QuickMatchWeatherOptionTBL>, ITable
+{
+	private List<QuickMatchWeatherOptionData> lst = new List<QuickMatchWeatherOptionData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "QuickMatchWeatherOption", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			QuickMatchWeatherOptionData data = new QuickMatchWeatherOptionData();
+			int num = 0;
+			data.tID = int.Parse(array[num++]);
+			data.weatherTID = int.Parse(array[num++]);
+			lst.Add(data);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		lst.Clear();
+	}
+
+	public static QuickMatchWeatherOptionData GetData(int tID)
+	{
+		return Inst.lst.Find(a => a.tID == tID);
+	}
+
+	public static QuickMatchWeatherOptionData GetDataByWeatherTID(int weatherTID)
+	{
+		return Inst.lst.Find(a => a.weatherTID == weatherTID);
+	}
+}

@@ -1,0 +1,6 @@
+namespace Replay
+{
+	public class RunnerData
+	{
+	}
+}

@@ -1,0 +1,3 @@
+public class RunPathTBL : UnreadTable<RunPathTBL>
+{
+}

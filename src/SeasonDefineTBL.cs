@@ -1,0 +1,3 @@
+public class SeasonDefineTBL : UnreadTable<SeasonDefineTBL>
+{
+}

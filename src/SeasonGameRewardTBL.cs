@@ -1,0 +1,3 @@
+public class SeasonGameRewardTBL : UnreadTable<SeasonGameRewardTBL>
+{
+}

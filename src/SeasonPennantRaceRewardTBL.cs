@@ -1,0 +1,3 @@
+public class SeasonPennantRaceRewardTBL : UnreadTable<SeasonPennantRaceRewardTBL>
+{
+}

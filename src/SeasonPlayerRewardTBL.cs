@@ -1,0 +1,3 @@
+public class SeasonPlayerRewardTBL : UnreadTable<SeasonPlayerRewardTBL>
+{
+}

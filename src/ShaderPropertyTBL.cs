@@ -1,0 +1,3 @@
+public class ShaderPropertyTBL : UnreadTable<ShaderPropertyTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class ShaderTBL : UnreadTable<ShaderTBL>
+{
+}

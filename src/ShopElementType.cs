@@ -1,0 +1,7 @@
+/// <summary>
+/// Where a shop goods row was found; goods of the shop list are None.
+/// </summary>
+public enum ShopElementType
+{
+	None
+}

@@ -1,0 +1,3 @@
+public class StadiumConfigTBL : UnreadTable<StadiumConfigTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class StadiumLightTBL : UnreadTable<StadiumLightTBL>
+{
+}

@@ -1,0 +1,3 @@
+public class StadiumMaterialTBL : UnreadTable<StadiumMaterialTBL>
+{
+}

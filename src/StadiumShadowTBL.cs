@@ -1,0 +1,3 @@
+public class StadiumShadowTBL : UnreadTable<StadiumShadowTBL>
+{
+}

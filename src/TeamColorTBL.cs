@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The colours of each team group (ContentsColor TIDs), read from the "TeamColor" table file.
+/// Columns: teamGroupTID, mainColorTID, subColorTID, symbolColorTID.
+/// </summary>
+public class TeamColorTBL : Singleton<TeamColorTBL>, ITable
+{
+	private List<TeamColorData> lst = new List<TeamColorData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "TeamColor", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			TeamColorData data = new TeamColorData();
+			int num = 0;
+			data.teamGroupTID = int.Parse(array[num++]);
+			data.mainColorTID = int.Parse(array[num++]);
+			data.subColorTID = int.Parse(array[num++]);
+			data.symbolColorTID = int.Parse(array[num++]);
+			lst.Add(data);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		lst.Clear();
+	}
+
+	public static TeamColorData GetData(int teamGroupTID)
+	{
+		return Inst.lst.Find(a => a.teamGroupTID == teamGroupTID);
+	}
+}

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Team groups (a franchise over the years) and their division, read from the "TeamGroup" table file.
+/// Columns: TID, teamDivision.
+/// </summary>
+public class TeamGroupTBL : Singleton<TeamGroupTBL>, ITable
+{
+	private List<TeamGroupData> lst = new List<TeamGroupData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "TeamGroup", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			TeamGroupData data = new TeamGroupData();
+			int num = 0;
+			data.TID = int.Parse(array[num++]);
+			data.teamDivision = int.Parse(array[num++]);
+			lst.Add(data);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		lst.Clear();
+	}
+
+	public static TeamGroupData GetData(int TID)
+	{
+		return Inst.lst.Find(a => a.TID == TID);
+	}
+}

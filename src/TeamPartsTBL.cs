@@ -1,0 +1,3 @@
+public class TeamPartsTBL : UnreadTable<TeamPartsTBL>
+{
+}

@@ -1,0 +1,6 @@
+namespace Today
+{
+	public class LiveMatchPredictData
+	{
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// One row of the TutorialGuidString table.
+/// </summary>
+public class TutorialGuidStringData
+{
+	public int TID;
+	public string[] strings;
+}

@@ -1,0 +1,68 @@
+namespace UnitEnum
+{
+	/// <summary>
+	/// The record columns a record table can show: batter (B_) and pitcher (P_) columns, each
+	/// group opened by its range markers.
+	/// </summary>
+	public enum PlayerRecord
+	{
+		None,
+
+		B_None,
+		B_MinRange,
+		B_Game,
+		B_Bat,
+		B_AB,
+		B_SacrificeHit,
+		B_Hit1,
+		B_Hit2,
+		B_Hit3,
+		B_Homerun,
+		B_HIT,
+		B_RBI,
+		B_Runs,
+		B_StrikeOut,
+		B_Balls,
+		B_BallD,
+		B_StealTry,
+		B_StealSuccess,
+		B_SB,
+		B_Error,
+		B_AVG,
+		B_OBP,
+		B_SLG,
+		B_OPS,
+		B_MaxRange,
+
+		P_MinRange,
+		P_Game,
+		P_Win,
+		P_Lose,
+		P_Save,
+		P_Hold,
+		P_WIN_LOSE,
+		P_SAVE_HOLD,
+		P_WinRate,
+		P_Outs,
+		P_Inning,
+		P_OpponentBat,
+		P_PHit,
+		P_PHomerun,
+		P_PRuns,
+		P_PStrikeOut,
+		P_Balls,
+		P_BallD,
+		P_BSD,
+		P_SacrificeHit,
+		P_Error,
+		P_CG,
+		P_SHO,
+		P_QS,
+		P_ERA,
+		P_WHIP,
+		P_OBA,
+		P_Kp9,
+		P_BBp9,
+		P_BBpK,
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The kind of weather a match is played in.
+/// </summary>
+public enum WeatherType
+{
+	Clear,
+	Cloudy,
+	Rain,
+	Snow,
+}

@@ -1,0 +1,127 @@
+// Stand-in for the game server: what the main menu asks on entering and for its mode entries.
+using System;
+using System.Linq;
+using Net;
+
+namespace GameServer
+{
+	public static partial class Handlers
+	{
+		/// <summary>
+		/// GProtocol.OnRecv_A_SEASON_BRIEF_INFO: club overall, the action and highlight rankings
+		/// (the game's accounts), season state, custom championship room count.
+		/// </summary>
+		public static void R_SEASON_BRIEF_INFO(Session s, PacketRead r)
+		{
+			Account[] ranking = Ranking(s).Take(5).ToArray();
+			s.Answer(PROTOCOL_TYPE.A_SEASON_BRIEF_INFO, w =>
+			{
+				w.Serialize((byte)0);
+				for (int list = 0; list < 2; list++)
+				{
+					w.Serialize((byte)ranking.Length);
+					for (int i = 0; i < ranking.Length; i++)
+					{
+						w.Serialize(ranking[i].accountID);
+						w.Serialize(ranking[i].name);
+						w.Serialize(i + 1);
+						w.Serialize(ranking[i].emblemTID);
+					}
+				}
+				w.Serialize((byte)0);	// series type: no season
+				w.Serialize((byte)1);	// league level
+				w.Serialize((byte)0);	// league round
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(0);			// custom championship rooms
+			});
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_A_BRIEF_TODAY_INFO: status, seconds to the next change, no stadiums or
+		/// picks yet, choice card, points.
+		/// </summary>
+		public static void R_TODAYMODE_BRIEF_INFO(Session s, PacketRead r)
+		{
+			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_BRIEF_INFO, w =>
+			{
+				w.Serialize(0);
+				w.Serialize(SecondsToMidnight());
+				w.Serialize((byte)0);
+				w.Serialize((byte)0);
+				w.Serialize(0);
+				w.Serialize(0);
+			});
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_A_QUICKMATCH_MAININFO: statistics per mode; none played yet.
+		/// </summary>
+		public static void R_QUICKMATCH_MAININFO(Session s, PacketRead r)
+		{
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_MAININFO, w => w.Serialize((byte)0));
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_A_MYCLUB_MAININFO: level (byte), exp, ranking, then the action and
+		/// highlight rankers (id, name, rank).
+		/// </summary>
+		public static void R_MYCLUB_MAININFO(Session s, PacketRead r)
+		{
+			Account a = s.account;
+			Account[] ranking = Ranking(s).Take(5).ToArray();
+			s.Answer(PROTOCOL_TYPE.A_MYCLUB_MAININFO, w =>
+			{
+				w.Serialize((byte)a.level);
+				w.Serialize(a.exp);
+				w.Serialize(RankOf(s, a));
+				for (int list = 0; list < 2; list++)
+				{
+					w.Serialize((byte)ranking.Length);
+					for (int i = 0; i < ranking.Length; i++)
+					{
+						w.Serialize(ranking[i].accountID);
+						w.Serialize(ranking[i].name);
+						w.Serialize(i + 1);
+					}
+				}
+			});
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_A_CHALLENGE_MAIN_ENTER: weekly content, reward mask, rank, point, then
+		/// the rankers in the challenge user layout (id, Int64 exp, emblem, rank, point, name).
+		/// </summary>
+		public static void R_CHALLENGE_MAIN_ENTER(Session s, PacketRead r)
+		{
+			Account[] ranking = Ranking(s).Take(5).ToArray();
+			s.Answer(PROTOCOL_TYPE.A_CHALLENGE_MAIN_ENTER, w =>
+			{
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(RankOf(s, s.account));
+				w.Serialize(0);
+				w.Serialize((byte)ranking.Length);
+				for (int i = 0; i < ranking.Length; i++)
+					WriteChallengeUser(w, ranking[i], i + 1);
+			});
+		}
+
+		static void WriteChallengeUser(PacketWriter w, Account a, int rank)
+		{
+			w.Serialize(a.accountID);
+			w.Serialize((long)a.exp);
+			w.Serialize(a.emblemTID);
+			w.Serialize(rank);
+			w.Serialize(0);
+			w.Serialize(a.name);
+		}
+
+		static int SecondsToMidnight()
+		{
+			DateTime now = DateTime.Now;
+			return (int)(now.Date.AddDays(1) - now).TotalSeconds;
+		}
+	}
+}
