@@ -15,7 +15,7 @@ static class Program
 		SceneManager.LoadScene("LogoScene");
 		Run(3f);
 		Console.WriteLine(ScreenText.Dump());
-		Console.WriteLine("commands: show | tap <button> | call <Component> <Method> [args] | wait <seconds> | quit");
+		Console.WriteLine("commands: show | tap <button> | type <field> <text> | call <Component> <Method> [args] | wait <seconds> | quit");
 		string line;
 		while (null != (line = Console.ReadLine()))
 		{
@@ -31,6 +31,11 @@ static class Program
 			{
 				if (!ScreenText.Tap(string.Join(" ", words, 1, words.Length - 1)))
 					Console.WriteLine("no such button");
+			}
+			else if ("type" == words[0] && 2 < words.Length)
+			{
+				if (!ScreenText.Type(words[1], string.Join(" ", words, 2, words.Length - 2)))
+					Console.WriteLine("no such field");
 			}
 			else if ("call" == words[0] && 2 < words.Length)
 			{

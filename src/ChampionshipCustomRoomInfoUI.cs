@@ -97,9 +97,9 @@ public class ChampionshipCustomRoomInfoUI : UIBase
     void ApplyRoomBase ()
     {
         UIUtil.SetText(label_RoomNo, 950018, roomInfo.roomID);
-        // BasicInvite rooms show the name alone. Other types append the member count, for example
+        // Official (system invite) rooms show the name alone. Other types append the member count, for example
         // "Room ( 5/8 )".
-        if (roomInfo.champType == Championship.ChampType.BasicInvite)
+        if (roomInfo.champType == Championship.ChampMode.Official)
             UIUtil.SetText(label_RoomName, roomInfo.roomName);
         else
             UIUtil.SetText(label_RoomName, $"{roomInfo.roomName} ( {roomInfo.memberCount}/{roomInfo.maxMemberCount} )");

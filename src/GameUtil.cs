@@ -8,6 +8,6 @@ public static class GameUtil
 	/// </summary>
 	public static int CalcPitchSpeedForUI(float ballSpeed)
 	{
-		return UnityEngine.Mathf.RoundToInt(ballSpeed);
+		return (int)System.Math.Round(ballSpeed);
 	}
 }

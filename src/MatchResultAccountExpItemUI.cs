@@ -1,5 +1,4 @@
 using UnityEngine;
-using DB;
 using Lorrotix.UI;
 using Unit;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DB;
 using Unit;
 using Lorrotix.UI;
 

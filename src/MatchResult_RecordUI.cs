@@ -5,7 +5,6 @@ using Lorrotix.UI;
 using Match;
 using Unit;
 using Manage;
-using DB;
 using Manage.Record;
 
 /// <summary>
@@ -487,7 +486,7 @@ public class MatchResult_RecordUI : UIBase {
 
     public void OnClickPitcherRecordNextPage()
     {
-        Manage.AppSound.PlayUISound(UIEffectSound.Ok);
+        AppSound.PlayUISound(UIEffectSound.Ok);
         // The button toggles between page 0 and page 1. Whenever page 1 is not active, it goes
         // back to page 1.
         if (go_PitcherPage1.activeSelf == true)
@@ -502,7 +501,7 @@ public class MatchResult_RecordUI : UIBase {
 
     public void OnClickBatterRecordNextPage()
     {
-        Manage.AppSound.PlayUISound(UIEffectSound.Ok);
+        AppSound.PlayUISound(UIEffectSound.Ok);
         if (go_BatterPage1.activeSelf == true)
         {
             SetBatterPage(1);

@@ -1,36 +1,30 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// A group of players an effect applies to: all, pitchers, batters or one position.
+/// A group of lineup places an effect applies to, each a pitcher or batter place by its index.
 /// </summary>
 public class MyClubLineupDefineData
 {
-	public enum TargetType
+	public class Slot
 	{
-		All = 0,
-		Pitcher,
-		Batter,
-		Position,
+		public bool isPitcher;
+		public int lineupIdx;
 	}
 
 	public int TID;
 	public int stringID;
-	public TargetType targetType;
-	/// <summary>
-	/// For Position, the position.
-	/// </summary>
-	public int value;
+	public List<Slot> lineup = new List<Slot>();
 
+	/// <summary>
+	/// The card stands in one of the group's places.
+	/// </summary>
 	public bool IsAdjust(PlayerBase pBase)
 	{
 		if (null == pBase)
 			return false;
 
-		switch (targetType)
-		{
-			case TargetType.All: return true;
-			case TargetType.Pitcher: return pBase.isPitcher;
-			case TargetType.Batter: return false == pBase.isPitcher;
-			case TargetType.Position: return (int)pBase.mainPosition == value;
-		}
-		return false;
+		return lineup.Exists(slot => slot.isPitcher
+			? (pBase.isPitcher && pBase.pitcherIndex == slot.lineupIdx)
+			: (false == pBase.isPitcher && pBase.batterIndex == slot.lineupIdx));
 	}
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Player groups the club effects target, read from the "MyClubLineupDefine" table file.
+/// Lineup place groups the club effects target, read from the "MyClubLineupDefine" table file.
 /// </summary>
 public class MyClubLineupDefineTBL : Singleton<MyClubLineupDefineTBL>, ITable
 {
@@ -24,15 +24,20 @@ public class MyClubLineupDefineTBL : Singleton<MyClubLineupDefineTBL>, ITable
 			return false;
 
 		string[] buf;
-		// Columns: TID, stringID, targetType, value.
+		// Columns: TID, stringID, then pairs of isPitcher (0/1), lineupIdx to the end of the row.
 		while (reader.ReadLine(out buf))
 		{
 			MyClubLineupDefineData data = new MyClubLineupDefineData();
 			int i = 0;
 			data.TID = int.Parse(buf[i++]);
 			data.stringID = int.Parse(buf[i++]);
-			data.targetType = (MyClubLineupDefineData.TargetType)int.Parse(buf[i++]);
-			data.value = int.Parse(buf[i++]);
+			while (i + 1 < buf.Length)
+			{
+				MyClubLineupDefineData.Slot slot = new MyClubLineupDefineData.Slot();
+				slot.isPitcher = 0 < int.Parse(buf[i++]);
+				slot.lineupIdx = int.Parse(buf[i++]);
+				data.lineup.Add(slot);
+			}
 			lst.Add(data);
 		}
 		reader.Close();

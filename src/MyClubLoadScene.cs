@@ -1,7 +1,8 @@
 using MyClub;
 
 /// <summary>
-/// Loads the club on entering MyClub: its info, then its season's brief state, then the main menu.
+/// Loads the club on entering MyClub: its info, then its season's brief state, then the main menu
+/// (or the sub-scene AppScene.Load asked for).
 /// </summary>
 public class MyClubLoadScene : MyClubSubScene, IScene
 {
@@ -44,8 +45,21 @@ public class MyClubLoadScene : MyClubSubScene, IScene
 				break;
 
 			case LoadState.Complete:
-				scene.ChangeSubScene(Type.MainMenu, true);
+				scene.ChangeSubScene(GetEntryScene(), true);
 				break;
 		}
+	}
+
+	/// <summary>
+	/// The sub-scene MyClub was loaded for: AppScene's subScene when it names one past Load (a
+	/// match returns with SeasonMatchResult or VersusMatchResult), else the main menu.
+	/// </summary>
+	private static Type GetEntryScene()
+	{
+		int subScene = Singleton<AppScene>.Inst.subSceneType;
+		if ((int)Type.Load < subScene && subScene < (int)Type.Max)
+			return (Type)subScene;
+
+		return Type.MainMenu;
 	}
 }

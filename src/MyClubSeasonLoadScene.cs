@@ -1,8 +1,8 @@
 using MyClub;
 
 /// <summary>
-/// Loads the club's season step by step (play info, info, teams, records, rounds) and moves on to
-/// the season's record, or to its result once the season has ended.
+/// 시즌 - 메인: loads the club's season step by step (play info, info, teams, records, rounds)
+/// behind the loading panel, then shows the season main; an ended season goes to its result.
 /// </summary>
 public class MyClubSeasonLoadScene : MyClubSubScene, IScene
 {
@@ -11,12 +11,15 @@ public class MyClubSeasonLoadScene : MyClubSubScene, IScene
 	}
 
 	public MyClubSeasonLoadSceneUI subSceneUI { get; private set; }
+	public MyClubSeasonLoadingUI loadingUI { get; private set; }
 
 	public override void Enter()
 	{
 		base.Enter();
 
-		subSceneUI = sceneUI.ActiveSubSceneUI<MyClubSeasonLoadSceneUI>(MyClubSceneUI.UIType.SeasonLoading, true);
+		MainTopUI.Active(939038, null, null);
+
+		loadingUI = sceneUI.ActiveSubSceneUI<MyClubSeasonLoadingUI>(MyClubSceneUI.UIType.SeasonLoading, true);
 
 		seasonMgr.OnLoadState(SeasonLoadState.PlayInfo);
 		Refresh();
@@ -25,22 +28,34 @@ public class MyClubSeasonLoadScene : MyClubSubScene, IScene
 
 	public override void Exit()
 	{
+		if (null != loadingUI)
+		{
+			sceneUI.InactiveSubSceneUI<MyClubSeasonLoadingUI>(MyClubSceneUI.UIType.SeasonLoading);
+			loadingUI = null;
+		}
 		if (null != subSceneUI)
 		{
-			sceneUI.InactiveSubSceneUI<MyClubSeasonLoadSceneUI>(MyClubSceneUI.UIType.SeasonLoading);
+			sceneUI.InactiveSubSceneUI<MyClubSeasonLoadSceneUI>(MyClubSceneUI.UIType.SeasonLoad);
 			subSceneUI = null;
 		}
 		base.Exit();
 	}
 
+	/// <summary>
+	/// Loading holds the player; the loaded season goes back to the main menu.
+	/// </summary>
 	public override bool Back()
 	{
+		if (null == subSceneUI)
+			return true;
+
+		scene.ChangeSubScene(Type.MainMenu, false);
 		return true;
 	}
 
 	public bool OnBack()
 	{
-		return true;
+		return Back();
 	}
 
 	public bool OnMove(int subScene, int subTab)
@@ -79,7 +94,7 @@ public class MyClubSeasonLoadScene : MyClubSubScene, IScene
 
 			case SeasonLoadState.MatchInfo:
 			case SeasonLoadState.Complete:
-				scene.ChangeSubScene(Type.SeasonRecord, true);
+				ShowMain();
 				break;
 
 			case SeasonLoadState.Ending:
@@ -94,7 +109,48 @@ public class MyClubSeasonLoadScene : MyClubSubScene, IScene
 
 	private void Refresh()
 	{
+		if (null != loadingUI)
+			loadingUI.Apply(seasonMgr.loadState);
+	}
+
+	private void ShowMain()
+	{
+		if (null != loadingUI)
+		{
+			sceneUI.InactiveSubSceneUI<MyClubSeasonLoadingUI>(MyClubSceneUI.UIType.SeasonLoading);
+			loadingUI = null;
+		}
+
+		subSceneUI = sceneUI.ActiveSubSceneUI<MyClubSeasonLoadSceneUI>(MyClubSceneUI.UIType.SeasonLoad, true);
 		if (null != subSceneUI)
-			subSceneUI.Apply(seasonMgr.loadState);
+		{
+			subSceneUI.onPlay = OnPlay;
+			subSceneUI.onClickSubScene = OnClickSubScene;
+			subSceneUI.Apply(seasonMgr.scheduleMgr, seasonMgr);
+		}
+	}
+
+	/// <summary>
+	/// The user's next game: a pennant race game, or the postseason game of the user's team.
+	/// </summary>
+	private void OnPlay()
+	{
+		LeagueSeason.ScheduleManager scheduleMgr = seasonMgr.scheduleMgr;
+		if (scheduleMgr.isPennantRace)
+		{
+			sceneProtocol.OnSend_R_SEASON_PENNANTRACE_MATCHSTART(Match.PlayType.Play, 0, 0);
+			return;
+		}
+
+		LeagueSeason.MatchPlay matchPlay = scheduleMgr.GetUserMatchPlay();
+		if (null != matchPlay)
+			sceneProtocol.OnSend_R_SEASON_POSTSEASON_MATCHSTART(Match.PlayType.Play, 0, matchPlay.matchInfo.awayTeamID, matchPlay.matchInfo.homeTeamID, 0);
+		else
+			scene.ChangeSubScene(Type.SeasonMatchQuick, false);
+	}
+
+	private void OnClickSubScene(Type type)
+	{
+		scene.ChangeSubScene(type, false);
 	}
 }

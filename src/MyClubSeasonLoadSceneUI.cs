@@ -1,18 +1,48 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The season loading panel: how far the season has loaded.
+/// The season main screen: where the season stands, the summary of the standings and the games
+/// ahead, and the buttons to play on.
 /// </summary>
 public class MyClubSeasonLoadSceneUI : UIBase
 {
-	[SerializeField] private Slider	slider_Load;
-	[SerializeField] private Text	text_Load;
+	[SerializeField] private MyClubSeasonMatchStartSummaryUI	uiSummary;
+	[SerializeField] private Text								text_State;
 
-	public void Apply(MyClub.SeasonLoadState loadState)
+	public Action onPlay;
+	public Action<MyClubSubScene.Type> onClickSubScene;
+
+	public override void Init()
 	{
-		int step = Mathf.Min((int)loadState, (int)MyClub.SeasonLoadState.Complete);
-		UIUtil.SetSlider(slider_Load, step, 0, (int)MyClub.SeasonLoadState.Complete);
-		UIUtil.SetText(text_Load, string.Format("{0}%", step * 100 / (int)MyClub.SeasonLoadState.Complete));
+		base.Init();
+
+		if (null != uiSummary)
+		{
+			uiSummary.Init();
+			uiSummary.onClickSubScene = (type) => { if (null != onClickSubScene) onClickSubScene(type); };
+		}
+	}
+
+	public void Apply(LeagueSeason.ScheduleManager scheduleMgr, MyClub.Season season)
+	{
+		LeagueSeason.Team userTeam = scheduleMgr.userTeam;
+		int win = (null == userTeam) ? 0 : userTeam.rankInfo.winCount;
+		int lose = (null == userTeam) ? 0 : userTeam.rankInfo.loseCount;
+		UIUtil.SetText(text_State, MyClub.Utility.GetSeasonStateDescription(season.gameCount, season.maxGameCount, win, lose, scheduleMgr.seriesType));
+
+		if (null != uiSummary && null != userTeam)
+			uiSummary.Apply(scheduleMgr);
+	}
+
+	public void OnClickPlay()
+	{
+		if (null != onPlay) onPlay();
+	}
+
+	public void OnClickRecord()
+	{
+		if (null != onClickSubScene) onClickSubScene(MyClubSubScene.Type.SeasonRecord);
 	}
 }

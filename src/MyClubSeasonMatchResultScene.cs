@@ -1,6 +1,7 @@
 using MyClub;
 using LeagueSeason;
 using League;
+using SeriesType = LeagueSeason.SeriesType;
 using UnityEngine;
 using UnityEngine.UI;
 

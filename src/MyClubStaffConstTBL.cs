@@ -43,6 +43,14 @@ public class MyClubStaffConstTBL : Singleton<MyClubStaffConstTBL>, ITable
 		return true;
 	}
 
+	/// <summary>
+	/// The staff that can be hired of a type.
+	/// </summary>
+	public static List<MyClubStaffConstData> GetDatas(MyClubStaffConstData.Type type)
+	{
+		return Inst.lst.FindAll(item => item.type == type);
+	}
+
 	public static MyClubStaffConstData GetData(int tID)
 	{
 		return Inst.lst.Find(item => item.tID == tID);

@@ -11,5 +11,10 @@ public class MyClubVersusGradePointData
 	public int stringID;
 	public string name;
 	public string icon;
-	public int searchSectionTID;
+	/// <summary>
+	/// For each matchmaking step, the grade searched.
+	/// </summary>
+	public int[] searchSectionTID;
+
+	public int kind { get { return grade; } }
 }

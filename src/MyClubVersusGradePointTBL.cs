@@ -24,7 +24,8 @@ public class MyClubVersusGradePointTBL : Singleton<MyClubVersusGradePointTBL>, I
 			return false;
 
 		string[] buf;
-		// Columns: TID, type, grade, minPoint, maxPoint, stringID, name, icon, searchSectionTID.
+		// Columns: TID, type, grade, minPoint, maxPoint, stringID, name, icon, then the searched
+		// grade of each matchmaking step to the end of the row.
 		while (reader.ReadLine(out buf))
 		{
 			MyClubVersusGradePointData data = new MyClubVersusGradePointData();
@@ -37,7 +38,9 @@ public class MyClubVersusGradePointTBL : Singleton<MyClubVersusGradePointTBL>, I
 			data.stringID = int.Parse(buf[i++]);
 			data.name = buf[i++];
 			data.icon = buf[i++];
-			data.searchSectionTID = int.Parse(buf[i++]);
+			data.searchSectionTID = new int[buf.Length - i];
+			for (int n = 0; i < buf.Length; ++n)
+				data.searchSectionTID[n] = int.Parse(buf[i++]);
 			lst.Add(data);
 		}
 		reader.Close();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Match;
 
 /// <summary>
 /// Holds quick-match settings, leaderboards, records and statistics, plus per-pattern user play

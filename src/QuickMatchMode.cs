@@ -1,10 +1,4 @@
-using C_Const;
-using SaveData.EventWorldInfo;
 using UnityEngine;
-using static EventMode.GlobalInfo;
-using view = EventMode.EventModeGlobalDefine;
-using UserInfoTypes;
-using QuickMatch;
 
 public enum QuickMatchMode
 {
@@ -16,4 +10,6 @@ public enum QuickMatchMode
     /// Max is a count of modes, not a playable mode.
     /// </summary>
     Max,
+
+    Season = VS_AI,
 }

@@ -32,6 +32,11 @@ public class QuickMatchPlayTypeOptionTBL : Singleton<QuickMatchPlayTypeOptionTBL
 		lst.Clear();
 	}
 
+	public static QuickMatchPlayTypeOptionData GetDataByRule(PlayRuleType playRuleType)
+	{
+		return Inst.lst.Find(a => a.playRuleType == playRuleType);
+	}
+
 	public static QuickMatchPlayTypeOptionData GetData(int tID)
 	{
 		return Inst.lst.Find(a => a.tID == tID);

@@ -241,7 +241,7 @@ public class TodayMatchPredictItemUI : UIBase
             UIUtil.SetActive(playGroup, false);
             UIUtil.SetActive(cancelGroup, false);
 
-            if (Today.MatchState.Ready == matchInfo.matchState)
+            if (Today.MatchProgressStatus.Ready == matchInfo.matchState)
             {
                 UIUtil.SetActive(nonCancelGroup, true);
                 UIUtil.SetActive(readyGroup, true);

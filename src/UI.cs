@@ -201,6 +201,15 @@ public enum UI
     // Temp
     TempScene,
 
+    MyClubRecruitAuctionNameBoxUI,
+    MyClubRecruitAuctionPriceBoxUI,
+    MyClubRecruitAuctionGradeBoxUI,
+    MyClubRecruitAuctionPositionBoxUI,
+    MyClubRecruitAuctionTeamBoxUI,
+    MyClubRecruitAuctionYearBoxUI,
+    PlayerPreviewUI,
+    QuickMatchFriendSelectBoxUI,
+
     /// <summary>
     /// This is a sentinel that names no screen. Its value equals the member count above it, 141.
     /// </summary>

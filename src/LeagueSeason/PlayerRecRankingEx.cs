@@ -1,4 +1,3 @@
-using Master_SeasonGoodDB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

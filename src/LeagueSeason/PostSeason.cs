@@ -94,6 +94,19 @@ namespace LeagueSeason
             return matches.Find(match => match.matchNo == matchNo);
         }
 
+        /// <summary>
+        /// The series (all its games) that holds game matchNo, or null when the series has no
+        /// such game yet.
+        /// </summary>
+        public PostSeasonSchedule FindScheduleByMatchNo(SeriesType seriesType, int matchNo)
+        {
+            List<MatchInfo> seriesMatches = matches.FindAll(match => match.seriesType == seriesType);
+            if (false == seriesMatches.Exists(match => match.matchNo == matchNo))
+                return null;
+
+            return new PostSeasonSchedule(seriesType, seriesMatches);
+        }
+
         public void Clear()
         {
             matches.Clear();

@@ -511,6 +511,16 @@ namespace Manage
 		}
 
 		/// <summary>
+		/// A detail stat's name: its enum name without the pitcher/batter/defence prefix.
+		/// </summary>
+		public static string GetStatName(PlayerDetailStat stat)
+		{
+			string name = stat.ToString();
+			int split = name.IndexOf('_');
+			return (0 <= split) ? name.Substring(split + 1) : name;
+		}
+
+		/// <summary>
 		/// The players' average of one stat, rounded; 0 for no players.
 		/// </summary>
 		public static int GetAVGOverall(List<PlayerBase> players, PlayerStat stat)

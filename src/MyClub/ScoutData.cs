@@ -7,12 +7,13 @@ namespace MyClub
     /// </summary>
     public class ScoutData
     {
-        private List<ScoutSlot> slots = new List<ScoutSlot>();
-
         public ScoutData()
         {
+            slots = new List<ScoutSlot>();
             expireTimer = new ExpireTimer();
         }
+
+        public List<ScoutSlot> slots { get; private set; }
 
         public ExpireTimer expireTimer { get; private set; }
 

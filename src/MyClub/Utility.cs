@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace MyClub {
 
-    public static class Utility
+    public static partial class Utility
     {
         #region Property
 

@@ -1,15 +1,11 @@
-using C_Const;
-using SaveData.EventWorldInfo;
 using UnityEngine;
-using UserInfoTypes;
-using datatable;
 
 namespace QuickMatch
 {
     /// <summary>
     /// States are grouped by mode: AI, Random, then Friend, each ending in Result.
     /// </summary>
-    public enum QuickMatchState
+    public enum State
     {
         AI,
         AI_MatchStart,
@@ -28,7 +24,7 @@ namespace QuickMatch
         Max,
     }
 
-    public enum QuickMatchStatisticType
+    public enum StatisticType
     {
         Most_Pick,
         Most_Win_Rate,

@@ -5,9 +5,6 @@ using DataCenter;
 using QuickMatch;
 using Manage;
 using User;
-using Utility;
-using UserHabit;
-using NetInfo;
 
 namespace QuickMatch
 {

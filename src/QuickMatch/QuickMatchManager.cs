@@ -62,10 +62,10 @@ namespace QuickMatch
 
         public PlayerBase starterPitcher { get { return GetStarterPitcher(); } }
 
-        public Team(FieldType fieldType, bool bMyTeam)
+        public Team(FieldType fieldType, bool isMyTeam)
         {
 			this.teamTID = 0;
-			this.isMyTeam = bMyTeam;
+			this.isMyTeam = isMyTeam;
 			this.fieldType = fieldType;
 			this.roster = null;
         }

@@ -212,7 +212,7 @@ namespace QuickMatch
 			rec = 0f;
 			foreach ( var value in statistics )
 			{
-				float recValue = Manage.Record.Utility.GetRecordValue( recType, ( Manage.Record.Utility.IsBatterRecord( recType ) ) ? ( Replay.Record.IRecord )( value.batterRec ) : ( Replay.Record.IRecord )( value.pitcherRec ) );
+				float recValue = Manage.Record.Utility.GetRecordValue( recType, ( Manage.Record.Utility.IsBatterRecord( recType ) ) ? ( IRecord )( value.batterRec ) : ( IRecord )( value.pitcherRec ) );
 				// ERA is better when lower, so the smallest positive value wins; other records are
 				// better when higher.
 				if ( recType == UnitEnum.PlayerRecord.P_ERA )

@@ -1,6 +1,9 @@
 namespace Today
 {
-	public class TodayLiveMatchDetailInfoManager
+	/// <summary>
+	/// The details of the matches the user opened.
+	/// </summary>
+	public class TodayLiveMatchDetailInfoManager : LiveDataManager<MatchDetailInfo>
 	{
 	}
 }

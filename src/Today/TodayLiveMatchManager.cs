@@ -1,6 +1,9 @@
 namespace Today
 {
-	public class TodayLiveMatchManager
+	/// <summary>
+	/// The real matches of the day.
+	/// </summary>
+	public class TodayLiveMatchManager : LiveDataManager<MatchInfo>
 	{
 	}
 }

@@ -62,7 +62,7 @@ namespace GameServer
 	/// <summary>
 	/// A club card: where it sits ("Lineup", "Inven" or "Storage"; slot and position when in the
 	/// lineup), its training (exp toward the next training, trainings done, the 21 trained stat
-	/// points), its three skills, lock and condition.
+	/// points), its three skills, lock, condition (its TID and the steps a recovery added).
 	/// </summary>
 	public class Card
 	{
@@ -75,6 +75,7 @@ namespace GameServer
 		public int exp;
 		public byte trainingCount;
 		public int condition = 1;
+		public byte conditionAdd;
 		public byte useStamina;
 		public byte fatigue;
 		public int[] training = new int[21];
@@ -127,6 +128,38 @@ namespace GameServer
 	}
 
 	/// <summary>
+	/// A custom championship room: its options (the client's championship option table TIDs),
+	/// the manager and the members with the lineups they entered.
+	/// </summary>
+	public class ChampRoom
+	{
+		public int roomID;
+		public string name = "";
+		public bool secret;
+		public int password;
+		public int managerID;
+		public int inningOption;
+		public int entryOption;
+		public int costOption;
+		public int rosterOption;
+		public byte state = 1;
+		public double startDate;
+		public List<ChampMember> members = new List<ChampMember>();
+	}
+
+	/// <summary>
+	/// A room member: team and lineup rows (card UID, card TID, position, slot), ready flag.
+	/// </summary>
+	public class ChampMember
+	{
+		public int accountID;
+		public int teamTID;
+		public List<int[]> lineup = new List<int[]>();
+		public double joinDate;
+		public bool ready;
+	}
+
+	/// <summary>
 	/// A finished match of the account: the mode it was played in (a versus or quick match type),
 	/// the opponent, scores from the account's side, result 0 win 1 loss 2 draw, OLE date.
 	/// </summary>
@@ -150,6 +183,7 @@ namespace GameServer
 	/// </summary>
 	public class SeasonState
 	{
+		public byte leagueType;
 		public byte level = 1;
 		public int teamTID;
 		public byte seriesType;
@@ -158,12 +192,18 @@ namespace GameServer
 		public List<SeasonTeam> teams = new List<SeasonTeam>();
 	}
 
+	/// <summary>
+	/// A team in a season with its standing; in a league also its roster as the client chose it
+	/// (lineup rows card TID, slot, position; storage card TIDs).
+	/// </summary>
 	public class SeasonTeam
 	{
 		public int teamTID;
 		public byte win;
 		public byte draw;
 		public byte lose;
+		public List<int[]> lineup = new List<int[]>();
+		public List<int> storage = new List<int>();
 	}
 
 	public class MasterySkill
@@ -265,6 +305,7 @@ namespace GameServer
 			public List<Team> teams = new List<Team>();
 			public List<ItemEffect> itemEffects = new List<ItemEffect>();
 			public List<AuctionGoods> auctions = new List<AuctionGoods>();
+			public List<ChampRoom> champRooms = new List<ChampRoom>();
 			public List<Account> accounts = new List<Account>();
 		}
 
@@ -282,6 +323,7 @@ namespace GameServer
 		public List<Team> teams { get { return data.teams; } }
 		public List<ItemEffect> itemEffects { get { return data.itemEffects; } }
 		public List<AuctionGoods> auctions { get { return data.auctions; } }
+		public List<ChampRoom> champRooms { get { return data.champRooms; } }
 
 		public Account Find(int accountID)
 		{

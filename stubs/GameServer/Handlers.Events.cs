@@ -13,22 +13,6 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_CHAMP_DEFAULT_LIST(int start, int count): custom rooms from start; none are open.
-		/// </summary>
-		public static void R_CHAMP_DEFAULT_LIST(Session s, PacketRead r)
-		{
-			int start = r.ReadInt32();
-			int count = r.ReadInt32();
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_DEFAULT_LIST, w =>
-			{
-				w.Serialize(start);
-				w.Serialize(0);
-				w.Serialize(count);
-				w.Serialize((byte)0);
-			});
-		}
-
-		/// <summary>
 		/// The championship server's address: this same stand-in.
 		/// </summary>
 		public static void R_CHAMP_SERVER_CONFIG(Session s, PacketRead r)
@@ -100,6 +84,7 @@ namespace GameServer
 				s.Answer(PROTOCOL_TYPE_CHX.A_USER_JOIN, (ReturnCode)E_NO_SUCH_ACCOUNT);
 				return;
 			}
+			s.champRoomID = room;
 			s.Answer(PROTOCOL_TYPE_CHX.A_USER_JOIN, w => w.Serialize(room));
 		}
 	}

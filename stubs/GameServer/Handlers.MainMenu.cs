@@ -39,28 +39,11 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GProtocol.OnRecv_A_BRIEF_TODAY_INFO: status, seconds to the next change, no stadiums or
-		/// picks yet, choice card, points.
-		/// </summary>
-		public static void R_TODAYMODE_BRIEF_INFO(Session s, PacketRead r)
-		{
-			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_BRIEF_INFO, w =>
-			{
-				w.Serialize(0);
-				w.Serialize(SecondsToMidnight());
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
-				w.Serialize(0);
-				w.Serialize(0);
-			});
-		}
-
-		/// <summary>
-		/// GProtocol.OnRecv_A_QUICKMATCH_MAININFO: statistics per mode; none played yet.
+		/// GProtocol.OnRecv_A_QUICKMATCH_MAININFO: the account's quick match results per team.
 		/// </summary>
 		public static void R_QUICKMATCH_MAININFO(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_MAININFO, w => w.Serialize((byte)0));
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_MAININFO, w => WriteTeamStatistics(w, s.account.quickMatchHistory));
 		}
 
 		/// <summary>

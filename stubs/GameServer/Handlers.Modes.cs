@@ -1,4 +1,4 @@
-// Stand-in for the game server: quick match, shop and challenge.
+// Stand-in for the game server: quick match and shop.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,6 +43,148 @@ namespace GameServer
 			int team = r.ReadInt32();
 			s.account.favoriteTeams.Remove(team);
 			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_FAVORITTEAM_REMOVE, w => w.Serialize(team));
+		}
+
+		/// <summary>
+		/// R_QUICKMATCH_AI_MATCH_END(byte end reason, play type, end inning, side, int team, byte,
+		/// int opponent, short home and away score, byte result, ...): the match against the
+		/// computer is recorded and paid. Answer: reward, gold, cash, mileage, account exp.
+		/// </summary>
+		public static void R_QUICKMATCH_AI_MATCH_END(Session s, PacketRead r)
+		{
+			r.ReadByte();
+			r.ReadByte();
+			r.ReadByte();
+			byte field = r.ReadByte();
+			int teamTID = r.ReadInt32();
+			r.ReadByte();
+			int opTeamTID = r.ReadInt32();
+			short home = r.ReadInt16();
+			short away = r.ReadInt16();
+			byte result = r.ReadByte();
+			Account a = s.account;
+			a.quickMatchHistory.Add(new MatchRecord
+			{
+				field = field,
+				teamTID = teamTID,
+				opTeamTID = opTeamTID,
+				score = field == 1 ? home : away,
+				opScore = field == 1 ? away : home,
+				result = result,
+				date = DateTime.Now.ToOADate(),
+			});
+			int exp, gold;
+			PayMatch(a, result, out exp, out gold);
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_AI_MATCH_END, w =>
+			{
+				WriteMatchReward(w, exp, gold);
+				w.Serialize(a.gold);
+				w.Serialize(a.cash);
+				w.Serialize(a.mileage);
+				w.Serialize((long)a.exp);
+			});
+		}
+
+		/// <summary>
+		/// R_QUICKMATCH_RECORD(byte mode, int page): the mode echoed, page, wins, losses, draws,
+		/// no card records, then the matches (newest first). Only matches against the computer are
+		/// played here, so every mode lists those.
+		/// </summary>
+		public static void R_QUICKMATCH_RECORD(Session s, PacketRead r)
+		{
+			byte mode = r.ReadByte();
+			int page = r.ReadInt32();
+			List<MatchRecord> games = s.account.quickMatchHistory.OrderByDescending(m => m.date).Take(20).ToList();
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_RECORD, w =>
+			{
+				w.Serialize(mode);
+				w.Serialize(page);
+				w.Serialize(games.Count(m => m.result == 0));
+				w.Serialize(games.Count(m => m.result == 1));
+				w.Serialize(games.Count(m => m.result == 2));
+				w.Serialize((byte)0);
+				w.Serialize((byte)0);
+				w.Serialize((byte)games.Count);
+				foreach (MatchRecord m in games)
+				{
+					w.Serialize((int)mode);
+					w.Serialize(m.field);
+					w.Serialize(m.teamTID);
+					w.Serialize(0);
+					w.Serialize(m.opTeamTID);
+					w.Serialize("");
+					w.Serialize(m.score);
+					w.Serialize(m.opScore);
+					w.Serialize(m.result);
+					w.Serialize(0);
+					w.Serialize(0);
+					w.Serialize(0);
+					w.Serialize(m.date);
+				}
+			});
+		}
+
+		/// <summary>
+		/// R_QUICKMATCH_RECORD_PLAYER: card records are not kept.
+		/// </summary>
+		public static void R_QUICKMATCH_RECORD_PLAYER(Session s, PacketRead r)
+		{
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_RECORD_PLAYER, w =>
+			{
+				w.Serialize((byte)0);
+				w.Serialize((byte)0);
+			});
+		}
+
+		/// <summary>
+		/// R_QUICKMATCH_STATISTICS: refresh time, the account's results per team, everyone's.
+		/// </summary>
+		public static void R_QUICKMATCH_STATISTICS(Session s, PacketRead r)
+		{
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_STATISTICS, w =>
+			{
+				w.Serialize(DateTime.Now.ToOADate());
+				WriteTeamStatistics(w, s.account.quickMatchHistory);
+				WriteTeamStatistics(w, s.owner.accounts.all.SelectMany(x => x.quickMatchHistory).ToList());
+			});
+		}
+
+		/// <summary>
+		/// GProtocol.ReadPacket_Statistic per team played: team, wins, draws, losses, no pitching
+		/// or batting totals.
+		/// </summary>
+		static void WriteTeamStatistics(PacketWriter w, List<MatchRecord> games)
+		{
+			List<IGrouping<int, MatchRecord>> teams = games.GroupBy(m => m.teamTID).ToList();
+			w.Serialize((byte)teams.Count);
+			foreach (IGrouping<int, MatchRecord> team in teams)
+			{
+				w.Serialize(team.Key);
+				w.Serialize(team.Count(m => m.result == 0));
+				w.Serialize(team.Count(m => m.result == 2));
+				w.Serialize(team.Count(m => m.result == 1));
+				for (int i = 0; i < 36; i++)
+					w.Serialize(0);
+			}
+		}
+
+		/// <summary>
+		/// R_QUICKMATCH_RANDOM_Q_JOIN(team, play type, uniform, lineup): the account waits in the
+		/// queue; the stand-in pairs no players, so no match follows and the client may cancel.
+		/// </summary>
+		public static void R_QUICKMATCH_RANDOM_Q_JOIN(Session s, PacketRead r)
+		{
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_RANDOM_Q_JOIN);
+		}
+
+		/// <summary>
+		/// R_QUICKMATCH_EXERCISE_INVITE(byte queue type, int play type, int friend, byte mode): the
+		/// invitation is taken; a friend's answer would come from their client, which the
+		/// stand-in does not relay.
+		/// </summary>
+		public static void R_QUICKMATCH_EXERCISE_INVITE(Session s, PacketRead r)
+		{
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_EXERCISE_INVITE);
 		}
 		#endregion
 
@@ -183,31 +325,6 @@ namespace GameServer
 			case "Mileage": if (a.mileage < price) return false; a.mileage -= price; return true;
 			}
 			return false;
-		}
-		#endregion
-
-		#region Challenge
-		/// <summary>
-		/// GProtocol.OnRecv_A_CHALLENGE_LOBBY_ENTER: weekly content, the account's challenge
-		/// points, week end (seconds), achievements, no daily content, rewards, bans or sets.
-		/// </summary>
-		public static void R_CHALLENGE_LOBBY_ENTER(Session s, PacketRead r)
-		{
-			s.Answer(PROTOCOL_TYPE.A_CHALLENGE_LOBBY_ENTER, w =>
-			{
-				w.Serialize(0);
-				w.Serialize(s.account.challengePoint);
-				w.Serialize(0);
-				w.Serialize(SecondsToMidnight());
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
-			});
 		}
 		#endregion
 	}

@@ -5,19 +5,31 @@ namespace GameServer
 	{
 		/// <summary>
 		/// Requests answered with result OK and no fields, as their readers in GProtocol read
-		/// nothing after the result. Queue joins and match-room requests are not here: the
-		/// stand-in makes no network matches, so they get the unknown-request error.
+		/// nothing after the result. The match-room requests (AX_) are taken as asked: the
+		/// stand-in pairs no players, so no opponent ever shows in the room.
 		/// </summary>
 		public static readonly string[] ResultOnly =
 		{
 			"R_CHALLENGE_HR_RACE_DAILY_LOBBY_ENTER",
 			"R_CHALLENGE_HR_RACE_WEEKLY_LOBBY_ENTER",
 			"R_CHALLENGE_TIE_BREAK_DAILY_LOBBY_ENTER",
-			"R_CHALLENGE_HR_RACE_DAILY_INGAME_START",
 			"R_CHALLENGE_TIE_BREAK_DAILY_INGAME_START",
 			"R_CHAMP_JOININFO_MEMBER",
 			"R_LEAGUE_HISTORY",
 			"R_LEAGUE_HRDERBY_INFO",
+			"R_LEAGUE_HRDERBY_START",
+			"R_LEAGUE_HRDERBY_MATCH_START",
+			"R_LEAGUE_HRDERBY_MATCH_CONTINUE",
+			"R_LEAGUE_HRDERBY_INGAME_THROW",
+			"R_LEAGUE_HRDERBY_INGAME_HITRESULT",
+			"R_LEAGUE_HRDERBY_MATCH_END",
+			"R_LEAGUE_HRDERBY_END",
+			"R_LEAGUE_ALLSTAR_START",
+			"R_LEAGUE_ALLSTAR_END",
+			"R_LEAGUE_ALLSTAR_SKIP",
+			"R_LEAGUE_LINEUP_SWAP",
+			"R_LEAGUE_POSITION_SWAP",
+			"R_LEAGUE_MATCH_BREAK_TIME",
 			"R_LIVE_PREDICT_REAL_SCORE",
 			"R_QUICKMATCH_EXERCISE_ANSWER",
 			"R_QUICKMATCH_EXERCISE_INVITE_DENY",
@@ -26,6 +38,13 @@ namespace GameServer
 			"R_VERSUS_Q_CANCEL",
 			"R_QUICKMATCH_RANDOM_Q_CANCEL",
 			"R_CHAMP_PRELIMINARY_Q_CANCEL",
+			"AX_R_MATCHROOM_DESTROY",
+			"AX_R_MATCHROOM_EXPEL",
+			"AX_R_MATCHROOM_GAME_CHANGE",
+			"AX_R_MATCHROOM_HOME_AWAY_CHANGE",
+			"AX_R_MATCHROOM_READY",
+			"AX_R_MATCHROOM_USER_CHANGE",
+			"AX_R_NETWORKMATCH_LOAD_USERLINEUP_DATA",
 		};
 	}
 }

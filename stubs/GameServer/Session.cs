@@ -28,6 +28,11 @@ namespace GameServer
 		public byte matchField;
 		public System.Collections.Generic.Dictionary<int, int> inningRuns = new System.Collections.Generic.Dictionary<int, int>();
 
+		/// <summary>
+		/// The championship room a championship-server connection joined.
+		/// </summary>
+		public int champRoomID;
+
 		public Session(Server server, TcpClient client)
 		{
 			this.server = server;

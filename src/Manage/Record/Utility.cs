@@ -1,3 +1,4 @@
+using System;
 using UnitEnum;
 
 namespace Manage.Record
@@ -15,6 +16,78 @@ namespace Manage.Record
 		{
 			string name = record.ToString();
 			return (name.StartsWith("B_") || name.StartsWith("P_")) ? name.Substring(2) : name;
+		}
+
+		/// <summary>
+		/// The column's value in the record: a batter's or pitcher's count, or its rate (AVG,
+		/// OBP, SLG, OPS, ERA, WHIP); a real-life record reads its columns in column order.
+		/// </summary>
+		public static float GetRecordValue(PlayerRecord column, IRecord record)
+		{
+			BatterRecord batter = record as BatterRecord;
+			if (null != batter)
+			{
+				switch (column)
+				{
+					case PlayerRecord.B_AVG: return batter.AVG;
+					case PlayerRecord.B_OBP: return batter.OBP;
+					case PlayerRecord.B_SLG: return batter.SLG;
+					case PlayerRecord.B_OPS: return batter.OPS;
+					case PlayerRecord.B_HIT: return batter.HIT;
+					case PlayerRecord.B_AB: return batter.AB;
+				}
+				return batter.GetRecord(column);
+			}
+
+			PitcherRecord pitcher = record as PitcherRecord;
+			if (null != pitcher)
+			{
+				switch (column)
+				{
+					case PlayerRecord.P_ERA: return pitcher.ERA;
+					case PlayerRecord.P_WHIP: return pitcher.WHIP;
+					case PlayerRecord.P_Inning: return pitcher.GetRecord(PitcherRecord.Type.Outs) / 3f;
+					case PlayerRecord.P_Balls: return pitcher.GetRecord(PitcherRecord.Type.PBalls);
+					case PlayerRecord.P_BallD: return pitcher.GetRecord(PitcherRecord.Type.PBallD);
+					case PlayerRecord.P_BSD: return pitcher.GetRecord(PitcherRecord.Type.PBalls) + pitcher.GetRecord(PitcherRecord.Type.PBallD);
+				}
+
+				PitcherRecord.Type type;
+				return Enum.TryParse(GetRecordName(column), out type) ? pitcher.GetRecord(type) : 0f;
+			}
+
+			RealRecord real = record as RealRecord;
+			if (null != real && null != real.baseRecord)
+			{
+				int index = IsBatterRecord(column) ? column - PlayerRecord.B_MinRange - 1 : column - PlayerRecord.P_MinRange - 1;
+				return (0 <= index && index < real.baseRecord.Length) ? real.baseRecord[index] : 0f;
+			}
+
+			return 0f;
+		}
+
+		/// <summary>
+		/// The value as the record tables write it: rates ".345" (AVG, OBP, SLG, OPS) or "3.21"
+		/// (ERA, WHIP), innings "12.1", counts as whole numbers.
+		/// </summary>
+		public static string GetRecordValueString(PlayerRecord column, IRecord record)
+		{
+			float value = GetRecordValue(column, record);
+			switch (column)
+			{
+				case PlayerRecord.B_AVG:
+				case PlayerRecord.B_OBP:
+				case PlayerRecord.B_SLG:
+				case PlayerRecord.B_OPS:
+					return value.ToString("0.000").TrimStart('0');
+				case PlayerRecord.P_ERA:
+				case PlayerRecord.P_WHIP:
+					return value.ToString("0.00");
+				case PlayerRecord.P_Inning:
+					int outs = (int)Math.Round(value * 3f);
+					return string.Format("{0}.{1}", outs / 3, outs % 3);
+			}
+			return ((int)value).ToString();
 		}
 
 		/// <summary>

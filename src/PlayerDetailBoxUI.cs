@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The player detail box: the player's card with its stats, records or training, opened from the
+/// club, auction and lineup screens with the shared setInfo.
+/// </summary>
+public class PlayerDetailBoxUI : PopupBase
+{
+	public enum UIType
+	{
+		Stat,
+		Training,
+	}
+
+	public enum UIRecordTab
+	{
+		Real,
+		MyClub,
+	}
+
+	/// <summary>
+	/// A finished training: the stat it raised and by how much.
+	/// </summary>
+	public class TrainingResult
+	{
+		public PlayerStat stat;
+		public int addValue;
+
+		public string GetSuccessString(PlayerBase pBase)
+		{
+			return string.Format("{0} +{1}", Manage.Utility.GetStatName(stat), addValue);
+		}
+	}
+
+	public class SetInfo
+	{
+		public PlayerBase pBase;
+		public bool isMyPlayer;
+		public int teamTID;
+		public UIType currType = UIType.Stat;
+		public UIRecordTab recordTab = UIRecordTab.Real;
+		public List<Net.DetailMyClubRecord> lstMyClubRec = new List<Net.DetailMyClubRecord>();
+		public long trainingPoint;
+		public System.Action onClose;
+	}
+
+	public static SetInfo setInfo = new SetInfo();
+
+	[SerializeField] private PopupFrameUI frameUI = null;
+	[SerializeField] private Unit.UnitPlayerUI unitPlayer = null;
+	[SerializeField] private PlayerDetailRecordUI uiRecord = null;
+	[SerializeField] private GameObject goStat = null;
+	[SerializeField] private GameObject goTraining = null;
+
+	public static PlayerDetailBoxUI Open(SetInfo setInfo)
+	{
+		PlayerDetailBoxUI ui = MainUI.ActiveUI<PlayerDetailBoxUI>(UI.PlayerDetailBoxUI, new UIResc("Common", "BoxUI", "PlayerDetailBoxUI"), 950);
+		if (null != ui)
+			ui.Apply(setInfo);
+		return ui;
+	}
+
+	public override void Init()
+	{
+		base.Init();
+
+		if (null != frameUI)
+			frameUI.Init();
+		if (null != uiRecord)
+			uiRecord.onClickTab = OnClickRecordTab;
+	}
+
+	public void Apply(SetInfo setInfo)
+	{
+		if (null == setInfo.pBase)
+			return;
+
+		if (null != frameUI)
+			frameUI.SetTitle(setInfo.pBase.name);
+		if (null != unitPlayer)
+			unitPlayer.Apply(setInfo.pBase);
+
+		UIUtil.SetActive(goStat, UIType.Stat == setInfo.currType);
+		UIUtil.SetActive(goTraining, UIType.Training == setInfo.currType);
+		if (null != uiRecord && (UIRecordTab.Real == setInfo.recordTab || 2 <= setInfo.lstMyClubRec.Count))
+			uiRecord.Apply(setInfo);
+	}
+
+	private void OnClickRecordTab(UIRecordTab tab)
+	{
+		setInfo.recordTab = tab;
+		Apply(setInfo);
+	}
+
+	public override bool Shuts()
+	{
+		SetActive(false);
+		if (null != setInfo.onClose)
+			setInfo.onClose();
+		return true;
+	}
+}
