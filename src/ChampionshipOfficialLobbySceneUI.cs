@@ -4,7 +4,7 @@ using Unit;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class ChampionshipOfficialLobbySceneUI : UIBase {
+public partial class ChampionshipOfficialLobbySceneUI : UIBase {
 	
 	private ChampionshipManager champMgr => Singleton<ChampionshipManager>.Inst;
 

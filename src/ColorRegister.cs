@@ -5,7 +5,15 @@ using UnityEngine;
 /// </summary>
 public static class ColorRegister
 {
-	public static int colorSize { get { return ContentsColorTBL.GetDicData().Count; } }
+	public static int colorSize
+	{
+		get
+		{
+			// No skin group is current until one is chosen: nothing registered.
+			var dic = ContentsColorTBL.GetDicData();
+			return (null == dic) ? 0 : dic.Count;
+		}
+	}
 
 	public static Color GetColor(int colorID)
 	{

@@ -40,6 +40,8 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_EXPUP: Check(GProtocol.OnRecv_A_MYCLUB_CARD_EXPUP(reader)); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_TRAINING: OnRecv_A_MYCLUB_CARD_TRAINING(reader); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_UPGRADE: OnRecv_A_MYCLUB_CARD_UPGRADE(reader); break;
+			case PROTOCOL_TYPE.A_SHOP_LIST: OnRecv_A_SHOP_LIST(reader); break;
+			case PROTOCOL_TYPE.A_SHOP_BUY: OnRecv_A_SHOP_BUY(reader); break;
 			case PROTOCOL_TYPE.A_QUICKMATCH_EXERCISE_ANSWER: Check(GProtocol.OnRecv_A_QUICKMATCH_EXERCISE_ANSWER(reader)); break;
 			case PROTOCOL_TYPE.A_VERSUS_USER_LINEUP: OnRecv_A_VERSUS_USER_LINEUP(reader); break;
 			default:
@@ -97,7 +99,8 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 	void OnRecv_A_ACCOUNT_MASTERY_PAGE_RESET(PacketRead reader)
 	{
 		User.Mastery.ResetCacheData resetCacheData;
-		Check(GProtocol.OnSend_R_ACCOUNT_MASTERY_PAGE_RESET(reader, out resetCacheData));
+		if (Check(GProtocol.OnSend_R_ACCOUNT_MASTERY_PAGE_RESET(reader, out resetCacheData)))
+			Singleton<UserInfo>.Inst.masteryMgr.ApplyReset(resetCacheData);
 	}
 	#endregion
 
@@ -350,6 +353,34 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 	{
 		int cardUID;
 		Check(GProtocol.OnRecv_A_MYCLUB_CARD_UPGRADE(reader, out cardUID));
+	}
+	#endregion
+
+	#region Shop
+	public void OnSend_R_SHOP_LIST(byte shopKind)
+	{
+		GProtocol.OnSend_R_SHOP_LIST(shopKind);
+	}
+
+	void OnRecv_A_SHOP_LIST(PacketRead reader)
+	{
+		if (Check(GProtocol.OnRecv_A_SHOP_LIST(reader)))
+			ShopBoxUI.RefreshPage();
+	}
+
+	public void OnSend_R_SHOP_BUY(int shopUID, byte slotIndex)
+	{
+		GProtocol.OnSend_R_SHOP_BUY(shopUID, slotIndex, false, false);
+	}
+
+	/// <summary>
+	/// Shows what the purchase gave; the reply already set the money.
+	/// </summary>
+	void OnRecv_A_SHOP_BUY(PacketRead reader)
+	{
+		ShopBuyList buyList;
+		if (Check(GProtocol.OnRecv_A_SHOP_BUY(reader, out buyList)))
+			MessageBoxUI.Open(MsgType.Ok, string.Join("\n", buyList.getItems.ConvertAll(a => Items.Utility.GetItemNameWithCount(a.itemTID, a.itemCount))));
 	}
 	#endregion
 

@@ -144,11 +144,12 @@ public class GamePlayScene : MonoBehaviour, IScene
 				break;
 
 			case GameMode.MyClub:
-				AppScene.Load(SceneType.MyClubScene);
+				// The club scene reloads the club, then opens the result of the kind of game played.
+				AppScene.Load(SceneType.MyClubScene, (int)((dataMgr.gameSubMode == GameSubMode.MyClub_Season) ? MyClubSubScene.Type.SeasonMatchResult : MyClubSubScene.Type.VersusMatchResult));
 				break;
 
 			case GameMode.Championship:
-				AppScene.Load(SceneType.ChampionshipScene);
+				AppScene.Load(SceneType.ChampionshipScene, (int)((Championship.ChampMode.Official == Singleton<ChampionshipManager>.Inst.roomInfo.champType) ? ChampionshipSubScene.Type.OfficialMatchResult : ChampionshipSubScene.Type.CustomMatchResult));
 				break;
 
 			case GameMode.Challenge:

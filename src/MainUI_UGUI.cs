@@ -139,6 +139,12 @@ public static partial class MainUI
             , (int)UI.BroadcastUI
             , new UIResc("Common", "BroadcastUI"));
 
+        // 미션 가이드 UI
+        MissionGuideUI.instance = UIManager.uiMainMgr.AddByMake<MissionGuideUI>(
+              900 // depth layer
+            , (int)UI.MissionGuideUI
+            , new UIResc("Common", "MissionGuideUI"));
+
         // 메세지 박스 UI
         MessageBoxUI.main = UIManager.uiMainMgr.AddByMake<MessageBoxUI>(
               1000 // depth layer

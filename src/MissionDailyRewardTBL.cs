@@ -1,3 +1,53 @@
-public class MissionDailyRewardTBL : UnreadTable<MissionDailyRewardTBL>
+using System.Collections.Generic;
+
+/// <summary>
+/// The items a daily mission gives, one row an item, read from the "MissionDailyReward" table
+/// file. Columns: TID (mission), itemTID, itemCount.
+/// </summary>
+public class MissionDailyRewardTBL : Singleton<MissionDailyRewardTBL>, ITable
 {
+	private Dictionary<int, Mission.RewardData> dicData = new Dictionary<int, Mission.RewardData>();
+
+	public bool Initialize()
+	{
+		TableReader tableReader = new TableReader();
+		if (!tableReader.Open("TBL", "MissionDailyReward", false))
+			return false;
+
+		string[] array;
+		while (tableReader.ReadLine(out array))
+		{
+			int num = 0;
+			int TID = int.Parse(array[num++]);
+			Mission.RewardData data;
+			if (!dicData.TryGetValue(TID, out data))
+			{
+				data = new Mission.RewardData();
+				data.TID = TID;
+				dicData.Add(TID, data);
+			}
+
+			Mission.RewardData.RewardItem item = new Mission.RewardData.RewardItem();
+			item.itemTID = int.Parse(array[num++]);
+			item.itemCount = long.Parse(array[num++]);
+			data.rewardItemList.Add(item);
+		}
+		tableReader.Close();
+		return true;
+	}
+
+	public void Destroy()
+	{
+		dicData.Clear();
+	}
+
+	/// <summary>
+	/// Null when the mission gives no items.
+	/// </summary>
+	public static Mission.RewardData GetData(int TID)
+	{
+		Mission.RewardData data;
+		Inst.dicData.TryGetValue(TID, out data);
+		return data;
+	}
 }

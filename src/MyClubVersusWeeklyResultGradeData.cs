@@ -7,7 +7,7 @@ public class MyClubVersusWeeklyResultGradeData
 	public int grade;
 	public int moneyType;
 	public int moneyValue;
-	public ItemUnit[] items;
+	public ItemUnitEx[] items;
 
 	public ItemUnit item { get { return (null == items || 0 == items.Length) ? null : items[0]; } }
 }

@@ -9,7 +9,7 @@ public class MyClubVersusWeeklyResultRankData
 	public int maxRank;
 	public int moneyType;
 	public int moneyValue;
-	public ItemUnit[] items;
+	public ItemUnitEx[] items;
 
 	public ItemUnit item { get { return (null == items || 0 == items.Length) ? null : items[0]; } }
 }

@@ -37,11 +37,11 @@ public class MyClubVersusWeeklyResultRankTBL : Singleton<MyClubVersusWeeklyResul
 			data.maxRank = int.Parse(buf[i++]);
 			data.moneyType = int.Parse(buf[i++]);
 			data.moneyValue = int.Parse(buf[i++]);
-			data.items = new ItemUnit[ItemCount];
+			data.items = new ItemUnitEx[ItemCount];
 			for (int n = 0; n < ItemCount; ++n)
 			{
 				int itemTID = int.Parse(buf[i++]);
-				data.items[n] = new ItemUnit(itemTID, int.Parse(buf[i++]));
+				data.items[n] = new ItemUnitEx(itemTID, int.Parse(buf[i++]));
 			}
 			lst.Add(data);
 		}

@@ -38,6 +38,10 @@ public class PlayerDetailBoxUI : PopupBase
 	{
 		public PlayerBase pBase;
 		public bool isMyPlayer;
+		/// <summary>
+		/// Shows the tabs that move between the stat and training views.
+		/// </summary>
+		public bool isUseTab;
 		public int teamTID;
 		public UIType currType = UIType.Stat;
 		public UIRecordTab recordTab = UIRecordTab.Real;
@@ -53,6 +57,7 @@ public class PlayerDetailBoxUI : PopupBase
 	[SerializeField] private PlayerDetailRecordUI uiRecord = null;
 	[SerializeField] private GameObject goStat = null;
 	[SerializeField] private GameObject goTraining = null;
+	[SerializeField] private GameObject goTab = null;
 
 	public static PlayerDetailBoxUI Open(SetInfo setInfo)
 	{
@@ -84,6 +89,7 @@ public class PlayerDetailBoxUI : PopupBase
 
 		UIUtil.SetActive(goStat, UIType.Stat == setInfo.currType);
 		UIUtil.SetActive(goTraining, UIType.Training == setInfo.currType);
+		UIUtil.SetActive(goTab, setInfo.isUseTab);
 		if (null != uiRecord && (UIRecordTab.Real == setInfo.recordTab || 2 <= setInfo.lstMyClubRec.Count))
 			uiRecord.Apply(setInfo);
 	}

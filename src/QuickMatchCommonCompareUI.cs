@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Lorrotix.UI;
-using TBLBASE;
 using UnityEngine.UI;
 
 /// <summary>

@@ -41,4 +41,12 @@ public class QuickMatchPlayTypeOptionTBL : Singleton<QuickMatchPlayTypeOptionTBL
 	{
 		return Inst.lst.Find(a => a.tID == tID);
 	}
+
+	/// <summary>
+	/// Every row, in table order (the choices the match setting popup cycles through).
+	/// </summary>
+	public static List<QuickMatchPlayTypeOptionData> GetDataList()
+	{
+		return Inst.lst;
+	}
 }

@@ -2,11 +2,11 @@
 /// The screens of the quick match scene: one sub-scene screen for each opponent kind, each in the
 /// slot of its UIType.
 /// </summary>
-public class QuickMatchSceneUIX : UIManager
+public class QuickMatchSceneUIX : QuickMatchSceneUI
 {
-	public enum UIType
+	public new enum UIType
 	{
-		vsCom = 0,
+		vsCom = QuickMatchSceneUI.UIType.Max,
 		vsFriend,
 		Max,
 	}

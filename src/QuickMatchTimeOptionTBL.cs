@@ -41,4 +41,12 @@ public class QuickMatchTimeOptionTBL : Singleton<QuickMatchTimeOptionTBL>, ITabl
 	{
 		return Inst.lst.Find(a => a.timeTID == timeTID);
 	}
+
+	/// <summary>
+	/// Every row, in table order (the choices the match setting popup cycles through).
+	/// </summary>
+	public static List<QuickMatchTimeOptionData> GetDataList()
+	{
+		return Inst.lst;
+	}
 }

@@ -41,4 +41,12 @@ public class QuickMatchWeatherOptionTBL : Singleton<QuickMatchWeatherOptionTBL>,
 	{
 		return Inst.lst.Find(a => a.weatherTID == weatherTID);
 	}
+
+	/// <summary>
+	/// Every row, in table order (the choices the match setting popup cycles through).
+	/// </summary>
+	public static List<QuickMatchWeatherOptionData> GetDataList()
+	{
+		return Inst.lst;
+	}
 }

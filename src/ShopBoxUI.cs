@@ -49,7 +49,20 @@ public class ShopBoxUI : PopupBase
 			subTabUI.onSelectSubTab = OnSelectSubTab;
 		}
 		if (null != pageUI)
+		{
 			pageUI.Init();
+			pageUI.onClickBuy = OnClickBuy;
+		}
+	}
+
+	/// <summary>
+	/// Shows the open box's page again, e.g. when the goods list came.
+	/// </summary>
+	public static void RefreshPage()
+	{
+		ShopBoxUI ui = MainUI.GetUI<ShopBoxUI>(UI.ShopBoxUI);
+		if (null != ui && ui.isActive && null != ui.setInfo)
+			ui.ApplyPage();
 	}
 
 	public void Apply(ShopBox.SetInfo setInfo)
@@ -61,6 +74,7 @@ public class ShopBoxUI : PopupBase
 		if (null != subTabUI)
 			subTabUI.Apply(setInfo.shopKind, setInfo.shopCategory);
 		ApplyPage();
+		Singleton<DataGlobalProtocol>.Inst.OnSend_R_SHOP_LIST((byte)setInfo.shopKind);
 	}
 
 	private void ApplyPage()
@@ -78,6 +92,24 @@ public class ShopBoxUI : PopupBase
 		if (null != subTabUI)
 			subTabUI.Apply(setInfo.shopKind, setInfo.shopCategory);
 		ApplyPage();
+		Singleton<DataGlobalProtocol>.Inst.OnSend_R_SHOP_LIST((byte)setInfo.shopKind);
+	}
+
+	/// <summary>
+	/// Buys the goods' first offer once the player agrees to its price.
+	/// </summary>
+	private void OnClickBuy(GoodsData goods)
+	{
+		if (null == goods || 0 == goods.buyOptions.Count)
+			return;
+
+		Shop.BuyOption option = goods.buyOptions[0];
+		string msg = string.Format("{0}\n{1}", goods.goodsTitle, Manage.Utility.GetMoneyText(option.priceDiscount));
+		MessageBoxUI.Open(MsgType.OkCancel, delegate (MsgID id)
+		{
+			if (MsgID.Ok == id)
+				Singleton<DataGlobalProtocol>.Inst.OnSend_R_SHOP_BUY(goods.shopUID, 0);
+		}, msg);
 	}
 
 	private void OnSelectSubTab(int categoryTID)

@@ -11,6 +11,7 @@ public class ShopCommonSlotUI : Unit.UnitLoopScrollItem
 	[SerializeField] protected Text txtDesc = null;
 	[SerializeField] protected Text txtPrice = null;
 	[SerializeField] protected Image imgMoney = null;
+	[SerializeField] protected RectTransform rcPrice = null;
 
 	public Action<GoodsData> onClickBuy;
 
@@ -31,6 +32,26 @@ public class ShopCommonSlotUI : Unit.UnitLoopScrollItem
 			UIUtil.SetText(txtPrice, Manage.Utility.GetMoneyText(goods.buyOptions[0].priceDiscount));
 		Manage.Utility.SetMoneyIcon(imgMoney, goods.moneyType);
 		return true;
+	}
+
+	/// <summary>
+	/// Lays the price button out again to fit its price.
+	/// </summary>
+	public void UpdatePriceRect()
+	{
+		if (null != rcPrice)
+			LayoutRebuilder.ForceRebuildLayoutImmediate(rcPrice);
+	}
+
+	/// <summary>
+	/// Shows on label the time left to buy goods sold for a limited time.
+	/// </summary>
+	protected void UpdateLimit(Text label)
+	{
+		if (null == goods || !goods.isOnTimer || null == label || !label.gameObject.activeSelf)
+			return;
+
+		UIUtil.SetText(label, Manage.Utility.ToExpireTimerString(goods.remainTimer));
 	}
 
 	public void OnClickBuy()

@@ -12,6 +12,15 @@ public class ShopManager : Singleton<ShopManager>
 		goods.Remove(category);
 	}
 
+	/// <summary>
+	/// The goods of one category; an empty list when none came.
+	/// </summary>
+	public List<GoodsData> GetGoods(byte category)
+	{
+		List<GoodsData> list;
+		return goods.TryGetValue(category, out list) ? list : new List<GoodsData>();
+	}
+
 	public void AddGoods(byte category, GoodsData goodsData)
 	{
 		List<GoodsData> list;

@@ -34,25 +34,31 @@ public class SinglePlayModuleUI : ModuleUI
 			return;
 
 		sceneUI.SetControlActive(bActive && isControlUI);
-		if (bActive)
-			sceneUI.stateUIs.OnEnter(state);
+		if (bActive && null != stateUIs)
+			stateUIs.OnEnter(state);
 	}
+
+	/// <summary>
+	/// The screens' fan-out, or null once the scene UI is gone (its Clear drops the list when the
+	/// match scene closes while the last state still runs).
+	/// </summary>
+	protected GameStateUI stateUIs { get { return (null != sceneUI) ? sceneUI.stateUIs : null; } }
 
 	public override void OnEnter(GameStateType state)
 	{
-		if (null != sceneUI)
-			sceneUI.stateUIs.OnEnter(state);
+		if (null != stateUIs)
+			stateUIs.OnEnter(state);
 	}
 
 	public override void OnUpdate(GameStateType state)
 	{
-		if (null != sceneUI)
-			sceneUI.stateUIs.OnUpdate(state);
+		if (null != stateUIs)
+			stateUIs.OnUpdate(state);
 	}
 
 	public override void OnExit(GameStateType state)
 	{
-		if (null != sceneUI)
-			sceneUI.stateUIs.OnExit(state);
+		if (null != stateUIs)
+			stateUIs.OnExit(state);
 	}
 }

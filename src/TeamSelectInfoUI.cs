@@ -87,14 +87,14 @@ public class TeamSelectInfoUI : UIBase
                 // Group IDs 1, 3, 7, 8, 9 and 10 take the sub colour. Every other group takes the
                 // main team colour. The line display always gets alpha 0.8, below the unit's full
                 // alpha of 1.
-                unitTeamUI.SetTeamSubColorByTeamGroupTID(teamGroupTID, teamColorAlpha: 1);
-                unitTeamLineColor.SetTeamSubColorByTeamGroupTID(teamGroupTID, teamColorAlpha: .8f);
+                unitTeamUI.SetTeamSubColorByTeamGroupTID(teamGroupTID, alpha: 1);
+                unitTeamLineColor.SetTeamSubColorByTeamGroupTID(teamGroupTID, alpha: .8f);
                 break;
             }
             default:
             {
-                unitTeamUI.SetTeamColorByTeamGroupTID(teamGroupTID, teamColorAlpha: 1);
-                unitTeamLineColor.SetTeamColorByTeamGroupTID(teamGroupTID, teamColorAlpha: .8f);
+                unitTeamUI.SetTeamColorByTeamGroupTID(teamGroupTID, alpha: 1);
+                unitTeamLineColor.SetTeamColorByTeamGroupTID(teamGroupTID, alpha: .8f);
                 break;
             }
         }

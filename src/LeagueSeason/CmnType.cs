@@ -111,5 +111,6 @@ namespace LeagueSeason
         SeriesResult,
         SeasonResult,
         SeasonEnd,
+        PostSeason_Sentinel = SeriesResult,
     }
 }

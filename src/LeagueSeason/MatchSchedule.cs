@@ -2,44 +2,50 @@ using System.Collections.Generic;
 
 namespace LeagueSeason
 {
-	/// <summary>
-	/// The matches of a series by round; userTeamID is the user's team for his matches.
-	/// </summary>
-	public class MatchSchedule
-	{
-		List<MatchInfo> matches = new List<MatchInfo>();
+    /// <summary>
+    /// The games of a season's schedule, round by round.
+    /// </summary>
+    public class MatchSchedule
+    {
+        private TeamManager teamMgr;
+        private List<MatchInfo> matches = new List<MatchInfo>();
 
-		public int userTeamID;
+        public MatchSchedule(TeamManager teamMgr)
+        {
+            this.teamMgr = teamMgr;
+        }
 
-		public List<MatchInfo> matchList { get { return matches; } }
+        public void Add(MatchInfo matchInfo)
+        {
+            matches.Add(matchInfo);
+        }
 
-		public void Add(MatchInfo matchInfo)
-		{
-			matches.Add(matchInfo);
-		}
+        /// <summary>
+        /// The series' game of the round that the team plays at home.
+        /// </summary>
+        public MatchInfo Find(int seriesType, int roundNumber, int homeTeamID)
+        {
+            return matches.Find(match => (int)match.seriesType == seriesType && match.roundNumber == roundNumber && match.homeTeamID == homeTeamID);
+        }
 
-		public void Clear()
-		{
-			matches.Clear();
-		}
+        /// <summary>
+        /// The team's game of the round; false when it has none.
+        /// </summary>
+        public bool GetRoundMatch(int roundNumber, int teamTID, out MatchInfo matchInfo)
+        {
+            matchInfo = matches.Find(match => match.roundNumber == roundNumber && match.IsTeamMatch(teamTID));
+            return null != matchInfo;
+        }
 
-		public MatchInfo Find(SeriesType seriesType, int roundNumber, int homeTeamID)
-		{
-			return matches.Find(match => match.seriesType == seriesType && match.roundNumber == roundNumber && match.homeTeamID == homeTeamID);
-		}
-
-		/// <summary>
-		/// The match of the round the team plays in.
-		/// </summary>
-		public bool GetRoundMatch(int roundNumber, int teamTID, out MatchInfo matchInfo)
-		{
-			matchInfo = matches.Find(match => match.roundNumber == roundNumber && match.IsTeamMatch(teamTID));
-			return null != matchInfo;
-		}
-
-		public bool GetRoundUserMatch(int roundNumber, out MatchInfo matchInfo)
-		{
-			return GetRoundMatch(roundNumber, userTeamID, out matchInfo);
-		}
-	}
+        public bool GetRoundUserMatch(int roundNumber, out MatchInfo matchInfo)
+        {
+            Team userTeam = teamMgr.GetUserTeam();
+            if (null == userTeam)
+            {
+                matchInfo = null;
+                return false;
+            }
+            return GetRoundMatch(roundNumber, userTeam.teamTID, out matchInfo);
+        }
+    }
 }

@@ -5,24 +5,27 @@ namespace LeagueSeason
     /// </summary>
     public class PennantRace
     {
-        public PennantRace()
+        private TeamManager teamMgr;
+
+        public PennantRace(TeamManager teamMgr)
         {
-            matchSchedule = new MatchSchedule();
+            this.teamMgr = teamMgr;
+            matchSchedule = new MatchSchedule(teamMgr);
         }
 
         public MatchSchedule matchSchedule { get; private set; }
-        public RoundPlaying matchPlaying { get; private set; }
+        public MatchPlaying matchPlaying { get; private set; }
 
         public bool isValid { get { return null != matchSchedule; } }
 
         public void StartRound()
         {
-            matchPlaying = new RoundPlaying();
+            matchPlaying = new MatchPlaying(teamMgr);
         }
 
         public void Clear()
         {
-            matchSchedule = new MatchSchedule();
+            matchSchedule = new MatchSchedule(teamMgr);
             matchPlaying = null;
         }
     }

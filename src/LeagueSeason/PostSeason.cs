@@ -3,18 +3,28 @@ using System.Collections.Generic;
 namespace LeagueSeason
 {
     /// <summary>
-    /// The postseason: the series from C up to S and the games each one holds.
+    /// The postseason: the series from C up to S, each between two teams, and the series that
+    /// have ended.
     /// </summary>
     public class PostSeason
     {
-        private List<MatchInfo> matches = new List<MatchInfo>();
+        private List<PostSeasonSchedule> schedules = new List<PostSeasonSchedule>();
         private HashSet<SeriesType> endings = new HashSet<SeriesType>();
 
-        public bool isValid { get { return 0 < matches.Count; } }
+        public bool isValid { get { return 0 < schedules.Count; } }
 
+        /// <summary>
+        /// Adds a game to its series, opening the series on its first game.
+        /// </summary>
         public void AddMatch(MatchInfo matchInfo)
         {
-            matches.Add(matchInfo);
+            PostSeasonSchedule schedule = FindScheduleByMatchNo(matchInfo.seriesType, matchInfo.matchNo);
+            if (null == schedule)
+            {
+                schedule = new PostSeasonSchedule(matchInfo.seriesType, matchInfo.matchNo, matchInfo.awayTeamID, matchInfo.homeTeamID);
+                schedules.Add(schedule);
+            }
+            schedule.AddMatch(matchInfo);
         }
 
         public void EndSeries(SeriesType seriesType)
@@ -28,88 +38,92 @@ namespace LeagueSeason
         }
 
         /// <summary>
-        /// A series can be played once it has games.
+        /// A series can be played once it is opened.
         /// </summary>
         public bool IsSeriesEnable(SeriesType seriesType)
         {
-            return matches.Exists(match => match.seriesType == seriesType);
+            return schedules.Exists(schedule => schedule.seriesType == seriesType);
         }
 
-        public void GatherDisplayMatches(SeriesType seriesType, ref List<MatchInfo> matchInfos)
+        public PostSeasonSchedule FindScheduleByMatchNo(SeriesType seriesType, int matchNo)
         {
-            matchInfos = matches.FindAll(match => match.seriesType == seriesType);
+            return schedules.Find(schedule => schedule.seriesType == seriesType && schedule.matchNo == matchNo);
         }
 
-        public MatchInfo FindScheduleByMatchTeam(SeriesType seriesType, int awayTeamID, int homeTeamID)
+        public PostSeasonSchedule FindScheduleByMatchTeam(SeriesType seriesType, int awayTeamID, int homeTeamID)
         {
-            return matches.Find(match => match.seriesType == seriesType && match.awayTeamID == awayTeamID && match.homeTeamID == homeTeamID && false == match.isMatchEnd);
+            return schedules.Find(schedule => schedule.seriesType == seriesType && schedule.IsTeamSeries(awayTeamID, homeTeamID));
         }
 
         /// <summary>
-        /// The series' games from startRound on; false when none.
+        /// The games of the series' schedules.
+        /// </summary>
+        public void GatherDisplayMatches(SeriesType seriesType, ref List<MatchInfo> matchInfos)
+        {
+            matchInfos = new List<MatchInfo>();
+            foreach (PostSeasonSchedule schedule in schedules)
+            {
+                if (schedule.seriesType == seriesType)
+                    matchInfos.AddRange(schedule.matchInfos);
+            }
+        }
+
+        /// <summary>
+        /// The series' games played from startRound on; false when none.
         /// </summary>
         public bool GatherResultMatches(SeriesType seriesType, int startRound, ref List<MatchInfo> matchInfos)
         {
-            matchInfos = matches.FindAll(match => match.seriesType == seriesType && match.roundNumber >= startRound);
+            List<MatchInfo> displayMatches = null;
+            GatherDisplayMatches(seriesType, ref displayMatches);
+            matchInfos = displayMatches.FindAll(match => match.roundNumber >= startRound && match.isMatchEnd);
             return 0 < matchInfos.Count;
         }
 
         /// <summary>
-        /// The team that won (isWin) or lost the series' given game.
+        /// The team that won (isWin) or lost the series; 0 while it goes on.
         /// </summary>
         public int GetTeamIDByResult(SeriesType seriesType, int matchNo, bool isWin)
         {
-            MatchInfo match = matches.Find(item => item.seriesType == seriesType && item.matchNo == matchNo);
-            if (null == match)
+            PostSeasonSchedule schedule = FindScheduleByMatchNo(seriesType, matchNo);
+            if (null == schedule)
                 return 0;
 
-            int winTeamID = match.GetWinTeamID();
+            int winTeamID = schedule.GetWinTeamID();
             if (0 == winTeamID)
                 return 0;
-            return isWin ? winTeamID : (winTeamID == match.awayTeamID ? match.homeTeamID : match.awayTeamID);
+            return isWin ? winTeamID : (winTeamID == schedule.firstTeam.teamID ? schedule.secondTeam.teamID : schedule.firstTeam.teamID);
         }
 
         /// <summary>
-        /// The next series opens with the last winner against the top seed's team.
+        /// Opens the next series: the last series' winner against the team ranked just above the
+        /// teams it met (S meets the first, A the second...), as long a series as the last one, the
+        /// higher ranked team at home.
         /// </summary>
         public bool ApplyNextSeries(ScheduleManager sMgr, SeriesType seriesType)
         {
-            if (SeriesType.PostSeason_S < seriesType)
+            if (SeriesType.PostSeason_S < seriesType || null != FindScheduleByMatchNo(seriesType, 1))
                 return false;
 
+            PostSeasonSchedule last = FindScheduleByMatchNo(seriesType - 1, 1);
             int winTeamID = GetTeamIDByResult(seriesType - 1, 1, true);
-            TeamRanking ranking = sMgr.teamRanking.GetRanking(LeagueTypes.KBO, 0);
-            int topTeamID = (null == ranking || 0 == ranking.teamCount) ? 0 : ranking.teamRanks[0].teamID;
-            if (0 == winTeamID || 0 == topTeamID)
+            Team topTeam = sMgr.teamMgr.FindTeamByRank(SeriesType.PostSeason_S - seriesType + 1);
+            if (null == last || 0 == winTeamID || null == topTeam)
                 return false;
 
-            MatchInfo matchInfo = new MatchInfo(seriesType, 1, winTeamID, topTeamID);
-            matchInfo.matchNo = 1;
-            AddMatch(matchInfo);
+            PostSeasonSchedule schedule = new PostSeasonSchedule(seriesType, 1, winTeamID, topTeam.teamTID);
+            foreach (MatchInfo lastMatch in last.matchInfos)
+            {
+                MatchInfo matchInfo = new MatchInfo(seriesType, lastMatch.roundNumber, winTeamID, topTeam.teamTID);
+                matchInfo.matchNo = 1;
+                schedule.AddMatch(matchInfo);
+            }
+            schedules.Add(schedule);
             return true;
-        }
-
-        public MatchInfo FindScheduleByMatchNo(int matchNo)
-        {
-            return matches.Find(match => match.matchNo == matchNo);
-        }
-
-        /// <summary>
-        /// The series (all its games) that holds game matchNo, or null when the series has no
-        /// such game yet.
-        /// </summary>
-        public PostSeasonSchedule FindScheduleByMatchNo(SeriesType seriesType, int matchNo)
-        {
-            List<MatchInfo> seriesMatches = matches.FindAll(match => match.seriesType == seriesType);
-            if (false == seriesMatches.Exists(match => match.matchNo == matchNo))
-                return null;
-
-            return new PostSeasonSchedule(seriesType, seriesMatches);
         }
 
         public void Clear()
         {
-            matches.Clear();
+            schedules.Clear();
             endings.Clear();
         }
     }

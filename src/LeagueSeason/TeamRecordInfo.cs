@@ -29,14 +29,14 @@ namespace LeagueSeason
         /// <summary>
         /// isReplace: a record of the same card takes the old one's place.
         /// </summary>
-        public void InsertPitcherRecord(PitcherRecord record, bool isReplace)
+        public void InsertPitcherRecord(PitcherRecord record, bool isReplace = false)
         {
             if (isReplace)
                 pitcherRecords.RemoveAll(item => item.uniqueID == record.uniqueID);
             pitcherRecords.Add(record);
         }
 
-        public void InsertBatterRecord(BatterRecord record, bool isReplace)
+        public void InsertBatterRecord(BatterRecord record, bool isReplace = false)
         {
             if (isReplace)
                 batterRecords.RemoveAll(item => item.uniqueID == record.uniqueID);

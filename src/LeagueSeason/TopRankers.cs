@@ -2,35 +2,41 @@ using System.Collections.Generic;
 
 namespace LeagueSeason
 {
-	/// <summary>
-	/// The players ranked at the top of the league's records, pitchers and batters apart.
-	/// </summary>
-	public class TopRankers
-	{
-		List<TopRankerInfo> pitchers = new List<TopRankerInfo>();
-		List<TopRankerInfo> batters = new List<TopRankerInfo>();
+    /// <summary>
+    /// The top players of each title race of a league.
+    /// </summary>
+    public class TopRankers
+    {
+        private List<TopRankerInfo> rankers = new List<TopRankerInfo>();
 
-		public bool isEmpty { get { return 0 == pitchers.Count && 0 == batters.Count; } }
+        public void Add(TopRankerInfo ranker)
+        {
+            rankers.Add(ranker);
+        }
 
-		public void Add(TopRankerInfo info, bool isPitcher)
-		{
-			(isPitcher ? pitchers : batters).Add(info);
-		}
+        public void Clear()
+        {
+            rankers.Clear();
+        }
 
-		public void Clear()
-		{
-			pitchers.Clear();
-			batters.Clear();
-		}
+        /// <summary>
+        /// The pitching races the player is in, best rank first.
+        /// </summary>
+        public List<TopRankerInfo> GetTopRankInfoOfPitcher(int uniqueID)
+        {
+            return Find(uniqueID, RecordType.Pitcher);
+        }
 
-		public List<TopRankerInfo> GetTopRankInfoOfPitcher(int uniqueID)
-		{
-			return pitchers.FindAll(info => info.isValid && info.cardUID == uniqueID);
-		}
+        public List<TopRankerInfo> GetTopRankInfoOfBatter(int uniqueID)
+        {
+            return Find(uniqueID, RecordType.Batter);
+        }
 
-		public List<TopRankerInfo> GetTopRankInfoOfBatter(int uniqueID)
-		{
-			return batters.FindAll(info => info.isValid && info.cardUID == uniqueID);
-		}
-	}
+        private List<TopRankerInfo> Find(int uniqueID, RecordType recordType)
+        {
+            List<TopRankerInfo> list = rankers.FindAll(item => item.isValid && item.cardUID == uniqueID && item.record.recordType == recordType);
+            list.Sort(TopRankerInfo.CompareByRanking);
+            return list;
+        }
+    }
 }

@@ -1,12 +1,4 @@
-using C_Const;
-using SaveData.EventWorldInfo;
 using UnityEngine;
-using static EventMode.GlobalInfo;
-using datatable;
-using UserInfoTypes;
-using playData;
-using playData.Bingo;
-using table;
 
 namespace Lineup
 {

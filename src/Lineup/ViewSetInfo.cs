@@ -1,8 +1,4 @@
-using Core;
-using cs.tb;
-using cs.user.roster;
 using DG.Tweening;
-using Pages;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -13,7 +13,7 @@ namespace LineupUI
 
     public enum CardSelect { Main = 0, Sub, Normal, Max }
 
-    public enum PlayerSort { Overall = 0, Stat_1, Stat_2, Stat_3, Stat_4, Max }
+    public enum PlayerSort { Overall = 0, Stat_1, Stat_2, Stat_3, Stat_4, Max, Num = Max }
     public enum GraphType { Overall = 0, Stat_1, Stat_2, Stat_3, Stat_4, Max }
     /// <summary>
     /// All is zero and Max is 10, one past DH.
@@ -22,13 +22,13 @@ namespace LineupUI
     {
         All = 0,
         C, FB, SB, TB, SS, LF, CF, RF, DH,
-        Max
+        Max, Num = Max
     }
     public enum PitcherFilter
     {
         All = 0,
         SP, RP, CP,
-        Max
+        Max, Num = Max
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ namespace LineupUI
         Max
     }
 
-    public enum SelectedFilter { Able = 0, Max }
+    public enum SelectedFilter { Able = 0, Max, None = Able, Num = Max }
 
     /// <summary>
     /// Max is 7, the number of record entries before it.

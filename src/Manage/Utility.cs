@@ -521,6 +521,20 @@ namespace Manage
 		}
 
 		/// <summary>
+		/// The players' average overall, rounded; 0 for no players.
+		/// </summary>
+		public static int GetAVGOverall(List<PlayerBase> players)
+		{
+			if (null == players || 0 == players.Count)
+				return 0;
+
+			float sum = 0;
+			for (int i = 0; i < players.Count; ++i)
+				sum += players[i].overall;
+			return RoundToInt(sum / players.Count);
+		}
+
+		/// <summary>
 		/// The players' average of one stat, rounded; 0 for no players.
 		/// </summary>
 		public static int GetAVGOverall(List<PlayerBase> players, PlayerStat stat)

@@ -12,6 +12,7 @@ namespace Mastery
         None,
         MyClub, Challenge, League, Roleplaying,
         Max,
+        End = Max,
     }
 
     /// <summary>

@@ -89,5 +89,21 @@ namespace Match
 			pitchers.Sort((l, r) => l.pitcherIndex.CompareTo(r.pitcherIndex));
 			return pitchers.ToArray();
 		}
+
+		/// <summary>
+		/// The sum of the lineup's overall ratings: the nine batters in the order (true) or the
+		/// pitchers of the staff (false).
+		/// </summary>
+		public int GetLineupTotalOverall(bool isBatter)
+		{
+			int total = 0;
+			PlayerBase[] lineup = isBatter ? GetLineupBatters() : GetLineupPitchers();
+			foreach (PlayerBase player in lineup)
+			{
+				if (null != player)
+					total += player.overall;
+			}
+			return total;
+		}
 	}
 }

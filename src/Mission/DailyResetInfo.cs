@@ -1,5 +1,4 @@
 using UnityEngine;
-using static Xml.Mission;
 
 namespace Mission
 {

@@ -6,6 +6,7 @@ using MyClub;
 using LeagueSeason;
 using Match;
 using Manage;
+using Team = LeagueSeason.Team;
 
 namespace Net
 {

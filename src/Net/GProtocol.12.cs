@@ -4,10 +4,6 @@ using UnityEngine;
 namespace Net
 {
     using System;
-    using PlayerInfo = LeagueManager.PlayerInfo;
-    using TeamInfo = LeagueManager.TeamInfo;
-    using PlayType = LeagueManager.PlayType;
-    using LeagueState = LeagueManager.LeagueState;
 
     public static partial class GProtocol
     {

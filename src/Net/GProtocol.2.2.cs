@@ -5,10 +5,6 @@ using UnityEngine;
 namespace Net
 {
     using System;
-    using PlayerInfo = LeagueManager.PlayerInfo;
-    using TeamInfo = LeagueManager.TeamInfo;
-    using PlayType = LeagueManager.PlayType;
-    using LeagueState = LeagueManager.LeagueState;
 
     public static partial class GProtocol
     {

@@ -137,8 +137,8 @@ namespace Net
                 return new Result(0, 1001);
             }
 
-            List<Match.BatterRecord> batterList;
-            List<Match.PitcherRecord> pitcherList;
+            List<BatterRecord> batterList;
+            List<PitcherRecord> pitcherList;
             LeagueSeason.MatchPlaying matchPlaying = mgr.pennantRace.matchPlaying;
             // A failed gather is only logged. The empty check below decides whether anything is
             // sent.
@@ -159,7 +159,7 @@ namespace Net
 
             // Pitchers are written before batters. Each list is capped at 255 by its byte count.
             writer.Serialize((byte)pitcherList.Count);
-            foreach (Match.PitcherRecord record in pitcherList)
+            foreach (PitcherRecord record in pitcherList)
             {
                 writer.Serialize(record.uniqueID);
                 // Each record carries exactly 18 stat slots, each written as a 16-bit unsigned
@@ -170,7 +170,7 @@ namespace Net
                 }
             }
             writer.Serialize((byte)batterList.Count);
-            foreach (Match.BatterRecord record in batterList)
+            foreach (BatterRecord record in batterList)
             {
                 writer.Serialize(record.uniqueID);
                 for (int i = 0; i < 18; ++i)

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Match;
 using LeagueSeason;
 using Manage;
+using Team = LeagueSeason.Team;
+using Utility = Manage.Utility;
 
 namespace Net
 {

@@ -41,7 +41,7 @@ namespace QuickMatch
 
 			public Data()
 			{
-				pitcherRec = new PitcherRecord();
+				pitcherRec = new PitcherRecord(0, 0, 0);
 				batterRec = new BatterRecord();
 			}
 			public int gameCount

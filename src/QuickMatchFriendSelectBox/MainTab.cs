@@ -1,17 +1,3 @@
-using DG.Tweening;
-using EnumDatas.UI.Friend;
-using Firebase.Extensions;
-using FirebaseDataClass;
-using FirebaseWebGL.Scripts.FirebaseBridge;
-using TMPro;
-using UI_Friend;
-using UI_Friend.Internal;
-using UI_Union;
-using UI_Union.Internal;
-using UnityEngine;
-using UnityEngine.UI;
-using static Defines;
-
 namespace QuickMatchFriendSelectBox
 {
     /// <summary>

@@ -1,12 +1,3 @@
-using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
-
-using MyClub;
-
-using Xml;
-using static MyClub.PacketStruct.PSGuildData;
-
 // Quick Match 에서 친구와 선수 구성 or 대전
 namespace QuickMatchFriendSelectBox
 {

@@ -161,7 +161,7 @@ namespace Unit
         /// In English a pitcher may show one fixed string instead of its position name when isP is
         /// set; otherwise isPosName picks a name by batting slot rather than by position.
         /// </summary>
-        public void SetPlayerLineupPosition(PlayerPosition position, int slotIndex, bool isEnglish, bool isPosName, bool isP)
+        public void SetPlayerLineupPosition(PlayerPosition position, int slotIndex, bool isEnglish, bool isPosName, bool isP = false)
         {
             if (lineupData.txtPosition == null)
             {

@@ -5,7 +5,7 @@ namespace User
 	/// <summary>
 	/// The account's mastery pages, one Core per mastery type, and the effect each learned skill adds.
 	/// </summary>
-	public class MasteryManager
+	public partial class MasteryManager
 	{
 		public class Core
 		{
@@ -43,7 +43,13 @@ namespace User
 			Core core = GetCore((global::Mastery.Type)data.page);
 			core.remainPoint = data.point;
 			core.usedPoint = 0;
+			ResetMasteries(data.page);
 		}
+
+		/// <summary>
+		/// The page's learned masteries go back to unlearned.
+		/// </summary>
+		partial void ResetMasteries(int page);
 
 		/// <summary>
 		/// The percentage the learned skills add to this effect; 0 when none is learned.

@@ -149,17 +149,18 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRecv_A_AUCTION_BID_LIST: bids left, bid limit, the sales the account leads
-		/// and has not collected.
+		/// (open, or won and not yet collected).
 		/// </summary>
 		public static void R_AUCTION_BID_LIST(Session s, PacketRead r)
 		{
-			List<AuctionGoods> bids = MyBids(s);
+			int bidsLeft = AUCTION_MAX_BIDS - MyBids(s).Count;
+			List<AuctionGoods> goods = s.owner.accounts.auctions.Where(g => g.bidderID == s.account.accountID && !g.bidderDone).ToList();
 			s.Answer(PROTOCOL_TYPE.A_AUCTION_BID_LIST, w =>
 			{
-				w.Serialize((byte)(AUCTION_MAX_BIDS - bids.Count));
+				w.Serialize((byte)bidsLeft);
 				w.Serialize((byte)AUCTION_MAX_BIDS);
-				w.Serialize((byte)bids.Count);
-				foreach (AuctionGoods g in bids)
+				w.Serialize((byte)goods.Count);
+				foreach (AuctionGoods g in goods)
 					WriteGoods(w, g, true);
 			});
 		}

@@ -1,5 +1,6 @@
 // Stand-in for the game server: what the main menu asks on entering and for its mode entries.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Net;
 
@@ -9,18 +10,21 @@ namespace GameServer
 	{
 		/// <summary>
 		/// GProtocol.OnRecv_A_SEASON_BRIEF_INFO: club overall, the action and highlight rankings
-		/// (the game's accounts), season state, custom championship room count.
+		/// (the clubs by versus points), the account's MyClub season (series, level, game, club
+		/// record), custom championship room count.
 		/// </summary>
 		public static void R_SEASON_BRIEF_INFO(Session s, PacketRead r)
 		{
-			Account[] ranking = Ranking(s).Take(5).ToArray();
+			List<Account> ranking = VersusRanking(s).Take(5).ToList();
+			SeasonState season = s.account.season;
+			SeasonTeam mine = season == null ? new SeasonTeam() : season.teams.First(t => t.teamTID == season.teamTID);
 			s.Answer(PROTOCOL_TYPE.A_SEASON_BRIEF_INFO, w =>
 			{
 				w.Serialize((byte)0);
 				for (int list = 0; list < 2; list++)
 				{
-					w.Serialize((byte)ranking.Length);
-					for (int i = 0; i < ranking.Length; i++)
+					w.Serialize((byte)ranking.Count);
+					for (int i = 0; i < ranking.Count; i++)
 					{
 						w.Serialize(ranking[i].accountID);
 						w.Serialize(ranking[i].name);
@@ -28,13 +32,13 @@ namespace GameServer
 						w.Serialize(ranking[i].emblemTID);
 					}
 				}
-				w.Serialize((byte)0);	// series type: no season
-				w.Serialize((byte)1);	// league level
-				w.Serialize((byte)0);	// league round
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);			// custom championship rooms
+				w.Serialize(season == null ? SERIES_NONE : season.seriesType);
+				w.Serialize(season == null ? (byte)1 : season.level);
+				w.Serialize(season == null ? (byte)0 : season.nowGame);
+				w.Serialize((int)mine.win);
+				w.Serialize((int)mine.draw);
+				w.Serialize((int)mine.lose);
+				w.Serialize(s.owner.accounts.champRooms.Count);
 			});
 		}
 

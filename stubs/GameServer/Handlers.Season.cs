@@ -191,9 +191,12 @@ namespace GameServer
 			SeasonTeam t = season.teams.FirstOrDefault(x => x.teamTID == teamTID);
 			if (t == null)
 				return;
-			if (result == 0) t.win++;
-			else if (result == 1) t.lose++;
-			else t.draw++;
+			if (result == 0)
+				t.win++;
+			else if (result == 1)
+				t.lose++;
+			else
+				t.draw++;
 		}
 		#endregion
 
@@ -305,11 +308,15 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>
+		/// The client counts every other game of the round but stops writing at the first one not
+		/// played, so the games are read while the packet lasts.
+		/// </summary>
 		static void ReadOtherGames(PacketRead r, SeasonState season)
 		{
 			r.ReadInt32();
 			int count = r.ReadByte();
-			for (int i = 0; i < count; i++)
+			for (int i = 0; i < count && !r.isRecvEnd(); i++)
 			{
 				int away = r.ReadInt32();
 				int home = r.ReadInt32();

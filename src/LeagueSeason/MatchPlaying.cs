@@ -3,17 +3,21 @@ using System.Collections.Generic;
 namespace LeagueSeason
 {
     /// <summary>
-    /// The games of the round being played and the records they gave.
+    /// The games of the round being played, the player of the round and the records its teams
+    /// keep.
     /// </summary>
-    public class RoundPlaying
+    public class MatchPlaying
     {
-        public RoundPlaying()
+        private TeamManager teamMgr;
+
+        public MatchPlaying(TeamManager teamMgr)
         {
+            this.teamMgr = teamMgr;
             roundMatches = new List<MatchPlay>();
         }
 
         public List<MatchPlay> roundMatches { get; private set; }
-        public BatterRecord mvpRecord;
+        public IRecord mvpRecord;
 
         public bool IsRoundEnd()
         {
@@ -21,14 +25,15 @@ namespace LeagueSeason
         }
 
         /// <summary>
-        /// The records of the league's teams' players kept for this round; the user team's when isAI is false.
+        /// The player records of the AI teams (isAI) or of the user's team, of one league or of all
+        /// (league 0).
         /// </summary>
-        private bool Gather(ScheduleManager sMgr, bool isAI, out List<BatterRecord> batRecs, out List<PitcherRecord> pitRecs, int league)
+        private bool Gather(bool isAI, out List<BatterRecord> batRecs, out List<PitcherRecord> pitRecs, int league)
         {
             batRecs = new List<BatterRecord>();
             pitRecs = new List<PitcherRecord>();
 
-            foreach (Team team in sMgr.teamMgr.teams)
+            foreach (Team team in teamMgr.teams)
             {
                 if (team.isUserTeam == isAI || (0 != league && team.league != league))
                     continue;
@@ -42,12 +47,12 @@ namespace LeagueSeason
 
         public bool GatherPlayerRecords(out List<BatterRecord> batRecs, out List<PitcherRecord> pitRecs, int league)
         {
-            return Gather(Singleton<MyClubManager>.Inst.season.scheduleMgr, false, out batRecs, out pitRecs, league);
+            return Gather(false, out batRecs, out pitRecs, league);
         }
 
         public bool GatherAIPlayerRecords(out List<BatterRecord> batRecs, out List<PitcherRecord> pitRecs, int league)
         {
-            return Gather(Singleton<MyClubManager>.Inst.season.scheduleMgr, true, out batRecs, out pitRecs, league);
+            return Gather(true, out batRecs, out pitRecs, league);
         }
     }
 }

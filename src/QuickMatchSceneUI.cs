@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// The quick match screens the protocol refreshes: the preparation of a match against another
+/// user (in its slot), the match record, and the refresh of the scene's screens after an answer.
+/// </summary>
+public class QuickMatchSceneUI : UIManager
+{
+	public enum UIType
+	{
+		Prepare = 0,
+		Record,
+		Max,
+	}
+
+	public QuickMatchPrepareUI quickMatchPrepareUI { get; private set; }
+	public QuickMatchRecord_UserPlayPatternUI recordUI { get; private set; }
+
+	/// <summary>
+	/// Refreshes the screen in use after an answer changed the match data.
+	/// </summary>
+	public System.Action onRefresh;
+
+	/// <summary>
+	/// The match against another user is over and its result is in.
+	/// </summary>
+	public System.Action onResult;
+
+	public void ActiveUI(UIType type)
+	{
+		switch (type)
+		{
+			case UIType.Prepare:
+				if (null == quickMatchPrepareUI)
+					quickMatchPrepareUI = Active<QuickMatchPrepareUI>((int)type, new UIResc("QuickMatch", "QuickMatchPrepareUI"));
+				UIUtil.SetActive(quickMatchPrepareUI, true);
+				break;
+			case UIType.Record:
+				if (null == recordUI)
+					recordUI = Active<QuickMatchRecord_UserPlayPatternUI>((int)type, new UIResc("QuickMatch", "QuickMatchRecord_UserPlayPatternUI"));
+				break;
+		}
+	}
+
+	void Refresh()
+	{
+		if (null != onRefresh)
+			onRefresh();
+	}
+
+	public void ApplyBookmark() { Refresh(); }
+	public void RefreshPrepareUI() { Refresh(); }
+	public void ApplyReady() { Refresh(); }
+	public void OnApplyRecord() { Refresh(); }
+
+	public void OnMatchingRandom()
+	{
+		if (null != quickMatchPrepareUI)
+			quickMatchPrepareUI.ApplyMode();
+	}
+
+	public void OnResult()
+	{
+		if (null != onResult)
+			onResult();
+	}
+}
