@@ -25,7 +25,8 @@ public class BatterRecord : IRecord
         StealTry    = 12,
         StealSuccess= 13,
         BError        = 14,
-        RecordMax
+        RecordMax,
+        Max = RecordMax
     }
 
     public BatterRecord()

@@ -102,6 +102,14 @@ public class ColorSetter : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The state of the ColorSetter on go, if it has one.
+	/// </summary>
+	public static void SetColor(GameObject go, State state)
+	{
+		ColorSetterUtil.SetColorSetter(go, state);
+	}
+
+	/// <summary>
 	/// As SetColor, and every graphic under this object takes the state's first colour.
 	/// </summary>
 	public void SetColorGraphics(State state)

@@ -24,7 +24,7 @@ public static class ColorSetterUtil
 	/// <summary>
 	/// As SetColorSetter, painting every graphic under the object (ColorSetter.SetColorGraphics).
 	/// </summary>
-	public static void SetColorSetter_Graphics(Component component, ColorSetter.State state)
+	public static void SetColorSetter_Graphics(this Component component, ColorSetter.State state)
 	{
 		if (null == component)
 			return;

@@ -24,6 +24,12 @@ public class FriendInviteBoxUI : PopupBase
 	{
 		public InviteType inviteType = InviteType.QuickMatch;
 		public MainTab curMainTab = MainTab.Friend;
+
+		public void Reset()
+		{
+			inviteType = InviteType.QuickMatch;
+			curMainTab = MainTab.Friend;
+		}
 	}
 
 	[SerializeField] private PopupFrameUI frameUI = null;

@@ -13,6 +13,26 @@ public static partial class MainUI
 	}
 
 	/// <summary>
+	/// As the five-argument ActiveUI; toTop draws the UI above the others of its layer, isClose
+	/// makes it without showing it.
+	/// </summary>
+	public static T ActiveUI<T>(UI type, UIResc resc, int depth, bool toTop, bool isClose, bool newUIRoot = false) where T : UIBase
+	{
+		if (null == UIManager.uiMainMgr)
+			Initialize();
+
+		T ui = UIManager.uiMainMgr.Active<T>(depth, (int)type, resc);
+		if (null != ui)
+		{
+			ui.SetActive(false == isClose);
+			ui.SetStatic(newUIRoot);
+			if (toTop)
+				ui.transform.SetAsLastSibling();
+		}
+		return ui;
+	}
+
+	/// <summary>
 	/// True when the pointer is over go or one of its children.
 	/// </summary>
 	public static bool IsUIOn(GameObject go)

@@ -18,10 +18,10 @@ public class MessageBoxUI : UIBase
             main.Apply(msgType, null, null, Utility.GetString(msgNo), null, null, null, null, -1, -1, -1, delayTime);
         return main;
     }
-    public static MessageBoxUI Open(MsgType msgType, string msg, float delayTime = 0f)
+    public static MessageBoxUI Open(MsgType msgType, string msg, float delayTime = 0f, string title = null, string ok = null)
     {
         if (MessageBoxUI.main != null)
-            main.Apply(msgType, null, null, msg, null, null, null, null, -1, -1, -1, delayTime);
+            main.Apply(msgType, null, title, msg, ok, null, null, null, -1, -1, -1, delayTime);
         return main;
     }
     public static MessageBoxUI Open(MsgType msgType, dgMsgInvoke onMsg, string msg, string title = null, string ok = null, string cancel = null, string action = null, float delayTime = 0f)

@@ -483,6 +483,14 @@ public class MyClubSceneProtocol : IProtocol {
 		Net.GProtocol.OnSend_R_AUCTION_SEARCH(lstPlayers, page, lstSellType);
 	}
 
+	public void OnSend_R_AUCTION_SEARCH(List<int> lstPlayers, int page) {
+		Net.GProtocol.OnSend_R_AUCTION_SEARCH(lstPlayers, page, new List<byte>());
+	}
+
+	public void OnSend_R_AUCTION_SEARCH(List<int> lstPlayers, int page, int sortType, long minPrice, long maxPrice) {
+		Net.GProtocol.OnSend_R_AUCTION_SEARCH(lstPlayers, page, sortType, minPrice, maxPrice);
+	}
+
 	void OnRecv_A_AUCTION_SEARCH(PacketRead reader) {
 
 		Result result = Net.GProtocol.OnRecv_A_AUCTION_SEARCH(reader);

@@ -160,6 +160,7 @@ public class PlayerBase
 	public ConditionState conditionState { get { return null == condition ? ConditionState.Max : condition.today; } }
 	public int fatigue { get; set; }
 	public int useStamina { get; set; }
+	public LeagueInfo leagueInfo { get; set; }
 
 	public void ApplyCondition(int conditionTID, int addCount, DayOfWeek dayOfWeek)
 	{

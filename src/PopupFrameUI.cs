@@ -23,9 +23,14 @@ public class PopupFrameUI : UIBase
 		UIUtil.SetText(txtTitle, title);
 	}
 
-	public void Apply(int titleStringID)
+	public void SetTitle(int titleStringID)
 	{
 		SetTitle(Manage.Utility.GetString(titleStringID));
+	}
+
+	public void Apply(int titleStringID)
+	{
+		SetTitle(titleStringID);
 	}
 
 	public void SetCloseButton(bool active)

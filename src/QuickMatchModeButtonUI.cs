@@ -26,7 +26,7 @@ public class QuickMatchModeButtonUI : UIBase, IPointerDownHandler, IPointerUpHan
     /// <summary>
     /// quickMenuIndex 0 to 2 picks the lobby skin; any other value leaves the image unchanged.
     /// </summary>
-    public void Apply(int skinTID, int quickMenuIndex, int TeamTID = 0) {
+    public void Apply(int skinTID, int quickMenuIndex = -1, int TeamTID = 0) {
         switch (quickMenuIndex) {
         case 0: UIUtil.SetImage(image_skin, Manage.Skin.Utility.GetResource(SkinType.QuickMatch_Lobby_0, -1), false); break;
         case 1: UIUtil.SetImage(image_skin, Manage.Skin.Utility.GetResource(SkinType.QuickMatch_Lobby_1, -1), false); break;

@@ -4,11 +4,21 @@ using UnityEngine;
 /// Root of the quick match scene: its UI, protocol and the sub-scene for each opponent kind. It
 /// starts on the sub-scene AppScene.Load was given.
 /// </summary>
-public class QuickMatchSceneX : MonoBehaviour, IScene
+public class QuickMatchSceneX : QuickMatchScene, IScene
 {
-	public QuickMatchSceneUIX sceneUI { get; private set; }
+	public new QuickMatchSceneUIX sceneUI { get; private set; }
 	public QuickMatchSceneProtocol sceneProtocol { get; private set; }
-	public QuickMatchSceneManagerX sceneMgr { get; private set; }
+	public new QuickMatchSceneManagerX sceneMgr { get; private set; }
+
+	protected override QuickMatchSceneUI GetSceneUI()
+	{
+		return sceneUI;
+	}
+
+	protected override QuickMatchSceneManagerX GetSceneMgr()
+	{
+		return sceneMgr;
+	}
 
 	void Start()
 	{

@@ -37,6 +37,15 @@ public abstract class QuickMatchSubSceneX
 	public virtual void Exit() { }
 
 	/// <summary>
+	/// The match-record button: asks for the first page of this mode's records (QuickMatch.Mode
+	/// counts from vsCom = 0); the answer shows them.
+	/// </summary>
+	protected void ReqestMatchRecord()
+	{
+		sceneProtocol.OnSend_R_QUICKMATCH_RECORD((byte)(type - Type.vsCom), 0);
+	}
+
+	/// <summary>
 	/// True when the sub-scene handled the back key itself.
 	/// </summary>
 	public virtual bool Back() { return false; }

@@ -67,6 +67,13 @@ public class Roster
 		return pBase;
 	}
 
+	public PlayerBase BuildToStorage(int cardUID, int cardTID)
+	{
+		PlayerBase pBase = PlayerFactory.BuildNewCard(cardUID, cardTID);
+		AddCard(pBase, RosterType.Storage);
+		return pBase;
+	}
+
 	public PlayerBase BuildToLineup(int cardUID, int cardTID, int slotIndex, PlayerPosition position)
 	{
 		PlayerBase pBase = PlayerFactory.BuildNewCard(cardUID, cardTID);
@@ -140,6 +147,14 @@ public class Roster
 	{
 		return null != lists[type].Find(a => a.playerTID == playerTID);
 	}
+
+	/// <summary>
+	/// Whether a card of this player already sits in the lineup or in storage.
+	/// </summary>
+	public bool IsDuplicate(int playerTID)
+	{
+		return IsDuplicate(RosterType.Lineup, playerTID) || IsDuplicate(RosterType.Storage, playerTID);
+	}
 	#endregion
 
 	#region Lists
@@ -183,6 +198,17 @@ public class Roster
 	public PlayerBase MoveInvenToLineup(int cardUID, int slotIndex, PlayerPosition position)
 	{
 		PlayerBase pBase = Move(cardUID, RosterType.Inven, RosterType.Lineup);
+		if (null != pBase)
+		{
+			pBase.SetIndex(slotIndex);
+			pBase.SetPosition(position);
+		}
+		return pBase;
+	}
+
+	public PlayerBase MoveStorageToLineup(int cardUID, int slotIndex, PlayerPosition position)
+	{
+		PlayerBase pBase = Move(cardUID, RosterType.Storage, RosterType.Lineup);
 		if (null != pBase)
 		{
 			pBase.SetIndex(slotIndex);

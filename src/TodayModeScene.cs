@@ -88,6 +88,7 @@ public class TodayModeScene : MonoBehaviour, IScene
 		sceneMgr = new TodayModeSceneManager();
 		sceneMgr.Add(new TodayModeMatchPredictScene(this, TodayModeSubScene.Type.Prediction, true, true));
 		sceneMgr.Add(new Today1PickLobbyScene(this, TodayModeSubScene.Type.Pick, true, true));
+		sceneMgr.Add(new TodayModeMatchResultScene(this, TodayModeSubScene.Type.MatchResult, false, true));
 
 		sceneProtocol = new TodayModeSceneProtocol();
 		sceneProtocol.Initialize(this);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class UIBase : MonoBehaviour
+public partial class UIBase : MonoBehaviour
     {
         private RectTransform mRT;
 

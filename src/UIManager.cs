@@ -144,14 +144,25 @@ public class UIManager : UIBase
 	}
 
 	/// <summary>
-	/// Returns the UI held at index, making it from resc under parent (this UI when null) the
-	/// first time.
+	/// Returns the UI held at index, shown, making it from resc under parent (this UI when null)
+	/// the first time. overrideSort sorts its Canvas on its own; makeCache keeps it across scenes
+	/// (CleanUIs keeps it).
 	/// </summary>
-	public T Active<T>(int index, UIResc resc, GameObject parent = null, bool _active = true, bool _addComponent = false) where T : UIBase
+	public T Active<T>(int index, UIResc resc, GameObject parent = null, bool overrideSort = false, bool makeCache = false) where T : UIBase
 	{
-		T ui = Make<T>(0, index, resc, null != parent ? parent : gameObject, _active, _addComponent);
-		if (null != ui)
-			ui.SetActive(_active);
+		T ui = Make<T>(0, index, resc, null != parent ? parent : gameObject, true, false);
+		if (null == ui)
+			return null;
+
+		if (overrideSort)
+		{
+			Canvas canvas = ui.GetComponent<Canvas>();
+			if (null != canvas)
+				canvas.overrideSorting = true;
+		}
+		if (makeCache)
+			ui.SetStatic(true);
+		ui.SetActive(true);
 		return ui;
 	}
 

@@ -39,6 +39,11 @@ public class UIResc
 		this.prefab = prefab;
 	}
 
+	public UIResc(string contents, string resc, Component prefab)
+		: this(contents, resc, (null != prefab) ? prefab.gameObject : null)
+	{
+	}
+
 	public UIResc(string contents, string path, string resc, GameObject prefab)
 	{
 		this.uiContents = contents;

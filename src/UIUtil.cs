@@ -26,6 +26,15 @@ public static class UIUtil
 			SetActive(component.gameObject, active);
 	}
 
+	public static void SetActive(Object obj, bool value)
+	{
+		GameObject go = obj as GameObject;
+		if (null != go)
+			SetActive(go, value);
+		else
+			SetActive(obj as Component, value);
+	}
+
 	/// <summary>
 	/// With args the text is a format string; without, it is shown as it is.
 	/// </summary>
@@ -43,6 +52,12 @@ public static class UIUtil
 			return;
 
 		text.text = (null != args && 0 < args.Length) ? Manage.Utility.GetStringFormat(stringID, args) : Manage.Utility.GetString(stringID);
+	}
+
+	public static void SetText(InputField inputField, string str)
+	{
+		if (null != inputField)
+			inputField.text = str;
 	}
 
 	public static void SetButtonEnabled(Button button, bool enabled)

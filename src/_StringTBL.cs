@@ -3,7 +3,7 @@ using System;
 //=======================================================================================
 // StringData class 
 //=======================================================================================
-public class StringData
+public partial class StringData
 {
     /// <summary>
     /// Holds one string per language slot; the index is the language value.

@@ -32,6 +32,12 @@ namespace LeagueSeason
             isMatchEnd = true;
         }
 
+        public void ResultEx(int awayPitcherUID, int homePitcherUID)
+        {
+            this.awayPitcherUID = awayPitcherUID;
+            this.homePitcherUID = homePitcherUID;
+        }
+
         /// <summary>
         /// The winner's team; 0 for a draw or an unplayed game.
         /// </summary>

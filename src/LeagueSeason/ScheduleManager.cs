@@ -14,7 +14,7 @@ namespace LeagueSeason
             teamRanking = new TeamRankingEx();
             matchDataMgr = new Match.DataManager(gameMode);
             scheduleInfo = new ScheduleInfo();
-            pennantRace = new PennantRace();
+            pennantRace = new PennantRace(teamMgr);
             postSeason = new PostSeason();
             playerAwardMgr = new PlayerAwardManager();
             playerRecRankingEx = new PlayerRecRankingEx();
@@ -207,7 +207,7 @@ namespace LeagueSeason
         /// </summary>
         public MatchPlay GetUserMatchPlay()
         {
-            RoundPlaying playing = pennantRace.matchPlaying;
+            MatchPlaying playing = pennantRace.matchPlaying;
             if (null == playing)
                 return null;
 

@@ -20,6 +20,14 @@ namespace Manage
 		}
 
 		/// <summary>
+		/// With args the string is a format; without, it is the table string as it is.
+		/// </summary>
+		public static string GetString(int stringID, params object[] args)
+		{
+			return (null != args && 0 < args.Length) ? GetStringFormat(stringID, args) : GetString(stringID);
+		}
+
+		/// <summary>
 		/// The string as a format, e.g. "{0} 승" with 3 gives "3 승".
 		/// </summary>
 		public static string GetStringFormat(int stringID, params object[] args)
@@ -219,6 +227,11 @@ namespace Manage
 			return Mathf.RoundToInt(value);
 		}
 
+		public static int RoundToInt(double value)
+		{
+			return (int)Math.Round(value);
+		}
+
 		public static bool IsVaildArrayIndex<T>(T[] array, int index)
 		{
 			return null != array && 0 <= index && index < array.Length;
@@ -397,6 +410,14 @@ namespace Manage
 		public static bool IsPitcherPosition(PlayerPosition position)
 		{
 			return PlayerPosition.SP == position || PlayerPosition.RP == position || PlayerPosition.CP == position;
+		}
+
+		/// <summary>
+		/// Gives the card the condition of the day.
+		/// </summary>
+		public static void SetPlayerBaseCondition(ref PlayerBase pBase, int conditionTID)
+		{
+			pBase.ApplyCondition(conditionTID, 0, dayOfWeek);
 		}
 
 		public static string GetPositionName(PlayerPosition position)

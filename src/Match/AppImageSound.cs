@@ -119,8 +119,10 @@ public class AppSound : Singleton<AppSound>
 
 
     #region UI_Function
-    public static void PlayUISound(UIEffectSound type, bool forcePlay = true, float fadeTime = 0f, float delayTime = 0f)
+    public static void PlayUISound(UIEffectSound type, bool forcePlay = true, float fadeTime = 0f, float delayTime = 0f, bool isRefreshLastVolume = false)
     {
+        if (isRefreshLastVolume)
+            ApplyUIVolume();
         Inst.uiSoundMgr.Play(type, forcePlay, fadeTime, delayTime);
     }
 

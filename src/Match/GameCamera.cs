@@ -47,5 +47,13 @@ namespace Match
 		{
 			target = obj;
 		}
+
+		/// <summary>
+		/// After the tables are read again: the camera that is on takes its setting anew.
+		/// </summary>
+		public void ReloadCameraData()
+		{
+			ActiveCamera(curCamera);
+		}
 	}
 }

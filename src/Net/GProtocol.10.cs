@@ -148,10 +148,10 @@ namespace Net
                     PlayerBase player = myClubMgr.roster.FindCard(cardUID);
                     if (player != null)
                     {
-                        MyClub.PitcherRecord rec = vInfo.MakePitcherSeasonRecord(player.cardUID, player.cardTID, teamTID);
+                        PitcherRecord rec = vInfo.MakePitcherSeasonRecord(player.cardUID, player.cardTID, teamTID);
                         for (int j = 0; j < 18; ++j)
                         {
-                            rec.SetRecord((MyClub.PitcherRecord.Type)j, data[j]);
+                            rec.SetRecord((PitcherRecord.Type)j, data[j]);
                         }
                         rec.SetBaseInfo((int)player.mainPosition);
                     }
@@ -169,10 +169,10 @@ namespace Net
                     PlayerBase player = myClubMgr.roster.FindCard(cardUID);
                     if (player != null)
                     {
-                        MyClub.BatterRecord rec = vInfo.MakeBatterSeasonRecord(player.cardUID, player.cardTID, teamTID);
+                        BatterRecord rec = vInfo.MakeBatterSeasonRecord(player.cardUID, player.cardTID, teamTID);
                         for (int j = 0; j < 15; ++j)
                         {
-                            rec.SetRecord((MyClub.BatterRecord.Type)j, data[j]);
+                            rec.SetRecord((BatterRecord.Type)j, data[j]);
                         }
                         rec.SetBaseInfo((int)player.mainPosition);
                     }
@@ -440,15 +440,15 @@ namespace Net
             vInfo.record.teamTotalAllRecords.maxSuccessive = reader.ReadInt32();
             // The team-wide records are created with zero IDs, since they belong to no single
             // card.
-            vInfo.record.teamTotalAllRecords.pitcherRec = new MyClub.PitcherRecord(0, 0, 0);
+            vInfo.record.teamTotalAllRecords.pitcherRec = new PitcherRecord(0, 0, 0);
             for (int j = 0; j < 18; ++j)
             {
-				vInfo.record.teamTotalAllRecords.pitcherRec.SetRecord((MyClub.PitcherRecord.Type)j, reader.ReadInt32());
+				vInfo.record.teamTotalAllRecords.pitcherRec.SetRecord((PitcherRecord.Type)j, reader.ReadInt32());
             }
-            vInfo.record.teamTotalAllRecords.batterRec = new MyClub.BatterRecord(0, 0, 0);
+            vInfo.record.teamTotalAllRecords.batterRec = new BatterRecord(0, 0, 0);
             for (int j = 0; j < 18; ++j)
             {
-				vInfo.record.teamTotalAllRecords.batterRec.SetRecord((MyClub.BatterRecord.Type)j, reader.ReadInt32());
+				vInfo.record.teamTotalAllRecords.batterRec.SetRecord((BatterRecord.Type)j, reader.ReadInt32());
             }
             byte seasonalCount = reader.ReadByte();
             for (int i = 0; i < seasonalCount; ++i)
@@ -459,15 +459,15 @@ namespace Net
                 rec.draw = reader.ReadInt32();
                 rec.lose = reader.ReadInt32();
                 rec.maxSuccessive = reader.ReadInt32();
-                rec.pitcherRec = new MyClub.PitcherRecord(0, 0, 0);
+                rec.pitcherRec = new PitcherRecord(0, 0, 0);
                 for (int j = 0; j < 18; ++j)
                 {
-					rec.pitcherRec.SetRecord((MyClub.PitcherRecord.Type)j, reader.ReadInt32());
+					rec.pitcherRec.SetRecord((PitcherRecord.Type)j, reader.ReadInt32());
                 }
-                rec.batterRec = new MyClub.BatterRecord(0, 0, 0);
+                rec.batterRec = new BatterRecord(0, 0, 0);
                 for (int j = 0; j < 18; ++j)
                 {
-					rec.batterRec.SetRecord((MyClub.BatterRecord.Type)j, reader.ReadInt32());
+					rec.batterRec.SetRecord((BatterRecord.Type)j, reader.ReadInt32());
                 }
                 vInfo.record.teamTotalRecords.Add(rec);
             }
@@ -485,10 +485,10 @@ namespace Net
                 PlayerBase player = myClubMgr.roster.FindCard(cardUID);
                 if (player != null)
                 {
-                    MyClub.PitcherRecord rec = vInfo.MakePitcherTotalRecord(player.cardUID, player.cardTID, teamTID);
+                    PitcherRecord rec = vInfo.MakePitcherTotalRecord(player.cardUID, player.cardTID, teamTID);
                     for (int j = 0; j < 18; ++j)
                     {
-                        rec.SetRecord((MyClub.PitcherRecord.Type)j, data[j]);
+                        rec.SetRecord((PitcherRecord.Type)j, data[j]);
                     }
                     rec.SetBaseInfo((int)player.mainPosition);
                 }
@@ -505,10 +505,10 @@ namespace Net
                 PlayerBase player = myClubMgr.roster.FindCard(cardUID);
                 if (player != null)
                 {
-                    MyClub.BatterRecord rec = vInfo.MakeBatterTotalRecord(player.cardUID, player.cardTID, teamTID);
+                    BatterRecord rec = vInfo.MakeBatterTotalRecord(player.cardUID, player.cardTID, teamTID);
                     for (int j = 0; j < 15; ++j)
                     {
-                        rec.SetRecord((MyClub.BatterRecord.Type)j, data[j]);
+                        rec.SetRecord((BatterRecord.Type)j, data[j]);
                     }
                     rec.SetBaseInfo((int)player.mainPosition);
                 }

@@ -404,7 +404,7 @@ namespace Net
                 userInfo.SetMoney(MoneyType.Cash, cash);
                 userInfo.SetMoney(MoneyType.Mileage, mileage);
 
-                GameSetting.UpdateSetting(SettingType.ChampPreliminary); // 챔피언십 예선 준비완료 팝업 제거
+                GameSetting.UpdateSetting(SettingType.ChampPreliminary, false); // 챔피언십 예선 준비완료 팝업 제거
             }
 
             return result;
@@ -540,7 +540,7 @@ namespace Net
         /// This reads the same layout as the reply handler but takes no lock and leaves roomInfo
         /// unchanged.
         /// </summary>
-        public static void OnRecv_E_CHAMP_PRELIMINARY_RESULT(PacketRead reader, out TryoutReward reward)
+        public static Result OnRecv_E_CHAMP_PRELIMINARY_RESULT(PacketRead reader, out TryoutReward reward)
         {
             reward = new TryoutReward();
             reward.isTournament = reader.ReadByte() > 0;
@@ -554,15 +554,17 @@ namespace Net
             int rewardType = reader.ReadInt32();
             int rewardValue = reader.ReadInt32();
             reward.rewardItem = new ItemUnitEx(rewardType, rewardValue);
+            return Result.OK;
         }
 
         //------------------------------------------------------------------------------------
         // E_CHAMP_OFFICIAL_TOURNAMENT_START
         //------------------------------------------------------------------------------------
-        public static void OnRecv_E_CHAMP_OFFICIAL_TOURNAMENT_START(PacketRead reader)
+        public static Result OnRecv_E_CHAMP_OFFICIAL_TOURNAMENT_START(PacketRead reader)
         {
             // The room UID is read to consume the event and is not used.
             int roomUID = reader.ReadInt32();
+            return Result.OK;
         }
 
         //------------------------------------------------------------------------------------

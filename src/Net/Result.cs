@@ -11,6 +11,8 @@ namespace Net
     /// </summary>
     public struct Result
     {
+        public const ushort CLIENT_CUSTOM_1002 = 1002;
+
         private ushort mServerCode;
         private ushort mClientCode ;
         private String mPacketName;

@@ -64,6 +64,11 @@ namespace Unit
             UIUtil.SetText(ui.strings[index].txtStrings, stringID, args);
         }
 
+        public void Set(int index, int stringID)
+        {
+            Set(this, index, stringID);
+        }
+
         /// <summary>
         /// Sets literal text only. The stored stringID is left as it was, so a later Apply brings
         /// back the table string.

@@ -5,7 +5,7 @@ namespace Unit
 {
 	/// <summary>
 	/// Moves a UI between its begin and end positions over duration, after delayTime; fires
-	/// onTweenComplete when it arrives.
+	/// onTweenComplete, with the direction it played (true: forward), when it arrives.
 	/// </summary>
 	public class UnitTweener : MonoBehaviour
 	{
@@ -15,7 +15,7 @@ namespace Unit
 		[SerializeField] private float duration = 0.3f;
 
 		public float delayTime = 0f;
-		public UnityEvent onTweenComplete = new UnityEvent();
+		public UnityEvent<bool> onTweenComplete = new UnityEvent<bool>();
 
 		private bool isPlaying = false;
 		private bool isForward = true;
@@ -72,7 +72,7 @@ namespace Unit
 			if (1f <= rate)
 			{
 				isPlaying = false;
-				onTweenComplete.Invoke();
+				onTweenComplete.Invoke(isForward);
 			}
 		}
 

@@ -38,13 +38,16 @@ namespace GameServer
 	}
 
 	/// <summary>
-	/// Shop goods: price per slot in the money named by moneyType (a MoneyType name).
+	/// Shop goods: price per slot in the money named by moneyType (a MoneyType name). category is
+	/// the shop kind (ShopKind TID), subCategory its category (ShopCategory TID); main goods are
+	/// the featured ones.
 	/// </summary>
 	public class Goods
 	{
 		public int shopUID;
 		public byte category;
 		public byte subCategory;
+		public bool isMainGoods;
 		public string title = "";
 		public string description = "";
 		public string moneyType = "Gold";
@@ -249,6 +252,8 @@ namespace GameServer
 		public List<int> skins = new List<int>();
 		public List<Mail> mails = new List<Mail>();
 		public List<Mission> dailyMissions = new List<Mission>();
+		public int dailyResets;
+		public int dailyDay;
 		public List<int> friends = new List<int>();
 		public List<int> friendRequestsSent = new List<int>();
 		public List<int> friendRequestsRecv = new List<int>();
@@ -282,6 +287,7 @@ namespace GameServer
 		public int tieBreakDifficulty = 1;
 		public List<int> challengeDailyCleared = new List<int>();
 		public List<int[]> todayPredictions = new List<int[]>();
+		public List<int[]> todayPicks = new List<int[]>();
 
 		public Account Copy()
 		{

@@ -33,8 +33,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_AUCTION_SEARCH(ushort count, card TIDs, byte count, sell types, int page): open sales
-		/// of those cards (any when none named) and sell types.
+		/// R_AUCTION_SEARCH(ushort count, card TIDs, byte count, sell types, int page[, int sort,
+		/// long min price, long max price]): open sales of those cards (any when none named) and
+		/// sell types.
 		/// </summary>
 		public static void R_AUCTION_SEARCH(Session s, PacketRead r)
 		{
@@ -70,10 +71,41 @@ namespace GameServer
 			for (int i = 0; i < count; i++)
 				sellTypes.Add(r.ReadByte());
 			page = r.ReadInt32();
-			return OpenGoods(s).Where(g => g.sellerID != s.account.accountID
+			List<AuctionGoods> found = OpenGoods(s).Where(g => g.sellerID != s.account.accountID
 				&& (tids.Count == 0 || tids.Contains(g.card.tid))
 				&& (within == null || within.Contains(g.card.tid))
 				&& (sellTypes.Count == 0 || sellTypes.Contains(g.sellType))).ToList();
+			if (r.isRecvEnd())
+				return found;
+
+			// The search scene adds MyClub.AuctionSortType and the price bounds (-1: none).
+			int sortType = r.ReadInt32();
+			long minPrice = r.ReadInt64();
+			long maxPrice = r.ReadInt64();
+			found = found.Where(g => (minPrice < 0 || Price(g) >= minPrice) && (maxPrice < 0 || Price(g) <= maxPrice)).ToList();
+			switch (sortType)
+			{
+			case AUCTION_SORT_PRICE_ASC: return found.OrderBy(Price).ToList();
+			case AUCTION_SORT_PRICE_DESC: return found.OrderByDescending(Price).ToList();
+			case AUCTION_SORT_TRADENO_ASC: return found.OrderBy(g => g.tradeNo).ToList();
+			case AUCTION_SORT_TRADENO_DESC: return found.OrderByDescending(g => g.tradeNo).ToList();
+			}
+			// Overall rating is the client's to compute from the card; the list stays as it is.
+			return found;
+		}
+
+		// MyClub.AuctionSortType
+		const int AUCTION_SORT_PRICE_ASC = 2;
+		const int AUCTION_SORT_PRICE_DESC = 3;
+		const int AUCTION_SORT_TRADENO_ASC = 4;
+		const int AUCTION_SORT_TRADENO_DESC = 5;
+
+		/// <summary>
+		/// What a card costs now: the highest bid, else the start price.
+		/// </summary>
+		static long Price(AuctionGoods g)
+		{
+			return g.bidCount > 0 ? g.highPrice : g.startPrice;
 		}
 
 		/// <summary>

@@ -45,21 +45,6 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GProtocol.OnRecv_A_TODAYMODE_TIME_STATUS: server time (OLE date), week, state, seconds
-		/// to the next change.
-		/// </summary>
-		public static void R_TODAYMODE_TIME_STATUS(Session s, PacketRead r)
-		{
-			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_TIME_STATUS, w =>
-			{
-				w.Serialize(DateTime.Now.ToOADate());
-				w.Serialize(System.Globalization.ISOWeek.GetWeekOfYear(DateTime.Now));
-				w.Serialize(0);
-				w.Serialize(SecondsToMidnight());
-			});
-		}
-
-		/// <summary>
 		/// Match-room server: R_USER_JOIN(ASCII device ID, int match): the connection takes that
 		/// device's account.
 		/// </summary>

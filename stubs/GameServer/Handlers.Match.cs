@@ -253,7 +253,8 @@ namespace GameServer
 
 		#region Reward
 		/// <summary>
-		/// The account's pay for a match: exp and gold, more for a win.
+		/// The account's pay for a match: exp and gold, more for a win; the match counts toward the
+		/// daily missions.
 		/// </summary>
 		static void PayMatch(Account a, byte result, out int exp, out int gold)
 		{
@@ -261,6 +262,9 @@ namespace GameServer
 			gold = result == 0 ? WIN_GOLD : LOSE_GOLD;
 			a.exp += exp;
 			a.gold += gold;
+			MissionProgress(a, MISSION_PLAY, 1);
+			if (result == 0)
+				MissionProgress(a, MISSION_WIN, 1);
 		}
 
 		/// <summary>

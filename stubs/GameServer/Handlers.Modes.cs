@@ -190,7 +190,8 @@ namespace GameServer
 
 		#region Shop
 		/// <summary>
-		/// GProtocol.OnRecv_A_SHOP_LIST: the goods of a category (accounts.json "shop").
+		/// GProtocol.OnRecv_A_SHOP_LIST(byte shop kind): the goods of that kind (accounts.json
+		/// "shop"), each with its category.
 		/// </summary>
 		public static void R_SHOP_LIST(Session s, PacketRead r)
 		{
@@ -234,7 +235,7 @@ namespace GameServer
 			w.Serialize(g.title);
 			w.Serialize(g.description);
 			w.Serialize(g.title);
-			w.Serialize((byte)0);
+			w.Serialize((byte)(g.isMainGoods ? 1 : 0));
 			w.Serialize(0);
 			w.Serialize(g.shopUID);
 			w.Serialize(0);
@@ -263,7 +264,8 @@ namespace GameServer
 
 		/// <summary>
 		/// R_SHOP_BUY(shop UID, slot, sale tag, bonus tag): pays the slot's price in the goods'
-		/// money (gold, cash or mileage of the account) and adds the item.
+		/// money (gold, cash or mileage of the account) and gives the item: money items as the
+		/// amounts added, others in the item block.
 		/// </summary>
 		public static void R_SHOP_BUY(Session s, PacketRead r)
 		{
@@ -282,7 +284,7 @@ namespace GameServer
 				s.Answer(PROTOCOL_TYPE.A_SHOP_BUY, (ReturnCode)E_NOT_ENOUGH_MONEY);
 				return;
 			}
-			Item added = AddItem(a, slot.itemTID, slot.count);
+			Item added = GiveItem(a, slot.itemTID, slot.count);
 			s.Answer(PROTOCOL_TYPE.A_SHOP_BUY, w =>
 			{
 				w.Serialize(shopUID);
@@ -292,20 +294,23 @@ namespace GameServer
 				w.Serialize(0);
 				w.Serialize(0);
 				w.Serialize(0);
-				w.Serialize((byte)1);
-				w.Serialize(added.uid);
-				w.Serialize(added.tid);
-				w.Serialize(a.items.First(x => x.uid == added.uid).count);
-				w.Serialize(0);
-				w.Serialize(0);
+				w.Serialize((byte)(added == null ? 0 : 1));
+				if (added != null)
+				{
+					w.Serialize(added.uid);
+					w.Serialize(added.tid);
+					w.Serialize(a.items.First(x => x.uid == added.uid).count);
+					w.Serialize(0);
+					w.Serialize(0);
+				}
 				w.Serialize((byte)0);	// emblems
 				w.Serialize((byte)0);	// skins
 				w.Serialize(a.level);
 				w.Serialize(a.exp);
 				w.Serialize(0);
-				w.Serialize(0L);
-				w.Serialize(0L);
-				w.Serialize(0L);
+				w.Serialize(slot.itemTID == ITEM_GOLD ? (long)slot.count : 0L);
+				w.Serialize(slot.itemTID == ITEM_CASH ? (long)slot.count : 0L);
+				w.Serialize(slot.itemTID == ITEM_MILEAGE ? (long)slot.count : 0L);
 				w.Serialize(a.items.Count);
 				w.Serialize(0L);
 				w.Serialize(a.gold);

@@ -526,6 +526,7 @@ namespace GameServer
 			c.training[detail]++;
 			c.trainingCount++;
 			c.exp = 0;
+			MissionProgress(a, MISSION_TRAIN, 1);
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_CARD_TRAINING, w =>
 			{
 				w.Serialize(type);

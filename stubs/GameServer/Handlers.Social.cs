@@ -132,6 +132,29 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Money items of the game's Item table go to the account's totals (null returned); any
+		/// other item to its inventory.
+		/// </summary>
+		static Item GiveItem(Account a, int tid, long count)
+		{
+			switch (tid)
+			{
+			case ITEM_GOLD: a.gold += count; return null;
+			case ITEM_CASH: a.cash += count; return null;
+			case ITEM_MILEAGE: a.mileage += count; return null;
+			case ITEM_MYCLUB_TP: a.myClubTP += count; return null;
+			case ITEM_MYCLUB_SP: a.myClubSP += (int)count; return null;
+			}
+			return AddItem(a, tid, (int)count);
+		}
+
+		const int ITEM_GOLD = 100001;
+		const int ITEM_CASH = 100002;
+		const int ITEM_MILEAGE = 100003;
+		const int ITEM_MYCLUB_TP = 100004;
+		const int ITEM_MYCLUB_SP = 100005;
+
+		/// <summary>
 		/// Adds to the stack of that TID, or a new stack with a new UID; returns what was added.
 		/// </summary>
 		static Item AddItem(Account a, int tid, int count)
@@ -148,13 +171,67 @@ namespace GameServer
 		#endregion
 
 		#region Mission
+		const int MISSION_RESET_FREE = 2;
+		const int MISSION_RESET_MAX = 10;
+
+		// MissionDaily missionType
+		const int MISSION_PLAY = 1;
+		const int MISSION_WIN = 2;
+		const int MISSION_TRAIN = 3;
+
+		/// <summary>
+		/// The account's daily missions, one slot (from 1) per row of the game's MissionDaily
+		/// table, its target the row's missionTypeValue. A new day starts them and the resets over.
+		/// </summary>
+		static List<Mission> DailyMissions(Account a)
+		{
+			int today = (int)DateTime.Today.ToOADate();
+			if (a.dailyMissions.Count == 0)
+			{
+				byte slot = 1;
+				foreach (int[] row in Tables.Rows("MissionDaily"))
+					a.dailyMissions.Add(new Mission { slot = slot++, tid = row[0], highClearCount = row[4] });
+			}
+			else if (a.dailyDay != today)
+			{
+				foreach (Mission m in a.dailyMissions)
+				{
+					m.clearCount = 0;
+					m.status = 0;
+				}
+			}
+			if (a.dailyDay != today)
+			{
+				a.dailyDay = today;
+				a.dailyResets = 0;
+			}
+			return a.dailyMissions;
+		}
+
+		/// <summary>
+		/// Counts n toward the missions of a MissionDaily missionType; one reaching its target is
+		/// cleared (status 1) and waits for its reward.
+		/// </summary>
+		static void MissionProgress(Account a, int missionType, int n)
+		{
+			foreach (Mission m in DailyMissions(a))
+			{
+				int[] row = Tables.Rows("MissionDaily").FirstOrDefault(x => x[0] == m.tid);
+				if (m.status != 0 || row == null || row[3] != missionType)
+					continue;
+				m.clearCount = Math.Min(m.highClearCount, m.clearCount + n);
+				if (m.clearCount >= m.highClearCount)
+					m.status = 1;
+			}
+		}
+
 		/// <summary>
 		/// GProtocol.OnRecv_A_MISSION_DAILY_INFO: seconds to reset (the client adds 5), start flag,
-		/// then the account's daily missions.
+		/// then the account's daily missions (status 0 going on, 1 cleared, 2 rewarded).
 		/// </summary>
 		public static void R_MISSION_DAILY_INFO(Session s, PacketRead r)
 		{
-			List<Mission> missions = s.account.dailyMissions;
+			List<Mission> missions = DailyMissions(s.account);
 			s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_INFO, w =>
 			{
 				w.Serialize(SecondsToMidnight() - 5);
@@ -172,27 +249,49 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_MISSION_DAILY_RECV_RESET: the missions start over; no currency is spent.
+		/// R_MISSION_DAILY_RECV_RESET: the missions start over. The first resets of a day are free;
+		/// the next ones cost what the game's MissionDailyChange row of that order asks (itemType
+		/// a MoneyType). Answer: the amounts paid, the new totals, the missions.
 		/// </summary>
 		public static void R_MISSION_DAILY_RECV_RESET(Session s, PacketRead r)
 		{
 			Account a = s.account;
-			foreach (Mission m in a.dailyMissions)
+			List<Mission> missions = DailyMissions(a);
+			if (a.dailyResets >= MISSION_RESET_MAX)
+			{
+				s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_RECV_RESET, (ReturnCode)E_NO_MISSION_RESET);
+				return;
+			}
+			int[] cost = a.dailyResets < MISSION_RESET_FREE ? null
+				: Tables.Rows("MissionDailyChange").FirstOrDefault(x => x[1] == a.dailyResets - MISSION_RESET_FREE + 1);
+			int[] paid = new int[3];
+			if (cost != null)
+			{
+				MoneyType money = (MoneyType)cost[2];
+				if (!Pay(a, money.ToString(), cost[3]))
+				{
+					s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_RECV_RESET, (ReturnCode)E_NOT_ENOUGH_MONEY);
+					return;
+				}
+				paid[(int)money - (int)MoneyType.Gold] = cost[3];
+			}
+			a.dailyResets++;
+			foreach (Mission m in missions)
 			{
 				m.clearCount = 0;
 				m.status = 0;
 			}
 			s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_RECV_RESET, w =>
 			{
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize((byte)a.dailyMissions.Count);
+				w.Serialize(paid[0]);
+				w.Serialize(paid[1]);
+				w.Serialize(paid[2]);
+				w.Serialize((byte)missions.Count);
 				w.Serialize(a.gold);
 				w.Serialize(a.cash);
 				w.Serialize(a.mileage);
-				w.Serialize((byte)a.dailyMissions.Count);
-				foreach (Mission m in a.dailyMissions)
+				w.Serialize((byte)missions.Count);
+				foreach (Mission m in missions)
 				{
 					w.Serialize(m.slot);
 					w.Serialize(m.tid);
@@ -204,37 +303,52 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_MISSION_DAILY_RECV_REWARD(byte count, slot numbers). The answer's items per slot follow
-		/// the client's mission table, which this stand-in does not hold: cleared slots of the
-		/// account are marked rewarded and answered with no items when the table has none; a slot
-		/// the account lacks or has not cleared is refused.
+		/// R_MISSION_DAILY_RECV_REWARD(byte count, slot numbers): each cleared slot gives the items
+		/// of its mission in the game's MissionDailyReward table, the rows the client reads for
+		/// it; a slot the account lacks, has not cleared or was rewarded already is refused.
+		/// Answer: the slots, the step, then each slot's items (TID, Int64 count).
 		/// </summary>
 		public static void R_MISSION_DAILY_RECV_REWARD(Session s, PacketRead r)
 		{
+			Account a = s.account;
 			int count = r.ReadByte();
 			List<Mission> slots = new List<Mission>();
 			for (int i = 0; i < count; i++)
 			{
 				byte slot = r.ReadByte();
-				Mission m = s.account.dailyMissions.FirstOrDefault(x => x.slot == slot);
-				if (m == null || m.status == 0)
+				Mission m = DailyMissions(a).FirstOrDefault(x => x.slot == slot);
+				if (m == null || m.status != 1)
 				{
 					s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_RECV_REWARD, (ReturnCode)E_MISSION_NOT_CLEARED);
 					return;
 				}
 				slots.Add(m);
 			}
+			List<int[]> items = new List<int[]>();
 			foreach (Mission m in slots)
+			{
 				m.status = 2;
+				foreach (int[] row in Tables.Rows("MissionDailyReward").Where(x => x[0] == m.tid))
+				{
+					GiveItem(a, row[1], row[2]);
+					items.Add(row);
+				}
+			}
 			s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_RECV_REWARD, w =>
 			{
 				w.Serialize((byte)slots.Count);
 				foreach (Mission m in slots)
 					w.Serialize(m.slot);
 				w.Serialize((byte)1);
+				foreach (int[] row in items)
+				{
+					w.Serialize(row[1]);
+					w.Serialize((long)row[2]);
+				}
 			});
 		}
 
+		const ushort E_NO_MISSION_RESET = 10101;
 		const ushort E_MISSION_NOT_CLEARED = 10100;
 
 		/// <summary>

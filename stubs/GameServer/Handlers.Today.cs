@@ -48,6 +48,23 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// GProtocol.OnRecv_A_TODAYMODE_TIME_STATUS: server time (OLE date), week of the year,
+		/// Today.LiveMatchStatus and the seconds to its next change.
+		/// </summary>
+		public static void R_TODAYMODE_TIME_STATUS(Session s, PacketRead r)
+		{
+			int remain;
+			int status = TodayStatus(out remain);
+			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_TIME_STATUS, w =>
+			{
+				w.Serialize(DateTime.Now.ToOADate());
+				w.Serialize(System.Globalization.ISOWeek.GetWeekOfYear(DateTime.Today));
+				w.Serialize(status);
+				w.Serialize(remain);
+			});
+		}
+
+		/// <summary>
 		/// The account's predictions of today: match number and team.
 		/// </summary>
 		static List<int[]> TodayPredictions(Account a)
@@ -201,6 +218,126 @@ namespace GameServer
 				}
 			});
 		}
+
+		#region Daily one-pick
+		/// <summary>
+		/// The players of today's matches, the ones a pick can name.
+		/// </summary>
+		static List<int> PickPlayers(Session s)
+		{
+			return TodayMatches(s).SelectMany(m => m).SelectMany(t => TeamLineup(t)).Select(c => c.tid).Distinct().ToList();
+		}
+
+		/// <summary>
+		/// The account's picks (OLE day, card TID) since this week's Monday.
+		/// </summary>
+		static List<int[]> WeekPicks(Account a)
+		{
+			int monday = (int)DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7)).ToOADate();
+			return a.todayPicks.Where(p => p[0] >= monday).ToList();
+		}
+
+		static int PickCount(Session s, int day, int cardTID)
+		{
+			return s.owner.accounts.all.Sum(x => x.todayPicks.Count(p => p[0] == day && p[1] == cardTID));
+		}
+
+		/// <summary>
+		/// R_DAILY_ONE_PICK_MAIN: points this week and last (a pick scores with its player's real
+		/// game, which this stand-in does not play: 0), picks made, then the week's picks (day, not
+		/// a rest day, card, points, how many accounts picked it that day).
+		/// </summary>
+		public static void R_DAILY_ONE_PICK_MAIN(Session s, PacketRead r)
+		{
+			Account a = s.account;
+			List<int[]> picks = WeekPicks(a);
+			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_MAIN, w =>
+			{
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(a.todayPicks.Count);
+				w.Serialize((byte)picks.Count);
+				foreach (int[] p in picks)
+				{
+					w.Serialize((double)p[0]);
+					w.Serialize((byte)0);
+					w.Serialize(p[1]);
+					w.Serialize(0);
+					w.Serialize(PickCount(s, p[0], p[1]));
+				}
+			});
+		}
+
+		/// <summary>
+		/// R_DAILY_ONE_PICK_PLAYER_LIST: the players of today's matches (card, points, picks today).
+		/// </summary>
+		public static void R_DAILY_ONE_PICK_PLAYER_LIST(Session s, PacketRead r)
+		{
+			List<int> players = PickPlayers(s);
+			int today = (int)DateTime.Today.ToOADate();
+			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_LIST, w =>
+			{
+				w.Serialize((short)players.Count);
+				foreach (int tid in players)
+				{
+					w.Serialize(tid);
+					w.Serialize(0);
+					w.Serialize(PickCount(s, today, tid));
+				}
+			});
+		}
+
+		/// <summary>
+		/// R_DAILY_ONE_PICK_PLAYER_CHOICE(int card TID): today's pick, one of today's players,
+		/// taken before the first pitch; a new pick replaces the day's old one. Answer: the card
+		/// and the time of the pick.
+		/// </summary>
+		public static void R_DAILY_ONE_PICK_PLAYER_CHOICE(Session s, PacketRead r)
+		{
+			int cardTID = r.ReadInt32();
+			int remain;
+			if (TodayStatus(out remain) != 1 || !PickPlayers(s).Contains(cardTID))
+			{
+				s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_CHOICE, (ReturnCode)E_NO_MATCH);
+				return;
+			}
+			int today = (int)DateTime.Today.ToOADate();
+			s.account.todayPicks.RemoveAll(p => p[0] == today);
+			s.account.todayPicks.Add(new[] { today, cardTID });
+			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_CHOICE, w =>
+			{
+				w.Serialize(cardTID);
+				w.Serialize(DateTime.Now.ToOADate());
+			});
+		}
+
+		/// <summary>
+		/// R_DAILY_ONE_PICK_WEEKLY_RANKING: the account's own entry, then the accounts that picked
+		/// this week (user ID, name, points, rank, emblem), by account ID as every pick scores 0
+		/// here. Rank 0: no pick this week.
+		/// </summary>
+		public static void R_DAILY_ONE_PICK_WEEKLY_RANKING(Session s, PacketRead r)
+		{
+			List<Account> ranked = s.owner.accounts.all.Where(x => WeekPicks(x).Count > 0).OrderBy(x => x.accountID).ToList();
+			Account a = s.account;
+			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_WEEKLY_RANKING, w =>
+			{
+				WritePickRank(w, a, ranked.IndexOf(a) + 1);
+				w.Serialize((byte)Math.Min(ranked.Count, byte.MaxValue));
+				for (int i = 0; i < ranked.Count && i < byte.MaxValue; i++)
+					WritePickRank(w, ranked[i], i + 1);
+			});
+		}
+
+		static void WritePickRank(PacketWriter w, Account a, int rank)
+		{
+			w.Serialize(a.accountID);
+			w.Serialize(a.name);
+			w.Serialize(0);
+			w.Serialize(rank);
+			w.Serialize(a.emblemTID);
+		}
+		#endregion
 
 		/// <summary>
 		/// R_LIVE_PREDICT_REAL_LINEUP(double date, int match): the match's teams, away then home.

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: Random, SystemInfo, Handheld, QualitySettings, Graphics and other small statics.
+// Stands in for the Unity engine: Random, GUIUtility, SystemInfo, Handheld, QualitySettings, Graphics and other small statics.
 using System;
 
 namespace UnityEngine
@@ -9,6 +9,12 @@ namespace UnityEngine
 
 		public static int Range(int minInclusive, int maxExclusive) { return maxExclusive <= minInclusive ? minInclusive : s_Random.Next(minInclusive, maxExclusive); }
 		public static float Range(float minInclusive, float maxInclusive) { return minInclusive + (float)s_Random.NextDouble() * (maxInclusive - minInclusive); }
+	}
+
+	public static class GUIUtility
+	{
+		// The clipboard: a string kept for the process.
+		public static string systemCopyBuffer { get; set; } = "";
 	}
 
 	public static class SystemInfo

@@ -22,6 +22,7 @@ namespace Lorrotix.UI
 			Custom9,
 			// 한계에 도달할 경우 이 줄만 복사해서 붙여넣기 한 후 숫자만 변경하면 됩니다
 			// CUSTOM9 추가할 경우 CUSTOM10으로 하여 붙여넣고 Custom9를 CUSTOM10으로 변경 하시면 됩니다
+			Blue,
 			COLOR_1,
 			COLOR_2,
 			ColorA,
@@ -39,6 +40,7 @@ namespace Lorrotix.UI
 			Over,
 			PointBg,
 			Positive,
+			Red,
 			SELECT,
 			Touched,
 			Type_Black,

@@ -1,9 +1,0 @@
-/// <summary>
-/// Effect sounds of the UI; the value is the play type of the Effect group in the sound table.
-/// </summary>
-public enum UIEffectSound
-{
-	Ok,
-	Cancel,
-	MenuSelect,
-}
