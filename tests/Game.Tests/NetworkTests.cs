@@ -4,23 +4,21 @@ using Xunit;
 public class NetworkTests
 {
 	[Fact]
-	public void LoginSentThroughPacketWriterIsAnsweredOverTcp()
+	public void RequestSentThroughPacketWriterIsAnsweredAndReadByTheGameReader()
 	{
 		GameServer.Server server = new GameServer.Server();
 		int port = server.Start(0);
 		NetworkManager net = Singleton<NetworkManager>.Inst;
 		try
 		{
-			short result = -1;
-			string accountName = null;
+			Result? result = null;
+			MyClubBriefVersusInfo versusInfo = null;
+			int roomCount = -2;
 			net.Initialize(null);
 			net.RegistRecvCallback((PROTOCOL_TYPE type, PacketRead reader) =>
 			{
-				if (PROTOCOL_TYPE.A_ACCOUNT_LOGIN != type)
-					return;
-				result = reader.ReadInt16();
-				reader.ReadInt32();
-				accountName = reader.ReadString();
+				if (PROTOCOL_TYPE.A_SEASON_BRIEF_INFO == type)
+					result = GProtocol.OnRecv_A_SEASON_BRIEF_INFO(reader, out versusInfo, out _, out roomCount);
 			});
 			net.UpdateAddress(SERVER_TYPE.GSERVER, "127.0.0.1", port);
 			net.ConnectToServerEx(connected =>
@@ -28,11 +26,41 @@ public class NetworkTests
 				PacketWriter writer = net.PacketEx(PROTOCOL_TYPE.R_ACCOUNT_LOGIN);
 				writer.Serialize("network-test");
 				writer.SendPacketEx();
+				GProtocol.OnSend_R_SEASON_BRIEF_INFO();
 			}, SERVER_TYPE.GSERVER);
 
-			Assert.True(Frames.Until(() => null != accountName));
-			Assert.Equal((short)ReturnCode.S_SUCCESS, result);
-			Assert.False(string.IsNullOrEmpty(accountName));
+			Assert.True(Frames.Until(() => null != result));
+			Assert.True(result.Value.isOK);
+			Assert.Equal(0, roomCount);
+			Assert.NotEmpty(versusInfo.lstActionRankInfo);
+		}
+		finally
+		{
+			net.Disconnect(SERVER_TYPE.GSERVER);
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void RequestBeforeLoginIsRefused()
+	{
+		GameServer.Server server = new GameServer.Server();
+		int port = server.Start(0);
+		NetworkManager net = Singleton<NetworkManager>.Inst;
+		try
+		{
+			Result? result = null;
+			net.Initialize(null);
+			net.RegistRecvCallback((PROTOCOL_TYPE type, PacketRead reader) =>
+			{
+				if (PROTOCOL_TYPE.A_SEASON_BRIEF_INFO == type)
+					result = GProtocol.OnRecv_A_SEASON_BRIEF_INFO(reader, out _, out _, out _);
+			});
+			net.UpdateAddress(SERVER_TYPE.GSERVER, "127.0.0.1", port);
+			net.ConnectToServerEx(connected => GProtocol.OnSend_R_SEASON_BRIEF_INFO(), SERVER_TYPE.GSERVER);
+
+			Assert.True(Frames.Until(() => null != result));
+			Assert.False(result.Value.isOK);
 		}
 		finally
 		{
