@@ -14,9 +14,19 @@ public class ActionMenuUI : UIBase
 			onTutorialGuide();
 	}
 
+	/// <summary>
+	/// In the tutorial the time-out opens its popup (practise batting or pitching, or leave);
+	/// elsewhere it pauses the match or lets it go on.
+	/// </summary>
 	public void OnClickPause()
 	{
 		AppSound.PlayUISound(UIEffectSound.Ok);
+		GamePlayScene scene = Object.FindObjectOfType<GamePlayScene>();
+		if (Match.Instance.gameMgr.isTutorialGame && null != scene && null != scene.sceneUI.uiTutorial && null != scene.sceneUI.uiTutorial.tutorialPauseUI.onTime)
+		{
+			scene.sceneUI.uiTutorial.tutorialPauseUI.onTime();
+			return;
+		}
 		Match.Instance.gameInterface.OnPause(!Match.Instance.gameInfo.pause);
 	}
 

@@ -127,8 +127,6 @@ public class AuctionBidBoxUI : UIBase
 	{
 		long price;
 		setInfo.inputPrice = long.TryParse(value, out price) ? price : 0;
-		if (0 < setInfo.maxPrice && setInfo.inputPrice > setInfo.maxPrice)
-			setInfo.inputPrice = setInfo.maxPrice;
 		Refresh();
 	}
 

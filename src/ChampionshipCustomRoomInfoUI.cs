@@ -97,7 +97,7 @@ public class ChampionshipCustomRoomInfoUI : UIBase
     void ApplyRoomBase ()
     {
         UIUtil.SetText(label_RoomNo, 950018, roomInfo.roomID);
-        // Official (system invite) rooms show the name alone. Other types append the member count, for example
+        // Official rooms show the name alone. Other types append the member count, for example
         // "Room ( 5/8 )".
         if (roomInfo.champType == Championship.ChampMode.Official)
             UIUtil.SetText(label_RoomName, roomInfo.roomName);

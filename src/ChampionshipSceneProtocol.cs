@@ -75,6 +75,7 @@ public class ChampionshipSceneProtocol : IProtocol
     //==============================================================================
     //==============================================================================
     public void OnRecvMessage(PROTOCOL_TYPE pType, PacketRead reader) {
+        Debug.LogFormat("CHAMPDBG RECV {0}", pType);
         // Handles the main packet family. Codes not listed here fall through to GlobalProtocol, so
         // packets unrelated to the championship still get handled while this scene is active.
         switch (pType) {

@@ -121,7 +121,7 @@ public class DailyMission
 	}
 
 	/// <summary>
-	/// A cleared mission waits for its reward until the reward reply marks it given.
+	/// A cleared mission waits for its reward.
 	/// </summary>
 	public void AddMission(int slotNum, int missionTID, int curClearCount, int maxClearCount, bool isCleared)
 	{
@@ -132,25 +132,6 @@ public class DailyMission
 	public Item FindMissionBaseFromSlotNum(int slotNum)
 	{
 		return missions.Find(a => a.uiSlotNum == slotNum);
-	}
-
-	/// <summary>
-	/// The slot's reward was given.
-	/// </summary>
-	public void SetRewarded(int slotNum)
-	{
-		Item item = FindMissionBaseFromSlotNum(slotNum);
-		if (null != item)
-			item.missionState = Item.State.Completed;
-	}
-
-	/// <summary>
-	/// A reset went through: the old missions go, the reply's new ones follow.
-	/// </summary>
-	public void OnReset()
-	{
-		resetCount++;
-		missions.Clear();
 	}
 
 	private static int SortOrder(Item.State state)

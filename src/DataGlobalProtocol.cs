@@ -40,6 +40,7 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_EXPUP: Check(GProtocol.OnRecv_A_MYCLUB_CARD_EXPUP(reader)); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_TRAINING: OnRecv_A_MYCLUB_CARD_TRAINING(reader); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_UPGRADE: OnRecv_A_MYCLUB_CARD_UPGRADE(reader); break;
+			case PROTOCOL_TYPE.A_MYCLUB_CARD_RECORD_VERSUS: OnRecv_A_MYCLUB_CARD_RECORD_VERSUS(reader); break;
 			case PROTOCOL_TYPE.A_SHOP_LIST: OnRecv_A_SHOP_LIST(reader); break;
 			case PROTOCOL_TYPE.A_SHOP_BUY: OnRecv_A_SHOP_BUY(reader); break;
 			case PROTOCOL_TYPE.A_QUICKMATCH_EXERCISE_ANSWER: Check(GProtocol.OnRecv_A_QUICKMATCH_EXERCISE_ANSWER(reader)); break;
@@ -214,7 +215,8 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 			setInfo.lstMail.Add(mail);
 		}
 
-		if (null != MainUI.GetUI<MailInvenBoxUI>(UI.MailInvenBoxUI))
+		MailInvenBoxUI box = MainUI.GetUI<MailInvenBoxUI>(UI.MailInvenBoxUI);
+		if (null != box && box.isActive)
 			MailInvenBoxUI.RefreshBox();
 		else
 			MailInvenBoxUI.Active(setInfo);
@@ -241,6 +243,7 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 			setInfo.RemoveMail(mailUID);
 		setInfo.selectedMail.Clear();
 		MailInvenBoxUI.RefreshBox();
+		MainTopUI.Refresh();
 	}
 
 	public void OnSend_R_MAILITEM_DELETE(int mailUID)
@@ -268,8 +271,11 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 	void OnRecv_A_INVENTORY_ITEM_USE(PacketRead reader)
 	{
 		ItemUseData itemUseData;
-		if (Check(GProtocol.OnRecv_A_INVENTORY_ITEM_USE(reader, out itemUseData)))
-			MailInvenBoxUI.RefreshBox();
+		if (false == Check(GProtocol.OnRecv_A_INVENTORY_ITEM_USE(reader, out itemUseData)))
+			return;
+
+		MailInvenBoxUI.RefreshBox();
+		MainTopUI.Refresh();
 	}
 	#endregion
 
@@ -354,6 +360,13 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 		int cardUID;
 		Check(GProtocol.OnRecv_A_MYCLUB_CARD_UPGRADE(reader, out cardUID));
 	}
+
+	void OnRecv_A_MYCLUB_CARD_RECORD_VERSUS(PacketRead reader)
+	{
+		List<DetailMyClubRecord> lst;
+		if (Check(GProtocol.OnRecv_A_MYCLUB_CARD_RECORD_VERSUS(reader, out lst)))
+			PlayerDetailBoxUI.ApplyMyClubRecord(lst);
+	}
 	#endregion
 
 	#region Shop
@@ -379,8 +392,11 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 	void OnRecv_A_SHOP_BUY(PacketRead reader)
 	{
 		ShopBuyList buyList;
-		if (Check(GProtocol.OnRecv_A_SHOP_BUY(reader, out buyList)))
-			MessageBoxUI.Open(MsgType.Ok, string.Join("\n", buyList.getItems.ConvertAll(a => Items.Utility.GetItemNameWithCount(a.itemTID, a.itemCount))));
+		if (false == Check(GProtocol.OnRecv_A_SHOP_BUY(reader, out buyList)))
+			return;
+
+		MainTopUI.Refresh();
+		MessageBoxUI.Open(MsgType.Ok, string.Join("\n", buyList.getItems.ConvertAll(a => Items.Utility.GetItemNameWithCount(a.itemTID, a.itemCount))));
 	}
 	#endregion
 

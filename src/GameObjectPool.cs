@@ -53,10 +53,23 @@ public class GameObjectPool : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A copy whose prefab lacks T gets it added, as UIBase.MakeUI does with _addComponent.
+	/// A copy whose prefab lacks T is made from T's own prefab; failing that it gets T added, as
+	/// UIBase.MakeUI does with _addComponent.
 	/// </summary>
 	public T AddChild<T>(GameObject parent) where T : Component
 	{
+		if (null != prefab && null == prefab.GetComponent<T>())
+		{
+			T own = Resources.Load<T>(new UIResc().Named(typeof(T)).fullPath);
+			if (null != own)
+			{
+				prefab = own.gameObject;
+				foreach (GameObject free in frees)
+					Destroy(free);
+				frees.Clear();
+			}
+		}
+
 		GameObject go = AddChild(parent);
 		if (null == go)
 			return null;

@@ -91,6 +91,12 @@ public class GamePlayScene : MonoBehaviour, IScene
 
 		Match.Instance.Destroy();
 		Time.timeScale = 1f;
+
+		if (null != sceneUI)
+		{
+			sceneUI = null;
+			MainUI.CleanUIs();
+		}
 	}
 
 	/// <summary>
@@ -109,16 +115,15 @@ public class GamePlayScene : MonoBehaviour, IScene
 	}
 
 	/// <summary>
-	/// The tutorial's choice: the user bats (his side attacks) or pitches (his side fields).
+	/// The tutorial's practice: from now on the user bats (the side attacking is his) or pitches
+	/// (the side fielding is his).
 	/// </summary>
 	public void ChangeTutotial(bool isBatting)
 	{
 		GameManager gameMgr = Match.Instance.gameMgr;
-		if (null == gameMgr)
-			return;
-
-		gameMgr.attackTeam.controlType = isBatting ? ControlType.Player : ControlType.AI;
-		gameMgr.defenseTeam.controlType = isBatting ? ControlType.AI : ControlType.Player;
+		SingleTutorialModule module = (null != gameMgr) ? gameMgr.gameModule as SingleTutorialModule : null;
+		if (null != module)
+			module.SetPractice(isBatting);
 	}
 
 	/// <summary>
@@ -167,7 +172,9 @@ public class GamePlayScene : MonoBehaviour, IScene
 	/// </summary>
 	void ExitTutorial()
 	{
+		// Only the match's screens go: the login's stay under them.
 		MainUI.RemoveUI(UI.GamePlayScene);
+		sceneUI = null;
 		LoginScene loginScene = Object.FindObjectOfType<LoginScene>();
 		Destroy(gameObject);
 		if (null != loginScene)
@@ -175,11 +182,12 @@ public class GamePlayScene : MonoBehaviour, IScene
 	}
 
 	/// <summary>
-	/// Shows the result of the match; its last page returns to the mode's scene.
+	/// Shows the result of the match; its last page returns to the mode's scene. A match left before
+	/// its end has no result and returns at once.
 	/// </summary>
 	public void OpenMatchResult(DataManager matchMgr)
 	{
-		if (null == sceneUI)
+		if (null == sceneUI || false == matchMgr.gameResult.isValid)
 		{
 			AppScene.Load(SceneType.QuickMatchSceneX, (int)QuickMatchSubSceneX.Type.vsCom);
 			return;

@@ -107,6 +107,7 @@ public class LoginScene : MonoBehaviour, IScene
 
             ClientDBManager.Inst.Load();
 			DataCenter.Inst.Initialize ();
+			ChampionshipManager.Inst.Initialize ();
 
 			// Agreement prompt is delayed one second after scene start.
 			StartCoroutine( InitAgreement() );

@@ -174,7 +174,7 @@ public class MainMenuEntryUI : UIBase
 		[SerializeField]
 		private Lorrotix.UI.UILabel text_bottomDesc;
 
-		ExpireTimer expireTimer = null;
+		ExpireTimer expireTimer = new ExpireTimer();
 
 		public void Set(Today.TodayBriefInfo briefInfo)
 		{

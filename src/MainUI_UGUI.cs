@@ -81,7 +81,7 @@ public static partial class MainUI
 
         // Slots are sized by UI.size before Init, so every UI value used as an index must be below
         // UI.size.
-        UIManager.uiMainMgr.NewBases((int)UI.Max);
+        UIManager.uiMainMgr.NewBases((int)UI.size);
         UIManager.uiMainMgr.Init();
 
         // The root survives scene loads, so it stays until Destroy removes it.
@@ -148,19 +148,19 @@ public static partial class MainUI
         // 메세지 박스 UI
         MessageBoxUI.main = UIManager.uiMainMgr.AddByMake<MessageBoxUI>(
               1000 // depth layer
-            , (int)UI.MessageBox
+            , (int)UI.MessageBoxUI
             , new UIResc("Common", "BoxUI", "MessageBoxUI"));
 
         // 메세지 UI
         MessageUI.main = UIManager.uiMainMgr.AddByMake<MessageUI>(
               1000 // depth layer
-            , (int)UI.Message
+            , (int)UI.MessageUI_Scr
             , new UIResc("Common", "MessageUI"));
 
         // 대기 UI
         WaitingUI.main = UIManager.uiMainMgr.AddByMake<WaitingUI>(
               1000 // depth layer
-            , (int)UI.Waiting
+            , (int)UI.WaitingUI
             , new UIResc("Common", "WaitingUI"));
 
         /* 방해하면서까지 떠야할 놈들은 마지막에 만들어지고 max depth 가되어야 한다 */
@@ -168,7 +168,7 @@ public static partial class MainUI
         // 오래누르기 UI
         LongTouchUI.instance = UIManager.uiMainMgr.AddByMake<LongTouchUI>(
               1100 // depth layer
-            , (int)UI.LongTouch
+            , (int)UI.LongTouchUI
             , new UIResc("Common", "LongTouchUI")
             , null, true);
 
@@ -256,7 +256,7 @@ public static partial class MainUI
         }
 
         // UI 삭제
-        for (int i = 0; i < (int)UI.Max; ++i)
+        for (int i = 0; i < (int)UI.size; ++i)
         {
             UIBase ui = UIManager.uiMainMgr.At(i);
             if (null == ui)

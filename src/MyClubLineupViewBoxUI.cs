@@ -10,23 +10,23 @@ public class MyClubLineupViewBoxUI : UIManager
 	private UserLineupViewMyClubEquipUI			myClubEquipUI							= null;
 	private UserLineupViewMyClubVersusUI		versusViewUI						= null;
 
-	private Lineup.ViewSetInfo								setFileInfo				= null;
+	private LineupUI.VersusViewSetInfo								setFileInfo				= null;
 
-	public static Lineup.ViewSetInfo GetSetInfo()
+	public static LineupUI.VersusViewSetInfo GetSetInfo()
 	{
 		MyClubLineupViewBoxUI									ui											= MainUI.GetUI<MyClubLineupViewBoxUI>(UI.MyClubLineupViewBoxUI);
 
 		if (null != ui)
 		{
-			Lineup.ViewSetInfo				setInfo			= ui.setFileInfo;
+			LineupUI.VersusViewSetInfo				setInfo			= ui.setFileInfo;
 
-			return setInfo == null ? new Lineup.ViewSetInfo() : setInfo;
+			return setInfo == null ? new LineupUI.VersusViewSetInfo() : setInfo;
 		}
 
-		return new Lineup.ViewSetInfo();
+		return new LineupUI.VersusViewSetInfo();
 	}
 
-	public static MyClubLineupViewBoxUI Open(Lineup.ViewSetInfo setInfo)
+	public static MyClubLineupViewBoxUI Open(LineupUI.VersusViewSetInfo setInfo)
 	{
 		if (setInfo == null)
 			return null;
@@ -88,7 +88,7 @@ public class MyClubLineupViewBoxUI : UIManager
 		return true;
 	}
 
-	public void Apply(Lineup.ViewSetInfo viewInfo)
+	public void Apply(LineupUI.VersusViewSetInfo viewInfo)
 	{
 		// This is stored before the null check, so passing null clears the kept info and
 		// GetSetInfo then hands back a fresh empty one.

@@ -13,7 +13,7 @@ using Utility = Manage.Utility;
 /// Sends MyClub requests through Net.GProtocol and handles their replies. On success it updates
 /// only the sub-scene or popup that is showing. Most failures show the result message in an OK box.
 /// </summary>
-public class MyClubSceneProtocol : IProtocol {
+public partial class MyClubSceneProtocol : IProtocol {
 
 	//==================================================================================
 	//
@@ -481,14 +481,6 @@ public class MyClubSceneProtocol : IProtocol {
 
 	public void OnSend_R_AUCTION_SEARCH(List<int> lstPlayers, int page, List<byte> lstSellType) {
 		Net.GProtocol.OnSend_R_AUCTION_SEARCH(lstPlayers, page, lstSellType);
-	}
-
-	public void OnSend_R_AUCTION_SEARCH(List<int> lstPlayers, int page) {
-		Net.GProtocol.OnSend_R_AUCTION_SEARCH(lstPlayers, page, new List<byte>());
-	}
-
-	public void OnSend_R_AUCTION_SEARCH(List<int> lstPlayers, int page, int sortType, long minPrice, long maxPrice) {
-		Net.GProtocol.OnSend_R_AUCTION_SEARCH(lstPlayers, page, sortType, minPrice, maxPrice);
 	}
 
 	void OnRecv_A_AUCTION_SEARCH(PacketRead reader) {

@@ -19,9 +19,14 @@ public class MyClubSubTabUI : UIBase
     private List<MyClubSubScene.Type> types = new List<MyClubSubScene.Type>();
     private MyClubSubScene.Type current;
 
+    /// <summary>
+    /// The tab prefabs are named by their group (MyClubPromoteSubTabUI, MyClubAuctionSubTabUI) and
+    /// carry this component, so the prefab is loaded as it.
+    /// </summary>
     public static MyClubSubTabUI Load(GameObject parent, UIResc resc)
     {
-        return MakeUI<MyClubSubTabUI>(parent, resc, true, true);
+        MyClubSubTabUI prefab = Resources.Load<MyClubSubTabUI>(resc.fullPath);
+        return MakeUI<MyClubSubTabUI>(parent, new UIResc(resc.uiContents, resc.uiPath, resc.uiName, prefab), true, true);
     }
 
     public void Apply(List<MyClubSubScene.Type> types, MyClubSubScene.Type current)

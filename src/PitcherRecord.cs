@@ -32,6 +32,10 @@ public class PitcherRecord : IRecord
 		Max = RecordMax,
 	}
 
+	public PitcherRecord() : this(0, 0, 0)
+	{
+	}
+
 	public PitcherRecord(int _uID, int _TID, int _teamTID)
 	{
 		uniqueID = _uID;

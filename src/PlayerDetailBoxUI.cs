@@ -94,10 +94,23 @@ public class PlayerDetailBoxUI : PopupBase
 			uiRecord.Apply(setInfo);
 	}
 
+	/// <summary>
+	/// The record view shows its tab itself; a club card's club records are asked of the server
+	/// and shown when they come (ApplyMyClubRecord).
+	/// </summary>
 	private void OnClickRecordTab(UIRecordTab tab)
 	{
 		setInfo.recordTab = tab;
-		Apply(setInfo);
+		if (UIRecordTab.MyClub == tab && null != setInfo.pBase && 0 < setInfo.pBase.cardUID)
+			Net.GProtocol.OnSend_R_MYCLUB_CARD_RECORD_VERSUS(setInfo.pBase.cardUID, setInfo.pBase.isPitcher ? 1 : 0);
+	}
+
+	public static void ApplyMyClubRecord(List<Net.DetailMyClubRecord> lst)
+	{
+		setInfo.lstMyClubRec = lst;
+		PlayerDetailBoxUI ui = MainUI.GetUI<PlayerDetailBoxUI>(UI.PlayerDetailBoxUI);
+		if (null != ui && ui.isActive && null != ui.uiRecord && UIRecordTab.MyClub == setInfo.recordTab)
+			ui.uiRecord.Apply(setInfo);
 	}
 
 	public override bool Shuts()

@@ -86,8 +86,22 @@ public class QuickMatchManager : Singleton<QuickMatchManager>
 
 	public DateTime rosterUpdateTime { get { return mgrX.rosterUpdateTime; } }
 
-	public PitcherRecord[] userPitcherRecord { get { return data.userPitcherRecord; } }
-	public BatterRecord[] userBatterRecord { get { return data.userBatterRecord; } }
+	/// <summary>
+	/// The user's records by mode as the record answer gave them; a mode it gave none for has an
+	/// empty record.
+	/// </summary>
+	public PitcherRecord[] userPitcherRecord { get { return WithEmpty(mgrX.recordInfo.pitcherRecord, data.userPitcherRecord); } }
+	public BatterRecord[] userBatterRecord { get { return WithEmpty(mgrX.recordInfo.batterRecord, data.userBatterRecord); } }
+
+	static T[] WithEmpty<T>(T[] records, T[] empty) where T : class
+	{
+		for (int i = 0; i < records.Length; ++i)
+		{
+			if (null == records[i])
+				records[i] = empty[i];
+		}
+		return records;
+	}
 
 	/// <summary>
 	/// Leaving a scene's flow ends matching as well.

@@ -14,7 +14,19 @@ public class QuickMatchSceneUI : UIManager
 	}
 
 	public QuickMatchPrepareUI quickMatchPrepareUI { get; private set; }
-	public QuickMatchRecord_UserPlayPatternUI recordUI { get; private set; }
+	/// <summary>
+	/// The record screen, made the first time it is asked for.
+	/// </summary>
+	public QuickMatchRecord_UserPlayPatternUI recordUI
+	{
+		get
+		{
+			if (null == mRecordUI)
+				ActiveUI(UIType.Record);
+			return mRecordUI;
+		}
+	}
+	QuickMatchRecord_UserPlayPatternUI mRecordUI;
 
 	/// <summary>
 	/// Refreshes the screen in use after an answer changed the match data.
@@ -36,8 +48,8 @@ public class QuickMatchSceneUI : UIManager
 				UIUtil.SetActive(quickMatchPrepareUI, true);
 				break;
 			case UIType.Record:
-				if (null == recordUI)
-					recordUI = Active<QuickMatchRecord_UserPlayPatternUI>((int)type, new UIResc("QuickMatch", "QuickMatchRecord_UserPlayPatternUI"));
+				if (null == mRecordUI)
+					mRecordUI = Active<QuickMatchRecord_UserPlayPatternUI>((int)type, new UIResc("QuickMatch", "QuickMatchRecord_UserPlayPatternUI"));
 				break;
 		}
 	}

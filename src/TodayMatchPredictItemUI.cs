@@ -86,7 +86,8 @@ public class TodayMatchPredictItemUI : UIBase
 
         if (null != onPredict)
         {
-            onPredict(matchNumber, fieldType);
+            // 0 is the cancel, so a side goes as FieldType + 1.
+            onPredict(matchNumber, fieldType + 1);
         }
     }
 

@@ -95,7 +95,7 @@ public class TodayModePickRewardTBL : Singleton<TodayModePickRewardTBL>, ITable
                 lastTID = val.Key;
             }
 
-            if (val.Value.sectionMax <= rank && rank <= val.Value.sectionMin)
+            if (val.Value.sectionMin <= rank && rank <= val.Value.sectionMax)
             {
                 data = val.Value;
                 return data;

@@ -268,7 +268,8 @@ public class TodayModeSceneProtocol : IProtocol
 	}
 
 	/// <summary>
-	/// Body: the picked card TID (Int32) and the day of the pick (OLE double).
+	/// Body: the picked card TID (Int32) and the day of the pick (OLE double). The pick closes the
+	/// player choice and shows on today's cell.
 	/// </summary>
 	void OnRecv_A_DAILY_ONE_PICK_PLAYER_CHOICE(PacketRead reader)
 	{
@@ -294,7 +295,8 @@ public class TodayModeSceneProtocol : IProtocol
 		player.isTodayPick = true;
 		todayMgr.common.SetTodayChoice(date, false, player);
 
-		AdjustCurrent();
+		Today1PickPlayerSelectUI.Close();
+		OnPickLoaded();
 	}
 
 	/// <summary>

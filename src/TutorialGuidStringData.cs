@@ -4,5 +4,5 @@
 public class TutorialGuidStringData
 {
 	public int TID;
-	public string[] strings;
+	public int[] strings;
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The guide lines shown at each tutorial step, read from the "TutorialGuidString" table file.
-/// Columns: TID, strings (lines split by '|').
+/// Columns: TID, strings (string IDs split by '|').
 /// </summary>
 public class TutorialGuidStringTBL : Singleton<TutorialGuidStringTBL>, ITable
 {
@@ -20,7 +20,7 @@ public class TutorialGuidStringTBL : Singleton<TutorialGuidStringTBL>, ITable
 			TutorialGuidStringData data = new TutorialGuidStringData();
 			int num = 0;
 			data.TID = int.Parse(array[num++]);
-			data.strings = array[num++].Split('|');
+			data.strings = System.Array.ConvertAll(array[num++].Split('|'), int.Parse);
 			lst.Add(data);
 		}
 		tableReader.Close();

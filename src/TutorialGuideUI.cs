@@ -25,7 +25,7 @@ public class TutorialGuideStepUI : MonoBehaviour
     /// <summary>
     /// Each entry i goes to slot i of the strings unit, so array order must match slot order.
     /// </summary>
-    private void SetString(string[] desc)
+    private void SetString(int[] desc)
     {
         for (int i = 0; i < desc.Length; ++i)
         {

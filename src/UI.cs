@@ -211,7 +211,13 @@ public enum UI
     QuickMatchFriendSelectBoxUI,
 
     /// <summary>
-    /// This is a sentinel that names no screen. Its value equals the member count above it, 141.
+    /// This is a sentinel that names no screen. Its value equals the member count above it, 149.
     /// </summary>
-    Max
+    Max,
+
+    size = Max,
+    MessageBoxUI = MessageBox,
+    MessageUI_Scr = Message,
+    WaitingUI = Waiting,
+    LongTouchUI = LongTouch,
 }

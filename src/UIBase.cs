@@ -63,7 +63,7 @@ public partial class UIBase : MonoBehaviour
                 return default(T);
             }
 
-            GameObject go = Object.Instantiate(uiResc.GetObject()) as GameObject;
+            GameObject go = Object.Instantiate(uiResc.Named(typeof(T)).GetObject()) as GameObject;
             if( null == go )
             {
                 Debug.LogError("[UI] object instant is failed!");

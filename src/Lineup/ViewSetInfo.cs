@@ -3,8 +3,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace Lineup {
-    public class ViewSetInfo {
+namespace LineupUI {
+    public class VersusViewSetInfo {
         public User.Account account;
         public LineupManageUI.SetInfo manageInfo = new LineupManageUI.SetInfo();
         public int userEmblemTID;

@@ -22,21 +22,14 @@ namespace MyClub
 
         public int retryCount { get; private set; }
         /// <summary>
-        /// The card the last trade gave; 0 while no result is pending.
+        /// The card the last trade offers, by TID: it joins the roster only when recruited; 0
+        /// while no result is pending.
         /// </summary>
-        public int tradingCardUID { get; private set; }
+        public int tradingCardTID { get; private set; }
         public bool isResSpecial { get; private set; }
 
-        public bool isTrading { get { return 0 < tradingCardUID; } }
+        public bool isTrading { get { return 0 < tradingCardTID; } }
         public bool isAbleTrade { get { return SourceCount == sources.Count && false == isTrading; } }
-        public int tradingCardTID
-        {
-            get
-            {
-                PlayerBase pBase = Singleton<MyClubManager>.Inst.roster.FindCard(tradingCardUID);
-                return (null == pBase) ? 0 : pBase.cardTID;
-            }
-        }
 
         public void Clear()
         {
@@ -44,7 +37,7 @@ namespace MyClub
             currentOption = 0;
             optionMoney = 0;
             optionMoneyType = MoneyType.Max;
-            tradingCardUID = 0;
+            tradingCardTID = 0;
             isResSpecial = false;
         }
 
@@ -92,9 +85,9 @@ namespace MyClub
             return optionMoneyType;
         }
 
-        public void SetResult(int tradingCardUID, bool isResSpecial)
+        public void SetResult(int tradingCardTID, bool isResSpecial)
         {
-            this.tradingCardUID = tradingCardUID;
+            this.tradingCardTID = tradingCardTID;
             this.isResSpecial = isResSpecial;
         }
 

@@ -20,6 +20,11 @@ namespace MyClub
 
         public string name { get { return Utility.GetVersusGradeName(type, grade); } }
 
+        public void SetRank(RankScoreType type, int rank, int winPoint = 0)
+        {
+            SetRank((int)type, rank, winPoint);
+        }
+
         public void SetRank(int type, int rank, int winPoint = 0)
         {
             this.type = type;

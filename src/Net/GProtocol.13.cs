@@ -123,9 +123,7 @@ namespace Net
 				int nLoss	= reader.ReadInt32();
 				int nDraw	= reader.ReadInt32();
 
-				// The stored order is wins, draws, losses, while the packet order is wins, losses,
-				// draws.
-				quickMatchMgrX.recordInfo.SetMatchRecord(gameMode, nWins, nDraw, nLoss);
+				quickMatchMgrX.recordInfo.SetMatchRecord(gameMode, nWins, nLoss, nDraw);
 
 				// Each player record is 18 Int32 values. The same array is refilled for every
 				// card, so AddPlayerPitcherRecord must copy it if it keeps the values.

@@ -562,9 +562,7 @@ namespace Net
 						rewardDataList[i].rewardItemList.Add(rewardItem);
 					}
                 }
-
-                for (int i = 0; i < slotCount; ++i)
-                    Singleton<MissionManager>.Inst.dailyMission.SetRewarded(slotList[i]);
+                
             }
             return result;
         }
@@ -621,7 +619,6 @@ namespace Net
                     Singleton<UserInfo>.Inst.SetMoney(MoneyType.Cash, curCash);
                 }
 
-                Singleton<MissionManager>.Inst.dailyMission.OnReset();
                 for (int i = 0; i < getMissionListCount; ++i)
                 {
                     byte missionSolt = reader.ReadByte();
@@ -632,8 +629,6 @@ namespace Net
                     // boolean, not a status byte.
                     bool isCleared = reader.ReadBoolean();
                     byte status = (byte)(isCleared == false ? 0 : 1);
-
-                    Singleton<MissionManager>.Inst.dailyMission.AddMission(missionSolt, missionTID, curClearCount, highClearCount, isCleared);
                 }
             }
             return result;

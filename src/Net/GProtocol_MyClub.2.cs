@@ -380,7 +380,7 @@ namespace Net
             awayTeam.pitcherIdx = dataLoader.awayTeamData.starter;
             awayTeam.name = dataLoader.awayTeamData.teamName;
             awayTeam.pitcher = myClubMgr.versus.matchDataMgr.teamMgr.awayTeam.startPitcher;
-            awayTeam.rank.SetRank((byte)VersusType.Action, awayWinCount, awayLoseCount);
+            awayTeam.rank.SetRank(RankScoreType.MyClub_Action, awayWinCount, awayLoseCount);
 
             VersusMatchTeam homeTeam = new VersusMatchTeam();
             homeTeam.userKey = dataLoader.homeTeamData.userID;
@@ -389,7 +389,7 @@ namespace Net
             homeTeam.pitcherIdx = dataLoader.homeTeamData.starter;
             homeTeam.name = dataLoader.homeTeamData.teamName;
             homeTeam.pitcher = myClubMgr.versus.matchDataMgr.teamMgr.homeTeam.startPitcher;
-            homeTeam.rank.SetRank((byte)VersusType.Action, homeWinCount, homeLoseCount);
+            homeTeam.rank.SetRank(RankScoreType.MyClub_Action, homeWinCount, homeLoseCount);
 
             matchInfo.awayTeam = awayTeam;
             matchInfo.homeTeam = homeTeam;
@@ -445,7 +445,7 @@ namespace Net
             gReward.SetReward(GameReward.Type.MyClubRankPoint_Remain, rankPoint);
             // The rank is set with 0 wins and the rank point in the second slot. The remaining
             // rank points are stored in place of a win/loss pair.
-            myClubMgr.versus.action.curRank.SetRank((byte)VersusType.Action, 0, rankPoint);
+            myClubMgr.versus.action.curRank.SetRank(RankScoreType.MyClub_Action, 0, rankPoint);
 
             int mastery = reader.ReadInt32();
             gReward.SetRewardPer(GameReward.Type.MyClubReward_Mastery, mastery);

@@ -41,7 +41,7 @@ namespace QuickMatch
 
 			public Data()
 			{
-				pitcherRec = new PitcherRecord(0, 0, 0);
+				pitcherRec = new PitcherRecord();
 				batterRec = new BatterRecord();
 			}
 			public int gameCount

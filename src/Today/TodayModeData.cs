@@ -87,6 +87,7 @@ namespace Today
 		/// </summary>
 		public void SetTodayChoice(DateTime date, bool isRest, PickPlayerData data)
 		{
+			this.todayChoice.Set(data);
 			foreach (var item in this.choiceList)
 			{
 				if (item != null && DataCenter.Inst.todayMgr.state.IsToday(item.dateTime))

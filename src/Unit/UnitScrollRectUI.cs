@@ -32,12 +32,20 @@ namespace Unit
 		}
 
 		/// <summary>
-		/// An item whose prefab lacks T gets it added, as UIBase.MakeUI does with _addComponent.
+		/// An item whose prefab lacks T is made from T's own prefab; failing that it gets T added, as
+		/// UIBase.MakeUI does with _addComponent.
 		/// </summary>
 		public T AddItem<T>() where T : Component
 		{
 			if (null == itemPrefab)
 				return null;
+
+			if (null == itemPrefab.GetComponent<T>())
+			{
+				T prefab = Resources.Load<T>(new UIResc().Named(typeof(T)).fullPath);
+				if (null != prefab)
+					itemPrefab = prefab.gameObject;
+			}
 
 			GameObject go = Object.Instantiate(itemPrefab, content, false);
 			go.SetActive(true);

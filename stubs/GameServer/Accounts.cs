@@ -89,7 +89,8 @@ namespace GameServer
 
 	/// <summary>
 	/// A team the server knows: its lineup rows are card TID, position, slot index. Computer
-	/// opponents and the cards a new club starts with come from these.
+	/// opponents and the cards a new club starts with come from these; a new club also gets the
+	/// bench cards in its inventory.
 	/// </summary>
 	public class Team
 	{
@@ -97,6 +98,7 @@ namespace GameServer
 		public int groupTID;
 		public int stadiumTID;
 		public List<int[]> lineup = new List<int[]>();
+		public List<int> bench = new List<int>();
 	}
 
 	/// <summary>
@@ -279,6 +281,8 @@ namespace GameServer
 
 		// other modes
 		public List<MatchRecord> quickMatchHistory = new List<MatchRecord>();
+		public int[] quickMatchBatter = new int[18];
+		public int[] quickMatchPitcher = new int[18];
 		public SeasonState league;
 		public List<int> masteryPoints = new List<int> { 10, 10, 10 };
 		public List<MasterySkill> masterySkills = new List<MasterySkill>();
@@ -288,6 +292,7 @@ namespace GameServer
 		public List<int> challengeDailyCleared = new List<int>();
 		public List<int[]> todayPredictions = new List<int[]>();
 		public List<int[]> todayPicks = new List<int[]>();
+		public int todayResultDay;
 
 		public Account Copy()
 		{

@@ -47,8 +47,10 @@ namespace GameServer
 
 		/// <summary>
 		/// R_QUICKMATCH_AI_MATCH_END(byte end reason, play type, end inning, side, int team, byte,
-		/// int opponent, short home and away score, byte result, ...): the match against the
-		/// computer is recorded and paid. Answer: reward, gold, cash, mileage, account exp.
+		/// int opponent, short home and away score, byte result, int win, lose and save pitcher,
+		/// then the user's batters and pitchers (byte count, each int card and 18 short counts)): the
+		/// match against the computer is recorded, its counts added to the user's, and paid.
+		/// Answer: reward, gold, cash, mileage, account exp.
 		/// </summary>
 		public static void R_QUICKMATCH_AI_MATCH_END(Session s, PacketRead r)
 		{
@@ -62,7 +64,12 @@ namespace GameServer
 			short home = r.ReadInt16();
 			short away = r.ReadInt16();
 			byte result = r.ReadByte();
+			r.ReadInt32();
+			r.ReadInt32();
+			r.ReadInt32();
 			Account a = s.account;
+			AddCounts(r, a.quickMatchBatter);
+			AddCounts(r, a.quickMatchPitcher);
 			a.quickMatchHistory.Add(new MatchRecord
 			{
 				field = field,
@@ -85,10 +92,22 @@ namespace GameServer
 			});
 		}
 
+		static void AddCounts(PacketRead r, int[] counts)
+		{
+			byte cards = r.ReadByte();
+			for (int i = 0; i < cards; i++)
+			{
+				r.ReadInt32();
+				for (int j = 0; j < counts.Length; j++)
+					counts[j] += r.ReadInt16();
+			}
+		}
+
 		/// <summary>
 		/// R_QUICKMATCH_RECORD(byte mode, int page): the mode echoed, page, wins, losses, draws,
-		/// no card records, then the matches (newest first). Only matches against the computer are
-		/// played here, so every mode lists those.
+		/// the user's pitching then batting counts (byte count, each byte mode and 18 ints), then
+		/// the matches (newest first). Only matches against the computer are played here, so every
+		/// mode lists those.
 		/// </summary>
 		public static void R_QUICKMATCH_RECORD(Session s, PacketRead r)
 		{
@@ -102,8 +121,13 @@ namespace GameServer
 				w.Serialize(games.Count(m => m.result == 0));
 				w.Serialize(games.Count(m => m.result == 1));
 				w.Serialize(games.Count(m => m.result == 2));
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
+				foreach (int[] counts in new[] { s.account.quickMatchPitcher, s.account.quickMatchBatter })
+				{
+					w.Serialize((byte)1);
+					w.Serialize(mode);
+					foreach (int count in counts)
+						w.Serialize(count);
+				}
 				w.Serialize((byte)games.Count);
 				foreach (MatchRecord m in games)
 				{

@@ -25,7 +25,7 @@ namespace GameServer
 		#region Club
 		/// <summary>
 		/// R_MYCLUB_CREATE(byte team group): the club is made once, with the cards and lineup of
-		/// the group's team (accounts.json "teams").
+		/// the group's team and its bench cards in the inventory (accounts.json "teams").
 		/// </summary>
 		public static void R_MYCLUB_CREATE(Session s, PacketRead r)
 		{
@@ -48,6 +48,8 @@ namespace GameServer
 					card.position = (byte)row[1];
 					card.lineupIndex = (byte)row[2];
 				}
+				foreach (int tid in team.bench)
+					NewCard(a, tid);
 			}
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_CREATE, w => w.Serialize(group));
 		}
@@ -734,7 +736,7 @@ namespace GameServer
 		#region Trade
 		/// <summary>
 		/// GProtocol.OnRecv_A_MYCLUB_COMBINATE_INFO: trades per day, trades pending, retries left,
-		/// cards the next trade takes.
+		/// the card TID the pending trade offers (0: none; the reader keeps it as the trade result).
 		/// </summary>
 		public static void R_MYCLUB_COMBINATE_INFO(Session s, PacketRead r)
 		{
@@ -744,7 +746,7 @@ namespace GameServer
 				w.Serialize((byte)1);
 				w.Serialize((byte)(a.tradeCardTID != 0 ? 1 : 0));
 				w.Serialize((byte)a.tradeRetries);
-				w.Serialize(TRADE_CARDS);
+				w.Serialize(a.tradeCardTID);
 			});
 		}
 

@@ -11,6 +11,8 @@ namespace GameServer
 		const int TODAY_FIRST_PITCH_HOUR = 18;
 		const int TODAY_LAST_OUT_HOUR = 22;
 		const int TODAY_MAX_MATCHES = 5;
+		// Gold for 1 to 5 right predictions of a day (the client's TodayModeLivePredictReward).
+		static readonly int[] TODAY_PREDICT_REWARD = { 0, 100, 200, 400, 700, 1000 };
 
 		/// <summary>
 		/// The day's matches: the server's teams two by two, match numbers from 1.
@@ -28,9 +30,9 @@ namespace GameServer
 		/// Today.LiveMatchStatus: predictable (1) before the first pitch, in progress (2) until the
 		/// last out, settled (3) after; with the seconds to the next change.
 		/// </summary>
-		static int TodayStatus(out int remain)
+		static int TodayStatus(Session s, out int remain)
 		{
-			DateTime now = DateTime.Now;
+			DateTime now = s.owner.now;
 			DateTime start = now.Date.AddHours(TODAY_FIRST_PITCH_HOUR);
 			DateTime end = now.Date.AddHours(TODAY_LAST_OUT_HOUR);
 			if (now < start)
@@ -43,8 +45,27 @@ namespace GameServer
 				remain = (int)(end - now).TotalSeconds;
 				return 2;
 			}
-			remain = SecondsToMidnight();
+			remain = (int)(now.Date.AddDays(1) - now).TotalSeconds;
 			return 3;
+		}
+
+		/// <summary>
+		/// A day's match ends with runs from its day and number (away, home); this stand-in plays
+		/// no real games.
+		/// </summary>
+		static int TodayRuns(int day, int match, int side)
+		{
+			return (day * (3 + side) + match * (7 + 4 * side)) % 9;
+		}
+
+		/// <summary>
+		/// The winner of a settled match, 0 for a draw.
+		/// </summary>
+		static int TodayWinner(Team[] match, int day, int number)
+		{
+			int away = TodayRuns(day, number, 0);
+			int home = TodayRuns(day, number, 1);
+			return away == home ? 0 : match[away > home ? 0 : 1].teamTID;
 		}
 
 		/// <summary>
@@ -54,11 +75,11 @@ namespace GameServer
 		public static void R_TODAYMODE_TIME_STATUS(Session s, PacketRead r)
 		{
 			int remain;
-			int status = TodayStatus(out remain);
+			int status = TodayStatus(s, out remain);
 			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_TIME_STATUS, w =>
 			{
-				w.Serialize(DateTime.Now.ToOADate());
-				w.Serialize(System.Globalization.ISOWeek.GetWeekOfYear(DateTime.Today));
+				w.Serialize(s.owner.now.ToOADate());
+				w.Serialize(System.Globalization.ISOWeek.GetWeekOfYear(s.owner.now.Date));
 				w.Serialize(status);
 				w.Serialize(remain);
 			});
@@ -67,9 +88,9 @@ namespace GameServer
 		/// <summary>
 		/// The account's predictions of today: match number and team.
 		/// </summary>
-		static List<int[]> TodayPredictions(Account a)
+		static List<int[]> TodayPredictions(Session s, Account a)
 		{
-			int today = (int)DateTime.Today.ToOADate();
+			int today = (int)s.owner.now.Date.ToOADate();
 			return a.todayPredictions.Where(p => p[0] == today).Select(p => new[] { p[1], p[2] }).ToList();
 		}
 
@@ -80,9 +101,9 @@ namespace GameServer
 		public static void R_TODAYMODE_BRIEF_INFO(Session s, PacketRead r)
 		{
 			List<Team[]> matches = TodayMatches(s);
-			List<int[]> predictions = TodayPredictions(s.account);
+			List<int[]> predictions = TodayPredictions(s, s.account);
 			int remain;
-			int status = TodayStatus(out remain);
+			int status = TodayStatus(s, out remain);
 			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_BRIEF_INFO, w =>
 			{
 				w.Serialize(status);
@@ -107,18 +128,19 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRecv_A_LIVE_PREDICT_MAIN: today (OLE date), each match (number, away and
-		/// home: team, starting pitcher, predictions for it, score; state, seconds to the first
-		/// pitch), then the account's predictions.
+		/// home: team, starting pitcher, predictions for it, runs once settled; state, first pitch
+		/// as hhmm), then the account's predictions; once settled the day's result follows.
 		/// </summary>
 		public static void R_LIVE_PREDICT_MAIN(Session s, PacketRead r)
 		{
 			List<Team[]> matches = TodayMatches(s);
-			List<int[]> predictions = TodayPredictions(s.account);
+			List<int[]> predictions = TodayPredictions(s, s.account);
+			int today = (int)s.owner.now.Date.ToOADate();
 			int remain;
-			int status = TodayStatus(out remain);
+			int status = TodayStatus(s, out remain);
 			s.Answer(PROTOCOL_TYPE.A_LIVE_PREDICT_MAIN, w =>
 			{
-				w.Serialize(DateTime.Today.ToOADate());
+				w.Serialize(s.owner.now.Date.ToOADate());
 				w.Serialize((byte)matches.Count);
 				for (int i = 0; i < matches.Count; i++)
 				{
@@ -127,11 +149,11 @@ namespace GameServer
 					{
 						w.Serialize(t.teamTID);
 						w.Serialize(TeamLineup(t).Where(c => c.position == 0).Select(c => c.tid).FirstOrDefault());
-						w.Serialize(s.owner.accounts.all.Sum(x => TodayPredictions(x).Count(p => p[0] == i + 1 && p[1] == t.teamTID)));
-						w.Serialize(0);
+						w.Serialize(s.owner.accounts.all.Sum(x => TodayPredictions(s, x).Count(p => p[0] == i + 1 && p[1] == t.teamTID)));
+						w.Serialize(status == 3 ? TodayRuns(today, i + 1, Array.IndexOf(matches[i], t)) : 0);
 					}
 					w.Serialize(status == 1 ? 0 : status == 2 ? 1 : 2);
-					w.Serialize(status == 1 ? remain : 0);
+					w.Serialize(TODAY_FIRST_PITCH_HOUR * 100);
 				}
 				w.Serialize((byte)predictions.Count);
 				foreach (int[] p in predictions)
@@ -139,6 +161,44 @@ namespace GameServer
 					w.Serialize(p[0]);
 					w.Serialize(p[1]);
 				}
+			});
+			if (status == 3 && predictions.Count > 0 && s.account.todayResultDay != today)
+				PredictResult(s, matches, predictions, today);
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_E_LIVE_PREDICT_HIT_RESULT, once a day after the matches are settled: the
+		/// predictions and the right ones, each predicted match's pick (right or not) and the runs
+		/// of both teams. The reward for the right ones goes to the mailbox.
+		/// </summary>
+		static void PredictResult(Session s, List<Team[]> matches, List<int[]> predictions, int today)
+		{
+			Account a = s.account;
+			List<int[]> hits = predictions.Where(p => p[1] == TodayWinner(matches[p[0] - 1], today, p[0])).ToList();
+			a.todayResultDay = today;
+			if (hits.Count > 0)
+				a.mails.Add(new Mail { uid = a.nextUID++, itemTID = 100001, count = TODAY_PREDICT_REWARD[Math.Min(hits.Count, TODAY_MAX_MATCHES)], money = "Gold" });
+			s.Event(PROTOCOL_TYPE.E_LIVE_PREDICT_HIT_RESULT, w =>
+			{
+				w.Serialize(predictions.Count);
+				w.Serialize(hits.Count);
+				w.Serialize((byte)predictions.Count);
+				foreach (int[] p in predictions)
+				{
+					w.Serialize(p[0]);
+					w.Serialize(0);
+					w.Serialize((byte)(hits.Contains(p) ? 1 : 0));
+				}
+				w.Serialize((byte)(predictions.Count * 2));
+				foreach (int[] p in predictions)
+					for (int side = 0; side < 2; side++)
+					{
+						w.Serialize(p[0]);
+						w.Serialize(0);
+						w.Serialize(matches[p[0] - 1][side].teamTID);
+						w.Serialize(TodayRuns(today, p[0], side));
+						w.Serialize(0);
+					}
 			});
 		}
 
@@ -196,18 +256,18 @@ namespace GameServer
 			Account a = s.account;
 			int remain;
 			int matches = TodayMatches(s).Count;
-			if (TodayStatus(out remain) != 1 || choices.Any(c => c[0] < 1 || c[0] > matches))
+			if (TodayStatus(s, out remain) != 1 || choices.Any(c => c[0] < 1 || c[0] > matches))
 			{
 				s.Answer(PROTOCOL_TYPE.A_LIVE_PREDICT_TEAM_CHOICE, (ReturnCode)E_NO_MATCH);
 				return;
 			}
-			int today = (int)DateTime.Today.ToOADate();
+			int today = (int)s.owner.now.Date.ToOADate();
 			foreach (int[] c in choices)
 			{
 				a.todayPredictions.RemoveAll(p => p[0] == today && p[1] == c[0]);
 				a.todayPredictions.Add(new[] { today, c[0], c[1] });
 			}
-			List<int[]> predictions = TodayPredictions(a);
+			List<int[]> predictions = TodayPredictions(s, a);
 			s.Answer(PROTOCOL_TYPE.A_LIVE_PREDICT_TEAM_CHOICE, w =>
 			{
 				w.Serialize((byte)predictions.Count);
@@ -231,9 +291,10 @@ namespace GameServer
 		/// <summary>
 		/// The account's picks (OLE day, card TID) since this week's Monday.
 		/// </summary>
-		static List<int[]> WeekPicks(Account a)
+		static List<int[]> WeekPicks(Session s, Account a)
 		{
-			int monday = (int)DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7)).ToOADate();
+			DateTime today = s.owner.now.Date;
+			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
 			return a.todayPicks.Where(p => p[0] >= monday).ToList();
 		}
 
@@ -244,26 +305,29 @@ namespace GameServer
 
 		/// <summary>
 		/// R_DAILY_ONE_PICK_MAIN: points this week and last (a pick scores with its player's real
-		/// game, which this stand-in does not play: 0), picks made, then the week's picks (day, not
-		/// a rest day, card, points, how many accounts picked it that day).
+		/// game, which this stand-in does not play: 0), picks made, then the week's days from Monday
+		/// (day, not a rest day, the day's pick or card 0, points, how many accounts picked it).
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_MAIN(Session s, PacketRead r)
 		{
 			Account a = s.account;
-			List<int[]> picks = WeekPicks(a);
+			List<int[]> picks = WeekPicks(s, a);
+			DateTime today = s.owner.now.Date;
+			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_MAIN, w =>
 			{
 				w.Serialize(0);
 				w.Serialize(0);
 				w.Serialize(a.todayPicks.Count);
-				w.Serialize((byte)picks.Count);
-				foreach (int[] p in picks)
+				w.Serialize((byte)7);
+				for (int day = monday; day < monday + 7; day++)
 				{
-					w.Serialize((double)p[0]);
+					int cardTID = picks.Where(p => p[0] == day).Select(p => p[1]).FirstOrDefault();
+					w.Serialize((double)day);
 					w.Serialize((byte)0);
-					w.Serialize(p[1]);
+					w.Serialize(cardTID);
 					w.Serialize(0);
-					w.Serialize(PickCount(s, p[0], p[1]));
+					w.Serialize(PickCount(s, day, cardTID));
 				}
 			});
 		}
@@ -274,7 +338,7 @@ namespace GameServer
 		public static void R_DAILY_ONE_PICK_PLAYER_LIST(Session s, PacketRead r)
 		{
 			List<int> players = PickPlayers(s);
-			int today = (int)DateTime.Today.ToOADate();
+			int today = (int)s.owner.now.Date.ToOADate();
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_LIST, w =>
 			{
 				w.Serialize((short)players.Count);
@@ -296,18 +360,18 @@ namespace GameServer
 		{
 			int cardTID = r.ReadInt32();
 			int remain;
-			if (TodayStatus(out remain) != 1 || !PickPlayers(s).Contains(cardTID))
+			if (TodayStatus(s, out remain) != 1 || !PickPlayers(s).Contains(cardTID))
 			{
 				s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_CHOICE, (ReturnCode)E_NO_MATCH);
 				return;
 			}
-			int today = (int)DateTime.Today.ToOADate();
+			int today = (int)s.owner.now.Date.ToOADate();
 			s.account.todayPicks.RemoveAll(p => p[0] == today);
 			s.account.todayPicks.Add(new[] { today, cardTID });
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_CHOICE, w =>
 			{
 				w.Serialize(cardTID);
-				w.Serialize(DateTime.Now.ToOADate());
+				w.Serialize(s.owner.now.ToOADate());
 			});
 		}
 
@@ -318,7 +382,7 @@ namespace GameServer
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_WEEKLY_RANKING(Session s, PacketRead r)
 		{
-			List<Account> ranked = s.owner.accounts.all.Where(x => WeekPicks(x).Count > 0).OrderBy(x => x.accountID).ToList();
+			List<Account> ranked = s.owner.accounts.all.Where(x => WeekPicks(s, x).Count > 0).OrderBy(x => x.accountID).ToList();
 			Account a = s.account;
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_WEEKLY_RANKING, w =>
 			{

@@ -35,6 +35,10 @@ namespace GameServer
 		public AccountStore accounts { get; private set; }
 		public int port { get; private set; }
 
+		// The hour of the server's day (today mode's match times go by it): the wall clock, moved by clockShift.
+		public TimeSpan clockShift;
+		public DateTime now { get { return DateTime.Now + clockShift; } }
+
 		// Handlers run one at a time, so they share the account state without further locking.
 		public readonly object stateLock = new object();
 

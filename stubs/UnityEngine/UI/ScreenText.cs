@@ -71,6 +71,7 @@ namespace UnityEngine.UI
 		}
 
 		// Calls a public method on the first active, enabled component of the named type, as a button wired in a prefab would.
+		// An object's name or path may stand for the type: the first of its components with the method is called.
 		public static bool Call(string componentTypeName, string method, params string[] args)
 		{
 			foreach (GameObject root in PlayerLoop.Roots())
@@ -78,7 +79,7 @@ namespace UnityEngine.UI
 				foreach (Component component in root.GetComponentsInChildren<Component>())
 				{
 					Type type = component.GetType();
-					if (type.Name != componentTypeName && type.FullName != componentTypeName)
+					if (type.Name != componentTypeName && type.FullName != componentTypeName && !Matches(component.gameObject, componentTypeName))
 						continue;
 					if (component is Behaviour behaviour && !behaviour.enabled)
 						continue;
