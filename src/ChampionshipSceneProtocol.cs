@@ -75,7 +75,6 @@ public class ChampionshipSceneProtocol : IProtocol
     //==============================================================================
     //==============================================================================
     public void OnRecvMessage(PROTOCOL_TYPE pType, PacketRead reader) {
-        Debug.LogFormat("CHAMPDBG RECV {0}", pType);
         // Handles the main packet family. Codes not listed here fall through to GlobalProtocol, so
         // packets unrelated to the championship still get handled while this scene is active.
         switch (pType) {
@@ -370,6 +369,7 @@ public class ChampionshipSceneProtocol : IProtocol
     void OnRecv_A_CHAMP_JOIN(PacketRead reader) {
         Result result = GProtocol.OnRecv_A_CHAMP_JOIN(reader);
         if (result.isOK) {
+            ChampionshipCustomEnterBoxUI.Close();
             MainTopUI.Refresh();
 
             OnSend_R_CHAMP_SERVER_CONFIG();

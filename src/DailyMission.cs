@@ -129,6 +129,14 @@ public class DailyMission
 		missions.Add(new Item(slotNum, missionTID, curClearCount, maxClearCount, isCleared ? Item.State.EligibleReward : Item.State.OnGoing));
 	}
 
+	/// <summary>
+	/// A reset went through; the next one may cost.
+	/// </summary>
+	public void OnReset()
+	{
+		resetCount++;
+	}
+
 	public Item FindMissionBaseFromSlotNum(int slotNum)
 	{
 		return missions.Find(a => a.uiSlotNum == slotNum);

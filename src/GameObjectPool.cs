@@ -24,14 +24,12 @@ public class GameObjectPool : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Takes back every copy in use and makes the first initCount copies when there are none yet.
+	/// Makes the first initCount copies when the pool has none yet; copies in use stay where they
+	/// are (UnitPoolUI calls this before every AddChild).
 	/// </summary>
 	public void Init()
 	{
-		for (int i = uses.Count - 1; 0 <= i; --i)
-			Delete(uses[i]);
-
-		if (0 == frees.Count)
+		if (0 == frees.Count && 0 == uses.Count)
 			Make(initCount);
 	}
 

@@ -149,8 +149,9 @@ public class GamePlayScene : MonoBehaviour, IScene
 				break;
 
 			case GameMode.MyClub:
-				// The club scene reloads the club, then opens the result of the kind of game played.
-				AppScene.Load(SceneType.MyClubScene, (int)((dataMgr.gameSubMode == GameSubMode.MyClub_Season) ? MyClubSubScene.Type.SeasonMatchResult : MyClubSubScene.Type.VersusMatchResult));
+				// The club scene reloads the club, then reports the game: a season game on its finish
+				// screen, a versus game on its result.
+				AppScene.Load(SceneType.MyClubScene, (int)((dataMgr.gameSubMode == GameSubMode.MyClub_Season) ? MyClubSubScene.Type.SeasonMatchFinish : MyClubSubScene.Type.VersusMatchResult));
 				break;
 
 			case GameMode.Championship:
@@ -175,6 +176,10 @@ public class GamePlayScene : MonoBehaviour, IScene
 		// Only the match's screens go: the login's stay under them.
 		MainUI.RemoveUI(UI.GamePlayScene);
 		sceneUI = null;
+		// The match's protocol lets go now, before the login takes the network back; at the end of
+		// the frame it would take it from the login.
+		sceneProtocol.Destroy();
+		sceneProtocol = null;
 		LoginScene loginScene = Object.FindObjectOfType<LoginScene>();
 		Destroy(gameObject);
 		if (null != loginScene)

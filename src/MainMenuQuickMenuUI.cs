@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The main menu's quick buttons (notices, mail, options) with the count of shown notices.
+/// The main menu's quick buttons (notices, mail, missions, friends, options) with the count of
+/// shown notices.
 /// </summary>
 public class MainMenuQuickMenuUI : UIBase
 {
@@ -10,6 +11,8 @@ public class MainMenuQuickMenuUI : UIBase
 
 	[SerializeField] private Button btnNoti = null;
 	[SerializeField] private Button btnMail = null;
+	[SerializeField] private Button btnMission = null;
+	[SerializeField] private Button btnFriend = null;
 	[SerializeField] private Button btnOption = null;
 	[SerializeField] private Text txtNotiCount = null;
 
@@ -19,6 +22,8 @@ public class MainMenuQuickMenuUI : UIBase
 
 		UIUtil.SetButtonAction(btnNoti, OnClickNoti);
 		UIUtil.SetButtonAction(btnMail, OnClickMail);
+		UIUtil.SetButtonAction(btnMission, OnClickMission);
+		UIUtil.SetButtonAction(btnFriend, OnClickFriend);
 		UIUtil.SetButtonAction(btnOption, OnClickOption);
 
 		RefreshNotiCount();
@@ -44,6 +49,18 @@ public class MainMenuQuickMenuUI : UIBase
 	{
 		AppSound.PlayUISound(UIEffectSound.Ok);
 		MailInvenBoxUI.Open();
+	}
+
+	public void OnClickMission()
+	{
+		AppSound.PlayUISound(UIEffectSound.Ok);
+		MissionBoxUI.Open(new MissionBox.SetInfo());
+	}
+
+	public void OnClickFriend()
+	{
+		AppSound.PlayUISound(UIEffectSound.Ok);
+		FriendBoxUI.Open();
 	}
 
 	public void OnClickOption()

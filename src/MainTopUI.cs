@@ -124,6 +124,15 @@ public class MainTopUI : UIBase
 			AppMaster.OnBack();
 	}
 
+	/// <summary>
+	/// The account's name and level open its dashboard.
+	/// </summary>
+	public void OnClickUserInfo()
+	{
+		AppSound.PlayUISound(UIEffectSound.Ok);
+		Singleton<DataGlobalProtocol>.Inst.OnSend_R_ACCOUNT_GAMEINFO(Singleton<UserInfo>.Inst.accountID);
+	}
+
 	public void OnClickHome()
 	{
 		if (isBlockSceneChange)

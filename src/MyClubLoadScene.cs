@@ -52,7 +52,7 @@ public class MyClubLoadScene : MyClubSubScene, IScene
 
 	/// <summary>
 	/// The sub-scene MyClub was loaded for: AppScene's subScene when it names one past Load (a
-	/// match returns with SeasonMatchResult or VersusMatchResult), else the main menu.
+	/// match returns with SeasonMatchFinish or VersusMatchResult), else the main menu.
 	/// </summary>
 	private static Type GetEntryScene()
 	{

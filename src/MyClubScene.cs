@@ -82,7 +82,23 @@ public partial class MyClubScene : MonoBehaviour, IScene
 	/// </summary>
 	public bool ChangeSubScene(MyClubSubScene.Type type, bool isServerSend = false)
 	{
-		return sceneMgr.Change(type);
+		return sceneMgr.Change(SeasonSceneOf(type));
+	}
+
+	/// <summary>
+	/// The menus name the season's screens by what they are for: its creation is the start, its
+	/// lobby and match main the season main, its finish the series result.
+	/// </summary>
+	static MyClubSubScene.Type SeasonSceneOf(MyClubSubScene.Type type)
+	{
+		switch (type)
+		{
+			case MyClubSubScene.Type.SeasonCreate: return MyClubSubScene.Type.SeasonStart;
+			case MyClubSubScene.Type.SeasonLobby:
+			case MyClubSubScene.Type.SeasonMatchMain: return MyClubSubScene.Type.SeasonLoad;
+			case MyClubSubScene.Type.SeasonFinish: return MyClubSubScene.Type.SeasonSeriesResult;
+		}
+		return type;
 	}
 
 	bool Initialize()

@@ -53,7 +53,10 @@ public class MyClubSeasonMatchFinishScene : MyClubSubScene, IScene
 	private void OnNext()
 	{
 		if (seasonMgr.scheduleMgr.isPennantRace)
+		{
+			seasonMgr.scheduleMgr.ApplyUserRound(seasonMgr.scheduleMgr.matchDataMgr);
 			sceneProtocol.OnSend_R_SEASON_PENNANTRACE_MATCHEND();
+		}
 		else
 			sceneProtocol.OnSend_R_SEASON_POSTSEASON_MATCHEND();
 	}

@@ -18,15 +18,19 @@ public static class PlayerFactory
 	}
 
 	/// <summary>
-	/// A card placed at a lineup position and batting order.
+	/// A card placed at a lineup position and batting order: a pitcher's order is his place among
+	/// the pitchers (0 the starter), a batter's his turn from 1.
 	/// </summary>
 	public static PlayerBase BuildNewCard(int cardTID, int positionID, int order)
 	{
 		PlayerBase pBase = BuildNewCard(cardTID);
 		if (null != pBase)
 		{
-			pBase.SetPosition((PlayerPosition)positionID);
+			PlayerPosition position = (PlayerPosition)positionID;
+			bool isPitcher = position <= PlayerPosition.CP;
+			pBase.SetPosition(position);
 			pBase.SetIndex(order);
+			pBase.SetLineup(isPitcher ? -1 : order - 1, isPitcher ? PlayerPosition.Max : position, isPitcher ? order : -1, isPitcher ? position : PlayerPosition.Max);
 		}
 		return pBase;
 	}

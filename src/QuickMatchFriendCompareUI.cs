@@ -23,7 +23,7 @@ public class QuickMatchFriendCompareUI : UIBase
     [SerializeField] private UILabel label_StartCount = null;
 
     private QuickMatchCommonCompareUI uiCommonCompare = null;
-    private ExpireTimer startTimer;
+    private ExpireTimer startTimer = new ExpireTimer();
     
     /// <summary>
     /// While true, Update redraws the countdown every frame and watches for expiry.

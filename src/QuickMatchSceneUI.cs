@@ -54,6 +54,19 @@ public class QuickMatchSceneUI : UIManager
 		}
 	}
 
+	/// <summary>
+	/// The back key closes the record screen before the scene is left.
+	/// </summary>
+	public override bool Shuts()
+	{
+		if (null != mRecordUI && mRecordUI.isActive)
+		{
+			mRecordUI.SetActive(false);
+			return true;
+		}
+		return base.Shuts();
+	}
+
 	void Refresh()
 	{
 		if (null != onRefresh)

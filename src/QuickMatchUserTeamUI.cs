@@ -41,7 +41,7 @@ public class QuickMatchUserTeamUI : UIBase
 	#endregion
 
 	private QuickMatchCommonTeamUI								uiCommonTeam;
-	private ExpireTimer											matchingTimer;
+	private ExpireTimer											matchingTimer = new ExpireTimer();
 	private bool												isMatching;
 
 	public Action<int>											onSelTeam;

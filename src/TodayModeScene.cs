@@ -56,8 +56,8 @@ public class TodayModeScene : MonoBehaviour, IScene
 	}
 
 	/// <summary>
-	/// The current sub-scene first, then the remembered one, then the sub-scene's own answer; with
-	/// none of those the player goes back to the main menu.
+	/// The current sub-scene first, then the remembered one; with neither the player goes back to
+	/// the main menu.
 	/// </summary>
 	public bool OnBack()
 	{
@@ -67,10 +67,6 @@ public class TodayModeScene : MonoBehaviour, IScene
 
 		if (sceneMgr.OnBack())
 			return true;
-
-		IScene currentScene = current as IScene;
-		if (null != currentScene)
-			return currentScene.OnBack();
 
 		AppScene.Load(SceneType.MainMenuScene);
 		return true;

@@ -104,6 +104,21 @@ namespace LeagueSeason
         }
 
         /// <summary>
+        /// The round of the user's pennant race game just played: that game, its teams and its
+        /// result as the match ended it.
+        /// </summary>
+        public void ApplyUserRound(Match.DataManager dataMgr)
+        {
+            pennantRace.StartRound();
+            MatchPlay matchPlay = new MatchPlay(new MatchInfo(seriesType, roundNumber, dataMgr.awayTeamTID, dataMgr.homeTeamTID));
+            matchPlay.awayTeam = dataMgr.teamMgr.awayTeam;
+            matchPlay.homeTeam = dataMgr.teamMgr.homeTeam;
+            matchPlay.matchResult.Keep(dataMgr.gameResult);
+            pennantRace.matchPlaying.roundMatches.Add(matchPlay);
+            Result(dataMgr.gameResult.homeScore, dataMgr.gameResult.awayScore, true);
+        }
+
+        /// <summary>
         /// A postseason game was won by this team; 0 or less is no winner.
         /// </summary>
         public void Result(int winTeamID)
@@ -116,11 +131,19 @@ namespace LeagueSeason
             scheduleInfo.matchState = MatchState.Result;
         }
 
+        /// <summary>
+        /// How the user's game is played: its match runs in the module of that play type, as the
+        /// season game of the club.
+        /// </summary>
         public void ApplyPlayType(Match.PlayType playTypeBegin, Match.PlayType playType, Match.PlayStyle playStyle)
         {
             this.playTypeBegin = playTypeBegin;
             this.playType = playType;
             this.playStyle = playStyle;
+
+            if (Match.GameMode.MyClub == matchDataMgr.gameMode)
+                matchDataMgr.ApplyGameMode(Match.GameMode.MyClub, Match.GameSubMode.MyClub_Season);
+            matchDataMgr.SetModuleType(MyClub.Utility.GetModuleType(playType));
         }
 
         /// <summary>

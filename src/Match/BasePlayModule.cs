@@ -355,7 +355,6 @@ namespace Match
 		/// </summary>
 		protected virtual void OnUpdateControl()
 		{
-			gameMgr.UpdatePlay();
 			if (false == IsEnabledTurnEnd())
 			{
 				timer.Time = 0f;
@@ -395,7 +394,6 @@ namespace Match
 
 		protected virtual void OnEnterHomeRun()
 		{
-			gameMgr.UpdatePlay();
 			gameMgr.gameDirection.PlayDirection(IngameDirectionType.HomeRun, false);
 			gameCamera.ActiveCamera(CameraType.HomeRun);
 		}
@@ -403,7 +401,6 @@ namespace Match
 		protected virtual void OnUpdateHomeRun()
 		{
 			// The batter and the runners round the bases.
-			gameMgr.UpdatePlay();
 			if (false == IsEnabledTurnEnd())
 				return;
 			NextAfterTime(GameStateType.HomeRun, GameStateType.TurnEnd);

@@ -4,8 +4,9 @@ namespace Match
 {
 	/// <summary>
 	/// The defense: how a batted ball is fielded and which runners it puts out. A ball caught in
-	/// the air puts the batter out; on the ground the batter is thrown out at first, or with a
-	/// forced runner on first and fewer than two outs the defense may turn the double play.
+	/// the air puts the batter out; on the ground the user's fielder throws to the base he picks,
+	/// the computer's throws the batter out at first, or with a forced runner on first and fewer
+	/// than two outs may turn the double play.
 	/// </summary>
 	public class DefenseCoreManager
 	{
@@ -123,6 +124,19 @@ namespace Match
 			{
 				batter.SetOut();
 				outCount = 1;
+				return;
+			}
+
+			// The user's fielder throws where he chose: the runner forced to that base is out; a
+			// throw to a base no runner is forced to gets nobody.
+			if (BaseType.Base_1 <= throwBase && throwBase <= BaseType.Base_H)
+			{
+				RunnerAI forced = runnerAIMgr.GetRunner((runnerIndex)((int)throwBase - 1));
+				if (null != forced && (forced == batter || forced.isForce))
+				{
+					forced.SetOut();
+					outCount = 1;
+				}
 				return;
 			}
 

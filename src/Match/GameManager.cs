@@ -286,6 +286,15 @@ namespace Match
 		{
 			DInvokeManager.Update(isSimulation ? 1f : Time.deltaTime);
 			gameState.FixedUpdate();
+
+			// The runners run while the ball is in play, whichever module moves the states on.
+			switch (GetGameState())
+			{
+				case GameStateType.Control:
+				case GameStateType.HomeRun:
+					UpdatePlay();
+					break;
+			}
 			gameState.Update();
 		}
 		#endregion
@@ -414,6 +423,17 @@ namespace Match
 		/// </summary>
 		public void OnTurnEnd()
 		{
+			// A home run brings everyone on the bases home, however far they have gone round.
+			if (gameInfo.hitResult == HitResult.Homerun)
+			{
+				for (runnerIndex index = runnerIndex.Batter; index <= runnerIndex.Runner3B; ++index)
+				{
+					RunnerAI runner = runnerAIMgr.GetRunner(index);
+					if (null != runner)
+						runner.Arrive();
+				}
+			}
+
 			PlayJudge.TurnOutcome outcome = judge.EndTurn();
 
 			if (0 < outcome.runs)

@@ -251,7 +251,7 @@ namespace Match
 			for (runnerIndex index = runnerIndex.Batter; index <= runnerIndex.Runner3B; ++index)
 			{
 				RunnerAI runner = runnerAIMgr.GetRunner(index);
-				if (null != runner && runner.isScore && isRunCount)
+				if (null != runner && runner.isScore && false == runner.isOut && isRunCount)
 				{
 					outcome.scorers.Add(runner.player);
 					outcome.runs += 1;

@@ -12,7 +12,6 @@ namespace Match
 		{
 			teamInfo = info;
 			controlType = info.isUserTeam ? ControlType.Player : ControlType.AI;
-			matchPlayerState = MatchPlayerStatus.Play;
 
 			players = new List<Player>();
 			foreach (PlayerBase pBase in info.GetLineupBatters())
@@ -55,6 +54,10 @@ namespace Match
 		public ControlType controlType { get; set; }
 		public bool isControl { get { return controlType == ControlType.Player; } }
 		public bool isAI { get { return controlType == ControlType.AI; } }
+		/// <summary>
+		/// The status the side's user reports in an online match; Disconnect (none) for a side
+		/// this device plays for the computer.
+		/// </summary>
 		public MatchPlayerStatus matchPlayerState { get; set; }
 
 		public List<Player> players { get; private set; }

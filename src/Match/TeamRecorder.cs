@@ -31,7 +31,11 @@ namespace Match
 		{
 			BatterRecord rec = record.MakeBatterRecord(player.cardUID, player.cardTID, team.teamInfo.teamTID);
 			if (0 == rec.GetRecord(BatterRecord.Type.Game))
+			{
+				// The record page lists him at the position he plays in this match.
+				rec.SetBaseInfo((int)player.playerBase.batterPosition);
 				AddBatter(rec, player, BatterRecord.Type.Game, 1);
+			}
 			return rec;
 		}
 
@@ -39,7 +43,10 @@ namespace Match
 		{
 			PitcherRecord rec = record.MakePitcherRecord(player.cardUID, player.cardTID, team.teamInfo.teamTID);
 			if (0 == rec.GetRecord(PitcherRecord.Type.Game))
+			{
+				rec.SetBaseInfo((int)player.playerBase.mainPosition);
 				AddPitcher(rec, player, PitcherRecord.Type.Game, 1);
+			}
 			return rec;
 		}
 

@@ -47,6 +47,27 @@ namespace User
 		}
 
 		/// <summary>
+		/// The mastery board reply: the points left on each page (a page is its mastery type) and the
+		/// level of each learned skill.
+		/// </summary>
+		public void ApplyInfo(Mastery.InfoCacheData data)
+		{
+			foreach (Core core in cores.Values)
+				core.usedPoint = 0;
+			for (int i = 0; i < data.arr_masteryPoint.Length; ++i)
+				GetCore((global::Mastery.Type)i).remainPoint = data.arr_masteryPoint[i];
+
+			foreach (UserMasterySkillCustomKey key in data.lstSkillCustomKey)
+			{
+				global::Mastery.MasteryBase mastery = GetMastery(key.listTID);
+				if (null == mastery)
+					continue;
+				mastery.LevelUp(key.level);
+				GetCore((global::Mastery.Type)mastery.listData.type).usedPoint += key.level;
+			}
+		}
+
+		/// <summary>
 		/// The page's learned masteries go back to unlearned.
 		/// </summary>
 		partial void ResetMasteries(int page);

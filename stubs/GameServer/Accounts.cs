@@ -254,6 +254,9 @@ namespace GameServer
 		public List<int> skins = new List<int>();
 		public List<Mail> mails = new List<Mail>();
 		public List<Mission> dailyMissions = new List<Mission>();
+		public int growthTID;
+		public int growthCount;
+		public bool growthDone;
 		public int dailyResets;
 		public int dailyDay;
 		public List<int> friends = new List<int>();
@@ -327,6 +330,10 @@ namespace GameServer
 			data = File.Exists(path)
 				? JsonSerializer.Deserialize<FileData>(File.ReadAllText(path), jsonOptions)
 				: new FileData();
+			// A seeded championship room without a start date starts half an hour after the server.
+			foreach (ChampRoom room in data.champRooms)
+				if (room.startDate == 0)
+					room.startDate = DateTime.Now.AddMinutes(30).ToOADate();
 		}
 
 		public IEnumerable<Account> all { get { return data.accounts; } }

@@ -13,12 +13,34 @@ namespace GameServer
 		const int MASTERY_RESET_COST = 1000;	// gold
 
 		/// <summary>
-		/// R_ACCOUNT_GAMEINFO(int account ID): read by its result alone.
+		/// R_ACCOUNT_GAMEINFO(int account ID): the account (ID, name, exp, group, emblem, skin), its
+		/// club (made, team), then the quick match record of each mode (one: against the
+		/// computer): wins, losses, draws.
 		/// </summary>
 		public static void R_ACCOUNT_GAMEINFO(Session s, PacketRead r)
 		{
 			int id = r.ReadInt32();
-			s.Answer(PROTOCOL_TYPE.A_ACCOUNT_GAMEINFO, s.owner.accounts.Find(id) == null ? (ReturnCode)E_NO_SUCH_ACCOUNT : ReturnCode.S_SUCCESS);
+			Account a = s.owner.accounts.Find(id);
+			if (a == null)
+			{
+				s.Answer(PROTOCOL_TYPE.A_ACCOUNT_GAMEINFO, (ReturnCode)E_NO_SUCH_ACCOUNT);
+				return;
+			}
+			s.Answer(PROTOCOL_TYPE.A_ACCOUNT_GAMEINFO, w =>
+			{
+				w.Serialize(a.accountID);
+				w.Serialize(a.name);
+				w.Serialize((long)a.exp);
+				w.Serialize(a.groupTID);
+				w.Serialize(a.emblemTID);
+				w.Serialize(a.skinTID);
+				w.Serialize((byte)(a.myClubCreated ? 1 : 0));
+				w.Serialize(a.myClubGroupTID);
+				w.Serialize((byte)1);
+				w.Serialize(a.quickMatchHistory.Count(m => m.result == 0));
+				w.Serialize(a.quickMatchHistory.Count(m => m.result == 1));
+				w.Serialize(a.quickMatchHistory.Count(m => m.result > 1));
+			});
 		}
 
 		#region Mastery
@@ -192,24 +214,81 @@ namespace GameServer
 		#endregion
 
 		#region Growth Mission
+		// MissionGrow columns: tID, seasonTID, orderBy, count; MissionReward: tID, itemTID, itemCount.
+		const int GROWTH_SEASON = 1;
+
 		/// <summary>
-		/// R_MISSION_GROW_REWARD(int season TID): growth missions are not tracked, so the season is
-		/// answered complete with nothing more to give: process, season, mission, clears, cash
-		/// used, complete, exp before, reward points, then the account's exp and money.
+		/// The growth missions of the season, in order; the account works on one at a time.
+		/// </summary>
+		static List<int[]> GrowthMissions()
+		{
+			return Tables.Rows("MissionGrow").Where(x => x[1] == GROWTH_SEASON).OrderBy(x => x[2]).ToList();
+		}
+
+		static int[] CurrentGrowth(Account a)
+		{
+			List<int[]> missions = GrowthMissions();
+			return missions.FirstOrDefault(x => x[0] == a.growthTID) ?? missions.FirstOrDefault();
+		}
+
+		/// <summary>
+		/// A finished match counts one toward the growth mission the account works on.
+		/// </summary>
+		static void GrowthProgress(Account a)
+		{
+			int[] mission = CurrentGrowth(a);
+			if (mission != null && !a.growthDone)
+				a.growthCount = Math.Min(mission[3], a.growthCount + 1);
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_E_PROGRESS_MISSION_GROW: season, mission, count, cleared, rewarded (the
+		/// last mission rewarded ends the season).
+		/// </summary>
+		static void WriteGrowth(PacketWriter w, Account a)
+		{
+			w.Serialize(GROWTH_SEASON);
+			WriteGrowthTail(w, a);
+		}
+
+		/// <summary>
+		/// R_MISSION_GROW_REWARD(int season TID): the mission worked on, once its count is reached,
+		/// gives its MissionReward item and the next mission starts. Answer: mission rewarded,
+		/// season, the mission now worked on with its count, cleared and rewarded flags, exp before,
+		/// three points, then the account's exp and money, reward cash and cards.
 		/// </summary>
 		public static void R_MISSION_GROW_REWARD(Session s, PacketRead r)
 		{
 			int season = r.ReadInt32();
 			Account a = s.account;
+			int[] mission = CurrentGrowth(a);
+			if (mission == null || a.growthDone || a.growthCount < mission[3])
+			{
+				s.Answer(PROTOCOL_TYPE.A_MISSION_GROW_REWARD, (ReturnCode)E_MISSION_NOT_CLEARED);
+				return;
+			}
+			long expBefore = a.exp;
+			int[] reward = Tables.Rows("MissionReward").FirstOrDefault(x => x[0] == mission[6]);
+			if (reward != null)
+				GiveItem(a, reward[1], reward[2]);
+			List<int[]> missions = GrowthMissions();
+			int next = missions.IndexOf(mission) + 1;
+			if (next < missions.Count)
+			{
+				a.growthTID = missions[next][0];
+				a.growthCount = 0;
+			}
+			else
+			{
+				a.growthTID = mission[0];
+				a.growthDone = true;
+			}
 			s.Answer(PROTOCOL_TYPE.A_MISSION_GROW_REWARD, w =>
 			{
+				w.Serialize(mission[0]);
 				w.Serialize(season);
-				w.Serialize(season);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)1);
-				w.Serialize((long)a.exp);
+				WriteGrowthTail(w, a);
+				w.Serialize(expBefore);
 				w.Serialize(0L);
 				w.Serialize(0L);
 				w.Serialize(0L);
@@ -220,6 +299,16 @@ namespace GameServer
 				w.Serialize(0);
 				w.Serialize(0);
 			});
+		}
+
+		// The mission worked on, its count, cleared and rewarded flags.
+		static void WriteGrowthTail(PacketWriter w, Account a)
+		{
+			int[] mission = CurrentGrowth(a);
+			w.Serialize(mission[0]);
+			w.Serialize(a.growthCount);
+			w.Serialize((byte)(a.growthCount >= mission[3] ? 1 : 0));
+			w.Serialize((byte)(a.growthDone ? 1 : 0));
 		}
 		#endregion
 	}

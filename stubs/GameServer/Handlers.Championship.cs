@@ -8,7 +8,7 @@ namespace GameServer
 {
 	public static partial class Handlers
 	{
-		const ushort E_NO_CHAMP_ROOM = 10360;
+		const ushort E_NO_CHAMP_ROOM = 60002;		// the code the client takes for a room that is gone
 		const ushort E_CHAMP_PASSWORD = 10361;
 		const ushort E_NO_OFFICIAL = 10362;
 
@@ -138,8 +138,8 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_CREATE(name, byte secret, int password, int inning, entry, cost, roster option,
-		/// int team, lineup): a room managed by the account, who joins it first. Answer: room, not
-		/// a tryout, points, gold, cash.
+		/// int team, lineup): a room managed by the account, who joins it first and pays its entry
+		/// fee. Answer: room, not a tryout, points, gold, cash.
 		/// </summary>
 		public static void R_CHAMP_CREATE(Session s, PacketRead r)
 		{
@@ -158,14 +158,19 @@ namespace GameServer
 				state = CHAMP_STATE_WAIT,
 				startDate = DateTime.Now.AddMinutes(CHAMP_START_MINUTES).ToOADate(),
 			};
+			if (!PayEntryFee(s.account, room))
+			{
+				s.Answer(PROTOCOL_TYPE.A_CHAMP_CREATE, (ReturnCode)E_NOT_ENOUGH_MONEY);
+				return;
+			}
 			room.members.Add(ReadMember(s, r));
 			rooms.Add(room);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_CREATE, w => WriteJoined(w, s.account, room));
 		}
 
 		/// <summary>
-		/// R_CHAMP_JOIN(int room, int password, int team, lineup): the account joins (once); a
-		/// secret room wants its password.
+		/// R_CHAMP_JOIN(int room, int password, int team, lineup): the account joins (once) and pays
+		/// the entry fee; a secret room wants its password.
 		/// </summary>
 		public static void R_CHAMP_JOIN(Session s, PacketRead r)
 		{
@@ -182,9 +187,24 @@ namespace GameServer
 				return;
 			}
 			ChampMember member = ReadMember(s, r);
+			if (!room.members.Any(m => m.accountID == member.accountID) && !PayEntryFee(s.account, room))
+			{
+				s.Answer(PROTOCOL_TYPE.A_CHAMP_JOIN, (ReturnCode)E_NOT_ENOUGH_MONEY);
+				return;
+			}
 			room.members.RemoveAll(m => m.accountID == member.accountID);
 			room.members.Add(member);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_JOIN, w => WriteJoined(w, s.account, room));
+		}
+
+		/// <summary>
+		/// The fee of the room's cost option (ChampionshipCostOption: TID, align, MoneyType, fee);
+		/// false, and nothing paid, when the account has too little.
+		/// </summary>
+		static bool PayEntryFee(Account a, ChampRoom room)
+		{
+			int[] cost = Tables.Rows("ChampionshipCostOption").FirstOrDefault(x => x[0] == room.costOption);
+			return cost == null || cost[3] <= 0 || Pay(a, ((MoneyType)cost[2]).ToString(), cost[3]);
 		}
 
 		static void WriteJoined(PacketWriter w, Account a, ChampRoom room)
@@ -468,14 +488,15 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// CHX R_CHAMP_STARTTIME_REDUCTION: the manager brings the start forward to now.
+		/// CHX R_CHAMP_STARTTIME_REDUCTION: the manager brings the start forward to now; anyone
+		/// else gets a wrong-status answer.
 		/// </summary>
 		public static void CHX_R_CHAMP_STARTTIME_REDUCTION(Session s, PacketRead r)
 		{
 			ChampRoom room = FindRoom(s, s.champRoomID);
 			if (room == null || room.managerID != s.account.accountID)
 			{
-				s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_STARTTIME_REDUCTION, (ReturnCode)E_NO_CHAMP_ROOM);
+				s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_STARTTIME_REDUCTION, room == null ? (ReturnCode)E_NO_CHAMP_ROOM : ReturnCode.S_CHAMP_STATUS_WRONG);
 				return;
 			}
 			room.startDate = DateTime.Now.ToOADate();

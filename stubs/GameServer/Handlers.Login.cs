@@ -39,6 +39,7 @@ namespace GameServer
 			s.Event(PROTOCOL_TYPE.E_LOAD_ITEMINFO, w => WriteItemInfo(w, a));
 			s.Event(PROTOCOL_TYPE.N_ACCOUNT_ENTER_EMBLEM, w => WriteOwned(w, a.emblems, a.emblemTID));
 			s.Event(PROTOCOL_TYPE.N_ACCOUNT_ENTER_SKIN, w => WriteOwned(w, a.skins, a.skinTID));
+			s.Event(PROTOCOL_TYPE.E_PROGRESS_MISSION_GROW, w => WriteGrowth(w, a));
 		}
 
 		/// <summary>

@@ -254,9 +254,9 @@ namespace GameServer
 		#region Reward
 		/// <summary>
 		/// The account's pay for a match: exp and gold, more for a win; the match counts toward the
-		/// daily missions.
+		/// daily missions and the growth mission, whose progress the client is told.
 		/// </summary>
-		static void PayMatch(Account a, byte result, out int exp, out int gold)
+		static void PayMatch(Session s, Account a, byte result, out int exp, out int gold)
 		{
 			exp = result == 0 ? WIN_EXP : LOSE_EXP;
 			gold = result == 0 ? WIN_GOLD : LOSE_GOLD;
@@ -265,6 +265,8 @@ namespace GameServer
 			MissionProgress(a, MISSION_PLAY, 1);
 			if (result == 0)
 				MissionProgress(a, MISSION_WIN, 1);
+			GrowthProgress(a);
+			s.Event(PROTOCOL_TYPE.E_PROGRESS_MISSION_GROW, w => WriteGrowth(w, a));
 		}
 
 		/// <summary>

@@ -81,7 +81,7 @@ namespace GameServer
 				date = DateTime.Now.ToOADate(),
 			});
 			int exp, gold;
-			PayMatch(a, result, out exp, out gold);
+			PayMatch(s, a, result, out exp, out gold);
 			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_AI_MATCH_END, w =>
 			{
 				WriteMatchReward(w, exp, gold);

@@ -918,12 +918,16 @@ namespace GameServer
 			return a.cards.FirstOrDefault(c => c.uid == uid);
 		}
 
+		// Level 1 skills of the client's MyClubPlayerSkillList table.
+		static readonly int[] FIRST_SKILLS = { 1, 11, 21, 22 };
+
 		/// <summary>
-		/// A new card of that TID in the club's inventory.
+		/// A new card of that TID in the club's inventory, with one level 1 skill picked by its TID.
 		/// </summary>
 		static Card NewCard(Account a, int tid)
 		{
 			Card c = new Card { uid = a.nextUID++, tid = tid };
+			c.skills[0] = FIRST_SKILLS[Math.Abs(tid) % FIRST_SKILLS.Length];
 			a.cards.Add(c);
 			return c;
 		}

@@ -227,11 +227,12 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRecv_A_MISSION_DAILY_INFO: seconds to reset (the client adds 5), start flag,
-		/// then the account's daily missions (status 0 going on, 1 cleared, 2 rewarded).
+		/// then the account's daily missions not rewarded yet (status 0 going on, 1 cleared: the
+		/// client counts any other status cleared).
 		/// </summary>
 		public static void R_MISSION_DAILY_INFO(Session s, PacketRead r)
 		{
-			List<Mission> missions = DailyMissions(s.account);
+			List<Mission> missions = DailyMissions(s.account).Where(m => m.status != 2).ToList();
 			s.Answer(PROTOCOL_TYPE.A_MISSION_DAILY_INFO, w =>
 			{
 				w.Serialize(SecondsToMidnight() - 5);
@@ -386,36 +387,59 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_MISSION_HOF(sub category, record type, season offset): the record type echoed, the
-		/// game's accounts by rank with record 0.
+		/// A hall of fame record: the stand-in keeps no play statistics, so every achievement counts
+		/// the account's quick matches.
+		/// </summary>
+		static int HofRecord(Account a)
+		{
+			return a.quickMatchHistory.Count;
+		}
+
+		/// <summary>
+		/// R_MISSION_HOF(sub category, 0 for all; record type; season offset): the record type
+		/// echoed, then for each MissionHof row of the sub category its best account: ID, exp,
+		/// emblem, the row's TID, record, name.
 		/// </summary>
 		public static void R_MISSION_HOF(Session s, PacketRead r)
 		{
 			int subCategory = r.ReadInt32();
 			int recordType = r.ReadInt32();
-			Account[] ranking = Ranking(s).Take(10).ToArray();
+			List<int[]> rows = Tables.Rows("MissionHof").Where(x => subCategory == 0 || x[1] == subCategory).ToList();
+			Account best = s.owner.accounts.all.OrderByDescending(HofRecord).ThenBy(x => x.accountID).First();
 			s.Answer(PROTOCOL_TYPE.A_MISSION_HOF, w =>
 			{
 				w.Serialize(recordType);
-				w.Serialize((byte)ranking.Length);
-				foreach (Account x in ranking)
+				w.Serialize((byte)rows.Count);
+				foreach (int[] row in rows)
 				{
-					w.Serialize(x.accountID);
-					w.Serialize((long)x.exp);
-					w.Serialize(x.emblemTID);
-					w.Serialize(subCategory);
-					w.Serialize(0);
-					w.Serialize(x.name);
+					w.Serialize(best.accountID);
+					w.Serialize((long)best.exp);
+					w.Serialize(best.emblemTID);
+					w.Serialize(row[0]);
+					w.Serialize(HofRecord(best));
+					w.Serialize(best.name);
 				}
 			});
 		}
 
+		/// <summary>
+		/// R_MISSION_HOF_MY_INFO(season offset): the account's record of each MissionHof row, for
+		/// the season and in total (TID, record each).
+		/// </summary>
 		public static void R_MISSION_HOF_MY_INFO(Session s, PacketRead r)
 		{
+			List<int[]> rows = Tables.Rows("MissionHof");
 			s.Answer(PROTOCOL_TYPE.A_MISSION_HOF_MY_INFO, w =>
 			{
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
+				for (int k = 0; k < 2; k++)
+				{
+					w.Serialize((byte)rows.Count);
+					foreach (int[] row in rows)
+					{
+						w.Serialize(row[0]);
+						w.Serialize(HofRecord(s.account));
+					}
+				}
 			});
 		}
 		#endregion

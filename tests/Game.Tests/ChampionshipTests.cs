@@ -1,0 +1,247 @@
+using System.Linq;
+using Unit;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Event match from the main menu: the official lobby (the server stand-in holds no official
+/// championship) and custom rooms (the stand-in seeds "Sunday Cup", open, free, and "Aces Only",
+/// locked with 1234, 1,000 gold; both preset-team rooms of other players).
+/// </summary>
+public class ChampionshipTests
+{
+	static void Act(string component, string method, params string[] args)
+	{
+		Game.Call(component, method, args);
+		Frames.Run(1f);
+	}
+
+	static void Type(string field, string text)
+	{
+		Assert.True(ScreenText.Type(field, text), field);
+	}
+
+	/// <summary>
+	/// The event match button's second page is the custom championship.
+	/// </summary>
+	static void ToCustomLobby()
+	{
+		Act("EMButtonUI/rollingPageUI", "ChangePage", "1");
+		Act("EMButtonUI", "OnClickMenu");
+		Assert.True(Frames.Until(() => ScreenText.Dump().Contains("text_Refresh")), ScreenText.Dump());
+	}
+
+	/// <summary>
+	/// Taps choice item of the picker whose title is title, as the picker's item button does.
+	/// </summary>
+	static void Pick(string title, string item)
+	{
+		UnitFluidScrollUI picker = Object.FindObjectsOfType<UnitFluidScrollUI>(false)
+			.First(p => p.GetComponentsInChildren<Text>(false).Any(t => t.name == "text_HeadTitle" && t.text == title));
+		picker.GetComponentsInChildren<UnitFluidScrollItemUI>(false)
+			.First(i => i.GetComponentsInChildren<Text>(false).Any(t => t.text == item)).OnClick();
+		Frames.Run(0.5f);
+	}
+
+	static string Message()
+	{
+		Text text = Object.FindObjectsOfType<Text>(false).FirstOrDefault(t => t.name == "txtMessage");
+		return null == text ? null : text.text;
+	}
+
+	static long Gold { get { return Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold); } }
+
+	[Fact]
+	public void EventMatchOpensTheOfficialLobbyWithNoChampionshipHeld()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+
+			Act("EMButtonUI", "OnClickMenu");
+
+			Assert.Equal("ChampionshipScene", Game.Scene);
+			Assert.Contains("Official Championship", ScreenText.Dump());
+			ChampionshipOfficialLobbySceneUI lobby = Object.FindObjectOfType<ChampionshipOfficialLobbySceneUI>();
+			Assert.False(lobby.transform.Find("ui_LobbyList").gameObject.activeSelf);
+			Assert.True(lobby.transform.Find("go_EmptyGroup").gameObject.activeSelf);
+
+			Game.Tap("btnBack");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+		}
+	}
+
+	[Fact]
+	public void CustomLobbyListsTheOpenRooms()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+
+			ToCustomLobby();
+
+			string screen = ScreenText.Dump();
+			Assert.Contains("\"Sunday Cup\"", screen);
+			Assert.Contains("\"Aces Only\"", screen);
+			Assert.Contains("\"Custom Championship\"", screen);
+		}
+	}
+
+	[Fact]
+	public void CreatingARoomWithItsOptionsPaysTheFeeAndOpensTheRoom()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			ToCustomLobby();
+
+			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
+			Pick("Player type", "Preset team");
+			Pick("Innings", "4 innings");
+			Pick("Entrants", "Up to 8 players");
+			Pick("Entry fee", "1000");
+			Type("inputField_Title", "Friday Cup");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Assert.Contains("Entry fee: 1,000", Message());
+			Act("MessageBoxUI", "OnOk");
+
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Friday Cup ( 1/8 )\"")), ScreenText.Dump());
+			string screen = ScreenText.Dump();
+			Assert.Contains("\"4 innings\"", screen);
+			Assert.Contains("\"Waiting Room\"", screen);
+			Assert.Equal(9000, Gold);
+			Assert.Contains(game.server.accounts.champRooms, r => r.name == "Friday Cup" && r.inningOption == 2 && r.entryOption == 2 && r.costOption == 2);
+		}
+	}
+
+	[Fact]
+	public void SearchingRoomsListsOnlyTheMatchingOnes()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			ToCustomLobby();
+
+			Act("ChampionshipCustomLobbySceneUI", "OnClickSearch");
+			Pick("Player type", "Preset team");
+			Pick("Innings", "4 innings");
+			Pick("Entrants", "Up to 8 players");
+			Pick("Entry fee", "1000");
+			Act("ChampionshipCustomRoomSearchBoxUI", "OnClickSearch");
+
+			string screen = ScreenText.Dump();
+			Assert.Contains("\"Aces Only\"", screen);
+			Assert.DoesNotContain("\"Sunday Cup\"", screen);
+		}
+	}
+
+	[Fact]
+	public void EnteringALockedRoomByNumberWithItsPasswordJoinsIt()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			ToCustomLobby();
+
+			Act("ChampionshipCustomLobbySceneUI", "OnClickInputRoomNo");
+			Type("inputField_RoomNumber", "2");
+			Act("ChampionshipCustomDirectEntranceBoxUI", "OnClickEntry");
+			Assert.Contains("\"Room 2: Aces Only\"", ScreenText.Dump());
+			Act("ChampionshipCustomEnterBoxUI", "OnClickJoin");
+			Type("inputField_Password", "1234");
+			Act("ChampionshipCustomRoomPasswordInputBoxUI", "OnClickEntry");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Aces Only ( 2/8 )\"")), ScreenText.Dump());
+			Assert.Null(Object.FindObjectOfType<ChampionshipCustomEnterBoxUI>());
+			Assert.Equal(9000, Gold);
+		}
+	}
+
+	[Fact]
+	public void TheRoomShowsItsEntrantsLineupAndRules()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			ToCustomLobby();
+
+			Act("ui_Rooms0", "OnClicked");
+			Act("ChampionshipCustomEnterBoxUI", "OnClickJoin");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Sunday Cup ( 2/4 )\"")), ScreenText.Dump());
+
+			string room = ScreenText.Dump();
+			Assert.Contains("\"Slugger\"", room);
+			Assert.Contains("\"" + Singleton<UserInfo>.Inst.accountName + "\"", room);
+			Assert.Contains("button_Schedule [disabled]", room);
+			Assert.Equal(10000, Gold);
+
+			Act("ChampionshipCustomRoomSceneUI", "OnClickLineup");
+			Assert.NotNull(Object.FindObjectOfType<ChampionshipLineupBoxUI>());
+			Assert.Contains("\"Kim Min\"", ScreenText.Dump());
+			Act("ChampionshipLineupBoxUI", "OnClickClose");
+
+			Act("ChampionshipCustomRoomSceneUI", "OnClickRule");
+			Assert.Contains("Sunday Cup: ", ScreenText.Dump());
+		}
+	}
+
+	[Fact]
+	public void RoomRulesRefuseWhatTheyMust()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			ToCustomLobby();
+
+			// A club-team room needs a club, a room needs a name and a password its length.
+			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
+			Type("inputField_Title", "Club Cup");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Assert.Equal("Create your club first to play with your club team.", Message());
+			Act("MessageBoxUI", "OnOk");
+			Pick("Player type", "Preset team");
+			Type("inputField_Title", "");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Assert.Equal("Enter a room name.", Message());
+			Act("MessageBoxUI", "OnOk");
+			Type("inputField_Title", "Club Cup");
+			Type("inputField_Password", "12");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Assert.Equal("A password has 4 digits.", Message());
+			Act("MessageBoxUI", "OnOk");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickClose");
+
+			// An unknown room number and a wrong password keep the player out.
+			Act("ChampionshipCustomLobbySceneUI", "OnClickInputRoomNo");
+			Type("inputField_RoomNumber", "9");
+			Act("ChampionshipCustomDirectEntranceBoxUI", "OnClickEntry");
+			Assert.Equal("This championship room cannot be entered.", Message());
+			Act("MessageBoxUI", "OnOk");
+			Act("ui_Rooms1", "OnClicked");
+			Act("ChampionshipCustomEnterBoxUI", "OnClickJoin");
+			Type("inputField_Password", "4321");
+			Act("ChampionshipCustomRoomPasswordInputBoxUI", "OnClickEntry");
+			Assert.Equal("Wrong password.", Message());
+			Act("MessageBoxUI", "OnOk");
+			Assert.Null(Object.FindObjectOfType<ChampionshipLineupSettingBoxUI>());
+			Assert.Equal(1, game.server.accounts.champRooms.First(r => r.roomID == 2).members.Count);
+			Act("ChampionshipCustomRoomPasswordInputBoxUI", "OnClickClose");
+			Act("ChampionshipCustomEnterBoxUI", "OnClickClose");
+
+			// The manager alone cannot start the tournament early.
+			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
+			Pick("Player type", "Preset team");
+			Type("inputField_Title", "Solo Cup");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Act("MessageBoxUI", "OnOk");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
+			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
+			Assert.Equal("Not enough players to start.", Message());
+		}
+	}
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class QuickMatchTests
+{
+	const string AwayTeamList = "uiAway/go_RootCommon/QuickMatchCommonTeamUI(Clone)/go_RootTeamList_Away/QuickMatchTeamListUI(Clone)/uiList.scrollSnap";
+
+	static DataCenter.QuickMatchManagerX quickMatch { get { return DataCenter.Inst.quickMatchMgr; } }
+
+	/// <summary>
+	/// The main menu's QUICK MATCH entry on its first page: the match against the computer.
+	/// </summary>
+	static void EnterQuickMatch()
+	{
+		Game.Call("QMButtonUI", "OnClickMenu");
+		if (!Frames.Until(() => "QuickMatchSceneX" == Game.Scene && null != UnityEngine.Object.FindObjectOfType<QuickMatchComSceneUI>()))
+			throw new InvalidOperationException("no quick match\n" + ScreenText.Dump());
+		Frames.Run(1f);
+	}
+
+	/// <summary>
+	/// The texts the player sees on one side (uiAway, uiHome) of the match against the computer.
+	/// </summary>
+	static string Side(string side)
+	{
+		Transform t = UnityEngine.Object.FindObjectOfType<QuickMatchComSceneUI>().transform.Find(side);
+		return string.Join("\n", t.GetComponentsInChildren<Text>().Select(text => text.text));
+	}
+
+	/// <summary>
+	/// A started match plays on by itself: frames run without waiting until done.
+	/// </summary>
+	static bool PlayUntil(Func<bool> done)
+	{
+		for (int frame = 0; frame < 200000 && !done(); frame++)
+			PlayerLoop.Tick(1f / 30f);
+		return done();
+	}
+
+	static void StartOneInningMatch()
+	{
+		Game.Call("QuickMatchComCompareUI", "OnClickGameSetting");
+		Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
+		Game.Call("QuickMatchSettingUI", "OnClickOk");
+		Game.Call("QuickMatchComCompareUI", "OnClickStart");
+		if (!Frames.Until(() => "GamePlayScene" == Game.Scene))
+			throw new InvalidOperationException("no match\n" + ScreenText.Dump());
+	}
+
+	[Fact]
+	public void ComputerMatchIsSetUpFromTheMainMenu()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterQuickMatch();
+			string name = Singleton<UserInfo>.Inst.accountName;
+			Assert.Contains(name, Side("uiHome"));
+
+			Game.Call(AwayTeamList, "GoToScreen", "1");
+			Assert.Contains("Valley Foxes", Side("uiAway"));
+			Game.Call("QuickMatchFieldSelectUI", "OnClickSwapField");
+			Assert.Contains(name, Side("uiAway"));
+			Assert.DoesNotContain(name, Side("uiHome"));
+
+			Game.Call("QuickMatchComCompareUI", "OnClickGameSetting");
+			Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
+			Assert.Contains("Inning1", ScreenText.Dump());
+			Game.Call("QuickMatchSettingUI", "OnClickOk");
+			Assert.Contains("label_Inning \"1 inning\"", ScreenText.Dump());
+			Assert.Equal(PlayRuleType.Inning1, quickMatch.matchInfo.playRuleType);
+			Assert.Equal(FieldType.Away, quickMatch.myTeam.fieldType);
+			Assert.Equal(201902, quickMatch.opTeam.teamTID);
+
+			Game.Call("QuickMatchComCompareUI", "OnClickStart");
+			Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene));
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("GameBoardUI")));
+			Assert.Contains("Valley Foxes", ScreenText.Dump());
+		}
+	}
+
+	[Fact]
+	public void FinishedComputerMatchIsPaidAndShownInTheRecords()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			long gold = Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold);
+			EnterQuickMatch();
+			StartOneInningMatch();
+
+			Assert.True(PlayUntil(() => null != UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>()));
+			Assert.True(Frames.Until(() => Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold) > gold));
+			for (int page = 0; page < 5 && "QuickMatchSceneX" != Game.Scene; page++)
+			{
+				Game.Call("MatchResultSceneUI", "OnClickNext");
+				Frames.Run(1f);
+			}
+			Assert.Equal("QuickMatchSceneX", Game.Scene);
+			Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<QuickMatchComSceneUI>()));
+
+			Game.Call("QuickMatchSubTabUI", "OnClickMatchRecord");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchRecord_UserPlayPatternUI")));
+			Assert.Contains("txtRecordValues1 \"1\"", ScreenText.Dump());
+			Game.Tap("btnBack");
+			Assert.DoesNotContain("QuickMatchRecord_UserPlayPatternUI", ScreenText.Dump());
+			Assert.Equal("QuickMatchSceneX", Game.Scene);
+
+			// The record counts each outcome in its own place: 0 win, 1 loss, 2 draw.
+			byte outcome = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).quickMatchHistory.Single().result;
+			QuickMatch.Record record = quickMatch.recordInfo.record[(int)QuickMatch.Mode.vsCom];
+			Assert.Equal(new[] { 0 == outcome ? 1 : 0, 1 == outcome ? 1 : 0, 2 == outcome ? 1 : 0 }, new[] { record.win, record.lose, record.draw });
+		}
+	}
+
+	[Fact]
+	public void MatchLeftBeforeItsEndReturnsUnrecorded()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			long gold = Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold);
+			EnterQuickMatch();
+			StartOneInningMatch();
+			Frames.Run(2f);
+
+			Game.Call("ActionMenuUI", "OnClickExit");
+			Assert.True(Frames.Until(() => "QuickMatchSceneX" == Game.Scene && null != UnityEngine.Object.FindObjectOfType<QuickMatchComSceneUI>()));
+			Frames.Run(1f);
+			Assert.Equal(gold, Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold));
+			Assert.Empty(game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).quickMatchHistory);
+		}
+	}
+
+	[Fact]
+	public void FriendIsInvitedToAFriendlyMatch()
+	{
+		// This device holds the account "Slugger", whose friend is "Ace".
+		const string device = "__deviceUniqueIdentifier";
+		string ownDevice = PlayerPrefs.GetString(device);
+		PlayerPrefs.SetString(device, "seed-device-1");
+		try
+		{
+			using (Game game = new Game())
+			{
+				game.ToMainMenu();
+				EnterQuickMatch();
+				Game.Call("QuickMatchSubTabUI", "OnClickVsFriend");
+				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchFriendSceneUI")));
+				Assert.Contains("Friendly Match", ScreenText.Dump());
+
+				Game.Call("QuickMatchFriendSceneUI", "OnClickInvite");
+				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("0. Ace")));
+				Game.Call("FriendInviteBoxUI", "OnClickInvite", "0");
+				Frames.Run(2f);
+				Assert.False(WaitingUI.main.isActive);
+				Assert.DoesNotContain("MessageBoxUI", ScreenText.Dump());
+			}
+		}
+		finally
+		{
+			PlayerPrefs.SetString(device, ownDevice);
+		}
+	}
+}

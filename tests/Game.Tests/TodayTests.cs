@@ -1,0 +1,260 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class TodayTests
+{
+	/// <summary>
+	/// The server's day is Wednesday 16 December 2026 (its lineups are in the tables): at 10:00
+	/// before the first pitch, at 19:00 during the games, at 23:00 after them.
+	/// </summary>
+	static void SetHour(Game game, int hour)
+	{
+		game.server.clockShift = new DateTime(2026, 12, 16, hour, 0, 0) - DateTime.Now;
+	}
+
+	/// <summary>
+	/// The main menu's TODAY entry: its first page is the live prediction, the second (a swipe
+	/// away) the 1-Pick.
+	/// </summary>
+	static void EnterToday(int page)
+	{
+		Game.Call("TMButtonUI/rollingPageUI", "ChangePage", page.ToString());
+		Game.Call("TMButtonUI", "OnClickMenu");
+		bool entered = Frames.Until(() => "TodayModeScene" == Game.Scene
+			&& (0 == page ? null != UnityEngine.Object.FindObjectOfType<TodayMatchPredictItemUI>() : DataCenter.Inst.todayMgr.pick.IsLoaded()));
+		if (!entered)
+			throw new InvalidOperationException("no today mode\n" + ScreenText.Dump());
+		Frames.Run(1f);
+	}
+
+	static string Texts(Component ui)
+	{
+		return string.Join("\n", ui.GetComponentsInChildren<Text>().Select(text => text.text));
+	}
+
+	static T Shown<T>() where T : Component
+	{
+		Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<T>()), typeof(T).Name + " not shown\n" + ScreenText.Dump());
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+
+	/// <summary>
+	/// The week's cell of the server's day.
+	/// </summary>
+	static Today1PickLobbySceneItemUI TodayCell()
+	{
+		return UnityEngine.Object.FindObjectsOfType<Today1PickLobbySceneItemUI>(false).Single(cell => today1pickState.today_wait <= cell.state && cell.state <= today1pickState.today_none_over);
+	}
+
+	static GameServer.Account Account(Game game)
+	{
+		return game.server.accounts.Find(Singleton<UserInfo>.Inst.accountID);
+	}
+
+	[Fact]
+	public void LiveMatchShowsItsPitchersDetailAndLineupsAndBackLeavesToTheMainMenu()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(0);
+
+			string match = Texts(Shown<TodayMatchPredictItemUI>());
+			Assert.Contains("SP Kim Min", match);
+			Assert.Contains("SP Kim Seok", match);
+			Assert.Contains("VDM 18:00", match);
+
+			Game.Call("TodayMatchPredictItemUI", "OnClickDetailInfo");
+			string detail = Texts(Shown<TodayMatchPredictDetailUI>());
+			Assert.Contains("Harbor Gulls", detail);
+			Assert.Contains("Valley Foxes", detail);
+
+			Game.Call("TodayMatchPredictDetailUI", "OnClickRosterList");
+			string lineup = Texts(Shown<TodayMatchLineupPopupUI>());
+			Assert.Equal(9, UnityEngine.Object.FindObjectsOfType<TodayMatchLineupItemUI>(false).Length);
+			Assert.Contains("Lee Jae", lineup);
+			Assert.Contains("Lee Yong", lineup);
+
+			Game.Call("TodayMatchLineupPopupUI", "OnClose");
+			Game.Call("TodayMatchPredictDetailUI", "OnClose");
+			Game.Tap("btnBack");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+		}
+	}
+
+	[Fact]
+	public void PredictedWinnerIsRewardedOnceTheGamesAreSettled()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(0);
+
+			// The away side, Harbor Gulls, wins that day's match.
+			Game.Call("TodayMatchPredictItemUI", "OnClickPredict", ((int)FieldType.Away).ToString());
+			Game.Call("activePageUI", "OnClickSubmit");
+			Assert.True(Frames.Until(() => Texts(Shown<TodayModeMatchPredictActivePageUI>()).Contains("1 predicted")));
+			Assert.Equal(201901, Account(game).todayPredictions.Single()[2]);
+
+			SetHour(game, 23);
+			Game.Tap("btnHome");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+			Frames.Run(1f);
+			EnterToday(0);
+
+			string result = Texts(Shown<TodayMatchPredictResultPopupUI>());
+			Assert.Contains("1/1", result);
+			Assert.Contains("Prediction rewarded", result);
+			Assert.Contains(Account(game).mails, mail => "Gold" == mail.money && 100 == mail.count);
+		}
+	}
+
+	[Fact]
+	public void PickedRecommendedPlayerShowsOnTodaysCell()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+
+			Today1PickLobbySceneItemUI today = TodayCell();
+			Assert.Equal(today1pickState.today_none, today.state);
+			Game.Call(today.name, "OnClickSelect");
+			Shown<Today1PickRecommndUI>();
+			Game.Tap("toggle");
+			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+			Game.Call("Today1PickRecommndUI", "OnClickChoice");
+
+			Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
+			int cardTID = Account(game).todayPicks.Single()[1];
+			Assert.Contains(PlayerTBL.GetData(cardTID).name, Texts(TodayCell()));
+			Assert.Null(UnityEngine.Object.FindObjectOfType<Today1PickPlayerSelectUI>());
+		}
+	}
+
+	[Fact]
+	public void SearchFindsTheCatcherOfATeamToPick()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+
+			Game.Call(TodayCell().name, "OnClickSelect");
+			Game.Call("Today1PickPlayerSelectUI", "OnChangeTab", "1");
+			// The team list runs upwards from all teams: its first page is Valley Foxes.
+			Game.Call("limitedScrollSnap", "GoToScreen", "0");
+			Game.Call("positionItemUI3", "OnClick");
+			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
+
+			Today1PickPlayerSearchItemUI found = UnityEngine.Object.FindObjectsOfType<Today1PickPlayerSearchItemUI>(false).Single();
+			Assert.Contains("Lee Yong", Texts(found));
+			Game.Tap("toggle");
+			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+			Game.Call("Today1PickPlayerSearchUI", "OnClickChoice");
+			Assert.True(Frames.Until(() => 1 == Account(game).todayPicks.Count));
+			Assert.Equal(20190202, Account(game).todayPicks[0][1]);
+		}
+	}
+
+	[Fact]
+	public void PointRulesRanksAndRankRewardsAreShown()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+
+			Game.Call("Today1PickLobbySceneUI", "OnClickRule");
+			string rules = Texts(Shown<Today1PickRuleUI>());
+			Assert.Contains("Home run", rules);
+			Assert.Contains("Strikeout", rules);
+			Game.Call("Today1PickRuleUI", "OnClickClose");
+
+			Game.Call("Today1PickLobbySceneUI", "OnClickRank");
+			Today1PickRankUI rank = Shown<Today1PickRankUI>();
+			Assert.Contains(Singleton<UserInfo>.Inst.accountName, Texts(rank));
+			// The second place falls in the band of places 2 to 3.
+			Today1PickRankListItemUI second = UnityEngine.Object.FindObjectsOfType<Today1PickRankListItemUI>(false)[1];
+			Assert.Contains("x3,000", Texts(second));
+
+			Game.Call("Today1PickRankUI", "OnSelectTab", "1");
+			Assert.Contains("Rank 2-3", Texts(rank));
+		}
+	}
+
+	[Fact]
+	public void AfterTheFirstPitchPredictionsAndPicksAreClosed()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 19);
+			game.ToMainMenu();
+			EnterToday(0);
+
+			Assert.Contains("Games in progress", Texts(Shown<TodayModeMatchPredictSceneUI>()));
+			Assert.All(Shown<TodayMatchPredictItemUI>().GetComponentsInChildren<Button>().Where(button => "button_Predict" == button.name), button => Assert.False(button.interactable));
+
+			Game.Tap("btnBack");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+			Frames.Run(1f);
+			EnterToday(1);
+			Assert.Equal(today1pickState.today_none_over, TodayCell().state);
+			Assert.Contains("Did not take part", Texts(TodayCell()));
+		}
+	}
+
+	[Fact]
+	public void LiveMatchPlayedByThePlayerReturnsToTheMatches()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(0);
+
+			Game.Call("TodayMatchPredictItemUI", "OnClickDetailInfo");
+			Shown<TodayMatchPredictDetailUI>();
+			Game.Call("TodayMatchPredictDetailUI", "OnClickPlay");
+			Assert.Contains("Valley Foxes", Texts(Shown<TodayMatchPlayPopupUI>()));
+			Game.Call("TodayMatchPlayPopupUI", "OnClickInningCount", ((int)PlayRuleType.Inning1).ToString());
+			Game.Call("TodayMatchPlayPopupUI", "OnPlay");
+			Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene));
+
+			// The computer plays the side left to the player: frames run without waiting until done.
+			for (int frame = 0; frame < 200000 && "TodayModeScene" != Game.Scene; frame++)
+				PlayerLoop.Tick(1f / 30f);
+			Assert.Equal("TodayModeScene", Game.Scene);
+			Shown<TodayMatchPredictItemUI>();
+		}
+	}
+
+	[Fact]
+	public void SimulatedLiveMatchEndsOnItsResult()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(0);
+
+			Game.Call("TodayMatchPredictItemUI", "OnClickDetailInfo");
+			Shown<TodayMatchPredictDetailUI>();
+			Game.Call("TodayMatchPredictDetailUI", "OnClickSimulation");
+			Game.Call("MessageBoxUI", "OnOk");
+
+			MatchResultUI result = Shown<MatchResultUI>();
+			Assert.Equal(TodayModeSubScene.Type.MatchResult, UnityEngine.Object.FindObjectOfType<TodayModeScene>().sceneMgr.currentScene);
+			Text awayRuns = result.GetComponentsInChildren<Text>().First(text => "text_AwayRuns" == text.name);
+			Assert.Equal(DataCenter.Inst.todayMgr.live.matchDataMgr.gameResult.awayScore.ToString(), awayRuns.text);
+		}
+	}
+}
