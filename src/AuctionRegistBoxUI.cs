@@ -184,8 +184,6 @@ public class AuctionRegistBoxUI : UIBase
 	{
 		if (0 < setInfo.minPrice && price < setInfo.minPrice)
 			price = setInfo.minPrice;
-		if (0 < setInfo.maxPrice && price > setInfo.maxPrice)
-			price = setInfo.maxPrice;
 		return price;
 	}
 

@@ -52,6 +52,7 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_CHANGE_TRAINING: OnRecv_A_MYCLUB_CARD_CHANGE_TRAINING(reader); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_EXPUP: OnRecv_A_MYCLUB_CARD_EXPUP(reader); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_TRAINING: OnRecv_A_MYCLUB_CARD_TRAINING(reader); break;
+			case PROTOCOL_TYPE.A_MYCLUB_CARD_SKILL_LEVELUP: OnRecv_A_MYCLUB_CARD_SKILL_LEVELUP(reader); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_UPGRADE: OnRecv_A_MYCLUB_CARD_UPGRADE(reader); break;
 			case PROTOCOL_TYPE.A_MYCLUB_CARD_RECORD_VERSUS: OnRecv_A_MYCLUB_CARD_RECORD_VERSUS(reader); break;
 			case PROTOCOL_TYPE.A_SHOP_LIST: OnRecv_A_SHOP_LIST(reader); break;
@@ -561,6 +562,24 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 		CardTrainingResult trainingRes = new CardTrainingResult();
 		if (Check(GProtocol.OnRecv_A_MYCLUB_CARD_TRAINING(reader, ref trainingRes)))
 			OnCardTrained();
+	}
+
+	public void OnSend_R_MYCLUB_CARD_SKILL_LEVELUP(int cardUID, int slotIdx)
+	{
+		GProtocol.OnSend_R_MYCLUB_CARD_SKILL_LEVELUP(cardUID, slotIdx);
+	}
+
+	/// <summary>
+	/// The card's skill and the club's points changed: the screens showing them redraw.
+	/// </summary>
+	void OnRecv_A_MYCLUB_CARD_SKILL_LEVELUP(PacketRead reader)
+	{
+		CardSkillLevelUpResult skillRes;
+		if (Check(GProtocol.OnRecv_A_MYCLUB_CARD_SKILL_LEVELUP(reader, out skillRes)))
+		{
+			RefreshUI.Refresh(RefreshUI.REFRESH_TYPE.INVEN_NEW_ITEM_ICON);
+			RefreshUI.Refresh(RefreshUI.REFRESH_TYPE.GOODS);
+		}
 	}
 
 	public void OnSend_R_MYCLUB_CARD_UPGRADE(int cardUID, int type)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,12 +29,12 @@ public class MissionBoxUI : PopupBase
 	}
 
 	/// <summary>
-	/// Shows the open box's tab again, e.g. when the missions came from the server.
+	/// Shows the open box's missions again, e.g. when they came from the server.
 	/// </summary>
 	public static void Refresh()
 	{
 		MissionBoxUI ui = MainUI.GetUI<MissionBoxUI>(UI.MissionBoxUI);
-		if (null != ui && ui.isActive && null != ui.setInfo)
+		if (null != ui && ui.isActive && null != ui.setInfo && !ui.isHofTab)
 			ui.ApplyTab();
 	}
 
@@ -152,7 +153,7 @@ public class MissionBoxUI : PopupBase
 
 		HofCategory category = hof.GetCategory(0);
 		hofFilter = -1;
-		hofListUI.Apply(hof.GetItemsIncludeSubCategories(0), Hof.RecordType.Total, null == category ? new System.Collections.Generic.List<string>() : category.subCategoryStrings);
+		hofListUI.Apply(hof.GetItemsIncludeSubCategories(0), Hof.RecordType.Total, null == category ? new List<string>() : category.subCategoryStrings);
 		Net.GProtocol.OnSend_R_MISSION_HOF_MY_INFO(0);
 		Net.GProtocol.OnSend_R_MISSION_HOF(0, Hof.RecordType.Total, 0);
 	}

@@ -7,6 +7,8 @@ public class MyClubAuctionRegistSceneUI : MyClubAuctionPageUI
 {
 	private AuctionGoodsList goodsList { get { return Singleton<MyClubManager>.Inst.auctionMgr.regist; } }
 
+	public System.Action onClickRegist;
+
 	public override void Apply()
 	{
 		base.Apply();
@@ -41,5 +43,14 @@ public class MyClubAuctionRegistSceneUI : MyClubAuctionPageUI
 	public void OnClickNext()
 	{
 		Refreh_Page(false, goodsList.lst, MyClubAuctionGoodsUI.Type.Regist);
+	}
+
+	/// <summary>
+	/// Puts another card of the inventory up for sale.
+	/// </summary>
+	public void OnClickRegist()
+	{
+		if (null != onClickRegist)
+			onClickRegist();
 	}
 }

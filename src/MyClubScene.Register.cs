@@ -1,6 +1,6 @@
 /// <summary>
-/// The club's other sub-scenes: creation, the auction lists, scouting, team management, the
-/// versus game start and the season's info, game end and series end.
+/// The club's other sub-scenes: creation, the auction lists, scouting, team management, skill
+/// promotion, the versus game start and the season's info, game end and series end.
 /// </summary>
 public partial class MyClubScene
 {
@@ -16,6 +16,7 @@ public partial class MyClubScene
 		sceneMgr.Add(new TeamManageStorageManageScene(this, MyClubSubScene.Type.TeamManageStorageManage, false, true));
 		sceneMgr.Add(new TeamManageOptionScene(this, MyClubSubScene.Type.TeamManageOption, false, true));
 		sceneMgr.Add(new TeamManageStaffScene(this, MyClubSubScene.Type.TeamManageStaff, false, true));
+		sceneMgr.Add(new MyClubPromoteSkillScene(this, MyClubSubScene.Type.PromoteSkill, false, true));
 		sceneMgr.Add(new MyClubVersusMatchStartScene(this, MyClubSubScene.Type.VersusMatchStart, false, false));
 		sceneMgr.Add(new MyClubSeasonInfoScene(this, MyClubSubScene.Type.SeasonInfo, false, true));
 		sceneMgr.Add(new MyClubSeasonMatchFinishScene(this, MyClubSubScene.Type.SeasonMatchFinish, false, false));

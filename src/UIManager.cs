@@ -2,8 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// A UI that holds child UIs in numbered slots: each is made from its prefab on first Active,
-/// kept by index, shown and hidden. uiMainMgr is the shared root that MainUI builds.
+/// kept by index, shown and hidden. uiMainMgr is the shared root that MainUI builds, the root
+/// canvas.
 /// </summary>
+[RequireComponent(typeof(Canvas))]
 public class UIManager : UIBase
 {
 	public static UIManager uiMainMgr = null;

@@ -51,7 +51,14 @@ public static class UIUtil
 		if (null == text)
 			return;
 
-		text.text = (null != args && 0 < args.Length) ? Manage.Utility.GetStringFormat(stringID, args) : Manage.Utility.GetString(stringID);
+		if (null != args && 0 < args.Length)
+			text.text = Manage.Utility.GetStringFormat(stringID, args);
+		else
+		{
+			// A number that names no string (the scoreboard's inning and count) shows as itself.
+			string str = Manage.Utility.GetString(stringID);
+			text.text = string.IsNullOrEmpty(str) ? stringID.ToString() : str;
+		}
 	}
 
 	public static void SetText(InputField inputField, string str)

@@ -15,7 +15,9 @@ namespace GameServer
 		const int AUCTION_PAGE = 10;
 		const int AUCTION_MAX_BIDS = 10;
 		const long AUCTION_BASE_PRICE = 1000;
-		const int AUCTION_FEE_PERCENT = 5;		// kept from the sale price, and paid on registering
+		const int AUCTION_FEE_PERCENT = 5;		// kept from the sale price
+		// Paid on registering, by listing time TID 1, 2, 3: the client's MyClubAuctionRegisterCommission.
+		static readonly int[] AUCTION_REGIST_FEE_PERCENTS = { 3, 5, 8 };
 
 		#region Lists
 		/// <summary>
@@ -242,7 +244,7 @@ namespace GameServer
 
 		/// <summary>
 		/// R_AUCTION_REGIST(card UID, long price, byte time TID, byte sell type): an inventory
-		/// card goes on sale for time TID x 12 hours; the fee is paid in gold. Answer: trade
+		/// card goes on sale for time TID x 12 hours; the fee of that time is paid in gold. Answer: trade
 		/// number, card, fee, gold left.
 		/// </summary>
 		public static void R_AUCTION_REGIST(Session s, PacketRead r)
@@ -257,7 +259,7 @@ namespace GameServer
 				s.Answer(PROTOCOL_TYPE.A_AUCTION_REGIST, (ReturnCode)E_NO_SUCH_CARD);
 				return;
 			}
-			long fee = price * AUCTION_FEE_PERCENT / 100;
+			long fee = price * AUCTION_REGIST_FEE_PERCENTS[Math.Min(Math.Max(1, (int)timeTID), AUCTION_REGIST_FEE_PERCENTS.Length) - 1] / 100;
 			if (!Pay(a, "Gold", fee))
 			{
 				s.Answer(PROTOCOL_TYPE.A_AUCTION_REGIST, (ReturnCode)E_NOT_ENOUGH_MONEY);

@@ -21,6 +21,7 @@ namespace GameServer
 		const int TRADE_RETRIES = 3;
 		const long SCOUT_SLOT_COST = 1000;		// gold to open a scout slot
 		const long SCOUT_RECRUIT_COST = 5000;	// gold to sign the slot's card
+		const long STAFF_COST = 1000;			// gold a staff grade costs
 
 		#region Club
 		/// <summary>
@@ -379,14 +380,22 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_MYCLUB_STAFF_RECRUIT(byte type, byte grade): the staff of that type at that grade.
+		/// R_MYCLUB_STAFF_RECRUIT(byte type, byte grade): the staff of that type at that grade, for
+		/// STAFF_COST gold a grade; its TID is type x 10 + grade (the client's MyClubStaffConst
+		/// table).
 		/// </summary>
 		public static void R_MYCLUB_STAFF_RECRUIT(Session s, PacketRead r)
 		{
 			byte type = r.ReadByte();
 			byte grade = r.ReadByte();
 			Account a = s.account;
+			if (!Pay(a, "Gold", STAFF_COST * Math.Max((byte)1, grade)))
+			{
+				s.Answer(PROTOCOL_TYPE.A_MYCLUB_STAFF_RECRUIT, (ReturnCode)E_NOT_ENOUGH_MONEY);
+				return;
+			}
 			Staff staff = Recruit(a, type, grade, true);
+			staff.tid = type * 10 + staff.grade;
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_STAFF_RECRUIT, w =>
 			{
 				w.Serialize(staff.type);
@@ -608,8 +617,9 @@ namespace GameServer
 
 		/// <summary>
 		/// R_MYCLUB_CARD_SKILL_LEVELUP(card UID, byte slot): SKILL_LEVELUP_SP raises the slot's
-		/// skill to the next TID. Answer: card, slot, skill, 0, SP used, success, next skill, gold,
-		/// cash, SP left.
+		/// skill to its next level (the client's MyClubPlayerSkillList, column 6); a skill at its
+		/// last level stays. Answer: card, slot, skill, 0, SP used, success, next skill, gold, cash,
+		/// SP left.
 		/// </summary>
 		public static void R_MYCLUB_CARD_SKILL_LEVELUP(Session s, PacketRead r)
 		{
@@ -627,8 +637,15 @@ namespace GameServer
 				return;
 			}
 			int skill = c.skills[slot];
+			int[] row = Tables.Rows("MyClubPlayerSkillList").FirstOrDefault(x => x[0] == skill);
+			int next = row == null ? 0 : row[6];
+			if (next == 0)
+			{
+				s.Answer(PROTOCOL_TYPE.A_MYCLUB_CARD_SKILL_LEVELUP, (ReturnCode)E_NO_SUCH_CARD);
+				return;
+			}
 			a.myClubSP -= SKILL_LEVELUP_SP;
-			c.skills[slot] = skill + 1;
+			c.skills[slot] = next;
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_CARD_SKILL_LEVELUP, w =>
 			{
 				w.Serialize(c.uid);
@@ -918,8 +935,8 @@ namespace GameServer
 			return a.cards.FirstOrDefault(c => c.uid == uid);
 		}
 
-		// Level 1 skills of the client's MyClubPlayerSkillList table.
-		static readonly int[] FIRST_SKILLS = { 1, 11, 21, 22 };
+		// Level 1 skills of the client's MyClubPlayerSkillList table that rise further.
+		static readonly int[] FIRST_SKILLS = { 1, 11 };
 
 		/// <summary>
 		/// A new card of that TID in the club's inventory, with one level 1 skill picked by its TID.

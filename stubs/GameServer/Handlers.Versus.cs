@@ -507,6 +507,16 @@ namespace GameServer
 			s.Answer(PROTOCOL_TYPE.A_VERSUS_HIGHLIGHT_Q_EXTEND);
 		}
 
+		/// <summary>
+		/// R_VERSUS_Q_CANCEL(byte versus type): the account leaves the queue of that type; the
+		/// answer names the type again.
+		/// </summary>
+		public static void R_VERSUS_Q_CANCEL(Session s, PacketRead r)
+		{
+			byte type = r.ReadByte();
+			s.Answer(PROTOCOL_TYPE.A_VERSUS_Q_CANCEL, w => w.Serialize(type));
+		}
+
 		public static void R_VERSUS_ACTION_Q_MATCH_CONTINUE(Session s, PacketRead r)
 		{
 			s.Answer(PROTOCOL_TYPE.A_VERSUS_ACTION_Q_MATCH_CONTINUE, (ReturnCode)E_NO_MATCH);

@@ -33,7 +33,7 @@ public class ChampionshipTests
 	}
 
 	/// <summary>
-	/// Taps choice item of the picker whose title is title, as the picker's item button does.
+	/// Taps the choice item of the picker titled title, as the item's button does.
 	/// </summary>
 	static void Pick(string title, string item)
 	{
@@ -190,14 +190,14 @@ public class ChampionshipTests
 	}
 
 	[Fact]
-	public void RoomRulesRefuseWhatTheyMust()
+	public void CreatingARoomRefusesWhatItsRulesForbid()
 	{
 		using (Game game = new Game())
 		{
 			game.ToMainMenu();
 			ToCustomLobby();
 
-			// A club-team room needs a club, a room needs a name and a password its length.
+			// A club-team room needs a club; a room needs a name, and a password needs its length.
 			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
 			Type("inputField_Title", "Club Cup");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
@@ -215,7 +215,27 @@ public class ChampionshipTests
 			Act("MessageBoxUI", "OnOk");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickClose");
 
-			// An unknown room number and a wrong password keep the player out.
+			// The manager alone cannot start the tournament early.
+			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
+			Pick("Player type", "Preset team");
+			Type("inputField_Title", "Solo Cup");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Act("MessageBoxUI", "OnOk");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
+			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
+			Assert.Equal("Not enough players to start.", Message());
+		}
+	}
+
+	[Fact]
+	public void AWrongRoomNumberOrPasswordKeepsThePlayerOut()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			ToCustomLobby();
+
 			Act("ChampionshipCustomLobbySceneUI", "OnClickInputRoomNo");
 			Type("inputField_RoomNumber", "9");
 			Act("ChampionshipCustomDirectEntranceBoxUI", "OnClickEntry");
@@ -228,20 +248,8 @@ public class ChampionshipTests
 			Assert.Equal("Wrong password.", Message());
 			Act("MessageBoxUI", "OnOk");
 			Assert.Null(Object.FindObjectOfType<ChampionshipLineupSettingBoxUI>());
-			Assert.Equal(1, game.server.accounts.champRooms.First(r => r.roomID == 2).members.Count);
-			Act("ChampionshipCustomRoomPasswordInputBoxUI", "OnClickClose");
-			Act("ChampionshipCustomEnterBoxUI", "OnClickClose");
-
-			// The manager alone cannot start the tournament early.
-			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
-			Pick("Player type", "Preset team");
-			Type("inputField_Title", "Solo Cup");
-			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
-			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
-			Act("MessageBoxUI", "OnOk");
-			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
-			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
-			Assert.Equal("Not enough players to start.", Message());
+			Assert.Single(game.server.accounts.champRooms.First(r => r.roomID == 2).members);
+			Assert.Equal(10000, Gold);
 		}
 	}
 }

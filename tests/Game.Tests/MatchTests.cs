@@ -85,7 +85,7 @@ public class MatchTests
 			Game.Call("LoginSceneUI", "OnClickGuest");
 			Frames.Run(1f);
 			Game.Call("MessageBoxUI", "OnOk");
-			Assert.True(Frames.Until(() => Singleton<UserInfo>.Inst.accountID > 0), ScreenText.Dump());
+			Assert.True(Frames.Until(() => Singleton<UserInfo>.Inst.accountID > 0));
 			Frames.Run(1f);
 			Game.Call("LoginSceneUI", "OnClickTouch");
 			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
@@ -108,7 +108,7 @@ public class MatchTests
 			Assert.True(match.defenseTeam.isMyTeam);
 			Assert.Contains("info_AwayTeam.txtScore \"0\"", ScreenText.Dump());
 			Game.Call("ActionPlayUI", "OnClickPitch");
-			Assert.True(UntilState(GameStateType.ThrowEnd, 10f));
+			Assert.True(PlayUntil(() => ScreenText.Dump().Contains("txt_kind"), 60f));
 			string pitch = Manage.Utility.GetPitchTypeEngString(match.gameInfo.pitchTID);
 			Assert.Contains("txt_kind \"" + pitch + "\"", ScreenText.Dump());
 

@@ -1,0 +1,339 @@
+using System;
+using System.Linq;
+using UnityEngine.UI;
+using Xunit;
+
+public class MyClubTests
+{
+	static MyClubManager myClub { get { return Singleton<MyClubManager>.Inst; } }
+	static long Money(MoneyType type) { return Singleton<UserInfo>.Inst.GetMoney(type); }
+
+	/// <summary>
+	/// The main menu's MY CLUB entry; a guest has no club yet, so the first team offered is taken.
+	/// </summary>
+	static void EnterNewClub()
+	{
+		Game.Call("MCButtonUI", "OnClickMenu");
+		Wait("MyClubCreateSceneUI");
+		Game.Call("MyClubCreateSceneUI", "OnClickTeam", "0");
+		Game.Call("MyClubCreateSceneUI", "OnClickCreate");
+		Wait("MyClubMainMenuSceneUI");
+	}
+
+	static void Wait(string text)
+	{
+		if (!Frames.Until(() => ScreenText.Dump().Contains(text)))
+			throw new InvalidOperationException("no " + text + "\n" + ScreenText.Dump());
+	}
+
+	/// <summary>
+	/// A tap, then the frames its answer takes.
+	/// </summary>
+	static void Do(string component, string method, params string[] args)
+	{
+		Game.Call(component, method, args);
+		Frames.Run(1f);
+	}
+
+	static void Press(string button)
+	{
+		Game.Tap(button);
+		Frames.Run(1f);
+	}
+
+	[Fact]
+	public void GuestCreatesAClubAndReachesItsMainMenu()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+
+			Assert.Contains("Harbor Gulls", ScreenText.Dump());
+			Assert.True(myClub.isCreate);
+			Assert.Equal(10, myClub.roster.GetMainRosterPlayers().Count);
+			Assert.Equal(4, myClub.roster.GetInvenPlayers().Count);
+		}
+	}
+
+	[Fact]
+	public void BidOnAListedPlayerHoldsItsGold()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickAuction");
+			Wait("Choi Tae");
+
+			Do("uiGoods0", "OnClickGoods");
+			Assert.True(ScreenText.Type("input_Price", "2500"));
+			Press("button_Bid");
+
+			Assert.Equal(7500, Money(MoneyType.Gold));
+			Assert.Contains("text_HighPrice \"2,500\"", ScreenText.Dump());
+		}
+	}
+
+	[Fact]
+	public void FavouritePlayerIsListedUnderInterest()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickAuction");
+			Wait("Jung Hyun");
+
+			Do("uiGoods1", "OnClickInterest");
+			Do("MyClubSubTabUI", "OnClickTab", "3");
+
+			string screen = ScreenText.Dump();
+			Assert.Contains("MyClubAuctionInterestSceneUI", screen);
+			Assert.Contains("Jung Hyun", screen);
+			Assert.DoesNotContain("Choi Tae", screen);
+		}
+	}
+
+	[Fact]
+	public void CardPutUpForSaleIsListedAndItsFeePaid()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickAuction");
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+
+			Do("MyClubAuctionRegistSceneUI", "OnClickRegist");
+			string name = myClub.roster.GetInvenPlayers().OrderByDescending(p => p.overall).First().name;
+			Do("PlayerCard_Mini", "OnClickCard");
+			Press("button_Ok");
+			Wait("AuctionRegistBoxUI");
+			Assert.Contains("text_Commission \"30\"", ScreenText.Dump());
+			Press("button_Regist");
+
+			Assert.Equal(9970, Money(MoneyType.Gold));
+			Assert.Equal(3, myClub.roster.GetInvenPlayers().Count);
+			Assert.Contains("text_Name \"" + name + "\"", ScreenText.Dump());
+		}
+	}
+
+	[Fact]
+	public void TradeOfThreeCardsSignsTheOfferedCard()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTrade");
+
+			Do("MyClubRecruitTradeSceneUI", "OnClickAuto");
+			Press("unit_TradeButton/button");
+			Do("MessageBoxUI", "OnOk");
+			Wait("TradeResultBoxUI");
+			int offered = myClub.tradeData.tradingCardTID;
+			Assert.NotEqual(0, offered);
+			Do("TradeResultBoxUI", "OnClickRecruit");
+
+			Assert.Equal(2, myClub.roster.GetInvenPlayers().Count);
+			Assert.Contains(myClub.roster.GetInvenPlayers(), p => p.cardTID == offered);
+		}
+	}
+
+	[Fact]
+	public void CardTurnedInForTrainingPointsPaysATrainingOfAnother()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTraining");
+			Do("MyClubSubTabUI", "OnClickTab", "1");
+
+			Do("uiCards0", "OnClickCard");
+			Assert.Contains("text_GetPoint \"100 ~ 100\"", ScreenText.Dump());
+			Press("button_Get");
+			Do("MessageBoxUI", "OnOk");
+			Assert.Equal(100, Money(MoneyType.MyClubTP));
+			Assert.Equal(3, myClub.roster.GetInvenPlayers().Count);
+
+			Do("MyClubSubTabUI", "OnClickTab", "0");
+			Do("uiCards0", "OnClickCard");
+			Do("PlayerDetailTraining_ExpUI", "OnClickExp");
+			Assert.Contains("txtExp \"100%\"", ScreenText.Dump());
+			Do("PlayerDetailTraining_ExpUI", "OnClickTraining", "0", "0", "0");
+
+			Assert.Equal(0, Money(MoneyType.MyClubTP));
+			Assert.Contains("txtLevel \"1\"", ScreenText.Dump());
+		}
+	}
+
+	[Fact]
+	public void CardsTurnedInForSkillPointsRaiseASkill()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTraining");
+			Do("MyClubSubTabUI", "OnClickTab", "3");
+			Do("uiCards0", "OnClickCard");
+			Do("uiCards1", "OnClickCard");
+			Press("button_Get");
+			Do("MessageBoxUI", "OnOk");
+			Assert.Equal(20, Money(MoneyType.MyClubSP));
+
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+			Do("uiCards0", "OnClickCard");
+			PlayerBase card = myClub.roster.GetInvenPlayers().First(p => p.myClubInfo.attribute.isAttribute);
+			int skill = card.myClubInfo.attribute[0].tID;
+			Do("PlayerDetailSkillSelectUI", "OnClickSelect", "true");
+			Do("PlayerDetailMentoringUI", "OnClickSkillLevelUp");
+			Do("MessageBoxUI", "OnOk");
+
+			Assert.Equal(10, Money(MoneyType.MyClubSP));
+			Assert.Equal(2, card.myClubInfo.attribute[0].level);
+			Assert.NotEqual(skill, card.myClubInfo.attribute[0].tID);
+		}
+	}
+
+	[Fact]
+	public void SeasonGameIsPlayedReportedAndShownInTheRecord()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickSeason");
+			Wait("MyClubSeasonStartSceneUI");
+			Do("MyClubSeasonStartSceneUI", "OnClickStart");
+			Wait("MyClubSeasonLoadSceneUI");
+			Assert.Contains("Valley Foxes", ScreenText.Dump());
+
+			Do("MyClubSeasonLoadSceneUI", "OnClickPlay");
+			Assert.Equal("GamePlayScene", Game.Scene);
+			for (int frame = 0; frame < 200000 && "GamePlayScene" == Game.Scene; frame++)
+				UnityEngine.PlayerLoop.Tick(1f / 30f);
+			Wait("MyClubSeasonMatchFinishSceneUI");
+			Do("MyClubSeasonMatchFinishSceneUI", "OnClickNext");
+			Wait("MatchResultUI");
+			Assert.Contains("text_UserName_A \"" + Singleton<UserInfo>.Inst.accountName + "\"", ScreenText.Dump());
+			for (int page = 0; page < 5 && !ScreenText.Dump().Contains("MyClubSeasonLoadSceneUI"); page++)
+				Do("MatchResultSceneUI", "OnClickNext");
+			Do("MyClubSeasonLoadSceneUI", "OnClickRecord");
+			Wait("LeagueSeasonTeamRecordUI");
+			Assert.DoesNotContain("text_Record \"0-0-0\"", ScreenText.Dump());
+
+			GameServer.Account account = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID);
+			GameServer.SeasonTeam club = account.season.teams.Single(t => t.teamTID == account.season.teamTID);
+			Assert.Equal(1, club.win + club.draw + club.lose);
+			Assert.Equal(2, myClub.season.gameCount);
+		}
+	}
+
+	[Fact]
+	public void VersusLobbyShowsTheRanksAndMatchmakingFindsNoOpponent()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickVersusAction");
+			Wait("MyClubVersusLobbySceneUI");
+			string screen = ScreenText.Dump();
+			Assert.Contains("text_Point \"1,000 pts\"", screen);
+			Assert.Contains("text_UserName \"Ace\"", screen);
+			Assert.Contains("text_UserName \"" + Singleton<UserInfo>.Inst.accountName + "\"", screen);
+
+			Do("MyClubVersusModeInfoUI", "OnClickReady");
+			Frames.Run(3f);
+			Assert.Contains("MyClubVersusMatchMakingUI", ScreenText.Dump());
+			Assert.Equal("MyClubScene", Game.Scene);
+			Do("MyClubVersusMatchMakingUI", "OnClickCancel");
+			Assert.DoesNotContain("MyClubVersusMatchMakingUI", ScreenText.Dump());
+
+			// The record pages: the first opens the ranks by grade, the next the club's records.
+			Do("MyClubVersusModeInfoUI", "OnClickRecord");
+			Wait("MyClubVersusUserRankGradeBoxUI");
+			Do("recordScrollSnap", "GoToScreen", "1");
+			Do("MyClubVersusModeInfoUI", "OnClickRecord");
+			Wait("MyClubVersusRecordBoxUI");
+		}
+	}
+
+	[Fact]
+	public void CardMovesToTheSecondTeamStorage()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTeamManage");
+			Do("MyClubSubTabUI", "OnClickTab", "1");
+
+			Do("uiInvenCards0", "OnClickCard");
+			Do("TeamManageStorageManageSceneUI", "OnClickToStorage");
+
+			Assert.Contains("text_StorageCount \"1/100\"", ScreenText.Dump());
+			Assert.Equal(1, myClub.roster.GetPlayers(RosterType.Storage).Count);
+		}
+	}
+
+	[Fact]
+	public void HeadCoachAndStaffAreHiredForGold()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTeamManage");
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+			Do("TeamManageOptionSceneUI", "OnClickRecruitHeadCoach");
+			Assert.Contains("text_HeadCoach \"Park Sun-woo\"", ScreenText.Dump());
+			Assert.Equal(7000, Money(MoneyType.Gold));
+
+			Do("MyClubSubTabUI", "OnClickTab", "3");
+			Do("uiSlots0", "OnClickRecruit");
+			Do("MessageBoxUI", "OnOk");
+			Assert.Equal(6000, Money(MoneyType.Gold));
+			Assert.True(myClub.isFarmBuff);
+		}
+	}
+
+	[Fact]
+	public void BidUnderTheStartPriceCannotBeSent()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickAuction");
+			Wait("Choi Tae");
+			Do("uiGoods0", "OnClickGoods");
+
+			Assert.True(ScreenText.Type("input_Price", "1500"));
+			Assert.Contains("button_Bid [disabled]", ScreenText.Dump());
+			Assert.False(ScreenText.Tap("button_Bid"));
+			Assert.Equal(10000, Money(MoneyType.Gold));
+		}
+	}
+
+	[Fact]
+	public void ClubMadeBeforeOpensOnItsMainMenu()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Press("btnHome");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+			Frames.Run(1f);
+
+			Game.Call("MCButtonUI", "OnClickMenu");
+			Wait("MyClubMainMenuSceneUI");
+			Assert.DoesNotContain("MyClubCreateSceneUI", ScreenText.Dump());
+			Assert.Contains("Harbor Gulls", ScreenText.Dump());
+		}
+	}
+}
