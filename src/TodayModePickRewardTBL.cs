@@ -78,8 +78,8 @@ public class TodayModePickRewardTBL : Singleton<TodayModePickRewardTBL>, ITable
 	}
 
     /// <summary>
-    /// Returns the first row, in dictionary enumeration order, with sectionMax &lt;= rank &lt;=
-    /// sectionMin. For example, sectionMax 11 and sectionMin 20 match rank 15.
+    /// Returns the first row, in dictionary enumeration order, with sectionMin &lt;= rank &lt;=
+    /// sectionMax. For example, sectionMin 11 and sectionMax 20 match rank 15.
     /// </summary>
     public static TodayModePickRewardData GetDataSection(int rank)
     {
