@@ -175,7 +175,7 @@ public class UIManager : UIBase
 	{
 		T ui = Make<T>(depth, index, resc, null != parent ? parent : MainUI.Layer(depth), _active, _addComponent);
 		if (null != ui)
-			ui.SetActive(_active);
+			ui.SetActive(true);
 		return ui;
 	}
 
