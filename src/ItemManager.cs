@@ -42,6 +42,14 @@ public class ItemManager : Singleton<ItemManager>
 	}
 
 	/// <summary>
+	/// Empties the inventory before a login's item load fills it.
+	/// </summary>
+	public void CleanUp()
+	{
+		items.Clear();
+	}
+
+	/// <summary>
 	/// The slots of one storage tab (None for all) and one item kind (-1 for all, else the
 	/// ItemKind table row at that index), in item table order.
 	/// </summary>

@@ -100,6 +100,9 @@ public class LoginSceneProtocol : IProtocol
 		userInfo.SetMoney(MoneyType.Gold, reader.ReadInt64());
 		userInfo.SetMoney(MoneyType.Cash, reader.ReadInt64());
 		userInfo.SetMoney(MoneyType.Mileage, reader.ReadInt64());
+		// The previous login's friends and missions are not this account's.
+		Singleton<FriendsManager>.Inst.CleanUp();
+		Singleton<MissionManager>.Inst.CleanUp();
 
 		scene.sceneUI.SetResultText("계정 정보를 불러오는 중 입니다.");
 		Loaded();
@@ -118,18 +121,21 @@ public class LoginSceneProtocol : IProtocol
 
 	void OnRecv_E_LOAD_ITEMINFO(PacketRead reader)
 	{
+		Singleton<ItemManager>.Inst.CleanUp();
 		GProtocol.OnRead_A_ITEM_INFO(reader);
 		Loaded();
 	}
 
 	void OnRecv_N_ACCOUNT_ENTER_EMBLEM(PacketRead reader)
 	{
+		userInfo.emblemMgr.Clear();
 		GProtocol.OnRead_A_EMBLEM_INFO(reader);
 		Loaded();
 	}
 
 	void OnRecv_N_ACCOUNT_ENTER_SKIN(PacketRead reader)
 	{
+		userInfo.skinMgr.Clear();
 		GProtocol.OnRead_A_UISKIN_INFO(reader);
 		Loaded();
 	}

@@ -28,6 +28,17 @@ public class MissionManager : Singleton<MissionManager>
 		dailyMission = new DailyMission();
 	}
 
+	/// <summary>
+	/// A new login starts from the tables again: growth missions rebuilt on next use, no daily
+	/// missions until the daily reply.
+	/// </summary>
+	public void CleanUp()
+	{
+		growth = new Mission.Growth();
+		isGrowthLoaded = false;
+		dailyMission = new DailyMission();
+	}
+
 	public void Setting_Growth(int seasonTID, int tID, int count, bool isClear, bool isReceiveReward)
 	{
 		growthMission.Setting(seasonTID, tID, count, isClear, isReceiveReward);
