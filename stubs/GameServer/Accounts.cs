@@ -153,6 +153,27 @@ namespace GameServer
 	}
 
 	/// <summary>
+	/// An official championship: its options (as a custom room's), state (Championship.ChampState),
+	/// entry fee and winner's reward (item TID, count), tryout and tournament times (OLE dates) and the entrants.
+	/// </summary>
+	public class Official
+	{
+		public int officialID;
+		public string name = "";
+		public int inningOption;
+		public int entryOption;
+		public int rosterOption;
+		public byte state;
+		public int maxMembers;
+		public int feeType;
+		public int fee;
+		public int rewardTID;
+		public int rewardValue;
+		public double[] times = new double[4];
+		public List<ChampMember> members = new List<ChampMember>();
+	}
+
+	/// <summary>
 	/// A room member: team and lineup rows (card UID, card TID, position, slot), ready flag.
 	/// </summary>
 	public class ChampMember
@@ -320,6 +341,7 @@ namespace GameServer
 			public List<ItemEffect> itemEffects = new List<ItemEffect>();
 			public List<AuctionGoods> auctions = new List<AuctionGoods>();
 			public List<ChampRoom> champRooms = new List<ChampRoom>();
+			public List<Official> officials = new List<Official>();
 			public List<Account> accounts = new List<Account>();
 		}
 
@@ -334,6 +356,12 @@ namespace GameServer
 			foreach (ChampRoom room in data.champRooms)
 				if (room.startDate == 0)
 					room.startDate = DateTime.Now.AddMinutes(30).ToOADate();
+			// A seeded official championship's tryout began an hour before the server and lasts a
+			// day; its tournament takes the day after.
+			foreach (Official o in data.officials)
+				if (o.times[0] == 0)
+					for (int i = 0; i < 4; i++)
+						o.times[i] = DateTime.Now.AddHours(-1 + 24 * ((i + 1) / 2)).ToOADate();
 		}
 
 		public IEnumerable<Account> all { get { return data.accounts; } }
@@ -342,6 +370,7 @@ namespace GameServer
 		public List<ItemEffect> itemEffects { get { return data.itemEffects; } }
 		public List<AuctionGoods> auctions { get { return data.auctions; } }
 		public List<ChampRoom> champRooms { get { return data.champRooms; } }
+		public List<Official> officials { get { return data.officials; } }
 
 		public Account Find(int accountID)
 		{

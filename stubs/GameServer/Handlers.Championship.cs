@@ -1,4 +1,4 @@
-// Stand-in for the game server: championships: custom rooms (made, listed, joined, lineups), the championship server's room requests, official championships (none scheduled).
+// Stand-in for the game server: championships: custom rooms (made, listed, joined, lineups), the championship server's room requests, official championships (the seeded ones: entered, tryout info; no tryout matches).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -407,11 +407,12 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The account's entry in the latest room it joined.
+		/// The account's entry in the latest room or official championship it joined.
 		/// </summary>
 		static ChampMember MemberOf(Session s, Account a)
 		{
-			return s.owner.accounts.champRooms.SelectMany(x => x.members).LastOrDefault(m => m.accountID == a.accountID);
+			return s.owner.accounts.champRooms.SelectMany(x => x.members).Concat(s.owner.accounts.officials.SelectMany(x => x.members))
+				.Where(m => m.accountID == a.accountID).OrderBy(m => m.joinDate).LastOrDefault();
 		}
 		#endregion
 
@@ -591,23 +592,58 @@ namespace GameServer
 
 		#region Official
 		/// <summary>
-		/// R_CHAMP_OFFICIAL_ENTER: no official championship is scheduled: no room, none, not
-		/// waiting, state None.
+		/// R_CHAMP_OFFICIAL_ENTER: the official championship the account entered: no tournament
+		/// room, its tryout ID, not waiting for a match, its state (None when it entered none).
 		/// </summary>
 		public static void R_CHAMP_OFFICIAL_ENTER(Session s, PacketRead r)
 		{
+			Official o = OfficialOf(s);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_ENTER, w =>
 			{
 				w.Serialize(0);
-				w.Serialize(0);
+				w.Serialize(o == null ? 0 : o.officialID);
 				w.Serialize((byte)0);
-				w.Serialize((byte)0);
+				w.Serialize(o == null ? (byte)0 : o.state);
 			});
 		}
 
+		/// <summary>
+		/// R_CHAMP_OFFICIAL_JOIN(int official, int team, lineup): the account enters (once) and
+		/// pays the fee. Answer: the official, no reward item, gold, cash, mileage.
+		/// </summary>
 		public static void R_CHAMP_OFFICIAL_JOIN(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_JOIN, (ReturnCode)E_NO_OFFICIAL);
+			int officialID = r.ReadInt32();
+			Official o = s.owner.accounts.officials.FirstOrDefault(x => x.officialID == officialID);
+			if (o == null)
+			{
+				s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_JOIN, (ReturnCode)E_NO_OFFICIAL);
+				return;
+			}
+			ChampMember member = ReadMember(s, r);
+			if (!o.members.Any(m => m.accountID == member.accountID) && o.fee > 0 && !Pay(s.account, ((MoneyType)o.feeType).ToString(), o.fee))
+			{
+				s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_JOIN, (ReturnCode)E_NOT_ENOUGH_MONEY);
+				return;
+			}
+			o.members.RemoveAll(m => m.accountID == member.accountID);
+			o.members.Add(member);
+			Account a = s.account;
+			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_JOIN, w =>
+			{
+				w.Serialize(o.officialID);
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(a.gold);
+				w.Serialize(a.cash);
+				w.Serialize(a.mileage);
+			});
+		}
+
+		static Official OfficialOf(Session s)
+		{
+			return s.owner.accounts.officials.FirstOrDefault(x => x.members.Any(m => m.accountID == s.account.accountID));
 		}
 
 		public static void R_CHAMP_OFFICIAL_REWARD_INFO(Session s, PacketRead r)
@@ -615,9 +651,30 @@ namespace GameServer
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_REWARD_INFO, w => w.Serialize((byte)0));
 		}
 
+		/// <summary>
+		/// R_CHAMP_PRELIMINARY_INFO(int count): the tryout of the official the account entered:
+		/// no match playing, no record, points and rank 0, no reward taken, the entrants as players
+		/// counted, the official, then no ranked members (none has played).
+		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_INFO(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO, (ReturnCode)E_NO_OFFICIAL);
+			r.ReadInt32();
+			Official o = OfficialOf(s);
+			if (o == null)
+			{
+				s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO, (ReturnCode)E_NO_OFFICIAL);
+				return;
+			}
+			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO, w =>
+			{
+				w.Serialize((byte)0);
+				for (int i = 0; i < 6; i++)
+					w.Serialize(0);
+				w.Serialize((byte)0);
+				w.Serialize(o.members.Count);
+				WriteOfficial(w, o);
+				w.Serialize((byte)0);
+			});
 		}
 
 		public static void R_CHAMP_PRELIMINARY_RESULT(Session s, PacketRead r)

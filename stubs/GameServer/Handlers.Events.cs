@@ -1,5 +1,6 @@
 // Stand-in for the game server: championship lobby, today mode, and joining the match-room and championship servers.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Net;
 
@@ -25,15 +26,22 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GProtocol.OnRecv_A_CHAMP_OFFICIAL_INFO: not a participant, no official room running,
-		/// then the account's (empty) tryout summary.
+		/// GProtocol.OnRecv_A_CHAMP_OFFICIAL_INFO: whether the account entered one, the official
+		/// championships, then the account's (empty) tryout summary.
 		/// </summary>
 		public static void R_CHAMP_OFFICIAL_INFO(Session s, PacketRead r)
 		{
+			List<Official> officials = s.owner.accounts.officials;
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_INFO, w =>
 			{
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
+				w.Serialize((byte)(officials.Any(o => o.members.Any(m => m.accountID == s.account.accountID)) ? 1 : 0));
+				w.Serialize((byte)officials.Count);
+				foreach (Official o in officials)
+				{
+					WriteOfficial(w, o);
+					foreach (double t in o.times)
+						w.Serialize(t);
+				}
 				w.Serialize(0);
 				w.Serialize((byte)0);
 				w.Serialize(0);
@@ -42,6 +50,35 @@ namespace GameServer
 				w.Serialize(0);
 				w.Serialize(0);
 			});
+		}
+
+		/// <summary>
+		/// An official championship as both the lobby list and the tryout info read it: tryout ID,
+		/// no tournament room, official, state, name, round 1, entrants, options, no limits, fee,
+		/// winner's reward, seconds left of the tryout (or the tournament).
+		/// </summary>
+		static void WriteOfficial(PacketWriter w, Official o)
+		{
+			w.Serialize(o.officialID);
+			w.Serialize(0);
+			w.Serialize((byte)0);
+			w.Serialize(o.state);
+			w.Serialize(o.name);
+			w.Serialize(1);
+			w.Serialize(o.members.Count);
+			w.Serialize(o.maxMembers);
+			w.Serialize(o.inningOption);
+			w.Serialize(o.entryOption);
+			w.Serialize(o.rosterOption);
+			w.Serialize(0);
+			w.Serialize(0);
+			w.Serialize(0);
+			w.Serialize(o.feeType);
+			w.Serialize(o.fee);
+			w.Serialize(o.rewardTID);
+			w.Serialize(o.rewardValue);
+			double end = o.times[o.state <= 3 ? 1 : 3];
+			w.Serialize((int)Math.Max(0, (DateTime.FromOADate(end) - DateTime.Now).TotalSeconds));
 		}
 
 		/// <summary>

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Event match from the main menu: the official lobby (the server stand-in holds no official
-/// championship) and custom rooms (the stand-in seeds "Sunday Cup", open, free, and "Aces Only",
+/// Event match from the main menu: the official lobby (the server stand-in seeds "Spring Open",
+/// in its tryout, 500 gold to enter) and custom rooms (the stand-in seeds "Sunday Cup", open, free, and "Aces Only",
 /// locked with 1234, 1,000 gold; both preset-team rooms of other players).
 /// </summary>
 public class ChampionshipTests
@@ -58,6 +58,7 @@ public class ChampionshipTests
 		using (Game game = new Game())
 		{
 			game.ToMainMenu();
+			game.server.accounts.officials.Clear();
 
 			Act("EMButtonUI", "OnClickMenu");
 
@@ -250,6 +251,33 @@ public class ChampionshipTests
 			Assert.Null(Object.FindObjectOfType<ChampionshipLineupSettingBoxUI>());
 			Assert.Single(game.server.accounts.champRooms.First(r => r.roomID == 2).members);
 			Assert.Equal(10000, Gold);
+		}
+	}
+	[Fact]
+	public void EnteringTheOfficialChampionshipShowsItsTryoutAndLineup()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			Act("EMButtonUI", "OnClickMenu");
+			Assert.Contains("\"Spring Open\"", ScreenText.Dump());
+
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickJoinRoom");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Act("MessageBoxUI", "OnOk");
+			Assert.Equal(9500, Gold);
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
+
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("label_RoomState \"Tryout in progress\"")), ScreenText.Dump());
+			string room = ScreenText.Dump();
+			Assert.Contains("label_RoomName \"Spring Open\"", room);
+			Assert.Contains("label_MatchStart \"Play a tryout match\"", room);
+			Assert.Contains("label_Round \"Round of 4\"", room);
+			Assert.Contains("label_RewardName \"Gold\"", room);
+
+			Act("ChampionshipOfficialRoomSceneUI", "OnClickLineupManage");
+			Assert.NotNull(Object.FindObjectOfType<ChampionshipLineupBoxUI>());
+			Assert.Contains("\"Kim Min\"", ScreenText.Dump());
 		}
 	}
 }
