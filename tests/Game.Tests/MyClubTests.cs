@@ -129,6 +129,7 @@ public class MyClubTests
 			Do("MyClubMainMenuSceneUI", "OnClickTrade");
 
 			Do("MyClubRecruitTradeSceneUI", "OnClickAuto");
+			Assert.Contains("text_Prob \"50.00%\"", ScreenText.Dump());
 			Press("unit_TradeButton/button");
 			Do("MessageBoxUI", "OnOk");
 			Wait("TradeResultBoxUI");
