@@ -70,7 +70,7 @@ public class MyClubTradeOptionTBL : Singleton<MyClubTradeOptionTBL>, ITable
             data.isActive = (res == 1);
             data.moneyType = (MoneyType)int.Parse(datas[index++]);
             data.moneyValue = long.Parse(datas[index++]);
-            int nameStringID = int.Parse(datas[index++]);
+            data.nameStringTID = int.Parse(datas[index++]);
             string engNameResc = (data.engNameResc = datas[index++]);
             // Add throws on a duplicate TID, so a table with a repeated TID fails to load.
             dicData.Add(data.TID, data);

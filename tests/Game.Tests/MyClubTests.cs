@@ -130,6 +130,7 @@ public class MyClubTests
 
 			Do("MyClubRecruitTradeSceneUI", "OnClickAuto");
 			Assert.Contains("text_Prob \"50.00%\"", ScreenText.Dump());
+			Assert.Contains("\"Same Position\"", ScreenText.Dump());
 			Press("unit_TradeButton/button");
 			Do("MessageBoxUI", "OnOk");
 			Wait("TradeResultBoxUI");
