@@ -274,6 +274,7 @@ public class ChampionshipTests
 			Assert.Contains("label_MatchStart \"Play a tryout match\"", room);
 			Assert.Contains("label_Round \"Round of 4\"", room);
 			Assert.Contains("label_RewardName \"Gold\"", room);
+			Assert.Contains("mStrings0.txtStrings \"My rank\"", room);
 
 			Act("ChampionshipOfficialRoomSceneUI", "OnClickLineupManage");
 			Assert.NotNull(Object.FindObjectOfType<ChampionshipLineupBoxUI>());
