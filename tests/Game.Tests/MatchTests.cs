@@ -102,6 +102,9 @@ public class MatchTests
 			Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<QuickMatchComSceneUI>()));
 			Frames.Run(1f);
 			Game.Call("QuickMatchComCompareUI", "OnClickStart");
+			// While the match loads, its page shows one of the loading tips.
+			Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<GameLoadingPageUI>()
+				&& StringTipTBL.GetList().Exists(tip => tip.szString == UnityEngine.Object.FindObjectOfType<GameLoadingPageUI>().GetComponentInChildren<Text>().text)));
 			Assert.True(UntilState(GameStateType.Ready2Hit, 60f));
 
 			// The user's side fields first: his pitcher throws, and the board shows the pitch.
