@@ -59,6 +59,7 @@ public class QuickMatchTests
 			EnterQuickMatch();
 			string name = Singleton<UserInfo>.Inst.accountName;
 			Assert.Contains(name, Side("uiHome"));
+			Assert.Contains("mRecords3.txtRecord \"4.12\"", ScreenText.Dump());
 
 			Game.Call(AwayTeamList, "GoToScreen", "1");
 			Assert.Contains("Valley Foxes", Side("uiAway"));

@@ -18,9 +18,19 @@ namespace Manage.Record
 			return (name.StartsWith("B_") || name.StartsWith("P_")) ? name.Substring(2) : name;
 		}
 
+		// The columns of a real-life record (PlayerBaseRecordTBL), as the Today screens read them:
+		// AVG at 1, ERA at 10, wins at 12, losses at 13.
+		static readonly PlayerRecord[] realColumns =
+		{
+			PlayerRecord.B_Game, PlayerRecord.B_AVG, PlayerRecord.B_AB, PlayerRecord.B_HIT, PlayerRecord.B_Homerun,
+			PlayerRecord.B_RBI, PlayerRecord.B_Runs, PlayerRecord.B_SB, PlayerRecord.B_OBP, PlayerRecord.B_SLG,
+			PlayerRecord.P_ERA, PlayerRecord.P_Inning, PlayerRecord.P_Win, PlayerRecord.P_Lose, PlayerRecord.P_Save,
+			PlayerRecord.P_PStrikeOut, PlayerRecord.P_WHIP,
+		};
+
 		/// <summary>
 		/// The column's value in the record: a batter's or pitcher's count, or its rate (AVG,
-		/// OBP, SLG, OPS, ERA, WHIP); a real-life record reads its columns in column order.
+		/// OBP, SLG, OPS, ERA, WHIP); a real-life record reads its own columns (realColumns).
 		/// </summary>
 		public static float GetRecordValue(PlayerRecord column, IRecord record)
 		{
@@ -59,7 +69,9 @@ namespace Manage.Record
 			RealRecord real = record as RealRecord;
 			if (null != real && null != real.baseRecord)
 			{
-				int index = IsBatterRecord(column) ? column - PlayerRecord.B_MinRange - 1 : column - PlayerRecord.P_MinRange - 1;
+				int index = Array.IndexOf(realColumns, column);
+				if (PlayerRecord.P_Game == column)
+					index = 0;
 				return (0 <= index && index < real.baseRecord.Length) ? real.baseRecord[index] : 0f;
 			}
 
