@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The app's lasting parts: the root object that ticks AppData and takes the back key, and the
-/// sound managers under it. Made once, at the login scene.
+/// The app's lasting parts: the root object that ticks AppData and takes the back key, the
+/// sound managers under it and the client's own strings. Made once, at the login scene.
 /// </summary>
 public static class AppMaster
 {
@@ -18,6 +18,8 @@ public static class AppMaster
 		Object.DontDestroyOnLoad(goRoot);
 
 		AppSound.Initialize(goRoot);
+		// The client's own strings, for the login and patch steps before the tables load.
+		AppString.Initialize();
 	}
 
 	/// <summary>
