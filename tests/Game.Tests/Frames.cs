@@ -20,6 +20,9 @@ static class Frames
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
 	}
 
+	/// <summary>
+	/// Runs the frames, then on while the game waits for a reply (its waiting overlay shows).
+	/// </summary>
 	public static void Run(float seconds)
 	{
 		for (float t = 0; t < seconds; t += 1f / 30f)
@@ -27,6 +30,7 @@ static class Frames
 			PlayerLoop.Tick(1f / 30f);
 			Thread.Sleep(2);
 		}
+		Until(() => null == WaitingUI.main || !WaitingUI.main.isActive, 5f);
 	}
 
 	public static bool Until(Func<bool> done, float seconds = 15f)
