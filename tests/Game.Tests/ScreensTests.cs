@@ -151,6 +151,7 @@ public class ScreensTests
 			Step(() => Game.Tap("btnOption"));
 
 			Assert.Contains("uiSound.uiBGM.label_Value \"50\"", ScreenText.Dump());
+			Assert.Contains("label_Name \"Music\"", ScreenText.Dump());
 		}
 	}
 
