@@ -74,7 +74,10 @@ public class PlayerDetailBoxUI : PopupBase
 		if (null != frameUI)
 			frameUI.Init();
 		if (null != uiRecord)
+		{
+			uiRecord.Init();
 			uiRecord.onClickTab = OnClickRecordTab;
+		}
 	}
 
 	public void Apply(SetInfo setInfo)

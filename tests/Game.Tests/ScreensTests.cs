@@ -195,6 +195,8 @@ public class ScreensTests
 			Assert.Contains("PlayerDetailBoxUI", screen);
 			Assert.Contains("txtTitle \"" + player.name + "\"", screen);
 			Assert.Contains("playerData.txtOverall \"" + player.overall + "\"", screen);
+			Assert.Contains("\"Action highlights\"", screen);
+			Assert.Contains("mRecords1.txtRecord \"" + player.realRecord.baseRecord[1].ToString(".000") + "\"", screen);
 		}
 	}
 
