@@ -134,6 +134,7 @@ public class MyClubTests
 			Press("unit_TradeButton/button");
 			Do("MessageBoxUI", "OnOk");
 			Wait("TradeResultBoxUI");
+			Assert.Contains("text_Notice \"Sign the offered player, or trade again.\"", ScreenText.Dump());
 			int offered = myClub.tradeData.tradingCardTID;
 			Assert.NotEqual(0, offered);
 			Do("TradeResultBoxUI", "OnClickRecruit");
