@@ -187,11 +187,12 @@ namespace LeagueSeason
         }
 
         /// <summary>
-        /// Builds the standings from the teams' records.
+        /// Builds the standings from the teams' records, and the pennant race's schedule.
         /// </summary>
         public void InitSeasonTeamRecords()
         {
             teamRanking.Build(teamMgr);
+            pennantRace.Build(level);
         }
 
         public void Next(SeriesType seriesType, int roundNumber, bool isPlay)

@@ -216,6 +216,7 @@ namespace GameServer
 		public byte gameCount = 10;
 		public byte nowGame = 1;
 		public List<SeasonTeam> teams = new List<SeasonTeam>();
+		public List<int[]> rounds = new List<int[]>();		// the club's games played: round, home team, away and home score
 	}
 
 	/// <summary>

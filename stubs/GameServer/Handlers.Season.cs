@@ -154,11 +154,26 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GProtocol.OnRecv_A_SEASON_INFO_ROUND: round results are not kept.
+		/// GProtocol.OnRecv_A_SEASON_INFO_ROUND: the club's games played: series, round, home team,
+		/// away and home score, no pitchers.
 		/// </summary>
 		public static void R_SEASON_INFO_ROUND(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_SEASON_INFO_ROUND, w => w.Serialize((short)0));
+			List<int[]> rounds = s.account.season == null ? new List<int[]>() : s.account.season.rounds;
+			s.Answer(PROTOCOL_TYPE.A_SEASON_INFO_ROUND, w =>
+			{
+				w.Serialize((short)rounds.Count);
+				foreach (int[] game in rounds)
+				{
+					w.Serialize(SERIES_PENNANT_RACE);
+					w.Serialize(game[0]);
+					w.Serialize(game[1]);
+					w.Serialize((short)game[2]);
+					w.Serialize((short)game[3]);
+					w.Serialize(0);
+					w.Serialize(0);
+				}
+			});
 		}
 
 		public static void R_SEASON_DESTROY(Session s, PacketRead r)
@@ -177,13 +192,15 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The season's opponent for its current game, the account's side (home on even games).
+		/// The season's opponent for its current game and the account's side, from the level's
+		/// SeasonSchedule row of that round (team indexes in the season's teams, the club's first).
 		/// </summary>
 		static SeasonTeam SeasonOpponent(SeasonState season, out byte field)
 		{
-			List<SeasonTeam> others = season.teams.Where(t => t.teamTID != season.teamTID).ToList();
-			field = (byte)(season.nowGame % 2 == 0 ? 1 : 0);
-			return others.Count == 0 ? new SeasonTeam() : others[season.nowGame % others.Count];
+			int[] game = Tables.Rows("SeasonSchedule").FirstOrDefault(x => x[0] == season.level && x[1] == season.nowGame && (x[2] == 0 || x[3] == 0));
+			field = (byte)(game != null && game[3] == 0 ? 1 : 0);
+			int other = game == null ? -1 : (field == 1 ? game[2] : game[3]);
+			return (0 < other && other < season.teams.Count) ? season.teams[other] : new SeasonTeam();
 		}
 
 		static void AddResult(SeasonState season, int teamTID, byte result)
@@ -285,6 +302,7 @@ namespace GameServer
 			AddResult(season, season.teamTID, result);
 			AddResult(season, s.matchOpTeamTID, (byte)(result == 2 ? 2 : 1 - result));
 			byte field = s.matchField;
+			season.rounds.Add(new int[] { season.nowGame, field == 0 ? s.matchOpTeamTID : season.teamTID, field == 0 ? mine : theirs, field == 0 ? theirs : mine });
 			if (++season.nowGame > season.gameCount)
 			{
 				season.nowGame = season.gameCount;

@@ -213,6 +213,7 @@ public class MyClubTests
 			Do("MyClubSeasonStartSceneUI", "OnClickStart");
 			Wait("MyClubSeasonLoadSceneUI");
 			Assert.Contains("Valley Foxes", ScreenText.Dump());
+			Assert.Contains("uiList0.label_Field \"Home\"", ScreenText.Dump());
 
 			Do("MyClubSeasonLoadSceneUI", "OnClickPlay");
 			Assert.Equal("GamePlayScene", Game.Scene);

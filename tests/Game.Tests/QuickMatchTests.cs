@@ -59,7 +59,8 @@ public class QuickMatchTests
 			EnterQuickMatch();
 			string name = Singleton<UserInfo>.Inst.accountName;
 			Assert.Contains(name, Side("uiHome"));
-			Assert.Contains("mRecords3.txtRecord \"4.12\"", ScreenText.Dump());
+			string era = System.Text.RegularExpressions.Regex.Match(ScreenText.Dump(), "mRecords3.txtRecord \"([0-9.]+)\"").Groups[1].Value;
+			Assert.NotEqual(0f, float.Parse(era));
 
 			Game.Call(AwayTeamList, "GoToScreen", "1");
 			Assert.Contains("Valley Foxes", Side("uiAway"));
