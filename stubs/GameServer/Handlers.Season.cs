@@ -42,7 +42,7 @@ namespace GameServer
 
 		/// <summary>
 		/// R_SEASON_START(byte select, byte level, int team TID): a pennant race of the club's team
-		/// against every computer team.
+		/// against every computer team, of the level's games (SeasonSettingDifficult).
 		/// </summary>
 		public static void R_SEASON_START(Session s, PacketRead r)
 		{
@@ -60,7 +60,9 @@ namespace GameServer
 
 		static SeasonState NewSeason(Session s, byte level, int teamTID)
 		{
-			SeasonState season = new SeasonState { level = level, teamTID = teamTID, seriesType = SERIES_PENNANT_RACE, gameCount = SEASON_GAMES, nowGame = 1 };
+			int[] difficulty = Tables.Rows("SeasonSettingDifficult").FirstOrDefault(x => x[0] == level);
+			byte games = (difficulty == null || difficulty[3] <= 0) ? SEASON_GAMES : (byte)difficulty[3];
+			SeasonState season = new SeasonState { level = level, teamTID = teamTID, seriesType = SERIES_PENNANT_RACE, gameCount = games, nowGame = 1 };
 			season.teams.Add(new SeasonTeam { teamTID = teamTID });
 			foreach (Team t in s.owner.accounts.teams.Where(t => t.teamTID != teamTID))
 				season.teams.Add(new SeasonTeam { teamTID = t.teamTID });
