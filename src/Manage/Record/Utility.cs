@@ -70,6 +70,7 @@ namespace Manage.Record
 			if (null != real && null != real.baseRecord)
 			{
 				int index = Array.IndexOf(realColumns, column);
+				// A pitcher's games stand in the same column as a batter's.
 				if (PlayerRecord.P_Game == column)
 					index = 0;
 				return (0 <= index && index < real.baseRecord.Length) ? real.baseRecord[index] : 0f;
