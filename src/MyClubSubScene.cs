@@ -1,8 +1,7 @@
 /// <summary>
-/// Base of the MyClub sub-scenes that MyClubScene switches between. bRootScene: entering it forgets
-/// the remembered sub-scenes; bBackScene: leaving it remembers it for the back key.
+/// Base of the MyClub sub-scenes that MyClubScene switches between.
 /// </summary>
-public abstract class MyClubSubScene
+public abstract class MyClubSubScene : SubScene<MyClubScene, MyClubSubScene.Type>
 {
 	/// <summary>
 	/// The first members run as MyClubSceneUI.UIType does, with Load after Create; QuickMatch.Utility
@@ -59,19 +58,10 @@ public abstract class MyClubSubScene
 		Max,
 	}
 
-	public MyClubSubScene(MyClubScene scene, Type type, bool bRootScene, bool bBackScene)
+	public MyClubSubScene(MyClubScene scene, Type type, bool bRootScene, bool bBackScene) : base(scene, type, bRootScene, bBackScene)
 	{
-		this.scene = scene;
-		this.type = type;
-		isRootScene = bRootScene;
-		isBackScene = bBackScene;
 	}
 
-	public Type type { get; private set; }
-	public bool isRootScene { get; private set; }
-	public bool isBackScene { get; private set; }
-
-	protected MyClubScene scene { get; private set; }
 	protected MyClubSceneUI sceneUI { get { return scene.sceneUI; } }
 	protected MyClubSceneProtocol sceneProtocol { get { return scene.sceneProtocol; } }
 	protected MyClubSceneManager sceneMgr { get { return scene.sceneMgr; } }
@@ -79,13 +69,5 @@ public abstract class MyClubSubScene
 	protected MyClub.RecruitAuction auctionMgr { get { return myClubMgr.auction; } }
 	protected MyClub.Season seasonMgr { get { return myClubMgr.season; } }
 
-	public virtual void Enter() { }
-	public virtual void Execute() { }
-	public virtual void Exit() { }
 	public virtual void Adjust() { }
-
-	/// <summary>
-	/// True when the sub-scene handled the back key itself.
-	/// </summary>
-	public virtual bool Back() { return false; }
 }
