@@ -117,22 +117,7 @@ public class MyClubPromoteLineupUI : UIBase
 		// Cards no longer in the list are no longer picked.
 		setInfo.selPlayers.RemoveAll(pBase => false == players.Contains(pBase));
 
-		int pageSize = Mathf.Max(1, uiCards.Length);
-		int maxPage = Mathf.Max(1, Mathf.CeilToInt((float)players.Count / pageSize));
-		curPage = Mathf.Clamp(curPage, 1, maxPage);
-
-		int start = (curPage - 1) * pageSize;
-		for (int i = 0; i < uiCards.Length; ++i)
-		{
-			PlayerBase pBase = (start + i < players.Count) ? players[start + i] : null;
-			UIUtil.SetActive(uiCards[i], null != pBase);
-			if (null != pBase)
-				uiCards[i].Apply(pBase, true);
-			if (i < go_Selects.Length)
-				UIUtil.SetActive(go_Selects[i], null != pBase && setInfo.selPlayers.Contains(pBase));
-		}
-
-		UIUtil.SetText(text_Page, string.Format("{0}/{1}", curPage, maxPage));
+		MyClub.Utility.ApplyCardPage(uiCards, go_Selects, text_Page, players, setInfo.selPlayers, ref curPage);
 		if (null != toggle_Lineup) toggle_Lineup.isOn = RosterType.Lineup == setInfo.rosterType;
 		if (null != toggle_Inven) toggle_Inven.isOn = RosterType.Lineup != setInfo.rosterType;
 	}

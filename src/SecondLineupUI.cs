@@ -56,22 +56,7 @@ public class SecondLineupUI : UIBase
 		// Cards that left the storage are no longer picked.
 		setInfo.selectedList.RemoveAll(pBase => false == players.Contains(pBase));
 
-		int pageSize = Mathf.Max(1, uiCards.Length);
-		int maxPage = Mathf.Max(1, Mathf.CeilToInt((float)players.Count / pageSize));
-		curPage = Mathf.Clamp(curPage, 1, maxPage);
-
-		int start = (curPage - 1) * pageSize;
-		for (int i = 0; i < uiCards.Length; ++i)
-		{
-			PlayerBase pBase = (start + i < players.Count) ? players[start + i] : null;
-			UIUtil.SetActive(uiCards[i], null != pBase);
-			if (null != pBase)
-				uiCards[i].Apply(pBase, true);
-			if (i < go_Selects.Length)
-				UIUtil.SetActive(go_Selects[i], null != pBase && setInfo.selectedList.Contains(pBase));
-		}
-
-		UIUtil.SetText(text_Page, string.Format("{0}/{1}", curPage, maxPage));
+		MyClub.Utility.ApplyCardPage(uiCards, go_Selects, text_Page, players, setInfo.selectedList, ref curPage);
 		UIUtil.SetActive(button_Regist, setInfo.isUserTeam && false == setInfo.isViewMode);
 	}
 

@@ -65,6 +65,40 @@ public class TodayModeSceneProtocol : IProtocol
 		MessageBoxUI.Open(MsgType.Ok, null, result.GetMessage(), Manage.Utility.GetString(900085), null, null, null);
 	}
 
+	/// <summary>
+	/// The request locked, the waiting overlay shown and its packet begun; null while the same
+	/// request still waits for its answer.
+	/// </summary>
+	PacketWriter Begin(PROTOCOL_TYPE type)
+	{
+		if (!Packet.Lock(type))
+			return null;
+
+		WaitingUI.Active(true);
+		return netMgr.PacketEx(type, PACKET_ENCRYPT_TYPE.pET_NONE);
+	}
+
+	static Result Send(PacketWriter writer)
+	{
+		if (null == writer)
+			return Result.Locked;
+		return (writer.SendPacketEx() == false) ? (Result.Failed) : (Result.OK);
+	}
+
+	/// <summary>
+	/// The answer to a request: the request unlocked and the overlay hidden; false, with the error
+	/// box shown, when it failed.
+	/// </summary>
+	bool Answered(PROTOCOL_TYPE request, PacketRead reader)
+	{
+		Packet.Unlock(request);
+		WaitingUI.Active(false);
+		Result result = new Result(reader);
+		if (false == result.isOK)
+			OnError(result);
+		return result.isOK;
+	}
+
 	void AdjustCurrent()
 	{
 		if (null != scene && null != scene.sceneMgr.currentObject)
@@ -151,11 +185,7 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	public Result OnSend_R_DAILY_ONE_PICK_MAIN()
 	{
-		if (!Packet.Lock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_MAIN)) { return Result.Locked; }
-
-		WaitingUI.Active(true);
-		PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_DAILY_ONE_PICK_MAIN, PACKET_ENCRYPT_TYPE.pET_NONE);
-		return (writer.SendPacketEx() == false) ? (Result.Failed) : (Result.OK);
+		return Send(Begin(PROTOCOL_TYPE.R_DAILY_ONE_PICK_MAIN));
 	}
 
 	/// <summary>
@@ -164,14 +194,8 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	void OnRecv_A_DAILY_ONE_PICK_MAIN(PacketRead reader)
 	{
-		Packet.Unlock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_MAIN);
-		WaitingUI.Active(false);
-		Result result = new Result(reader);
-		if (false == result.isOK)
-		{
-			OnError(result);
+		if (!Answered(PROTOCOL_TYPE.R_DAILY_ONE_PICK_MAIN, reader))
 			return;
-		}
 
 		Today.PickData pickData = todayMgr.pickData;
 		pickData.SetPoint(reader.ReadInt32());
@@ -211,11 +235,7 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	public Result OnSend_R_DAILY_ONE_PICK_PLAYER_LIST()
 	{
-		if (!Packet.Lock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_LIST)) { return Result.Locked; }
-
-		WaitingUI.Active(true);
-		PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_LIST, PACKET_ENCRYPT_TYPE.pET_NONE);
-		return (writer.SendPacketEx() == false) ? (Result.Failed) : (Result.OK);
+		return Send(Begin(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_LIST));
 	}
 
 	/// <summary>
@@ -223,14 +243,8 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	void OnRecv_A_DAILY_ONE_PICK_PLAYER_LIST(PacketRead reader)
 	{
-		Packet.Unlock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_LIST);
-		WaitingUI.Active(false);
-		Result result = new Result(reader);
-		if (false == result.isOK)
-		{
-			OnError(result);
+		if (!Answered(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_LIST, reader))
 			return;
-		}
 
 		DateTime serverTime = todayMgr.state.serverTime;
 		int count = reader.ReadInt16();
@@ -259,12 +273,10 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	public Result OnSend_R_DAILY_ONE_PICK_PLAYER_CHOICE(int playerTID)
 	{
-		if (!Packet.Lock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_CHOICE)) { return Result.Locked; }
-
-		WaitingUI.Active(true);
-		PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_CHOICE, PACKET_ENCRYPT_TYPE.pET_NONE);
-		writer.Serialize(playerTID);
-		return (writer.SendPacketEx() == false) ? (Result.Failed) : (Result.OK);
+		PacketWriter writer = Begin(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_CHOICE);
+		if (null != writer)
+			writer.Serialize(playerTID);
+		return Send(writer);
 	}
 
 	/// <summary>
@@ -273,14 +285,8 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	void OnRecv_A_DAILY_ONE_PICK_PLAYER_CHOICE(PacketRead reader)
 	{
-		Packet.Unlock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_CHOICE);
-		WaitingUI.Active(false);
-		Result result = new Result(reader);
-		if (false == result.isOK)
-		{
-			OnError(result);
+		if (!Answered(PROTOCOL_TYPE.R_DAILY_ONE_PICK_PLAYER_CHOICE, reader))
 			return;
-		}
 
 		int cardTID = reader.ReadInt32();
 		DateTime date = DateTime.FromOADate(reader.ReadDouble());
@@ -304,11 +310,7 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	public Result OnSend_R_DAILY_ONE_PICK_WEEKLY_RANKING()
 	{
-		if (!Packet.Lock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_WEEKLY_RANKING)) { return Result.Locked; }
-
-		WaitingUI.Active(true);
-		PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_DAILY_ONE_PICK_WEEKLY_RANKING, PACKET_ENCRYPT_TYPE.pET_NONE);
-		return (writer.SendPacketEx() == false) ? (Result.Failed) : (Result.OK);
+		return Send(Begin(PROTOCOL_TYPE.R_DAILY_ONE_PICK_WEEKLY_RANKING));
 	}
 
 	/// <summary>
@@ -317,14 +319,8 @@ public class TodayModeSceneProtocol : IProtocol
 	/// </summary>
 	void OnRecv_A_DAILY_ONE_PICK_WEEKLY_RANKING(PacketRead reader)
 	{
-		Packet.Unlock(PROTOCOL_TYPE.R_DAILY_ONE_PICK_WEEKLY_RANKING);
-		WaitingUI.Active(false);
-		Result result = new Result(reader);
-		if (false == result.isOK)
-		{
-			OnError(result);
+		if (!Answered(PROTOCOL_TYPE.R_DAILY_ONE_PICK_WEEKLY_RANKING, reader))
 			return;
-		}
 
 		Today.PickRankInfo rankInfo = todayMgr.pickRank;
 		rankInfo.Clear();

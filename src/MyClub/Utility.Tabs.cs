@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace MyClub {
 
     /// <summary>
-    /// MyClub helpers the team manage / recruit tab bars and the skill buff code call.
+    /// MyClub helpers the team manage / recruit tab bars, the card pages and the skill buff code call.
     /// </summary>
     public static partial class Utility
     {
@@ -84,6 +85,34 @@ namespace MyClub {
         }
 
         #endregion // Tabs
+
+        #region Card Pages
+
+        /// <summary>
+        /// The page of players the card slots hold, a mark on each picked one and "page/pages";
+        /// the page is kept within the pages there are.
+        /// </summary>
+        public static void ApplyCardPage(Unit.UnitCardUI[] uiCards, GameObject[] go_Selects, Text text_Page, List<PlayerBase> players, List<PlayerBase> picked, ref int curPage)
+        {
+            int pageSize = Mathf.Max(1, uiCards.Length);
+            int maxPage = Mathf.Max(1, Mathf.CeilToInt((float)players.Count / pageSize));
+            curPage = Mathf.Clamp(curPage, 1, maxPage);
+
+            int start = (curPage - 1) * pageSize;
+            for (int i = 0; i < uiCards.Length; ++i)
+            {
+                PlayerBase pBase = (start + i < players.Count) ? players[start + i] : null;
+                UIUtil.SetActive(uiCards[i], null != pBase);
+                if (null != pBase)
+                    uiCards[i].Apply(pBase, true);
+                if (i < go_Selects.Length)
+                    UIUtil.SetActive(go_Selects[i], null != pBase && picked.Contains(pBase));
+            }
+
+            UIUtil.SetText(text_Page, string.Format("{0}/{1}", curPage, maxPage));
+        }
+
+        #endregion // Card Pages
 
         #region Auction Favorite
 

@@ -295,14 +295,7 @@ namespace GameServer
 				w.Serialize(league.nowGame);
 				w.Serialize((byte)1);
 				w.Serialize(league.seriesType);
-				w.Serialize((byte)league.teams.Count);
-				foreach (SeasonTeam t in league.teams)
-				{
-					int rank = StandingOf(league, t.teamTID);
-					w.Serialize(t.teamTID);
-					w.Serialize((byte)rank);
-					w.Serialize((byte)rank);
-				}
+				WriteStandings(w, league);
 				w.Serialize((byte)0);
 				w.Serialize((byte)0);
 			});

@@ -205,6 +205,21 @@ namespace GameServer
 			return (0 < other && other < season.teams.Count) ? season.teams[other] : new SeasonTeam();
 		}
 
+		/// <summary>
+		/// The teams, each with its place in the standings as its ranking and its seed.
+		/// </summary>
+		static void WriteStandings(PacketWriter w, SeasonState season)
+		{
+			w.Serialize((byte)season.teams.Count);
+			foreach (SeasonTeam t in season.teams)
+			{
+				int rank = StandingOf(season, t.teamTID);
+				w.Serialize(t.teamTID);
+				w.Serialize((byte)rank);
+				w.Serialize((byte)rank);
+			}
+		}
+
 		static void AddResult(SeasonState season, int teamTID, byte result)
 		{
 			SeasonTeam t = season.teams.FirstOrDefault(x => x.teamTID == teamTID);
@@ -385,14 +400,7 @@ namespace GameServer
 				w.Serialize(season.level);
 				w.Serialize(season.gameCount);
 				w.Serialize(season.nowGame);
-				w.Serialize((byte)season.teams.Count);
-				foreach (SeasonTeam t in season.teams)
-				{
-					int rank = StandingOf(season, t.teamTID);
-					w.Serialize(t.teamTID);
-					w.Serialize((byte)rank);
-					w.Serialize((byte)rank);
-				}
+				WriteStandings(w, season);
 				w.Serialize((byte)0);
 				w.Serialize((byte)0);
 			});
