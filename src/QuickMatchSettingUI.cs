@@ -91,9 +91,11 @@ public class QuickMatchSettingUI : UIBase
 		}
 
 		QuickMatchPlayTypeOptionData playType = GetRow(QuickMatchPlayTypeOptionTBL.GetDataList(), mPlayTypeIndex);
-		if (null != text_PlayType) { text_PlayType.text = (null != playType) ? playType.playRuleType.ToString() : string.Empty; }
-		if (null != text_Weather) { text_Weather.text = weatherOptionTID.ToString(); }
-		if (null != text_Time) { text_Time.text = timeOptionTID.ToString(); }
+		WeatherSettingData weather = WeatherSettingTBL.GetData(weatherOptionTID);
+		TimeSettingData time = TimeSettingTBL.GetData(timeOptionTID);
+		if (null != text_PlayType) { text_PlayType.text = (null != playType) ? QuickMatch.Utility.GetInninName(playType.playRuleType) : string.Empty; }
+		if (null != text_Weather) { text_Weather.text = (null != weather) ? Manage.Utility.GetString(weather.nameTID) : string.Empty; }
+		if (null != text_Time) { text_Time.text = (null != time) ? Manage.Utility.GetString(time.nameTID) : string.Empty; }
 	}
 
 	private static T GetRow<T>(List<T> list, int index) where T : class

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The times of day quick match offers (timeTID 0 is the default), read from the "QuickMatchTimeOption" table file.
+/// The times of day quick match offers (a row's tID is its timeTID), read from the "QuickMatchTimeOption" table file.
 /// Columns: tID, timeTID.
 /// </summary>
 public class QuickMatchTimeOptionTBL : Singleton<QuickMatchTimeOptionTBL>, ITable

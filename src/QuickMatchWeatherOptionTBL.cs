@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The weathers quick match offers (weatherTID 0 is the default), read from the "QuickMatchWeatherOption" table file.
+/// The weathers quick match offers (a row's tID is its weatherTID), read from the "QuickMatchWeatherOption" table file.
 /// Columns: tID, weatherTID.
 /// </summary>
 public class QuickMatchWeatherOptionTBL : Singleton<QuickMatchWeatherOptionTBL>, ITable

@@ -70,7 +70,7 @@ public class QuickMatchTests
 
 			Game.Call("QuickMatchComCompareUI", "OnClickGameSetting");
 			Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
-			Assert.Contains("Inning1", ScreenText.Dump());
+			Assert.Contains("text_PlayType \"1 inning\"", ScreenText.Dump());
 			Game.Call("QuickMatchSettingUI", "OnClickOk");
 			Assert.Contains("label_Inning \"1 inning\"", ScreenText.Dump());
 			Assert.Equal(PlayRuleType.Inning1, quickMatch.matchInfo.playRuleType);
