@@ -187,6 +187,19 @@ public class ChampionshipTests
 
 			Act("ChampionshipCustomRoomSceneUI", "OnClickRule");
 			Assert.Contains("Sunday Cup: ", ScreenText.Dump());
+
+			// A room made after leaving lists its own entrants alone.
+			Act("ChampionshipCustomRoomSceneUI", "OnClickRoomExit");
+			Act("MessageBoxUI", "OnOk");
+			Act("ChampionshipExitBoxUI", "OnClickClose");
+			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
+			Pick("Player type", "Preset team");
+			Type("inputField_Title", "Solo Cup");
+			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Act("MessageBoxUI", "OnOk");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(ScreenText.Dump(), "text_UserName \"" + Singleton<UserInfo>.Inst.accountName + "\""));
 		}
 	}
 
