@@ -141,8 +141,7 @@ namespace MyClub {
         }
 
         /// <summary>
-        /// Win rate comes from the club's season totals, not from the win and lose arguments. Types
-        /// that have no case return the literal "null".
+        /// Types that have no case return the literal "null".
         /// </summary>
         public static string GetSeasonStateDescription(int currRound, int maxRound, int win, int lose, LeagueSeason.SeriesType seriesType)
         {
@@ -150,7 +149,7 @@ namespace MyClub {
             string casetype = GetSeriesName(seriesType);
 
             // win rate
-            string winrate = GetWinRateString(myClubMgr.briefSeasonInfo.totalWin, myClubMgr.briefSeasonInfo.totalLose);
+            string winrate = GetWinRateString(win, lose);
 
             // result string
             string result = "null";

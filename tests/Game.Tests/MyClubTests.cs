@@ -214,6 +214,9 @@ public class MyClubTests
 			Wait("MyClubSeasonLoadSceneUI");
 			Assert.Contains("Valley Foxes", ScreenText.Dump());
 			Assert.Contains("uiList0.label_Field \"Home\"", ScreenText.Dump());
+			GameServer.Account account = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID);
+			GameServer.SeasonTeam club = account.season.teams.Single(t => t.teamTID == account.season.teamTID);
+			club.win = 1;	// a game won before this one
 
 			Do("MyClubSeasonLoadSceneUI", "OnClickPlay");
 			Assert.Equal("GamePlayScene", Game.Scene);
@@ -225,13 +228,11 @@ public class MyClubTests
 			Assert.Contains("text_UserName_A \"" + Singleton<UserInfo>.Inst.accountName + "\"", ScreenText.Dump());
 			for (int page = 0; page < 5 && !ScreenText.Dump().Contains("MyClubSeasonLoadSceneUI"); page++)
 				Do("MatchResultSceneUI", "OnClickNext");
+			Assert.Contains("win rate " + ((float)club.win / (club.win + club.lose)).ToString("0.000"), ScreenText.Dump());
 			Do("MyClubSeasonLoadSceneUI", "OnClickRecord");
 			Wait("LeagueSeasonTeamRecordUI");
 			Assert.DoesNotContain("text_Record \"0-0-0\"", ScreenText.Dump());
-
-			GameServer.Account account = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID);
-			GameServer.SeasonTeam club = account.season.teams.Single(t => t.teamTID == account.season.teamTID);
-			Assert.Equal(1, club.win + club.draw + club.lose);
+			Assert.Equal(2, club.win + club.draw + club.lose);
 			Assert.Equal(2, myClub.season.gameCount);
 		}
 	}
