@@ -1,5 +1,4 @@
 using System.Linq;
-using Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -33,15 +32,12 @@ public class ChampionshipTests
 	}
 
 	/// <summary>
-	/// Taps the choice item of the picker titled title, as the item's button does.
+	/// Taps the item-th choice of the picker-th option picker (player type, innings, entrants,
+	/// entry fee), by the names the screen prints.
 	/// </summary>
-	static void Pick(string title, string item)
+	static void Pick(int picker, int item)
 	{
-		UnitFluidScrollUI picker = Object.FindObjectsOfType<UnitFluidScrollUI>(false)
-			.First(p => p.GetComponentsInChildren<Text>(false).Any(t => t.name == "text_HeadTitle" && t.text == title));
-		picker.GetComponentsInChildren<UnitFluidScrollItemUI>(false)
-			.First(i => i.GetComponentsInChildren<Text>(false).Any(t => t.text == item)).OnClick();
-		Frames.Run(0.5f);
+		Act($"fluidScrollUIPrefab(Clone)[{picker}]/go_Contents/itemPrefab(Clone)[{item}]", "OnClick");
 	}
 
 	static string Message()
@@ -98,10 +94,10 @@ public class ChampionshipTests
 			ToCustomLobby();
 
 			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
-			Pick("Player type", "Preset team");
-			Pick("Innings", "4 innings");
-			Pick("Entrants", "Up to 8 players");
-			Pick("Entry fee", "1000");
+			Pick(0, 1); // Preset team
+			Pick(1, 1); // 4 innings
+			Pick(2, 1); // Up to 8 players
+			Pick(3, 1); // 1000
 			Type("inputField_Title", "Friday Cup");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
 			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
@@ -126,10 +122,10 @@ public class ChampionshipTests
 			ToCustomLobby();
 
 			Act("ChampionshipCustomLobbySceneUI", "OnClickSearch");
-			Pick("Player type", "Preset team");
-			Pick("Innings", "4 innings");
-			Pick("Entrants", "Up to 8 players");
-			Pick("Entry fee", "1000");
+			Pick(0, 1); // Preset team
+			Pick(1, 1); // 4 innings
+			Pick(2, 1); // Up to 8 players
+			Pick(3, 1); // 1000
 			Act("ChampionshipCustomRoomSearchBoxUI", "OnClickSearch");
 
 			string screen = ScreenText.Dump();
@@ -204,7 +200,7 @@ public class ChampionshipTests
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
 			Assert.Equal("Create your club first to play with your club team.", Message());
 			Act("MessageBoxUI", "OnOk");
-			Pick("Player type", "Preset team");
+			Pick(0, 1); // Preset team
 			Type("inputField_Title", "");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
 			Assert.Equal("Enter a room name.", Message());
@@ -218,7 +214,7 @@ public class ChampionshipTests
 
 			// The manager alone cannot start the tournament early.
 			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
-			Pick("Player type", "Preset team");
+			Pick(0, 1); // Preset team
 			Type("inputField_Title", "Solo Cup");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
 			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");

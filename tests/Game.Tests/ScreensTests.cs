@@ -27,18 +27,6 @@ public class ScreensTests
 	static long Gold { get { return Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold); } }
 	static long Cash { get { return Singleton<UserInfo>.Inst.GetMoney(MoneyType.Cash); } }
 
-	// Taps the n-th shown object of that component type or name, as a finger on that row would:
-	// the first of its components with that handler takes it.
-	static void TapNth(string name, int n, string method)
-	{
-		GameObject go = Nth(name, n);
-		if (null == go)
-			throw new InvalidOperationException($"no {name} #{n}\n{ScreenText.Dump()}");
-		Component c = go.GetComponents<Component>().First(x => null != x.GetType().GetMethod(method, Type.EmptyTypes));
-		c.GetType().GetMethod(method, Type.EmptyTypes).Invoke(c, null);
-		Frames.Run(1f);
-	}
-
 	// From the quick match screen: a one-inning match against the computer, which plays both
 	// sides, to its result pages and back.
 	static void PlayOneInning()
@@ -130,7 +118,7 @@ public class ScreensTests
 			Step(() => Game.Call("MailInvenBoxUI", "OnClickInvenTab"));
 			Assert.Contains("TP Box", ScreenText.Dump());
 			string held = Nth<Text>("text_ItemCount", 1).text;
-			TapNth("InvenListItemUI", 1, "OnClickItem");
+			Step(() => Game.Call("ui_Items1", "OnClickItem"));
 			Step(() => Game.Call("InvenBoxUI", "OnClickUseItem"));
 
 			Assert.Equal(tp + 500, Singleton<UserInfo>.Inst.GetMoney(MoneyType.MyClubTP));
@@ -168,8 +156,8 @@ public class ScreensTests
 			PlayerBase first = Nth<PlayerCard_Base>("PlayerCard_Normal", 0).playerBase;
 			PlayerBase second = Nth<PlayerCard_Base>("PlayerCard_Normal", 1).playerBase;
 			PlayerPosition firstPosition = first.position, secondPosition = second.position;
-			TapNth("PlayerCard_Normal", 0, "OnClickCard");
-			TapNth("PlayerCard_Normal", 1, "OnClickCard");
+			Step(() => Game.Call("LineupManageListItemUI(Clone)[0]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnClickCard"));
+			Step(() => Game.Call("LineupManageListItemUI(Clone)[1]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnClickCard"));
 			Assert.Contains("LineupChangeUI", ScreenText.Dump());
 			Step(() => Game.Call("LineupChangeUI", "OnClickOk"));
 
@@ -189,7 +177,7 @@ public class ScreensTests
 			Step(() => Game.Tap("uiHome/go_RootCommon/QuickMatchCommonTeamUI(Clone)/uiTeam.button_Lineup"));
 			PlayerBase player = Nth<PlayerCard_Base>("PlayerCard_Normal", 0).playerBase;
 
-			TapNth("PlayerCard_Normal", 0, "OnLongPress");
+			Step(() => Game.Call("LineupManageListItemUI(Clone)[0]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnLongPress"));
 
 			string screen = ScreenText.Dump();
 			Assert.Contains("PlayerDetailBoxUI", screen);

@@ -14,6 +14,7 @@ namespace UnityEngine.UI
 	{
 		// The active objects with their visible texts and controls, indented by hierarchy; subtrees showing nothing are left out.
 		// A tappable object is marked [tap] (with the path to type when its name alone is not unique); inputs, sliders and dropdowns take Type.
+		// Siblings that share a name are named apart by their index among them: Name[1].
 		public static string Dump()
 		{
 			List<GameObject> tappables = new List<GameObject>();
@@ -33,12 +34,25 @@ namespace UnityEngine.UI
 				return false;
 			PointerEventData eventData = new PointerEventData(EventSystem.current) { pointerPress = go };
 			foreach (IPointerDownHandler handler in Handlers<IPointerDownHandler>(go))
-				handler.OnPointerDown(eventData);
+				Execute(() => handler.OnPointerDown(eventData));
 			foreach (IPointerUpHandler handler in Handlers<IPointerUpHandler>(go))
-				handler.OnPointerUp(eventData);
+				Execute(() => handler.OnPointerUp(eventData));
 			foreach (IPointerClickHandler handler in Handlers<IPointerClickHandler>(go))
-				handler.OnPointerClick(eventData);
+				Execute(() => handler.OnPointerClick(eventData));
 			return true;
+		}
+
+		// As Unity's event system does, an exception thrown in a handler is logged and the game goes on.
+		static void Execute(Action handler)
+		{
+			try
+			{
+				handler();
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e is TargetInvocationException invocation ? invocation.InnerException : e);
+			}
 		}
 
 		// Enters a value into the named input field (ending the edit), slider (number) or dropdown (option text or index).
@@ -97,7 +111,7 @@ namespace UnityEngine.UI
 						else
 							values[i] = parameters[i].DefaultValue;
 					}
-					info.Invoke(component, values);
+					Execute(() => info.Invoke(component, values));
 					return true;
 				}
 			}
@@ -159,16 +173,29 @@ namespace UnityEngine.UI
 			return false;
 		}
 
-		static string PathOf(Transform t)
+		// The object's name, with its index among the siblings of that name where names repeat.
+		static string NameOf(Transform t)
 		{
-			return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+			if (t.parent == null)
+				return t.name;
+			List<Transform> same = Enumerable.Range(0, t.parent.childCount).Select(t.parent.GetChild).Where(s => s.name == t.name).ToList();
+			return same.Count > 1 ? t.name + "[" + same.IndexOf(t) + "]" : t.name;
 		}
 
+		static string PathOf(Transform t, bool indexed = false)
+		{
+			string name = indexed ? NameOf(t) : t.name;
+			return t.parent == null ? name : PathOf(t.parent, indexed) + "/" + name;
+		}
+
+		// By the plain names, or by the names as printed (with indices).
 		static bool Matches(GameObject go, string nameOrPath)
 		{
-			string path = PathOf(go.transform);
 			string wanted = nameOrPath.Trim().TrimStart('/');
-			return path == wanted || path.EndsWith("/" + wanted, StringComparison.Ordinal);
+			foreach (string path in wanted.Contains('[') ? new[] { PathOf(go.transform), PathOf(go.transform, true) } : new[] { PathOf(go.transform) })
+				if (path == wanted || path.EndsWith("/" + wanted, StringComparison.Ordinal))
+					return true;
+			return false;
 		}
 
 		// The first active object, in screen order, whose name or path ends with nameOrPath and which passes the filter.
@@ -200,14 +227,14 @@ namespace UnityEngine.UI
 		// The shortest path end that picks this object as the first tappable match.
 		static string TapName(GameObject go, List<GameObject> tappables)
 		{
-			string[] parts = PathOf(go.transform).Split('/');
+			string[] parts = PathOf(go.transform, true).Split('/');
 			for (int k = 1; k <= parts.Length; k++)
 			{
 				string suffix = string.Join("/", parts, parts.Length - k, k);
 				if (tappables.First(g => Matches(g, suffix)) == go)
 					return suffix;
 			}
-			return PathOf(go.transform);
+			return PathOf(go.transform, true);
 		}
 
 		static string Describe(GameObject go, List<GameObject> tappables)
@@ -240,7 +267,7 @@ namespace UnityEngine.UI
 			if (tappables.Contains(go))
 			{
 				string name = TapName(go, tappables);
-				sb.Append(name == go.name ? " [tap]" : " [tap: " + name + "]");
+				sb.Append(name == NameOf(go.transform) ? " [tap]" : " [tap: " + name + "]");
 			}
 			return sb.ToString();
 		}
@@ -254,7 +281,7 @@ namespace UnityEngine.UI
 				return false;
 			string own = Describe(t.gameObject, tappables);
 			int start = sb.Length;
-			sb.Append(' ', depth * 2).Append(t.name).Append(own).Append('\n');
+			sb.Append(' ', depth * 2).Append(NameOf(t)).Append(own).Append('\n');
 			bool shown = own.Length > 0;
 			for (int i = 0; i < t.childCount; i++)
 				shown |= DumpObject(t.GetChild(i), depth + 1, tappables, sb);
