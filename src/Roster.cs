@@ -246,8 +246,9 @@ public class Roster
 
 		List<PlayerBase> srcList = lists[srcRoster];
 		List<PlayerBase> dstList = lists[dstRoster];
-		srcList[srcList.IndexOf(src)] = dst;
-		dstList[dstList.IndexOf(dst)] = src;
+		int srcIndex = srcList.IndexOf(src), dstIndex = dstList.IndexOf(dst);
+		srcList[srcIndex] = dst;
+		dstList[dstIndex] = src;
 		src.rosterNO = (int)dstRoster;
 		dst.rosterNO = (int)srcRoster;
 

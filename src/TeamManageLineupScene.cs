@@ -56,9 +56,18 @@ public class TeamManageLineupScene : MyClubSubScene, IScene
 			subSceneUI.Apply(myClubMgr.roster);
 	}
 
+	/// <summary>
+	/// Confirmed in LineupChangeUI, which the swap's answer closes, refreshing the list.
+	/// </summary>
 	private void OnSwap(PlayerBase src, PlayerBase dst)
 	{
-		sceneProtocol.OnSend_R_MYCLUB_LINEUP_SWAP(src.cardUID, dst.cardUID);
+		LineupChangeUI.SetInfo changeInfo = new LineupChangeUI.SetInfo();
+		changeInfo.changeSrcPlayer = src;
+		changeInfo.changeDstPlayer = dst;
+		changeInfo.onSwapPosition = (roster, srcUID, srcRoster, dstUID, dstRoster) => sceneProtocol.OnSend_R_MYCLUB_LINEUP_SWAP(srcUID, dstUID);
+		changeInfo.teamRoster = myClubMgr.roster;
+		changeInfo.onRefresh = (isOk) => Refresh();
+		LineupChangeUI.Open(changeInfo);
 	}
 
 	private void OnClickTab(Type type)

@@ -306,6 +306,24 @@ public class MyClubTests
 	}
 
 	[Fact]
+	public void LineupSwapIsShownOnTheLineupScreen()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTeamManage");
+			Do("FormationListUI", "OnClickPlayer", "1");
+			Do("FormationListUI", "OnClickPlayer", "7");
+			Do("LineupChangeUI", "OnClickOk");
+
+			string screen = ScreenText.Dump();
+			Assert.Contains("text_Names1 \"Jang Woo\"", screen);
+			Assert.Contains("text_Names7 \"Lee Jae\"", screen);
+		}
+	}
+
+	[Fact]
 	public void BidUnderTheStartPriceCannotBeSent()
 	{
 		using (Game game = new Game())
