@@ -189,7 +189,7 @@ public class ChampionshipTests
 			Act("MessageBoxUI", "OnOk");
 			Act("ChampionshipExitBoxUI", "OnClickClose");
 			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
-			Pick("Player type", "Preset team");
+			Pick(0, 1); // Preset team
 			Type("inputField_Title", "Solo Cup");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
 			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
