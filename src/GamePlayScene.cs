@@ -140,8 +140,17 @@ public class GamePlayScene : MonoBehaviour, IScene
 				break;
 
 			case GameMode.QuickMatch:
-				if (dataMgr.gameSubMode == GameSubMode.Quick_AI && false == sceneProtocol.OnSend_R_QUICKMATCH_AI_MATCH_END().isOK)
-					OpenMatchResult(dataMgr);
+				if (dataMgr.gameSubMode == GameSubMode.Quick_AI)
+				{
+					if (false == sceneProtocol.OnSend_R_QUICKMATCH_AI_MATCH_END().isOK)
+						OpenMatchResult(dataMgr);
+				}
+				else
+				{
+					// Against another user the quick match scene tells the match room the match was
+					// left and shows the result it answers.
+					AppScene.Load(SceneType.QuickMatchSceneX, (int)((dataMgr.gameSubMode == GameSubMode.Quick_Friend) ? QuickMatchSubSceneX.Type.vsFriend : QuickMatchSubSceneX.Type.vsUser));
+				}
 				break;
 
 			case GameMode.Today:

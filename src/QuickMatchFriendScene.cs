@@ -33,6 +33,7 @@ public class QuickMatchFriendScene : QuickMatchSubSceneX
             subSceneUI.onClickUniform = OnClickUniform;
             subSceneUI.onClickContents = OnClickContents;  
         }
+        sceneUI.onRefresh = OnRefreshRoom;
         Apply();
     }
     public override void Execute()
@@ -57,6 +58,7 @@ public class QuickMatchFriendScene : QuickMatchSubSceneX
         // Prepare info is cleared in every case, even when the room is kept.
         quickMatchMgr.prepareInfo.Clear();
 
+        sceneUI.onRefresh = null;
         subSceneUI.Clear();
         subSceneUI = null;
         sceneUI.InactiveSubSceneUI<QuickMatchFriendSceneUI>(QuickMatchSceneUIX.UIType.vsFriend);
@@ -145,6 +147,21 @@ public class QuickMatchFriendScene : QuickMatchSubSceneX
         subSceneUI.Refresh_GameSetting(quickMatchMgr.matchInfo.prevStadiumID, quickMatchMgr.matchInfo.weatherTID, quickMatchMgr.matchInfo.timeTID, quickMatchMgr.matchInfo.playRuleType, quickMatchMgr.matchInfo.isAblePlay, quickMatchMgr.matchInfo.isCreater);
     }
     
+    /// <summary>
+    /// The match room changed (the opponent entered, a side got ready): the room is redrawn and the
+    /// start count runs once both sides are ready.
+    /// </summary>
+    private void OnRefreshRoom()
+    {
+        Refresh();
+        Refresh_Ready(true);
+        Refresh_Ready(false);
+        if (quickMatchMgr.prepareInfo.isAllReady)
+        {
+            Refresh_StartCount(true);
+        }
+    }
+
     public void Refresh_Ready(bool isHome)
     {
         if (null == subSceneUI)

@@ -193,19 +193,13 @@ public class QuickMatchManager : Singleton<QuickMatchManager>
 	#endregion
 
 	/// <summary>
-	/// The friend room's settings changed: the play type of the inning count and the stadium,
-	/// weather and time options.
+	/// The friend room's settings changed: the play type (QuickMatchPlayTypeOption TID the room's
+	/// inning count gives) and the stadium, weather and time options.
 	/// </summary>
-	public void RefreshMatchRoomInfo(int inning, int stadiumTID, int weatherTID, int timeTID)
+	public void RefreshMatchRoomInfo(int playTypeTID, int stadiumTID, int weatherTID, int timeTID)
 	{
 		MatchInfo matchInfo = mgrX.matchInfo;
-		PlayTypeSettingData setting = PlayTypeSettingTBL.GetDataByStartInning(inning);
-		if (null != setting)
-		{
-			QuickMatchPlayTypeOptionData option = QuickMatchPlayTypeOptionTBL.GetDataByRule(setting.playRuleType);
-			if (null != option)
-				matchInfo.SetPlayType(option.tID);
-		}
+		matchInfo.SetPlayType(playTypeTID);
 		matchInfo.SetStadium(stadiumTID);
 		matchInfo.SetWeather(weatherTID);
 		matchInfo.SetTime(timeTID);

@@ -10,6 +10,7 @@ public class QuickMatchSceneUI : UIManager
 	{
 		Prepare = 0,
 		Record,
+		Result,
 		Max,
 	}
 
@@ -82,11 +83,20 @@ public class QuickMatchSceneUI : UIManager
 	{
 		if (null != quickMatchPrepareUI)
 			quickMatchPrepareUI.ApplyMode();
+		Refresh();
 	}
 
 	public void OnResult()
 	{
 		if (null != onResult)
 			onResult();
+	}
+
+	/// <summary>
+	/// The result pages of a match against another user, over the scene's screens.
+	/// </summary>
+	public MatchResultSceneUI OpenMatchResult()
+	{
+		return Active<MatchResultSceneUI>((int)UIType.Result, new UIResc("Match", string.Empty, "MatchResultSceneUI"));
 	}
 }

@@ -86,6 +86,20 @@ public class QuickMatchSceneX : QuickMatchScene, IScene
 		return sceneMgr.Change(type);
 	}
 
+	/// <summary>
+	/// Shows the result pages of the match against another user; their end returns to the sub-scene.
+	/// </summary>
+	void OnMatchResult()
+	{
+		MatchResultSceneUI ui = sceneUI.OpenMatchResult();
+		if (null == ui)
+			return;
+
+		QuickMatchSubSceneX.Type type = sceneMgr.currentScene;
+		ui.onPageEnd = () => AppScene.Load(SceneType.QuickMatchSceneX, (int)type);
+		ui.Apply(DataCenter.Inst.quickMatchMgr.matchInfo.matchDataMgr);
+	}
+
 	bool Initialize()
 	{
 		sceneUI = MainUI.ActiveUI<QuickMatchSceneUIX>(UI.QuickMatchScene, new UIResc("QuickMatch", "QuickMatchSceneUIX"), 1, true, false);
@@ -96,6 +110,15 @@ public class QuickMatchSceneX : QuickMatchScene, IScene
 
 		sceneProtocol = new QuickMatchSceneProtocol();
 		sceneProtocol.Initialize(this);
+
+		// Back from a match against another user: the match room is told it was left, and answers
+		// with the result (E_MATCH_GAME_RESULT) when the match was played to its end.
+		sceneUI.onResult = OnMatchResult;
+		if (QuickMatchScene.Status.Play == Singleton<QuickMatchManager>.Inst.sceneStatus)
+		{
+			Singleton<QuickMatchManager>.Inst.SetStatus(QuickMatchScene.Status.None);
+			sceneProtocol.OnSend_N_MATCH_STATUS(Match.MatchStatus.Exit);
+		}
 
 		ChangeSubScene((QuickMatchSubSceneX.Type)Singleton<AppScene>.Inst.subSceneType);
 		return true;

@@ -6,7 +6,8 @@ namespace Match
 	/// <summary>
 	/// Keeps what each turn of a match did (records, log, count, runners) for the modes whose server
 	/// follows the match turn by turn (the club season, the league, versus highlights), and sends it
-	/// at the end of the turn. Other modes keep nothing past the turn.
+	/// at the end of the turn. An online match keeps it until the match's report sends it
+	/// (MatchProtocol.OnSend_N_MATCH_SITUATION). Other modes keep nothing past the turn.
 	/// </summary>
 	public class GameKeeper
 	{
@@ -57,7 +58,7 @@ namespace Match
 		/// </summary>
 		public bool isWaitInningChange { get; private set; }
 
-		enum SyncMode { None, Season, League, Versus }
+		enum SyncMode { None, Season, League, Versus, Net }
 
 		SyncMode syncMode
 		{
@@ -66,6 +67,8 @@ namespace Match
 				DataManager dataMgr = gameMgr.dataMgr;
 				if (gameMgr.isSimulation)
 					return SyncMode.None;
+				if (gameMgr.isNetworkGame)
+					return SyncMode.Net;
 
 				switch (dataMgr.gameMode)
 				{
@@ -121,6 +124,7 @@ namespace Match
 				case SyncMode.Season:	Net.GProtocol.OnSend_N_SEASON_INGAME_TURNEND(); break;
 				case SyncMode.League:	Net.GProtocol.OnSend_N_LEAGUE_INGAME_TURNEND(); break;
 				case SyncMode.Versus:	Net.GProtocol.OnSend_N_VERSUS_HIGHLIGHT_INGAME_TURNEND(); break;
+				case SyncMode.Net:		break;
 				default:				Reset(); break;
 			}
 		}

@@ -541,12 +541,19 @@ namespace Match
 		}
 
 		/// <summary>
-		/// The match is over: the decisions are made and the result is kept in the mode's data.
+		/// The match is over: the decisions are made and the result is kept in the mode's data. An
+		/// online match reports the decisions and its end to the match room, which rules the result.
 		/// </summary>
 		public void OnGameEnd()
 		{
 			gameRecorder.OnGameEnd();
 			dataMgr.gameResult.GatherBy(this);
+
+			if (isNetworkGame && null != Instance.matchProtocol)
+			{
+				Instance.matchProtocol.OnSend_N_MATCH_SITUATION();
+				Instance.matchProtocol.OnSend_N_MATCH_STATUS(MatchStatus.End);
+			}
 		}
 
 		public void OnGameExit()

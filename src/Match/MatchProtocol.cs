@@ -65,6 +65,8 @@ namespace Match
 
 		public void OnSend_N_MATCH_SWITCH_DEFFORM()
 		{
+			if (isOnline)
+				Net.GProtocol.OnSend_N_MATCH_SWITCH_DEFFORM(gameMgr.defenseTeam.fieldType);
 		}
 
 		public void OnSend_N_MATCH_PREPARE2THROW_PITCHER_COMPLETE()
@@ -94,18 +96,39 @@ namespace Match
 
 		public void OnSend_N_MATCH_HIT()
 		{
+			if (false == isOnline)
+				return;
+
+			GameInfo info = gameMgr.gameInfo;
+			Player batter = gameMgr.attackTeam.curBatter;
+			Net.GProtocol.OnSend_N_MATCH_HIT((null != batter) ? batter.cardTID : 0, info.hitResult, info.hitBases, info.hitDirection);
 		}
 
 		public void OnSend_N_MATCH_THROWEND()
 		{
+			if (false == isOnline)
+				return;
+
+			GameInfo info = gameMgr.gameInfo;
+			Net.GProtocol.OnSend_N_MATCH_THROWEND(info.pitchTID, info.ballCount, info.strikeCount, info.outCount);
 		}
 
+		/// <summary>
+		/// What the keeper holds since the last report goes to the match room, then is cleared.
+		/// </summary>
 		public void OnSend_N_MATCH_SITUATION()
 		{
+			if (false == isOnline)
+				return;
+
+			Net.GProtocol.OnSend_N_MATCH_SITUATION(gameMgr.gameKeeper);
+			gameMgr.gameKeeper.Reset();
 		}
 
 		public void OnSend_N_MATCH_PLAYPATTERN(UserPlayPattern upp)
 		{
+			if (isOnline)
+				Net.GProtocol.OnSend_N_MATCH_PLAYPATTERN(upp);
 		}
 
 		public void OnSend_N_MATCH_PAUSE(bool bPause, bool isAway, bool bChange)
@@ -120,6 +143,8 @@ namespace Match
 
 		public void OnSend_N_MATCH_ATTACKER_CHANGE_TOBASE(E_PLAYER_POSITION position, runDirection direction, BaseType pathStartBase)
 		{
+			if (isOnline)
+				Net.GProtocol.OnSend_N_MATCH_ATTACKER_CHANGE_TOBASE(position, direction, pathStartBase);
 		}
 	}
 }

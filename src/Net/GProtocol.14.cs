@@ -412,6 +412,80 @@ namespace Net
             return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
         }
 
+        /// <summary>
+        /// What the turn (or the substitution) left: the half inning and its runs, the records and
+        /// decisions the keeper holds, and the situations since the last report.
+        /// </summary>
+        public static Result OnSend_N_MATCH_SITUATION(Match.GameKeeper keeper)
+        {
+            Match.GameInfo info = keeper.gameMgr.gameInfo;
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE_AX.N_MATCH_SITUATION);
+            writer.Serialize((byte)info.inning);
+            writer.Serialize((byte)info.inningType);
+            writer.Serialize((Int16)info.gameScore.GetInningScore(info.inning, info.inningType));
+            OnPack_MATCH_PLAYER_RECORD(writer, keeper.awayTeamData.pitcherRecords);
+            OnPack_MATCH_PLAYER_RECORD(writer, keeper.homeTeamData.pitcherRecords);
+            OnPack_MATCH_PLAYER_RECORD(writer, keeper.awayTeamData.batterRecords);
+            OnPack_MATCH_PLAYER_RECORD(writer, keeper.homeTeamData.batterRecords);
+            writer.Serialize(keeper.winPitcherID);
+            writer.Serialize(keeper.losePitcherID);
+            writer.Serialize(keeper.savePitcherID);
+            OnPack_MATCH_SITUATION(writer, keeper);
+            return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
+        }
+
+        /// <summary>
+        /// The batted ball: batter, result, bases and direction.
+        /// </summary>
+        public static Result OnSend_N_MATCH_HIT(int batterTID, Match.HitResult hitResult, int hitBases, int hitDirection)
+        {
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE_AX.N_MATCH_HIT);
+            writer.Serialize(batterTID);
+            writer.Serialize((byte)hitResult);
+            writer.Serialize((byte)hitBases);
+            writer.Serialize((byte)hitDirection);
+            return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
+        }
+
+        /// <summary>
+        /// The pitch is over: its type and the count after it.
+        /// </summary>
+        public static Result OnSend_N_MATCH_THROWEND(int pitchTID, int ballCount, int strikeCount, int outCount)
+        {
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE_AX.N_MATCH_THROWEND);
+            writer.Serialize(pitchTID);
+            writer.Serialize((byte)ballCount);
+            writer.Serialize((byte)strikeCount);
+            writer.Serialize((byte)outCount);
+            return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
+        }
+
+        public static Result OnSend_N_MATCH_PLAYPATTERN(Match.UserPlayPattern upp)
+        {
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE_AX.N_MATCH_PLAYPATTERN);
+            OnPack_USER_PLAYPATTERN(writer, upp);
+            return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
+        }
+
+        /// <summary>
+        /// The fielding side (FieldType) takes its place for the next pitch.
+        /// </summary>
+        public static Result OnSend_N_MATCH_SWITCH_DEFFORM(FieldType defenseField)
+        {
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE_AX.N_MATCH_SWITCH_DEFFORM);
+            writer.Serialize((byte)defenseField);
+            return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
+        }
+
+        public static Result OnSend_N_MATCH_ATTACKER_CHANGE_TOBASE(E_PLAYER_POSITION position, runDirection direction, Match.BaseType pathStartBase)
+        {
+            PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE_AX.N_MATCH_ATTACKER_CHANGE_TOBASE);
+            writer.Serialize((byte)position);
+            writer.Serialize((byte)direction);
+            writer.Serialize((byte)pathStartBase);
+            return writer.SendPacketAx() == false ? Result.Failed : Result.OK;
+        }
+
         public static void OnRecv_E_MATCH_STATUS(PacketRead reader)
         {
             var status = (Match.MatchStatus)reader.ReadByte();

@@ -45,5 +45,13 @@ namespace Net
         E_MATCH_STATUS                          = 20026,
 
         E_MATCH_GAME_RESULT                     = 20027,
+
+        // Reports of a match's steps (Match.MatchProtocol); the match room keeps what they carry.
+        N_MATCH_SITUATION                       = 20028,
+        N_MATCH_HIT                             = 20029,
+        N_MATCH_THROWEND                        = 20030,
+        N_MATCH_PLAYPATTERN                     = 20031,
+        N_MATCH_SWITCH_DEFFORM                  = 20032,
+        N_MATCH_ATTACKER_CHANGE_TOBASE          = 20033,
     }
 }

@@ -138,6 +138,10 @@ namespace QuickMatch
 			dataLoder.ApplyMatchData(dataMgr);
 			
 			quickMatchMgr.matchInfo.isRematch		= false;
+			if(Match.PlayModuleType.NetPlay == moduleType)
+			{
+				Singleton<QuickMatchManager>.Inst.SetStatus(QuickMatchScene.Status.Play);
+			}
 			
 			GameData.OnMatchMode(Match.GameMode.QuickMatch, subMode);
 			MainTopUI.Hide();

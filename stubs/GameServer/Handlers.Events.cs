@@ -83,14 +83,16 @@ namespace GameServer
 
 		/// <summary>
 		/// Match-room server: R_USER_JOIN(ASCII device ID, int match): the connection takes that
-		/// device's account.
+		/// device's account and joins the match of that number (Handlers.NetMatch).
 		/// </summary>
 		public static void AX_R_USER_JOIN(Session s, PacketRead r)
 		{
 			string deviceID = r.ReadStringA();
-			r.ReadInt32();
+			int gameNo = r.ReadInt32();
 			s.account = s.owner.accounts.all.FirstOrDefault(a => a.deviceID == deviceID);
 			s.Answer(PROTOCOL_TYPE_AX.A_USER_JOIN, s.account == null ? (ReturnCode)E_NO_SUCH_ACCOUNT : ReturnCode.S_SUCCESS);
+			if (s.account != null)
+				JoinNetMatch(s, gameNo);
 		}
 
 		/// <summary>

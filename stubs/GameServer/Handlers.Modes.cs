@@ -106,14 +106,13 @@ namespace GameServer
 		/// <summary>
 		/// R_QUICKMATCH_RECORD(byte mode, int page): the mode echoed, page, wins, losses, draws,
 		/// the user's pitching then batting counts (byte count, each byte mode and 18 ints), then
-		/// the matches (newest first). Only matches against the computer are played here, so every
-		/// mode lists those.
+		/// the matches of the mode (newest first).
 		/// </summary>
 		public static void R_QUICKMATCH_RECORD(Session s, PacketRead r)
 		{
 			byte mode = r.ReadByte();
 			int page = r.ReadInt32();
-			List<MatchRecord> games = s.account.quickMatchHistory.OrderByDescending(m => m.date).Take(20).ToList();
+			List<MatchRecord> games = s.account.quickMatchHistory.Where(m => m.type == mode).OrderByDescending(m => m.date).Take(20).ToList();
 			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_RECORD, w =>
 			{
 				w.Serialize(mode);
@@ -136,7 +135,7 @@ namespace GameServer
 					w.Serialize(m.teamTID);
 					w.Serialize(0);
 					w.Serialize(m.opTeamTID);
-					w.Serialize("");
+					w.Serialize(m.opName);
 					w.Serialize(m.score);
 					w.Serialize(m.opScore);
 					w.Serialize(m.result);
@@ -193,22 +192,86 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_QUICKMATCH_RANDOM_Q_JOIN(team, play type, uniform, lineup): the account waits in the
-		/// queue; the stand-in pairs no players, so no match follows and the client may cancel.
+		/// R_QUICKMATCH_RANDOM_Q_JOIN(int team, int play type, int uniform, byte, byte starter, the
+		/// lineup): the account is paired at once with another seeded account.
 		/// </summary>
 		public static void R_QUICKMATCH_RANDOM_Q_JOIN(Session s, PacketRead r)
 		{
+			int teamTID = r.ReadInt32();
+			int playTypeTID = r.ReadInt32();
 			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_RANDOM_Q_JOIN);
+			BeginQuickMatch(s, MATCHING_MODE.QUICK_PLAY, OtherAccount(s, s.owner.lastGameNo + 1), teamTID, playTypeTID);
 		}
 
 		/// <summary>
 		/// R_QUICKMATCH_EXERCISE_INVITE(byte queue type, int play type, int friend, byte mode): the
-		/// invitation is taken; a friend's answer would come from their client, which the
-		/// stand-in does not relay.
+		/// invited friend takes up the friendly match at once.
 		/// </summary>
 		public static void R_QUICKMATCH_EXERCISE_INVITE(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_EXERCISE_INVITE);
+			r.ReadByte();
+			int playTypeTID = r.ReadInt32();
+			int friendID = r.ReadInt32();
+			Account friend = s.account.friends.Contains(friendID) ? s.owner.accounts.all.FirstOrDefault(x => x.accountID == friendID) : null;
+			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_EXERCISE_INVITE, null == friend ? (ReturnCode)E_NO_SUCH_ACCOUNT : ReturnCode.S_SUCCESS);
+			if (null != friend)
+				BeginQuickMatch(s, MATCHING_MODE.FRIEND_BATTLE, friend, 0, playTypeTID);
+		}
+
+		/// <summary>
+		/// A quick match against the opponent account, the player at home: the opponent plays one
+		/// of the server's teams (another than the player's where there is one); the player's
+		/// lineup comes from his client in the match room.
+		/// </summary>
+		static void BeginQuickMatch(Session s, byte mode, Account opponent, int teamTID, int playTypeTID)
+		{
+			int[] option = Tables.Rows("QuickMatchPlayTypeOption").FirstOrDefault(x => x[0] == playTypeTID);
+			int rule = null == option ? 2 : option[1];
+			Team team = OtherTeam(s, teamTID, opponent.accountID);
+			List<int[]> uniforms = Tables.Rows("UniformList");
+			NetMatch m = new NetMatch { mode = mode, opponent = opponent, side = 1, rule = (byte)(rule == 0 ? 1 : rule == 1 ? 4 : rule == 2 ? 9 : 0) };
+			m.mine.userID = s.account.accountID;
+			m.mine.name = s.account.name;
+			m.mine.emblemTID = s.account.emblemTID;
+			m.theirs.userID = opponent.accountID;
+			m.theirs.name = opponent.name;
+			m.theirs.emblemTID = opponent.emblemTID;
+			m.theirs.teamTID = team.teamTID;
+			m.theirs.lineup = TeamLineup(team);
+			m.theirs.starter = Starter(m.theirs.lineup);
+			m.theirs.uniformTID = uniforms.Count == 0 ? 0 : uniforms[opponent.accountID % uniforms.Count][0];
+			m.stadiumTID = team.stadiumTID;
+			m.onEnd = EndQuickMatch;
+			BeginNetMatch(s, m);
+		}
+
+		/// <summary>
+		/// E_NETWORKMATCH_MATCH_END_QUICKMATCH: the match goes into the account's quick match
+		/// records (mode 1 against a user, 2 a friend) and is paid; reward, then the account's exp.
+		/// </summary>
+		static void EndQuickMatch(NetMatch m)
+		{
+			Account a = m.game.account;
+			byte result = m.result;
+			a.quickMatchHistory.Add(new MatchRecord
+			{
+				type = (byte)(m.mode == MATCHING_MODE.FRIEND_BATTLE ? 2 : 1),
+				field = m.side,
+				teamTID = m.mine.teamTID,
+				opTeamTID = m.theirs.teamTID,
+				opName = m.theirs.name,
+				score = (short)m.Runs(m.side),
+				opScore = (short)m.Runs(1 - m.side),
+				result = result,
+				date = DateTime.Now.ToOADate(),
+			});
+			int exp, gold;
+			PayMatch(m.game, a, result, out exp, out gold);
+			m.game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_QUICKMATCH, w =>
+			{
+				WriteMatchReward(w, exp, gold);
+				w.Serialize((long)a.exp);
+			});
 		}
 		#endregion
 

@@ -5,8 +5,8 @@ namespace GameServer
 	{
 		/// <summary>
 		/// Requests answered with result OK and no fields, as their readers in GProtocol read
-		/// nothing after the result. The match-room requests (AX_) are taken as asked: the
-		/// stand-in pairs no players, so no opponent ever shows in the room.
+		/// nothing after the result. The match-room requests (AX_) here are taken as asked
+		/// (Handlers.NetMatch answers the room's settings, readiness and lineups).
 		/// </summary>
 		public static readonly string[] ResultOnly =
 		{
@@ -39,11 +39,8 @@ namespace GameServer
 			"R_CHAMP_PRELIMINARY_Q_CANCEL",
 			"AX_R_MATCHROOM_DESTROY",
 			"AX_R_MATCHROOM_EXPEL",
-			"AX_R_MATCHROOM_GAME_CHANGE",
 			"AX_R_MATCHROOM_HOME_AWAY_CHANGE",
-			"AX_R_MATCHROOM_READY",
 			"AX_R_MATCHROOM_USER_CHANGE",
-			"AX_R_NETWORKMATCH_LOAD_USERLINEUP_DATA",
 		};
 	}
 }

@@ -34,6 +34,16 @@ namespace GameServer
 
 		public AccountStore accounts { get; private set; }
 		public int port { get; private set; }
+		/// <summary>
+		/// The address the listener is bound to: the match room's address the client is sent.
+		/// </summary>
+		public string address { get; private set; }
+
+		/// <summary>
+		/// The player-against-player matches paired and not yet over, by game number.
+		/// </summary>
+		public readonly Dictionary<int, NetMatch> netMatches = new Dictionary<int, NetMatch>();
+		public int lastGameNo;
 
 		// The hour of the server's day (today mode's match times go by it): the wall clock, moved by clockShift.
 		public TimeSpan clockShift;
@@ -70,6 +80,7 @@ namespace GameServer
 			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			this.port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			this.address = ((IPEndPoint)listener.LocalEndpoint).Address.ToString();
 
 			acceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer.Accept" };
 			acceptThread.Start();

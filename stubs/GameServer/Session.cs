@@ -29,6 +29,11 @@ namespace GameServer
 		public System.Collections.Generic.Dictionary<int, int> inningRuns = new System.Collections.Generic.Dictionary<int, int>();
 
 		/// <summary>
+		/// The player-against-player match a match-room connection joined (Handlers.NetMatch).
+		/// </summary>
+		public NetMatch netMatch;
+
+		/// <summary>
 		/// The championship room a championship-server connection joined.
 		/// </summary>
 		public int champRoomID;

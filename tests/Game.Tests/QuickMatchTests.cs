@@ -138,6 +138,46 @@ public class QuickMatchTests
 	}
 
 	[Fact]
+	public void FriendlyMatchIsPlayedToItsResult()
+	{
+		const string device = "__deviceUniqueIdentifier";
+		string ownDevice = PlayerPrefs.GetString(device);
+		PlayerPrefs.SetString(device, "seed-device-1");
+		try
+		{
+			using (Game game = new Game())
+			{
+				game.ToMainMenu();
+				EnterQuickMatch();
+				Game.Call("QuickMatchSubTabUI", "OnClickVsFriend");
+				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchFriendSceneUI")));
+				Game.Call("QuickMatchFriendSceneUI", "OnClickInvite");
+				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("0. Ace")));
+				Game.Call("FriendInviteBoxUI", "OnClickInvite", "0");
+				Assert.True(Frames.Until(() => 1002 == quickMatch.opTeam.accountID), ScreenText.Dump());
+
+				Game.Call("QuickMatchFriendCompareUI", "OnClickGameSetting");
+				Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
+				Game.Call("QuickMatchSettingUI", "OnClickOk");
+				Frames.Run(1f);
+				Assert.Equal(PlayRuleType.Inning1, quickMatch.matchInfo.playRuleType);
+				Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
+				Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene, 120f), ScreenText.Dump());
+
+				Match.GameScoreboard score = null;
+				Assert.True(PlayUntil(() => { if (null != Match.Instance.gameMgr) score = Match.Instance.gameMgr.gameInfo.gameScore; return "QuickMatchSceneX" == Game.Scene; }));
+				Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>()), ScreenText.Dump());
+				Assert.Contains($"text_AwayRuns \"{score.awayScore}\"", ScreenText.Dump());
+				Assert.Contains($"text_HomeRuns \"{score.homeScore}\"", ScreenText.Dump());
+			}
+		}
+		finally
+		{
+			PlayerPrefs.SetString(device, ownDevice);
+		}
+	}
+
+	[Fact]
 	public void FriendIsInvitedToAFriendlyMatch()
 	{
 		// This device holds the account "Slugger", whose friend is "Ace".
