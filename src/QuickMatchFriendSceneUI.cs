@@ -7,10 +7,10 @@ using UnityEngine;
 /// </summary>
 public class QuickMatchFriendSceneUI : UIBase
 {
-	[SerializeField] private QuickMatchUserTeamUI uiAway = null;
-	[SerializeField] private QuickMatchUserTeamUI uiHome = null;
+	[SerializeField] protected QuickMatchUserTeamUI uiAway = null;
+	[SerializeField] protected QuickMatchUserTeamUI uiHome = null;
 	[SerializeField] private QuickMatchFriendCompareUI uiCompare = null;
-	[SerializeField] private GameObject go_Invite = null;
+	[SerializeField] protected GameObject go_Invite = null;
 	[SerializeField] private GameObject go_SubTab = null;
 	private QuickMatchSubTabUI uiSubTab = null;
 
@@ -63,7 +63,7 @@ public class QuickMatchFriendSceneUI : UIBase
 		if (null != uiSubTab)
 		{
 			uiSubTab.onClickSubScene = (type) => { if (null != onClickContents) onClickContents(type); };
-			uiSubTab.Apply(QuickMatchSubSceneX.Type.vsFriend);
+			uiSubTab.Apply(subSceneType);
 		}
 	}
 
@@ -82,7 +82,12 @@ public class QuickMatchFriendSceneUI : UIBase
 		SetTeam(uiHome, home, false);
 	}
 
-	public void Refresh(QuickMatch.Team away, QuickMatch.Team home, QuickMatch.MatchInfo matchInfo, bool isAwayReady, bool isHomeReady, bool isCreater)
+	/// <summary>
+	/// The sub-scene this screen is of, whose sub tab is shown disabled.
+	/// </summary>
+	protected virtual QuickMatchSubSceneX.Type subSceneType { get { return QuickMatchSubSceneX.Type.vsFriend; } }
+
+	public virtual void Refresh(QuickMatch.Team away, QuickMatch.Team home, QuickMatch.MatchInfo matchInfo, bool isAwayReady, bool isHomeReady, bool isCreater)
 	{
 		SetTeam(uiAway, away, isAwayReady);
 		SetTeam(uiHome, home, isHomeReady);
@@ -117,7 +122,7 @@ public class QuickMatchFriendSceneUI : UIBase
 			uiCompare.OnStart(isStart);
 	}
 
-	void SetTeam(QuickMatchUserTeamUI ui, QuickMatch.Team team, bool isReady)
+	protected virtual void SetTeam(QuickMatchUserTeamUI ui, QuickMatch.Team team, bool isReady)
 	{
 		if (null == ui || null == team)
 			return;

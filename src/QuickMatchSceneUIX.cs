@@ -7,6 +7,7 @@ public class QuickMatchSceneUIX : QuickMatchSceneUI
 	public new enum UIType
 	{
 		vsCom = QuickMatchSceneUI.UIType.Max,
+		vsUser,
 		vsFriend,
 		Max,
 	}

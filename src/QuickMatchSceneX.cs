@@ -106,6 +106,7 @@ public class QuickMatchSceneX : QuickMatchScene, IScene
 
 		sceneMgr = new QuickMatchSceneManagerX();
 		sceneMgr.Add(new QuickMatchComScene(this, QuickMatchSubSceneX.Type.vsCom, true, false));
+		sceneMgr.Add(new QuickMatchUserScene(this, QuickMatchSubSceneX.Type.vsUser, true, false));
 		sceneMgr.Add(new QuickMatchFriendScene(this, QuickMatchSubSceneX.Type.vsFriend, true, false));
 
 		sceneProtocol = new QuickMatchSceneProtocol();

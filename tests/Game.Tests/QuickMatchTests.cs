@@ -137,9 +137,82 @@ public class QuickMatchTests
 		}
 	}
 
+	/// <summary>
+	/// Frames run until the match against another user is over and its result screen is back in the
+	/// quick match scene; the match's own score is returned, away and home.
+	/// </summary>
+	static int[] PlayNetMatch()
+	{
+		Match.GameScoreboard score = null;
+		Assert.True(PlayUntil(() => { if (null != Match.Instance.gameMgr) score = Match.Instance.gameMgr.gameInfo.gameScore; return "QuickMatchSceneX" == Game.Scene; }));
+		Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>()), ScreenText.Dump());
+		Assert.Contains($"text_AwayRuns \"{score.awayScore}\"", ScreenText.Dump());
+		Assert.Contains($"text_HomeRuns \"{score.homeScore}\"", ScreenText.Dump());
+		return new[] { score.awayScore, score.homeScore };
+	}
+
+	/// <summary>
+	/// The quick match against a random user, one inning, from its queue to the start of the match.
+	/// </summary>
+	static void StartRandomUserMatch()
+	{
+		EnterQuickMatch();
+		Game.Call("QuickMatchSubTabUI", "OnClickVsUser");
+		Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchUserSceneUI")));
+		Game.Call("QuickMatchFriendCompareUI", "OnClickGameSetting");
+		Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
+		Game.Call("QuickMatchSettingUI", "OnClickOk");
+		Game.Call("uiHome", "OnClickMatching");
+		Assert.True(Frames.Until(() => 0 < quickMatch.opTeam.accountID && quickMatch.matchInfo.isAblePlay), ScreenText.Dump());
+		Assert.Equal(PlayRuleType.Inning1, quickMatch.matchInfo.playRuleType);
+		Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
+		Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene, 120f), ScreenText.Dump());
+	}
+
+	[Fact]
+	public void RandomUserMatchLeftBeforeItsEndHasNoResult()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			long gold = Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold);
+			StartRandomUserMatch();
+			Frames.Run(2f);
+
+			Game.Call("ActionMenuUI", "OnClickExit");
+			Assert.True(Frames.Until(() => "QuickMatchSceneX" == Game.Scene && ScreenText.Dump().Contains("QuickMatchUserSceneUI")));
+			Frames.Run(2f);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>());
+			Assert.Empty(game.server.netMatches);
+			Assert.Empty(game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).quickMatchHistory);
+			Assert.Equal(gold, Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold));
+		}
+	}
+
+	[Fact]
+	public void RandomUserMatchIsPlayedFromItsQueueToItsResult()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			StartRandomUserMatch();
+			int[] score = PlayNetMatch();
+
+			Game.Call("MatchResultSceneUI", "OnClickNext");
+			Game.Call("MatchResultSceneUI", "OnClickNext");
+			Assert.True(Frames.Until(() => null == UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>() && ScreenText.Dump().Contains("QuickMatchUserSceneUI")));
+			Game.Call("QuickMatchSubTabUI", "OnClickMatchRecord");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchRecord_UserPlayPatternUI")));
+			QuickMatch.Record record = quickMatch.recordInfo.record[(int)QuickMatch.Mode.vsUser];
+			Assert.Equal(1, record.win + record.lose + record.draw);
+			Assert.Equal(score[1] > score[0] ? 1 : 0, record.win);
+		}
+	}
+
 	[Fact]
 	public void FriendlyMatchIsPlayedToItsResult()
 	{
+		// This device holds the account "Slugger", whose friend is "Ace".
 		const string device = "__deviceUniqueIdentifier";
 		string ownDevice = PlayerPrefs.GetString(device);
 		PlayerPrefs.SetString(device, "seed-device-1");
@@ -163,43 +236,7 @@ public class QuickMatchTests
 				Assert.Equal(PlayRuleType.Inning1, quickMatch.matchInfo.playRuleType);
 				Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
 				Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene, 120f), ScreenText.Dump());
-
-				Match.GameScoreboard score = null;
-				Assert.True(PlayUntil(() => { if (null != Match.Instance.gameMgr) score = Match.Instance.gameMgr.gameInfo.gameScore; return "QuickMatchSceneX" == Game.Scene; }));
-				Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>()), ScreenText.Dump());
-				Assert.Contains($"text_AwayRuns \"{score.awayScore}\"", ScreenText.Dump());
-				Assert.Contains($"text_HomeRuns \"{score.homeScore}\"", ScreenText.Dump());
-			}
-		}
-		finally
-		{
-			PlayerPrefs.SetString(device, ownDevice);
-		}
-	}
-
-	[Fact]
-	public void FriendIsInvitedToAFriendlyMatch()
-	{
-		// This device holds the account "Slugger", whose friend is "Ace".
-		const string device = "__deviceUniqueIdentifier";
-		string ownDevice = PlayerPrefs.GetString(device);
-		PlayerPrefs.SetString(device, "seed-device-1");
-		try
-		{
-			using (Game game = new Game())
-			{
-				game.ToMainMenu();
-				EnterQuickMatch();
-				Game.Call("QuickMatchSubTabUI", "OnClickVsFriend");
-				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchFriendSceneUI")));
-				Assert.Contains("Friendly Match", ScreenText.Dump());
-
-				Game.Call("QuickMatchFriendSceneUI", "OnClickInvite");
-				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("0. Ace")));
-				Game.Call("FriendInviteBoxUI", "OnClickInvite", "0");
-				Frames.Run(2f);
-				Assert.False(WaitingUI.main.isActive);
-				Assert.DoesNotContain("MessageBoxUI", ScreenText.Dump());
+				PlayNetMatch();
 			}
 		}
 		finally

@@ -1,0 +1,154 @@
+using Match;
+
+/// <summary>
+/// Quick match against a random user. The player picks his team and the match settings and
+/// joins the random queue; once the server pairs him (E_MATCH_MATCHING, then the match room's
+/// E_NETOWRKMATCH_MATCH_ENTER) the room goes as with a friend: both sides ready, the start count,
+/// the match.
+/// </summary>
+public class QuickMatchUserScene : QuickMatchSubSceneX
+{
+	public QuickMatchUserScene(QuickMatchSceneX root, Type type, bool bRootScene, bool bBackScene) : base(root, type, bRootScene, bBackScene)
+	{
+	}
+
+	public QuickMatchUserSceneUI subSceneUI { get; private set; }
+
+	public override void Enter()
+	{
+		base.Enter();
+		MainTopUI.Active(929084);
+		subSceneUI = sceneUI.ActiveSubSceneUI<QuickMatchUserSceneUI>(QuickMatchSceneUIX.UIType.vsUser, true);
+		if (null != subSceneUI)
+		{
+			subSceneUI.onSelectedAwayTeam = (teamTID) => OnSelectedTeam(teamTID, FieldType.Away);
+			subSceneUI.onSelectedHomeTeam = (teamTID) => OnSelectedTeam(teamTID, FieldType.Home);
+			subSceneUI.onClickMatching = OnClickMatching;
+			subSceneUI.onClickReady = OnClickReady;
+			subSceneUI.onClickGameSetting = OnClickGameSetting;
+			subSceneUI.onExpireStartCount = () => QuickMatch.Utility.OnGameStart(GameSubMode.Quick_User, PlayModuleType.NetPlay);
+			subSceneUI.onClickMatchRecord = ReqestMatchRecord;
+			subSceneUI.onClickContents = OnClickContents;
+		}
+
+		// A queue the server cancels is joined again from here (QuickMatchSceneProtocol).
+		sceneUI.ActiveUI(QuickMatchSceneUI.UIType.Prepare);
+		sceneUI.quickMatchPrepareUI.onClickVersusRandom = () => OnClickMatching(false);
+		sceneUI.onRefresh = OnRefreshRoom;
+
+		if (!quickMatchMgr.matchInfo.isRematch)
+		{
+			quickMatchMgr.Clear();
+			quickMatchMgr.matchInfo.SettingStartTeam(QuickMatch.Mode.vsUser);
+			quickMatchMgr.matchInfo.SetPlayMode(QuickMatch.Mode.vsUser);
+		}
+		OnRefreshRoom();
+	}
+
+	/// <summary>
+	/// Leaving the room before both sides are ready gives the match up.
+	/// </summary>
+	public override void Exit()
+	{
+		if (quickMatchMgr.matchInfo.isAblePlay && false == quickMatchMgr.prepareInfo.isAllReady)
+		{
+			sceneProtocol.OnSend_R_MATCHROOM_DESTROY();
+			quickMatchMgr.Clear();
+		}
+		quickMatchMgr.prepareInfo.Clear();
+
+		sceneUI.onRefresh = null;
+		sceneUI.quickMatchPrepareUI.onClickVersusRandom = null;
+		subSceneUI.Clear();
+		subSceneUI = null;
+		sceneUI.InactiveSubSceneUI<QuickMatchUserSceneUI>(QuickMatchSceneUIX.UIType.vsUser);
+		base.Exit();
+	}
+
+	public override bool Back()
+	{
+		if (quickMatchMgr.prepareInfo.isAllReady)
+		{
+			MessageBoxUI.Open(MsgType.Ok, 920062);
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Redraws both teams with their ready states; the start count runs once both are ready.
+	/// </summary>
+	void OnRefreshRoom()
+	{
+		if (null == subSceneUI)
+			return;
+
+		QuickMatch.PrepareInfo prepare = quickMatchMgr.prepareInfo;
+		if (quickMatchMgr.matchInfo.isAblePlay)
+			subSceneUI.isMatching = false;
+		subSceneUI.Refresh(quickMatchMgr.awayTeam, quickMatchMgr.homeTeam, quickMatchMgr.matchInfo, prepare.isAwayReady, prepare.isHomeReady, false);
+		subSceneUI.OnAwayReady(prepare.isAwayReady, quickMatchMgr.awayTeam.isMyTeam);
+		subSceneUI.OnHomeReady(prepare.isHomeReady, quickMatchMgr.homeTeam.isMyTeam);
+		if (prepare.isAllReady)
+			subSceneUI.OnStartCount(true);
+	}
+
+	void OnSelectedTeam(int teamTID, FieldType type)
+	{
+		if (false == quickMatchMgr.matchInfo.GetTeam(type).isMyTeam || subSceneUI.isMatching || quickMatchMgr.matchInfo.isAblePlay)
+			return;
+
+		quickMatchMgr.matchInfo.MakeTeamInfo(teamTID, Singleton<UserInfo>.Inst.emblemTID, Singleton<UserInfo>.Inst.accountName, type);
+		OnRefreshRoom();
+	}
+
+	/// <summary>
+	/// Joins the random queue with the team, the match settings and the lineup; while in it, leaves
+	/// it.
+	/// </summary>
+	void OnClickMatching(bool isMatching)
+	{
+		if (isMatching)
+		{
+			sceneProtocol.OnSend_R_QUICKMATCH_RANDOM_Q_CANCEL();
+			subSceneUI.isMatching = false;
+			return;
+		}
+
+		QuickMatch.Team myTeam = quickMatchMgr.myTeam;
+		if (sceneProtocol.OnSend_R_QUICKMATCH_RANDOM_Q_JOIN(myTeam.teamTID, quickMatchMgr.matchInfo.playtypeTID, myTeam.uniformTID, myTeam.roster.GetMainRosterPlayers(), myTeam.starter).isOK)
+		{
+			subSceneUI.isMatching = true;
+			OnRefreshRoom();
+		}
+	}
+
+	void OnClickReady()
+	{
+		if (quickMatchMgr.matchInfo.isAblePlay && false == quickMatchMgr.prepareInfo.isAllReady)
+			sceneProtocol.OnSend_R_MATCHROOM_READY(quickMatchMgr.isMyTeamReady ? (byte)0 : (byte)1);
+	}
+
+	/// <summary>
+	/// The settings go with the queue's join; they are the player's own until then.
+	/// </summary>
+	void OnClickGameSetting()
+	{
+		if (subSceneUI.isMatching || quickMatchMgr.matchInfo.isAblePlay)
+			return;
+
+		QuickMatchSettingUI.Open(delegate(int stadiumTID, int playTypeOptionTID, int weatherTID, int timeTID)
+		{
+			quickMatchMgr.Refresh(playTypeOptionTID, stadiumTID, weatherTID, timeTID);
+			OnRefreshRoom();
+		});
+	}
+
+	void OnClickContents(Type type)
+	{
+		if (quickMatchMgr.prepareInfo.isAllReady)
+			MessageBoxUI.Open(MsgType.Ok, 920062);
+		else
+			scene.ChangeSubScene(type, false);
+	}
+}
