@@ -36,7 +36,8 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 		sceneUI.quickMatchPrepareUI.onClickVersusRandom = () => OnClickMatching(false);
 		sceneUI.onRefresh = OnRefreshRoom;
 
-		if (!quickMatchMgr.matchInfo.isRematch)
+		// Paired from the queue (E_MATCH_MATCHING) the sub-scene comes again with the team it queued.
+		if (!quickMatchMgr.matchInfo.isRematch && QuickMatchScene.Status.Matching != Singleton<QuickMatchManager>.Inst.sceneStatus)
 		{
 			quickMatchMgr.Clear();
 			quickMatchMgr.matchInfo.SettingStartTeam(QuickMatch.Mode.vsUser);
@@ -53,6 +54,7 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 		if (quickMatchMgr.matchInfo.isAblePlay && false == quickMatchMgr.prepareInfo.isAllReady)
 		{
 			sceneProtocol.OnSend_R_MATCHROOM_DESTROY();
+			Singleton<QuickMatchManager>.Inst.SetStatus(QuickMatchScene.Status.None);
 			quickMatchMgr.Clear();
 		}
 		quickMatchMgr.prepareInfo.Clear();
@@ -84,8 +86,11 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 			return;
 
 		QuickMatch.PrepareInfo prepare = quickMatchMgr.prepareInfo;
-		if (quickMatchMgr.matchInfo.isAblePlay)
+		if (quickMatchMgr.matchInfo.isAblePlay && subSceneUI.isMatching)
+		{
 			subSceneUI.isMatching = false;
+			Singleton<QuickMatchManager>.Inst.SetStatus(QuickMatchScene.Status.Ready);
+		}
 		subSceneUI.Refresh(quickMatchMgr.awayTeam, quickMatchMgr.homeTeam, quickMatchMgr.matchInfo, prepare.isAwayReady, prepare.isHomeReady, false);
 		subSceneUI.OnAwayReady(prepare.isAwayReady, quickMatchMgr.awayTeam.isMyTeam);
 		subSceneUI.OnHomeReady(prepare.isHomeReady, quickMatchMgr.homeTeam.isMyTeam);
@@ -111,6 +116,7 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 		if (isMatching)
 		{
 			sceneProtocol.OnSend_R_QUICKMATCH_RANDOM_Q_CANCEL();
+			Singleton<QuickMatchManager>.Inst.SetStatus(QuickMatchScene.Status.None);
 			subSceneUI.isMatching = false;
 			return;
 		}
@@ -118,6 +124,7 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 		QuickMatch.Team myTeam = quickMatchMgr.myTeam;
 		if (sceneProtocol.OnSend_R_QUICKMATCH_RANDOM_Q_JOIN(myTeam.teamTID, quickMatchMgr.matchInfo.playtypeTID, myTeam.uniformTID, myTeam.roster.GetMainRosterPlayers(), myTeam.starter).isOK)
 		{
+			Singleton<QuickMatchManager>.Inst.SetStatus(QuickMatchScene.Status.Matching);
 			subSceneUI.isMatching = true;
 			OnRefreshRoom();
 		}

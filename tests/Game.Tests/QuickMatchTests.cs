@@ -162,8 +162,12 @@ public class QuickMatchTests
 		Game.Call("QuickMatchFriendCompareUI", "OnClickGameSetting");
 		Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
 		Game.Call("QuickMatchSettingUI", "OnClickOk");
+		Game.Call("uiHome/go_RootCommon/QuickMatchCommonTeamUI(Clone)/go_RootTeamList_Home/QuickMatchTeamListUI(Clone)/uiList.scrollSnap", "GoToScreen", "1");
+		int team = quickMatch.myTeam.teamTID;
 		Game.Call("uiHome", "OnClickMatching");
 		Assert.True(Frames.Until(() => 0 < quickMatch.opTeam.accountID && quickMatch.matchInfo.isAblePlay), ScreenText.Dump());
+		Assert.Equal(team, quickMatch.myTeam.teamTID);
+		Assert.Contains("Valley Foxes", ScreenText.Dump());
 		Assert.Equal(PlayRuleType.Inning1, quickMatch.matchInfo.playRuleType);
 		Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
 		Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene, 120f), ScreenText.Dump());
