@@ -210,7 +210,7 @@ namespace GameServer
 
 		#region Reports
 		/// <summary>
-		/// N_MATCH_STATUS(byte MatchStatus): End (27) marks the match played to its end; Exit (28),
+		/// N_MATCH_STATUS(byte MatchStatus): End marks the match played to its end; Exit,
 		/// the player leaving it, closes the room, with the result (E_MATCH_GAME_RESULT, then the
 		/// mode's end) only when the match was over. A match left before its end gets no result.
 		/// </summary>
