@@ -90,9 +90,7 @@ namespace GameServer
 		/// </summary>
 		public static void BeginNetMatch(Session s, NetMatch m)
 		{
-			m.game = s;
-			m.gameNo = ++s.owner.lastGameNo;
-			s.owner.netMatches[m.gameNo] = m;
+			OpenNetMatch(s, m);
 			s.Event(PROTOCOL_TYPE.E_MATCH_MATCHING, w =>
 			{
 				w.Serialize(m.gameNo);
@@ -100,6 +98,18 @@ namespace GameServer
 				w.SerializeA(s.owner.address);
 				w.Serialize((short)s.owner.port);
 			});
+		}
+
+		/// <summary>
+		/// Keeps the match for the match room under a new game number (m.gameNo), without telling
+		/// the client: a mode whose matching event is its own (E_MATCH_MATCHING_CHAMP) sends it with
+		/// m.gameNo and the room's address, s.owner.address and s.owner.port.
+		/// </summary>
+		public static void OpenNetMatch(Session s, NetMatch m)
+		{
+			m.game = s;
+			m.gameNo = ++s.owner.lastGameNo;
+			s.owner.netMatches[m.gameNo] = m;
 		}
 
 		/// <summary>
