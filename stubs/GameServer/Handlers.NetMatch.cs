@@ -200,6 +200,37 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// R_MATCHROOM_USER_CHANGE(int team, int uniform, byte, byte starter, the lineup): the
+		/// player's team changed in the room, told to the room (E_MATCHROOM_USER_CHANGE, his account
+		/// first).
+		/// </summary>
+		public static void AX_R_MATCHROOM_USER_CHANGE(Session s, PacketRead r)
+		{
+			NetTeam team = null != s.netMatch ? s.netMatch.mine : new NetTeam();
+			team.teamTID = r.ReadInt32();
+			team.uniformTID = r.ReadInt32();
+			r.ReadByte();
+			team.starter = r.ReadByte();
+			team.lineup = ReadLineup(r);
+			s.Answer(PROTOCOL_TYPE_AX.A_MATCHROOM_USER_CHANGE, ReturnCode.S_SUCCESS);
+			s.Send((ushort)PROTOCOL_TYPE_AX.E_MATCHROOM_USER_CHANGE, w =>
+			{
+				w.Serialize(s.account.accountID);
+				w.Serialize(team.teamTID);
+				w.Serialize(team.uniformTID);
+				w.Serialize((byte)0);
+				w.Serialize(team.starter);
+				w.Serialize((byte)team.lineup.Count);
+				foreach (Card c in team.lineup)
+				{
+					w.Serialize(c.tid);
+					w.Serialize(c.position);
+					w.Serialize(c.lineupIndex);
+				}
+			});
+		}
+
+		/// <summary>
 		/// R_MATCHROOM_READY(byte ready): E_MATCHROOM_READY(int account, byte ready) for the player;
 		/// the opponent, whose client never joins, is ready with him.
 		/// </summary>

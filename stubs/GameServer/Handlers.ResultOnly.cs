@@ -6,7 +6,7 @@ namespace GameServer
 		/// <summary>
 		/// Requests answered with result OK and no fields, as their readers in GProtocol read
 		/// nothing after the result. The match-room requests (AX_) here are taken as asked
-		/// (Handlers.NetMatch answers the room's settings, readiness and lineups).
+		/// (Handlers.NetMatch answers the room's settings, teams, readiness and lineups).
 		/// </summary>
 		public static readonly string[] ResultOnly =
 		{
@@ -40,7 +40,6 @@ namespace GameServer
 			"AX_R_MATCHROOM_DESTROY",
 			"AX_R_MATCHROOM_EXPEL",
 			"AX_R_MATCHROOM_HOME_AWAY_CHANGE",
-			"AX_R_MATCHROOM_USER_CHANGE",
 		};
 	}
 }

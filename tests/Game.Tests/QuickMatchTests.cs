@@ -232,6 +232,10 @@ public class QuickMatchTests
 				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("0. Ace")));
 				Game.Call("FriendInviteBoxUI", "OnClickInvite", "0");
 				Assert.True(Frames.Until(() => 1002 == quickMatch.opTeam.accountID), ScreenText.Dump());
+				// The other of the two teams is picked in the room (screen 0 is 201901, 1 is 201902).
+				int team = 201901 == quickMatch.myTeam.teamTID ? 201902 : 201901;
+				Game.Call("uiHome/go_RootCommon/QuickMatchCommonTeamUI(Clone)/go_RootTeamList_Home/QuickMatchTeamListUI(Clone)/uiList.scrollSnap", "GoToScreen", 201901 == team ? "0" : "1");
+				Frames.Run(1f);
 
 				Game.Call("QuickMatchFriendCompareUI", "OnClickGameSetting");
 				Game.Call("QuickMatchSettingUI", "OnClickPlayType", "1");
@@ -241,6 +245,7 @@ public class QuickMatchTests
 				Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
 				Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene, 120f), ScreenText.Dump());
 				PlayNetMatch();
+				Assert.Equal(team, game.server.accounts.all.Single(a => a.accountID == 1001).quickMatchHistory.Single().teamTID);
 			}
 		}
 		finally
