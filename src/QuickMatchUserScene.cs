@@ -27,7 +27,11 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 			subSceneUI.onClickReady = OnClickReady;
 			subSceneUI.onClickGameSetting = OnClickGameSetting;
 			subSceneUI.onExpireStartCount = () => QuickMatch.Utility.OnGameStart(GameSubMode.Quick_User, PlayModuleType.NetPlay);
+			subSceneUI.onClickAwayChangePitcher = () => OnClickChangePitcher(false);
+			subSceneUI.onClickHomeChangePitcher = () => OnClickChangePitcher(true);
+			subSceneUI.onClickUniform = OnClickUniform;
 			subSceneUI.onClickMatchRecord = ReqestMatchRecord;
+			subSceneUI.onClickStatistic = () => sceneProtocol.OnSend_R_QUICKMATCH_STATISTICS();
 			subSceneUI.onClickContents = OnClickContents;
 		}
 
@@ -98,13 +102,46 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 			subSceneUI.OnStartCount(true);
 	}
 
+	/// <summary>
+	/// The player's team can change until he is in the queue or ready: once paired the change goes
+	/// to the match room, which tells the room.
+	/// </summary>
+	bool isAbleChange { get { return false == subSceneUI.isMatching && false == quickMatchMgr.isMyTeamReady; } }
+
+	void OnChangeMyTeam()
+	{
+		QuickMatch.Team myTeam = quickMatchMgr.myTeam;
+		if (quickMatchMgr.matchInfo.isAblePlay)
+			sceneProtocol.OnSend_R_MATCHROOM_USER_CHANGE(myTeam.teamTID, myTeam.uniformTID, myTeam.roster.GetMainRosterPlayers(), myTeam.starter);
+		else
+			OnRefreshRoom();
+	}
+
 	void OnSelectedTeam(int teamTID, FieldType type)
 	{
-		if (false == quickMatchMgr.matchInfo.GetTeam(type).isMyTeam || subSceneUI.isMatching || quickMatchMgr.matchInfo.isAblePlay)
+		if (false == quickMatchMgr.matchInfo.GetTeam(type).isMyTeam || false == isAbleChange)
 			return;
 
 		quickMatchMgr.matchInfo.MakeTeamInfo(teamTID, Singleton<UserInfo>.Inst.emblemTID, Singleton<UserInfo>.Inst.accountName, type);
-		OnRefreshRoom();
+		OnChangeMyTeam();
+	}
+
+	void OnClickChangePitcher(bool isHome)
+	{
+		if (quickMatchMgr.matchInfo.GetTeam(isHome ? FieldType.Home : FieldType.Away).isMyTeam && isAbleChange)
+			QuickMatch.Utility.OnPitcherChange(isHome, OnChangeMyTeam);
+	}
+
+	void OnClickUniform()
+	{
+		if (false == isAbleChange)
+			return;
+
+		QuickMatchUniformUI.Open(delegate(int uniformTID)
+		{
+			quickMatchMgr.myTeam.uniformTID = uniformTID;
+			OnChangeMyTeam();
+		});
 	}
 
 	/// <summary>
