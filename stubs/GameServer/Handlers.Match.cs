@@ -84,7 +84,6 @@ namespace GameServer
 			int pitchers = 0, batters = 0;
 			foreach (Card c in lineup.OrderBy(x => x.lineupIndex))
 			{
-				bool pitcher = c.position <= 2;
 				w.Serialize(c.uid);
 				w.Serialize(c.tid);
 				w.Serialize(c.exp);
@@ -92,16 +91,26 @@ namespace GameServer
 				w.Serialize(c.useStamina);
 				w.Serialize(c.fatigue);
 				w.Serialize((byte)c.condition);
-				w.Serialize(pitcher ? c.position : (byte)12);
-				w.Serialize(pitcher ? (byte)pitchers++ : (byte)255);
-				w.Serialize(pitcher ? (byte)12 : c.position);
-				w.Serialize(pitcher ? (byte)255 : (byte)batters++);
+				WritePlaces(w, c, ref pitchers, ref batters);
 				if (growth)
 				{
 					WriteTraining(w, c);
 					WriteSkills(w, c);
 				}
 			}
+		}
+
+		/// <summary>
+		/// A lineup card's pitcher position and order, then batter position and order (12 and 255
+		/// for none), counting the pitchers and the batters so far.
+		/// </summary>
+		static void WritePlaces(PacketWriter w, Card c, ref int pitchers, ref int batters)
+		{
+			bool pitcher = c.position <= 2;
+			w.Serialize(pitcher ? c.position : (byte)12);
+			w.Serialize(pitcher ? (byte)pitchers++ : (byte)255);
+			w.Serialize(pitcher ? (byte)12 : c.position);
+			w.Serialize(pitcher ? (byte)255 : (byte)batters++);
 		}
 
 		/// <summary>

@@ -493,13 +493,9 @@ namespace GameServer
 			int pitchers = 0, batters = 0;
 			foreach (Card c in lineup.OrderBy(x => x.lineupIndex))
 			{
-				bool pitcher = c.position <= 2;
 				w.Serialize(c.tid);
 				w.Serialize(c.exp);
-				w.Serialize(pitcher ? c.position : (byte)12);
-				w.Serialize(pitcher ? (byte)pitchers++ : (byte)255);
-				w.Serialize(pitcher ? (byte)12 : c.position);
-				w.Serialize(pitcher ? (byte)255 : (byte)batters++);
+				WritePlaces(w, c, ref pitchers, ref batters);
 			}
 		}
 
