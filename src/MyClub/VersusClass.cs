@@ -21,7 +21,7 @@ namespace MyClub
             highlight = new VersusInfo(VersusType.Highlight);
             curVersus = VersusType.Action;
             matchDataMgr = new Match.DataManager(Match.GameMode.MyClub);
-            gameReward = new Match.GameReward();
+            gameReward = matchDataMgr.gameReward;
         }
 
         public VersusInfo action { get; private set; }
