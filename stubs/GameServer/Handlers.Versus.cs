@@ -486,15 +486,6 @@ namespace GameServer
 
 		#region Queues
 		/// <summary>
-		/// R_VERSUS_ACTION_Q_JOIN(byte inning, byte try): the account waits in the queue; the
-		/// stand-in pairs no players, so no match follows and the client may cancel.
-		/// </summary>
-		public static void R_VERSUS_ACTION_Q_JOIN(Session s, PacketRead r)
-		{
-			s.Answer(PROTOCOL_TYPE.A_VERSUS_ACTION_Q_JOIN);
-		}
-
-		/// <summary>
 		/// Widening the search: the grade searched stays the account's own.
 		/// </summary>
 		public static void R_VERSUS_ACTION_Q_EXTEND(Session s, PacketRead r)

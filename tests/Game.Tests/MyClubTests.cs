@@ -237,7 +237,7 @@ public class MyClubTests
 	}
 
 	[Fact]
-	public void VersusLobbyShowsTheRanksAndMatchmakingFindsNoOpponent()
+	public void VersusMatchIsPairedPlayedAndCountedInTheLobby()
 	{
 		using (Game game = new Game())
 		{
@@ -250,12 +250,27 @@ public class MyClubTests
 			Assert.Contains("text_UserName \"Ace\"", screen);
 			Assert.Contains("text_UserName \"" + Singleton<UserInfo>.Inst.accountName + "\"", screen);
 
-			Do("MyClubVersusModeInfoUI", "OnClickReady");
-			Frames.Run(3f);
-			Assert.Contains("MyClubVersusMatchMakingUI", ScreenText.Dump());
-			Assert.Equal("MyClubScene", Game.Scene);
-			Do("MyClubVersusMatchMakingUI", "OnClickCancel");
-			Assert.DoesNotContain("MyClubVersusMatchMakingUI", ScreenText.Dump());
+			// The queue pairs the club at once with Ace's; the match is played to its result.
+			Game.Call("MyClubVersusModeInfoUI", "OnClickReady");
+			Wait("text_HomeName \"Ace\"");
+			Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene));
+			Assert.Equal(9, myClub.versus.matchDataMgr.setInfo.startInning);
+			Match.GameScoreboard score = null;
+			for (int frame = 0; frame < 200000 && "GamePlayScene" == Game.Scene; frame++)
+			{
+				score = Match.Instance.gameMgr?.gameInfo.gameScore ?? score;
+				UnityEngine.PlayerLoop.Tick(1f / 30f);
+			}
+			Wait("text_AwayRuns");
+			Assert.Contains($"text_AwayRuns \"{score.awayScore}\"", ScreenText.Dump());
+			Assert.Contains($"text_HomeRuns \"{score.homeScore}\"", ScreenText.Dump());
+			GameServer.MatchRecord match = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).versusHistory.Single();
+			Assert.Equal(new[] { score.awayScore, score.homeScore }, new int[] { match.score, match.opScore });
+
+			for (int page = 0; page < 5 && !ScreenText.Dump().Contains("MyClubVersusLobbySceneUI"); page++)
+				Do("MatchResultSceneUI", "OnClickNext");
+			Wait("MyClubVersusLobbySceneUI");
+			Assert.Contains(string.Format("text_Point \"{0:N0} pts\"", 1000 + match.point), ScreenText.Dump());
 
 			// The record pages: the first opens the ranks by grade, the next the club's records.
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
