@@ -2764,6 +2764,7 @@ public partial class MyClubSceneProtocol : IProtocol {
 
     void OnRecv_E_NETOWRKMATCH_MATCH_ENTER(PacketRead reader) {
 
+		myClubMgr.versus.matchDataMgr.Destroy();
 		Net.GProtocol.OnRecv_E_NETOWRKMATCH_MATCH_ENTER_MYCLUB(reader);
 		// Once the reply is parsed, the scene always changes to VersusMatchStart.
 		scene.ChangeSubScene(MyClubSubScene.Type.VersusMatchStart, false);

@@ -46,6 +46,11 @@ public class MyClubVersusMatchResultScene : MyClubSubScene, IScene
 			{
 				sceneProtocol.OnSend_R_VERSUS_PLACEMENT_MATCH_END(VersusType.Action);		// 배치고사는 점수 미반영
 			}
+			else if (false == myClubMgr.versus.matchDataMgr.gameResult.isValid)
+			{
+				// A match left before its end has no result: back to the lobby.
+				OnPageEnd();
+			}
 
 		}
 		else

@@ -282,6 +282,27 @@ public class MyClubTests
 	}
 
 	[Fact]
+	public void VersusMatchLeftBeforeItsEndReturnsToTheLobbyUnrecorded()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickVersusAction");
+			Wait("MyClubVersusLobbySceneUI");
+			Game.Call("MyClubVersusModeInfoUI", "OnClickReady");
+			Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene));
+			Frames.Run(2f);
+
+			Game.Call("ActionMenuUI", "OnClickExit");
+			Wait("MyClubVersusLobbySceneUI");
+			Assert.Contains("text_Point \"1,000 pts\"", ScreenText.Dump());
+			Assert.Empty(game.server.netMatches);
+			Assert.Empty(game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).versusHistory);
+		}
+	}
+
+	[Fact]
 	public void CardMovesToTheSecondTeamStorage()
 	{
 		using (Game game = new Game())
