@@ -21,6 +21,7 @@ namespace MyClub
             highlight = new VersusInfo(VersusType.Highlight);
             curVersus = VersusType.Action;
             matchDataMgr = new Match.DataManager(Match.GameMode.MyClub);
+            matchDataMgr.ApplyGameMode(Match.GameMode.MyClub, Match.GameSubMode.MyClub_Versus);
             gameReward = matchDataMgr.gameReward;
         }
 

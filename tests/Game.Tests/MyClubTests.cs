@@ -267,8 +267,10 @@ public class MyClubTests
 			GameServer.MatchRecord match = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).versusHistory.Single();
 			Assert.Equal(new[] { score.awayScore, score.homeScore }, new int[] { match.score, match.opScore });
 
-			for (int page = 0; page < 5 && !ScreenText.Dump().Contains("MyClubVersusLobbySceneUI"); page++)
-				Do("MatchResultSceneUI", "OnClickNext");
+			// The versus page shows the points the match leaves, and the lobby follows.
+			Do("MatchResultSceneUI", "OnClickNext");
+			Assert.Contains($"label_Point \"{1000 + match.point} pts\"", ScreenText.Dump());
+			Do("MatchResultSceneUI", "OnClickNext");
 			Wait("MyClubVersusLobbySceneUI");
 			Assert.Contains(string.Format("text_Point \"{0:N0} pts\"", 1000 + match.point), ScreenText.Dump());
 
