@@ -21,7 +21,8 @@ namespace MyClub
             highlight = new VersusInfo(VersusType.Highlight);
             curVersus = VersusType.Action;
             matchDataMgr = new Match.DataManager(Match.GameMode.MyClub);
-            gameReward = new Match.GameReward();
+            matchDataMgr.ApplyGameMode(Match.GameMode.MyClub, Match.GameSubMode.MyClub_Versus);
+            gameReward = matchDataMgr.gameReward;
         }
 
         public VersusInfo action { get; private set; }
