@@ -1001,7 +1001,7 @@ namespace Net
 
             // #비노출
             // 매치 획득
-            champMgr.currMatch = champMgr.schedule.FindUserMatch(a_topSeedNo, a_botSeedNo);
+            champMgr.currMatch = champMgr.schedule.FindUserMatch(a_topSeedNo, champMgr.roomInfo.roundNo);
             if (champMgr.currMatch == null)
             {
                 return new Result(PROTOCOL_TYPE_CHX.E_MATCH_MATCHING_CHAMP.ToString(), 1003);

@@ -134,7 +134,8 @@ namespace GameServer
 
 	/// <summary>
 	/// A custom championship room: its options (the client's championship option table TIDs),
-	/// the manager and the members with the lineups they entered.
+	/// the manager and the members with the lineups they entered; once its tournament began, the
+	/// round being played and the bracket's matches.
 	/// </summary>
 	public class ChampRoom
 	{
@@ -150,6 +151,24 @@ namespace GameServer
 		public byte state = 1;
 		public double startDate;
 		public List<ChampMember> members = new List<ChampMember>();
+		public int round;
+		public List<ChampMatch> matches = new List<ChampMatch>();
+	}
+
+	/// <summary>
+	/// A match of a tournament bracket: round, number within it, Championship.MatchState, the two
+	/// seeds (0 an empty place), their runs and the winning seed.
+	/// </summary>
+	public class ChampMatch
+	{
+		public int round;
+		public int matchNo;
+		public byte state;
+		public int topSeed;
+		public int botSeed;
+		public short topScore;
+		public short botScore;
+		public int winSeed;
 	}
 
 	/// <summary>
@@ -174,7 +193,8 @@ namespace GameServer
 	}
 
 	/// <summary>
-	/// A room member: team and lineup rows (card UID, card TID, position, slot), ready flag.
+	/// A room member: team and lineup rows (card UID, card TID, position, slot), ready flag, seed
+	/// in the bracket, whether it took the tournament's reward, and the tryout record of an official championship (wins, draws, losses, points).
 	/// </summary>
 	public class ChampMember
 	{
@@ -183,6 +203,9 @@ namespace GameServer
 		public List<int[]> lineup = new List<int[]>();
 		public double joinDate;
 		public bool ready;
+		public int seed;
+		public bool rewarded;
+		public int win, draw, lose, points;
 	}
 
 	/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for the game server: championships: custom rooms (made, listed, joined, lineups), the championship server's room requests, official championships (the seeded ones: entered, tryout info; no tryout matches).
+// Stand-in for the game server: championships: custom rooms (made, listed, joined, lineups), the championship server's room requests, official championships (the seeded ones: entered, tryout info and record); their matches in Handlers.ChampMatch.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,7 +78,7 @@ namespace GameServer
 			w.Serialize(CHAMP_CUSTOM);
 			w.Serialize(room.state);
 			w.Serialize(room.name);
-			w.Serialize(1);
+			w.Serialize(Math.Max(1, room.round));
 			w.Serialize(room.members.Count);
 			w.Serialize((byte)(room.secret ? 1 : 0));
 			w.Serialize(room.password);
@@ -418,13 +418,16 @@ namespace GameServer
 
 		#region Championship Server
 		/// <summary>
-		/// CHX R_CHAMP_INFO: the room the connection joined: result, room, its members (seed,
-		/// round, tryout points and rank, ready, match over), no matches scheduled, the start
-		/// time, no rewards, the account's team, tryout counts, no limits.
+		/// CHX R_CHAMP_INFO: the room the connection joined (its tournament begun when due):
+		/// result, room, its members (seed, round, tryout points and rank, ready, match over), the
+		/// bracket's matches, the end of the round, the rank rewards, the account's team, tryout
+		/// counts, no limits.
 		/// </summary>
 		public static void CHX_R_CHAMP_INFO(Session s, PacketRead r)
 		{
 			ChampRoom room = FindRoom(s, s.champRoomID);
+			if (room != null)
+				StartDue(s, room);
 			ChampMember mine = room == null ? null : room.members.FirstOrDefault(m => m.accountID == s.account.accountID);
 			if (mine == null)
 			{
@@ -441,18 +444,25 @@ namespace GameServer
 				for (int i = 0; i < room.members.Count; i++)
 				{
 					WriteTournamentMember(w, s, room.members[i]);
-					w.Serialize(i + 1);
-					w.Serialize(1);
+					w.Serialize(room.members[i].seed);
+					w.Serialize(MemberRound(room, room.members[i]));
 					w.Serialize(0);
 					w.Serialize(0);
 					w.Serialize((byte)(room.members[i].ready ? 1 : 0));
 					w.Serialize((byte)0);
 				}
-				w.Serialize((byte)0);
+				WriteChampMatches(w, room.matches);
 				w.Serialize((byte)1);
-				w.Serialize(1);
+				w.Serialize(Math.Max(1, room.round));
 				w.Serialize(room.startDate);
-				w.Serialize((byte)0);
+				List<int[]> rewards = new[] { 1, 2, 3 }.Select(rank => RankReward(room, rank)).Where(x => x != null).ToList();
+				w.Serialize((byte)rewards.Count);
+				foreach (int[] reward in rewards)
+				{
+					w.Serialize((byte)(reward[5] + 1));
+					w.Serialize(reward[6]);
+					w.Serialize(reward[7]);
+				}
 				w.Serialize(mine.teamTID);
 				w.Serialize((byte)mine.lineup.Count);
 				foreach (int[] row in mine.lineup)
@@ -527,9 +537,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// CHX R_CHAMP_MATCH_START(byte ready): the ready flag; tournament matches are between
-		/// players, which the stand-in does not pair, so no match follows. Answer: ready, no bye,
-		/// no match server.
+		/// CHX R_CHAMP_MATCH_START(byte ready): the ready flag. Answer: ready, no bye, no match
+		/// server; a ready account whose match of the round waits is paired at once (see
+		/// StartChampMatch).
 		/// </summary>
 		public static void CHX_R_CHAMP_MATCH_START(Session s, PacketRead r)
 		{
@@ -550,19 +560,13 @@ namespace GameServer
 				w.SerializeA("");
 				w.Serialize((short)0);
 			});
+			if (mine.ready && room.state == CHAMP_STATE_TOURNAMENT)
+				StartChampMatch(s, room, mine);
 		}
 
 		public static void CHX_R_CHAMP_MATCH_CONTINUE(Session s, PacketRead r)
 		{
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_MATCH_CONTINUE, (ReturnCode)E_NO_MATCH);
-		}
-
-		/// <summary>
-		/// The tournament is never played here, so there is no reward to collect.
-		/// </summary>
-		public static void CHX_R_CHAMP_TOURNAMENT_REWARD(Session s, PacketRead r)
-		{
-			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_TOURNAMENT_REWARD, (ReturnCode)E_NO_MATCH);
 		}
 
 		/// <summary>
@@ -653,8 +657,9 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_PRELIMINARY_INFO(int count): the tryout of the official the account entered:
-		/// no match playing, no record, points and rank 0, no reward taken, the entrants as players
-		/// counted, the official, then no ranked members (none has played).
+		/// no match playing, the account's record (wins, draws, losses), points, no base points,
+		/// rank, no reward taken, the entrants as players counted, the official, then no ranked
+		/// members listed.
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_INFO(Session s, PacketRead r)
 		{
@@ -665,11 +670,16 @@ namespace GameServer
 				s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO, (ReturnCode)E_NO_OFFICIAL);
 				return;
 			}
+			ChampMember mine = o.members.First(m => m.accountID == s.account.accountID);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO, w =>
 			{
 				w.Serialize((byte)0);
-				for (int i = 0; i < 6; i++)
-					w.Serialize(0);
+				w.Serialize(mine.win);
+				w.Serialize(mine.draw);
+				w.Serialize(mine.lose);
+				w.Serialize(mine.points);
+				w.Serialize(0);
+				w.Serialize(TryoutRank(o, mine));
 				w.Serialize((byte)0);
 				w.Serialize(o.members.Count);
 				WriteOfficial(w, o);
@@ -704,24 +714,31 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_CHAMP_PRELIMINARY_MATCH_COUNT: tryout wins, draws, losses: none.
+		/// R_CHAMP_PRELIMINARY_MATCH_COUNT: the account's tryout wins, draws, losses.
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_MATCH_COUNT(Session s, PacketRead r)
 		{
+			Official o = OfficialOf(s);
+			ChampMember mine = o == null ? new ChampMember() : o.members.First(m => m.accountID == s.account.accountID);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_MATCH_COUNT, w =>
 			{
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);
+				w.Serialize(mine.win);
+				w.Serialize(mine.draw);
+				w.Serialize(mine.lose);
 			});
 		}
 
 		/// <summary>
-		/// R_CHAMP_PRELIMINARY_Q_JOIN: the account waits in the tryout queue; no opponent comes.
+		/// R_CHAMP_PRELIMINARY_Q_JOIN: the account joins the tryout queue and is paired at once
+		/// (see StartTryoutMatch).
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_Q_JOIN(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_Q_JOIN);
+			Official o = OfficialOf(s);
+			ChampMember opponent = o == null ? null : TryoutOpponent(s, o);
+			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_Q_JOIN, opponent == null ? (ReturnCode)E_NO_MATCH : ReturnCode.S_SUCCESS);
+			if (opponent != null)
+				StartTryoutMatch(s, o, opponent);
 		}
 
 		public static void R_CHAMP_PRELIMINARY_MATCH_CONTINUE(Session s, PacketRead r)

@@ -1,0 +1,441 @@
+// Stand-in for the game server: the championship's matches between players: the custom tournament's bracket (rounds, the pairs of absent members it decides by team strength, its end and rewards) and the official championship's tryout matches and record; each match is played in the match room with the entrant paired.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Net;
+
+namespace GameServer
+{
+	public static partial class Handlers
+	{
+		const byte CHAMP_STATE_TOURNAMENT = 4;	// Championship.ChampState
+		const byte CHAMP_STATE_REWARD = 5;
+		const byte CHAMP_MATCH_WAIT = 0;		// Championship.MatchState
+		const byte CHAMP_MATCH_PLAYING = 1;
+		const byte CHAMP_MATCH_END = 2;
+		const byte CHAMP_OFFICIAL = 0;			// Championship.ChampMode
+		const byte MATCHING_CHAMPIONSHIP = 5;	// Net.MATCHING_MODE
+		const int TRYOUT_WIN_POINT = 3;
+		const int TRYOUT_DRAW_POINT = 1;
+		const int GOLD_ITEM_TID = 100001;
+
+		#region Tournament
+		/// <summary>
+		/// ChampionshipEntryOption (TID, min, max, rounds) and ChampionshipInningOption (TID, kind,
+		/// innings, minutes a round lasts, ...) rows of the room's options.
+		/// </summary>
+		static int MaxRound(ChampRoom room)
+		{
+			int[] row = Tables.Rows("ChampionshipEntryOption").FirstOrDefault(x => x[0] == room.entryOption);
+			return row == null ? 1 : row[3];
+		}
+
+		static int[] InningOption(int tid)
+		{
+			return Tables.Rows("ChampionshipInningOption").FirstOrDefault(x => x[0] == tid) ?? new[] { tid, 0, 9, 30 };
+		}
+
+		static List<ChampMatch> RoundMatches(ChampRoom room, int round)
+		{
+			return room.matches.Where(m => m.round == round).OrderBy(m => m.matchNo).ToList();
+		}
+
+		static ChampMember SeedMember(ChampRoom room, int seed)
+		{
+			return seed <= 0 ? null : room.members.FirstOrDefault(m => m.seed == seed);
+		}
+
+		/// <summary>
+		/// The tournament begins at the room's start time once two have entered: seeds in entry
+		/// order, placed so that the first seeds meet last; empty places give byes.
+		/// </summary>
+		static void StartDue(Session s, ChampRoom room)
+		{
+			if (room.state != CHAMP_STATE_WAIT || room.members.Count < 2 || DateTime.FromOADate(room.startDate) > DateTime.Now)
+				return;
+			List<ChampMember> entrants = room.members.OrderBy(m => m.joinDate).ToList();
+			for (int i = 0; i < entrants.Count; i++)
+				entrants[i].seed = i + 1;
+			List<int> places = new List<int> { 1 };
+			while (places.Count < 1 << MaxRound(room))
+			{
+				int count = places.Count * 2;
+				places = places.SelectMany(x => new[] { x, count + 1 - x }).ToList();
+			}
+			room.state = CHAMP_STATE_TOURNAMENT;
+			room.round = 1;
+			room.matches.Clear();
+			for (int k = 0; k < places.Count / 2; k++)
+				room.matches.Add(new ChampMatch { round = 1, matchNo = k + 1, topSeed = SeedOrEmpty(room, places[2 * k]), botSeed = SeedOrEmpty(room, places[2 * k + 1]) });
+			room.startDate = RoundEnd(room);
+			PlayRound(s, room, false);
+		}
+
+		static int SeedOrEmpty(ChampRoom room, int seed)
+		{
+			return seed <= room.members.Count ? seed : 0;
+		}
+
+		static double RoundEnd(ChampRoom room)
+		{
+			return DateTime.Now.AddMinutes(InningOption(room.inningOption)[3]).ToOADate();
+		}
+
+		/// <summary>
+		/// Settles what needs no match (byes, pairs of members of whom neither is here, decided by
+		/// team strength), then while the round is over moves to the next one (told to the room
+		/// with E_CHAMP_TOURNAMENT_UPDATE) or ends the tournament (E_CHAMP_TOURNAMENT_END).
+		/// </summary>
+		static void PlayRound(Session s, ChampRoom room, bool tell)
+		{
+			while (true)
+			{
+				foreach (ChampMatch m in RoundMatches(room, room.round).Where(x => x.state != CHAMP_MATCH_END))
+				{
+					ChampMember top = SeedMember(room, m.topSeed), bot = SeedMember(room, m.botSeed);
+					if (top == null || bot == null)
+						EndChampMatch(s, room, m, 0, 0, top == null ? m.botSeed : m.topSeed, tell);
+					else if (!IsOnline(s, s.owner.accounts.Find(top.accountID) ?? new Account()) && !IsOnline(s, s.owner.accounts.Find(bot.accountID) ?? new Account()))
+						EndChampMatch(s, room, m, 0, 0, Strength(bot) > Strength(top) ? m.botSeed : m.topSeed, tell);
+				}
+				List<ChampMatch> played = RoundMatches(room, room.round);
+				if (played.Any(x => x.state != CHAMP_MATCH_END))
+					return;
+				if (room.round >= MaxRound(room))
+				{
+					room.state = CHAMP_STATE_REWARD;
+					if (tell)
+						TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_END, w => w.Serialize((byte)0));
+					return;
+				}
+				room.round++;
+				for (int k = 0; k < played.Count / 2; k++)
+					room.matches.Add(new ChampMatch { round = room.round, matchNo = k + 1, topSeed = played[2 * k].winSeed, botSeed = played[2 * k + 1].winSeed });
+				room.startDate = RoundEnd(room);
+				if (tell)
+					TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_UPDATE, w =>
+					{
+						w.Serialize(room.round);
+						w.Serialize(RemainSeconds(room));
+						w.Serialize((byte)0);
+						WriteChampMatches(w, RoundMatches(room, room.round));
+						w.Serialize(room.startDate);
+					});
+			}
+		}
+
+		/// <summary>
+		/// The sum of the overalls (Player table) of the member's lineup cards.
+		/// </summary>
+		static int Strength(ChampMember member)
+		{
+			return member.lineup.Sum(row => (Tables.Rows("Player").FirstOrDefault(x => x[0] == row[1]) ?? new int[10])[9]);
+		}
+
+		static int RemainSeconds(ChampRoom room)
+		{
+			return Math.Max(0, (int)(DateTime.FromOADate(room.startDate) - DateTime.Now).TotalSeconds);
+		}
+
+		/// <summary>
+		/// A match is over: its score and winner, told to the room with E_CHAMP_MATCH_RESULT (the
+		/// winner's place in the next round's match).
+		/// </summary>
+		static void EndChampMatch(Session s, ChampRoom room, ChampMatch m, short topScore, short botScore, int winSeed, bool tell)
+		{
+			m.state = CHAMP_MATCH_END;
+			m.topScore = topScore;
+			m.botScore = botScore;
+			m.winSeed = winSeed;
+			if (!tell)
+				return;
+			TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_MATCH_RESULT, w =>
+			{
+				w.Serialize(m.round);
+				w.Serialize(m.matchNo);
+				w.Serialize(winSeed);
+				w.Serialize(0);
+				w.Serialize((byte)0);
+				w.Serialize(Math.Max(topScore, botScore));
+				w.Serialize(Math.Min(topScore, botScore));
+				w.Serialize((short)0);
+				w.Serialize((short)0);
+				w.Serialize(m.round + 1);
+				w.Serialize((m.matchNo + 1) / 2);
+				w.Serialize((byte)((m.matchNo + 1) % 2));
+			});
+		}
+
+		/// <summary>
+		/// An event to every championship-server connection in the room.
+		/// </summary>
+		static void TellRoom(Session s, ChampRoom room, PROTOCOL_TYPE_CHX type, Action<PacketWriter> body)
+		{
+			foreach (Session o in s.owner.Sessions().Where(o => o.champRoomID == room.roomID && o.account != null))
+				o.Send((ushort)type, body);
+		}
+
+		/// <summary>
+		/// GProtocol.OnRead_CHAMP_MATCHINFO each: round, number, state, no draw record, seeds,
+		/// scores, no records, winner.
+		/// </summary>
+		static void WriteChampMatches(PacketWriter w, List<ChampMatch> matches)
+		{
+			w.Serialize((byte)matches.Count);
+			foreach (ChampMatch m in matches)
+			{
+				w.Serialize(m.round);
+				w.Serialize(m.matchNo);
+				w.Serialize(m.state);
+				w.Serialize((byte)0);
+				w.Serialize(m.topSeed);
+				w.Serialize(m.botSeed);
+				w.Serialize(m.topScore);
+				w.Serialize(m.botScore);
+				w.Serialize((short)0);
+				w.Serialize((short)0);
+				w.Serialize(m.winSeed);
+			}
+		}
+
+		/// <summary>
+		/// The round the member plays (or last played) in.
+		/// </summary>
+		static int MemberRound(ChampRoom room, ChampMember member)
+		{
+			return room.matches.Where(m => member.seed > 0 && (m.topSeed == member.seed || m.botSeed == member.seed)).Select(m => m.round).DefaultIfEmpty(Math.Max(1, room.round)).Max();
+		}
+
+		/// <summary>
+		/// The account's rank in a tournament over: winner, second, or the round it lost in.
+		/// </summary>
+		static int ChampRank(ChampRoom room, ChampMember member)
+		{
+			int max = MaxRound(room);
+			ChampMatch final = RoundMatches(room, max).FirstOrDefault();
+			if (final != null && final.winSeed == member.seed)
+				return 1;
+			return 2 + max - MemberRound(room, member);
+		}
+
+		/// <summary>
+		/// ChampionshipCustomResultRank (TID, mode, table, members from, to, rank from the winner's
+		/// 0, item, count): the reward of a rank for the room's entrants.
+		/// </summary>
+		static int[] RankReward(ChampRoom room, int rank)
+		{
+			return Tables.Rows("ChampionshipCustomResultRank").FirstOrDefault(x => x[1] == CHAMP_CUSTOM && x[3] <= room.members.Count && room.members.Count <= x[4] && x[5] + 1 == rank);
+		}
+
+		/// <summary>
+		/// CHX R_CHAMP_TOURNAMENT_REWARD: the ended tournament's result: room, rounds, mode, the
+		/// account's rank and reward (paid once), the room, the winner and the second with theirs.
+		/// </summary>
+		public static void CHX_R_CHAMP_TOURNAMENT_REWARD(Session s, PacketRead r)
+		{
+			ChampRoom room = FindRoom(s, s.champRoomID);
+			ChampMember mine = room == null ? null : room.members.FirstOrDefault(m => m.accountID == s.account.accountID);
+			ChampMatch final = room == null ? null : RoundMatches(room, MaxRound(room)).FirstOrDefault();
+			if (mine == null || room.state != CHAMP_STATE_REWARD || final == null)
+			{
+				s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_TOURNAMENT_REWARD, (ReturnCode)E_NO_MATCH);
+				return;
+			}
+			int rank = ChampRank(room, mine);
+			int[] reward = RankReward(room, rank) ?? new int[8];
+			if (!mine.rewarded)
+				s.account.gold += reward[7];
+			mine.rewarded = true;
+			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_TOURNAMENT_REWARD, w =>
+			{
+				w.Serialize(room.roomID);
+				w.Serialize(MaxRound(room));
+				w.Serialize(CHAMP_CUSTOM);
+				w.Serialize((byte)rank);
+				w.Serialize(0);
+				w.Serialize(reward[6]);
+				w.Serialize(reward[7]);
+				w.Serialize(room.name);
+				foreach (int seed in new[] { final.winSeed, final.winSeed == final.topSeed ? final.botSeed : final.topSeed })
+				{
+					ChampMember m = SeedMember(room, seed) ?? new ChampMember();
+					int[] won = RankReward(room, m == SeedMember(room, final.winSeed) ? 1 : 2) ?? new int[8];
+					WriteTournamentMember(w, s, m);
+					w.Serialize(won[6]);
+					w.Serialize(won[7]);
+				}
+			});
+		}
+		#endregion
+
+		#region Matches
+		/// <summary>
+		/// The cards of a member's lineup (its own club card where it has one).
+		/// </summary>
+		static List<Card> ChampLineup(Account a, ChampMember member)
+		{
+			return member.lineup.Select(row =>
+			{
+				Card c = FindCard(a, row[0]);
+				return new Card { uid = row[0], tid = row[1], position = (byte)row[2], lineupIndex = (byte)row[3], exp = c == null ? 0 : c.exp, condition = c == null ? 1 : c.condition, training = c == null ? new int[21] : c.training, skills = c == null ? new int[3] : c.skills };
+			}).ToList();
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_E_NETOWRKMATCH_MATCH_ENTER_CHAMP: kind, mode, innings, play type,
+		/// stadium (the home team's), weather and time, the starting inning; each side's account,
+		/// name, team, uniform, equipment, emblem, starter; both player lists (with growth), no
+		/// changes or season records, staff, no recent games, play pattern or situation.
+		/// </summary>
+		static void WriteChampEnter(PacketWriter w, Session s, int innings, ChampMember away, ChampMember home)
+		{
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			w.Serialize((byte)innings);
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			w.Serialize(0);
+			w.Serialize(StadiumOf(s, home.teamTID));
+			w.Serialize(1);
+			w.Serialize(1);
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			w.Serialize((byte)1);
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			ChampMember[] sides = { away, home };
+			Account[] accounts = sides.Select(m => s.owner.accounts.Find(m.accountID) ?? new Account()).ToArray();
+			List<Card>[] lineups = { ChampLineup(accounts[0], away), ChampLineup(accounts[1], home) };
+			for (int i = 0; i < 2; i++)
+			{
+				Account a = accounts[i];
+				w.Serialize(a.accountID);
+				w.Serialize(a.name);
+				w.Serialize(sides[i].teamTID);
+				w.Serialize(ItemTID(a, a.uniformUID));
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(0);
+				w.Serialize(a.emblemTID);
+				w.Serialize((byte)0);
+				w.Serialize(Starter(lineups[i]));
+				w.Serialize((byte)0);
+				w.Serialize(0);
+				w.Serialize(0);
+			}
+			WriteMatchPlayers(w, lineups[0], true);
+			WriteMatchPlayers(w, lineups[1], true);
+			for (int i = 0; i < 6; i++)
+				w.Serialize((byte)0);
+			WriteMatchStaff(w, accounts[0].staff);
+			WriteMatchStaff(w, accounts[1].staff);
+			for (int i = 0; i < 5; i++)
+				w.Serialize((byte)0);
+		}
+
+		/// <summary>
+		/// The account's match of the round, when it waits with both places taken, begins: the
+		/// match room gets both entrants (the top seed away) and the account is told with
+		/// E_MATCH_MATCHING_CHAMP (the match, its seeds, the room's address).
+		/// </summary>
+		static void StartChampMatch(Session s, ChampRoom room, ChampMember mine)
+		{
+			ChampMatch m = RoundMatches(room, room.round).FirstOrDefault(x => x.state == CHAMP_MATCH_WAIT && x.topSeed > 0 && x.botSeed > 0 && (x.topSeed == mine.seed || x.botSeed == mine.seed));
+			if (m == null)
+				return;
+			m.state = CHAMP_MATCH_PLAYING;
+			int gameNo = 0;
+			s.Send((ushort)PROTOCOL_TYPE_CHX.E_MATCH_MATCHING_CHAMP, w =>
+			{
+				w.Serialize((uint)gameNo);
+				w.Serialize(m.topSeed);
+				w.Serialize(m.botSeed);
+				w.SerializeA("127.0.0.1");
+				w.Serialize((short)s.owner.port);
+			});
+		}
+
+		/// <summary>
+		/// A tournament match over (top seed's and bottom seed's runs; a draw goes to the stronger
+		/// team): the account's reward with E_NETWORKMATCH_MATCH_END_CHAMP, the room told, the
+		/// round moved on.
+		/// </summary>
+		static void EndCustomMatch(Session game, ChampRoom room, ChampMatch m, short topScore, short botScore)
+		{
+			ChampMember mine = room.members.First(x => x.accountID == game.account.accountID);
+			int winSeed = topScore > botScore ? m.topSeed : topScore < botScore ? m.botSeed
+				: Strength(SeedMember(room, m.botSeed)) > Strength(SeedMember(room, m.topSeed)) ? m.botSeed : m.topSeed;
+			byte result = topScore == botScore ? (byte)2 : winSeed == mine.seed ? (byte)0 : (byte)1;
+			int exp, gold;
+			PayMatch(game, game.account, result, out exp, out gold);
+			game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP, w =>
+			{
+				WriteMatchReward(w, exp, gold);
+				w.Serialize((long)game.account.exp);
+			});
+			EndChampMatch(game, room, m, topScore, botScore, winSeed, true);
+			PlayRound(game, room, true);
+		}
+		#endregion
+
+		#region Tryout
+		/// <summary>
+		/// A tryout match begins against the opponent (the account away) and the account is told
+		/// with E_MATCH_MATCHING (the match, the championship mode, the room's address).
+		/// </summary>
+		static void StartTryoutMatch(Session s, Official o, ChampMember opponent)
+		{
+			int gameNo = 0;
+			s.Event(PROTOCOL_TYPE.E_MATCH_MATCHING, w =>
+			{
+				w.Serialize(gameNo);
+				w.Serialize(MATCHING_CHAMPIONSHIP);
+				w.SerializeA("127.0.0.1");
+				w.Serialize((short)s.owner.port);
+			});
+		}
+
+		/// <summary>
+		/// The tryout opponent: another entrant of the official championship, else another
+		/// account's latest championship entry.
+		/// </summary>
+		static ChampMember TryoutOpponent(Session s, Official o)
+		{
+			return o.members.FirstOrDefault(m => m.accountID != s.account.accountID)
+				?? s.owner.accounts.all.Where(a => a != s.account).Select(a => MemberOf(s, a)).FirstOrDefault(m => m != null);
+		}
+
+		/// <summary>
+		/// A tryout match over: the record and points (win, draw) of the account; the reward, exp
+		/// and points with E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY.
+		/// </summary>
+		static void EndTryoutMatch(Session s, ChampMember mine, int score, int opScore)
+		{
+			byte result = ResultOf(score, opScore);
+			if (result == 0)
+				mine.win++;
+			else if (result == 1)
+				mine.lose++;
+			else
+				mine.draw++;
+			mine.points += result == 0 ? TRYOUT_WIN_POINT : result == 2 ? TRYOUT_DRAW_POINT : 0;
+			int exp, gold;
+			PayMatch(s, s.account, result, out exp, out gold);
+			s.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY, w =>
+			{
+				WriteMatchReward(w, exp, gold);
+				w.Serialize((long)s.account.exp);
+				w.Serialize(mine.points);
+			});
+		}
+
+		/// <summary>
+		/// The account's rank by tryout points among the entrants (1 the most).
+		/// </summary>
+		static int TryoutRank(Official o, ChampMember mine)
+		{
+			return 1 + o.members.Count(m => m.points > mine.points);
+		}
+		#endregion
+	}
+}
