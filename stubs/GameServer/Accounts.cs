@@ -135,7 +135,7 @@ namespace GameServer
 	/// <summary>
 	/// A custom championship room: its options (the client's championship option table TIDs),
 	/// the manager and the members with the lineups they entered; once its tournament began, the
-	/// round being played and the bracket's matches.
+	/// round being played and the bracket's matches; an official championship's tournament room names it.
 	/// </summary>
 	public class ChampRoom
 	{
@@ -153,6 +153,7 @@ namespace GameServer
 		public List<ChampMember> members = new List<ChampMember>();
 		public int round;
 		public List<ChampMatch> matches = new List<ChampMatch>();
+		public int officialID;
 	}
 
 	/// <summary>
@@ -173,7 +174,8 @@ namespace GameServer
 
 	/// <summary>
 	/// An official championship: its options (as a custom room's), state (Championship.ChampState),
-	/// entry fee and winner's reward (item TID, count), tryout and tournament times (OLE dates) and the entrants.
+	/// entry fee and winner's reward (item TID, count), tryout and tournament times (OLE dates), the entrants
+	/// and, once its tryout is over, its tournament's room.
 	/// </summary>
 	public class Official
 	{
@@ -190,6 +192,7 @@ namespace GameServer
 		public int rewardValue;
 		public double[] times = new double[4];
 		public List<ChampMember> members = new List<ChampMember>();
+		public ChampRoom room;
 	}
 
 	/// <summary>

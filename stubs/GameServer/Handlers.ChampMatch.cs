@@ -1,4 +1,4 @@
-// Stand-in for the game server: the championship's matches between players: the custom tournament's bracket (rounds, the pairs of absent members it decides by team strength, its end and rewards) and the official championship's tryout matches and record; each match is played in the match room with the entrant paired.
+// Stand-in for the game server: the championship's matches between players: the tournament's bracket (rounds, the pairs of absent members it decides by team strength, its end and rewards) of a custom room or of an official championship after its tryout, and the tryout's matches and record; each match is played in the match room with the entrant paired.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,9 @@ namespace GameServer
 {
 	public static partial class Handlers
 	{
-		const byte CHAMP_STATE_TOURNAMENT = 4;	// Championship.ChampState
+		const byte CHAMP_STATE_TRYOUT = 2;		// Championship.ChampState
+		const byte CHAMP_STATE_TRYOUT_REWARD = 3;
+		const byte CHAMP_STATE_TOURNAMENT = 4;
 		const byte CHAMP_STATE_REWARD = 5;
 		const byte CHAMP_MATCH_WAIT = 0;		// Championship.MatchState
 		const byte CHAMP_MATCH_PLAYING = 1;
@@ -46,14 +48,14 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The tournament begins at the room's start time once two have entered: seeds in entry
-		/// order, placed so that the first seeds meet last; empty places give byes.
+		/// The tournament begins at the room's start time once two have entered: seeds in the
+		/// members' order (entry, or tryout rank), placed so that the first seeds meet last; empty places give byes.
 		/// </summary>
 		static void StartDue(Session s, ChampRoom room)
 		{
 			if (room.state != CHAMP_STATE_WAIT || room.members.Count < 2 || DateTime.FromOADate(room.startDate) > DateTime.Now)
 				return;
-			List<ChampMember> entrants = room.members.OrderBy(m => m.joinDate).ToList();
+			List<ChampMember> entrants = room.members;
 			for (int i = 0; i < entrants.Count; i++)
 				entrants[i].seed = i + 1;
 			List<int> places = new List<int> { 1 };
@@ -220,10 +222,14 @@ namespace GameServer
 
 		/// <summary>
 		/// ChampionshipCustomResultRank (TID, mode, table, members from, to, rank from the winner's
-		/// 0, item, count): the reward of a rank for the room's entrants.
+		/// 0, item, count): the reward of a rank for the room's entrants; an official
+		/// championship's winner takes its reward.
 		/// </summary>
-		static int[] RankReward(ChampRoom room, int rank)
+		static int[] RankReward(Session s, ChampRoom room, int rank)
 		{
+			Official o = s.owner.accounts.officials.FirstOrDefault(x => x.room == room);
+			if (o != null)
+				return rank == 1 ? new[] { 0, 0, 0, 0, 0, 0, o.rewardTID, o.rewardValue } : null;
 			return Tables.Rows("ChampionshipCustomResultRank").FirstOrDefault(x => x[1] == CHAMP_CUSTOM && x[3] <= room.members.Count && room.members.Count <= x[4] && x[5] + 1 == rank);
 		}
 
@@ -242,15 +248,15 @@ namespace GameServer
 				return;
 			}
 			int rank = ChampRank(room, mine);
-			int[] reward = RankReward(room, rank) ?? new int[8];
-			if (!mine.rewarded)
+			int[] reward = RankReward(s, room, rank) ?? new int[8];
+			if (!mine.rewarded && reward[6] == GOLD_ITEM_TID)
 				s.account.gold += reward[7];
 			mine.rewarded = true;
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_TOURNAMENT_REWARD, w =>
 			{
 				w.Serialize(room.roomID);
 				w.Serialize(MaxRound(room));
-				w.Serialize(CHAMP_CUSTOM);
+				w.Serialize(room.officialID > 0 ? CHAMP_OFFICIAL : CHAMP_CUSTOM);
 				w.Serialize((byte)rank);
 				w.Serialize(0);
 				w.Serialize(reward[6]);
@@ -259,12 +265,33 @@ namespace GameServer
 				foreach (int seed in new[] { final.winSeed, final.winSeed == final.topSeed ? final.botSeed : final.topSeed })
 				{
 					ChampMember m = SeedMember(room, seed) ?? new ChampMember();
-					int[] won = RankReward(room, m == SeedMember(room, final.winSeed) ? 1 : 2) ?? new int[8];
+					int[] won = RankReward(s, room, seed == final.winSeed ? 1 : 2) ?? new int[8];
 					WriteTournamentMember(w, s, m);
 					w.Serialize(won[6]);
 					w.Serialize(won[7]);
 				}
 			});
+		}
+
+		/// <summary>
+		/// An official championship moves on with its times: when its tryout is over its best
+		/// entrants by points (as many as its bracket has places) make its tournament's room, which
+		/// begins at the tournament's time; the reward phase follows the tournament's end.
+		/// </summary>
+		static void OfficialDue(Session s, Official o)
+		{
+			if (o.state == CHAMP_STATE_TRYOUT && DateTime.Now >= DateTime.FromOADate(o.times[1]))
+			{
+				o.state = CHAMP_STATE_TRYOUT_REWARD;
+				int roomID = s.owner.accounts.champRooms.Concat(s.owner.accounts.officials.Where(x => x.room != null).Select(x => x.room)).Select(x => x.roomID).DefaultIfEmpty(0).Max() + 1;
+				o.room = new ChampRoom { roomID = roomID, officialID = o.officialID, name = o.name, inningOption = o.inningOption, entryOption = o.entryOption, rosterOption = o.rosterOption, startDate = o.times[2] };
+				o.room.members = o.members.OrderByDescending(m => m.points).ThenBy(m => m.joinDate).Take(1 << MaxRound(o.room))
+					.Select(m => new ChampMember { accountID = m.accountID, teamTID = m.teamTID, lineup = m.lineup, joinDate = m.joinDate }).ToList();
+			}
+			if (o.state == CHAMP_STATE_TRYOUT_REWARD && DateTime.Now >= DateTime.FromOADate(o.times[2]))
+				o.state = CHAMP_STATE_TOURNAMENT;
+			if (o.state == CHAMP_STATE_TOURNAMENT && o.room.state == CHAMP_STATE_REWARD)
+				o.state = CHAMP_STATE_REWARD;
 		}
 		#endregion
 

@@ -75,7 +75,7 @@ namespace GameServer
 		static void WriteRoom(PacketWriter w, Session s, ChampRoom room)
 		{
 			w.Serialize(room.roomID);
-			w.Serialize(CHAMP_CUSTOM);
+			w.Serialize(room.officialID > 0 ? CHAMP_OFFICIAL : CHAMP_CUSTOM);
 			w.Serialize(room.state);
 			w.Serialize(room.name);
 			w.Serialize(Math.Max(1, room.round));
@@ -276,7 +276,8 @@ namespace GameServer
 
 		static ChampRoom FindRoom(Session s, int roomID)
 		{
-			return s.owner.accounts.champRooms.FirstOrDefault(x => x.roomID == roomID);
+			return s.owner.accounts.champRooms.FirstOrDefault(x => x.roomID == roomID)
+				?? s.owner.accounts.officials.Select(o => o.room).FirstOrDefault(x => x != null && x.roomID == roomID);
 		}
 		#endregion
 
@@ -455,7 +456,7 @@ namespace GameServer
 				w.Serialize((byte)1);
 				w.Serialize(Math.Max(1, room.round));
 				w.Serialize(room.startDate);
-				List<int[]> rewards = new[] { 1, 2, 3 }.Select(rank => RankReward(room, rank)).Where(x => x != null).ToList();
+				List<int[]> rewards = new[] { 1, 2, 3 }.Select(rank => RankReward(s, room, rank)).Where(x => x != null).ToList();
 				w.Serialize((byte)rewards.Count);
 				foreach (int[] reward in rewards)
 				{
@@ -596,17 +597,20 @@ namespace GameServer
 
 		#region Official
 		/// <summary>
-		/// R_CHAMP_OFFICIAL_ENTER: the official championship the account entered: no tournament
-		/// room, its tryout ID, not waiting for a match, its state (None when it entered none).
+		/// R_CHAMP_OFFICIAL_ENTER: the official championship the account entered: its tournament
+		/// room once begun when the account plays in it, its tryout ID, whether its matches are
+		/// open to the account, its state (None when it entered none).
 		/// </summary>
 		public static void R_CHAMP_OFFICIAL_ENTER(Session s, PacketRead r)
 		{
 			Official o = OfficialOf(s);
+			ChampRoom room = o == null || o.state < CHAMP_STATE_TOURNAMENT ? null : o.room;
+			bool entrant = room != null && room.members.Any(m => m.accountID == s.account.accountID);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_ENTER, w =>
 			{
-				w.Serialize(0);
+				w.Serialize(entrant ? room.roomID : 0);
 				w.Serialize(o == null ? 0 : o.officialID);
-				w.Serialize((byte)0);
+				w.Serialize((byte)(entrant ? 1 : 0));
 				w.Serialize(o == null ? (byte)0 : o.state);
 			});
 		}
@@ -647,7 +651,10 @@ namespace GameServer
 
 		static Official OfficialOf(Session s)
 		{
-			return s.owner.accounts.officials.FirstOrDefault(x => x.members.Any(m => m.accountID == s.account.accountID));
+			Official o = s.owner.accounts.officials.FirstOrDefault(x => x.members.Any(m => m.accountID == s.account.accountID));
+			if (o != null)
+				OfficialDue(s, o);
+			return o;
 		}
 
 		public static void R_CHAMP_OFFICIAL_REWARD_INFO(Session s, PacketRead r)
@@ -687,9 +694,32 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>
+		/// R_CHAMP_PRELIMINARY_RESULT: once the tryout is over: whether the account plays in the
+		/// tournament, the championship, its rank, points and record, no reward item.
+		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_RESULT(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_RESULT, (ReturnCode)E_NO_OFFICIAL);
+			Official o = OfficialOf(s);
+			if (o == null || o.room == null)
+			{
+				s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_RESULT, (ReturnCode)E_NO_OFFICIAL);
+				return;
+			}
+			ChampMember mine = o.members.First(m => m.accountID == s.account.accountID);
+			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_RESULT, w =>
+			{
+				w.Serialize((byte)(o.room.members.Any(m => m.accountID == mine.accountID) ? 1 : 0));
+				w.Serialize(o.name);
+				w.Serialize(TryoutRank(o, mine));
+				w.Serialize(0);
+				w.Serialize(mine.points);
+				w.Serialize(mine.win);
+				w.Serialize(mine.draw);
+				w.Serialize(mine.lose);
+				w.Serialize(0);
+				w.Serialize(0);
+			});
 		}
 
 		/// <summary>

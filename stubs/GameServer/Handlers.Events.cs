@@ -32,6 +32,8 @@ namespace GameServer
 		public static void R_CHAMP_OFFICIAL_INFO(Session s, PacketRead r)
 		{
 			List<Official> officials = s.owner.accounts.officials;
+			foreach (Official o in officials)
+				OfficialDue(s, o);
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_OFFICIAL_INFO, w =>
 			{
 				w.Serialize((byte)(officials.Any(o => o.members.Any(m => m.accountID == s.account.accountID)) ? 1 : 0));
