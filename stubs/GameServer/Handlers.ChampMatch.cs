@@ -16,7 +16,6 @@ namespace GameServer
 		const byte CHAMP_MATCH_PLAYING = 1;
 		const byte CHAMP_MATCH_END = 2;
 		const byte CHAMP_OFFICIAL = 0;			// Championship.ChampMode
-		const byte MATCHING_CHAMPIONSHIP = 5;	// Net.MATCHING_MODE
 		const int TRYOUT_WIN_POINT = 3;
 		const int TRYOUT_DRAW_POINT = 1;
 		const int GOLD_ITEM_TID = 100001;
@@ -309,119 +308,124 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GProtocol.OnRecv_E_NETOWRKMATCH_MATCH_ENTER_CHAMP: kind, mode, innings, play type,
-		/// stadium (the home team's), weather and time, the starting inning; each side's account,
-		/// name, team, uniform, equipment, emblem, starter; both player lists (with growth), no
-		/// changes or season records, staff, no recent games, play pattern or situation.
+		/// A match of the account's championship entry against another entry, the account on the
+		/// side given (0 away): the entries' teams and lineups, the room's innings, the home
+		/// team's stadium, the championship's form of the entry.
 		/// </summary>
-		static void WriteChampEnter(PacketWriter w, Session s, int innings, ChampMember away, ChampMember home)
+		static NetMatch ChampNetMatch(Session s, int inningOption, ChampMember mine, ChampMember theirs, byte side)
+		{
+			Account opponent = s.owner.accounts.Find(theirs.accountID) ?? new Account();
+			NetMatch m = new NetMatch { mode = MATCHING_MODE.CHAMPIONSHDIP, opponent = opponent, side = side, rule = (byte)InningOption(inningOption)[2], writeEnter = WriteChampEnter };
+			m.teams[side] = ChampTeam(s.account, mine);
+			m.teams[1 - side] = ChampTeam(opponent, theirs);
+			m.stadiumTID = StadiumOf(s, m.teams[1].teamTID);
+			return m;
+		}
+
+		static NetTeam ChampTeam(Account a, ChampMember member)
+		{
+			List<Card> lineup = ChampLineup(a, member);
+			return new NetTeam { userID = a.accountID, name = a.name, teamTID = member.teamTID, uniformTID = ItemTID(a, a.uniformUID), emblemTID = a.emblemTID, lineup = lineup, starter = Starter(lineup) };
+		}
+
+		/// <summary>
+		/// GProtocol.OnRecv_E_NETOWRKMATCH_MATCH_ENTER_CHAMP: kind, mode, innings, play type,
+		/// stadium, weather and time, the starting inning; each side's account, name, team,
+		/// uniform, no equipment, emblem, starter; both player lists (with growth), no changes or
+		/// season records, the accounts' staff, no recent games, play pattern or situation.
+		/// </summary>
+		static void WriteChampEnter(PacketWriter w, NetMatch m)
 		{
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
-			w.Serialize((byte)innings);
+			w.Serialize(m.rule);
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
 			w.Serialize(0);
-			w.Serialize(StadiumOf(s, home.teamTID));
-			w.Serialize(1);
-			w.Serialize(1);
+			w.Serialize(m.stadiumTID);
+			w.Serialize(m.weatherTID);
+			w.Serialize(m.timeTID);
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
 			w.Serialize((byte)1);
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
-			ChampMember[] sides = { away, home };
-			Account[] accounts = sides.Select(m => s.owner.accounts.Find(m.accountID) ?? new Account()).ToArray();
-			List<Card>[] lineups = { ChampLineup(accounts[0], away), ChampLineup(accounts[1], home) };
-			for (int i = 0; i < 2; i++)
+			foreach (NetTeam team in m.teams)
 			{
-				Account a = accounts[i];
-				w.Serialize(a.accountID);
-				w.Serialize(a.name);
-				w.Serialize(sides[i].teamTID);
-				w.Serialize(ItemTID(a, a.uniformUID));
+				w.Serialize(team.userID);
+				w.Serialize(team.name);
+				w.Serialize(team.teamTID);
+				w.Serialize(team.uniformTID);
 				w.Serialize(0);
 				w.Serialize(0);
 				w.Serialize(0);
-				w.Serialize(a.emblemTID);
+				w.Serialize(team.emblemTID);
 				w.Serialize((byte)0);
-				w.Serialize(Starter(lineups[i]));
+				w.Serialize(team.starter);
 				w.Serialize((byte)0);
 				w.Serialize(0);
 				w.Serialize(0);
 			}
-			WriteMatchPlayers(w, lineups[0], true);
-			WriteMatchPlayers(w, lineups[1], true);
+			foreach (NetTeam team in m.teams)
+				WriteMatchPlayers(w, team.lineup, true);
 			for (int i = 0; i < 6; i++)
 				w.Serialize((byte)0);
-			WriteMatchStaff(w, accounts[0].staff);
-			WriteMatchStaff(w, accounts[1].staff);
+			foreach (NetTeam team in m.teams)
+				WriteMatchStaff(w, (m.game.owner.accounts.Find(team.userID) ?? new Account()).staff);
 			for (int i = 0; i < 5; i++)
 				w.Serialize((byte)0);
 		}
 
 		/// <summary>
 		/// The account's match of the round, when it waits with both places taken, begins: the
-		/// match room gets both entrants (the top seed away) and the account is told with
-		/// E_MATCH_MATCHING_CHAMP (the match, its seeds, the room's address).
+		/// match room keeps it (the top seed away; the account's game-server connection takes its
+		/// end) and the account is told with E_MATCH_MATCHING_CHAMP (the match, its seeds, the
+		/// room's address).
 		/// </summary>
 		static void StartChampMatch(Session s, ChampRoom room, ChampMember mine)
 		{
-			ChampMatch m = RoundMatches(room, room.round).FirstOrDefault(x => x.state == CHAMP_MATCH_WAIT && x.topSeed > 0 && x.botSeed > 0 && (x.topSeed == mine.seed || x.botSeed == mine.seed));
-			if (m == null)
+			ChampMatch cm = RoundMatches(room, room.round).FirstOrDefault(x => x.state == CHAMP_MATCH_WAIT && x.topSeed > 0 && x.botSeed > 0 && (x.topSeed == mine.seed || x.botSeed == mine.seed));
+			if (cm == null)
 				return;
-			m.state = CHAMP_MATCH_PLAYING;
-			int gameNo = 0;
+			cm.state = CHAMP_MATCH_PLAYING;
+			bool top = cm.topSeed == mine.seed;
+			NetMatch m = ChampNetMatch(s, room.inningOption, mine, SeedMember(room, top ? cm.botSeed : cm.topSeed), (byte)(top ? 0 : 1));
+			m.game = s.owner.Sessions().First(o => o.account == s.account);
+			m.gameNo = ++s.owner.lastGameNo;
+			m.onEnd = x => EndCustomMatch(x, room, cm);
+			s.owner.netMatches[m.gameNo] = m;
 			s.Send((ushort)PROTOCOL_TYPE_CHX.E_MATCH_MATCHING_CHAMP, w =>
 			{
-				w.Serialize((uint)gameNo);
-				w.Serialize(m.topSeed);
-				w.Serialize(m.botSeed);
-				w.SerializeA("127.0.0.1");
+				w.Serialize((uint)m.gameNo);
+				w.Serialize(cm.topSeed);
+				w.Serialize(cm.botSeed);
+				w.SerializeA(s.owner.address);
 				w.Serialize((short)s.owner.port);
 			});
 		}
 
 		/// <summary>
-		/// A tournament match over (top seed's and bottom seed's runs; a draw goes to the stronger
-		/// team): the account's reward with E_NETWORKMATCH_MATCH_END_CHAMP, the room told, the
-		/// round moved on.
+		/// A tournament match over (a draw goes to the stronger team): the account's reward with
+		/// E_NETWORKMATCH_MATCH_END_CHAMP, the room told, the round moved on.
 		/// </summary>
-		static void EndCustomMatch(Session game, ChampRoom room, ChampMatch m, short topScore, short botScore)
+		static void EndCustomMatch(NetMatch m, ChampRoom room, ChampMatch cm)
 		{
-			ChampMember mine = room.members.First(x => x.accountID == game.account.accountID);
-			int winSeed = topScore > botScore ? m.topSeed : topScore < botScore ? m.botSeed
-				: Strength(SeedMember(room, m.botSeed)) > Strength(SeedMember(room, m.topSeed)) ? m.botSeed : m.topSeed;
-			byte result = topScore == botScore ? (byte)2 : winSeed == mine.seed ? (byte)0 : (byte)1;
+			short topScore = (short)m.Runs(0), botScore = (short)m.Runs(1);
+			int winSeed = topScore > botScore ? cm.topSeed : topScore < botScore ? cm.botSeed
+				: Strength(SeedMember(room, cm.botSeed)) > Strength(SeedMember(room, cm.topSeed)) ? cm.botSeed : cm.topSeed;
 			int exp, gold;
-			PayMatch(game, game.account, result, out exp, out gold);
-			game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP, w =>
+			PayMatch(m.game, m.game.account, m.result, out exp, out gold);
+			m.game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP, w =>
 			{
 				WriteMatchReward(w, exp, gold);
-				w.Serialize((long)game.account.exp);
+				w.Serialize((long)m.game.account.exp);
 			});
-			EndChampMatch(game, room, m, topScore, botScore, winSeed, true);
-			PlayRound(game, room, true);
+			EndChampMatch(m.game, room, cm, topScore, botScore, winSeed, true);
+			PlayRound(m.game, room, true);
 		}
 		#endregion
 
 		#region Tryout
-		/// <summary>
-		/// A tryout match begins against the opponent (the account away) and the account is told
-		/// with E_MATCH_MATCHING (the match, the championship mode, the room's address).
-		/// </summary>
-		static void StartTryoutMatch(Session s, Official o, ChampMember opponent)
-		{
-			int gameNo = 0;
-			s.Event(PROTOCOL_TYPE.E_MATCH_MATCHING, w =>
-			{
-				w.Serialize(gameNo);
-				w.Serialize(MATCHING_CHAMPIONSHIP);
-				w.SerializeA("127.0.0.1");
-				w.Serialize((short)s.owner.port);
-			});
-		}
-
 		/// <summary>
 		/// The tryout opponent: another entrant of the official championship, else another
 		/// account's latest championship entry.
@@ -430,6 +434,18 @@ namespace GameServer
 		{
 			return o.members.FirstOrDefault(m => m.accountID != s.account.accountID)
 				?? s.owner.accounts.all.Where(a => a != s.account).Select(a => MemberOf(s, a)).FirstOrDefault(m => m != null);
+		}
+
+		/// <summary>
+		/// A tryout match begins against the opponent's entry, the account away; its end counts in
+		/// the account's record.
+		/// </summary>
+		static void StartTryoutMatch(Session s, Official o, ChampMember opponent)
+		{
+			ChampMember mine = o.members.First(x => x.accountID == s.account.accountID);
+			NetMatch m = ChampNetMatch(s, o.inningOption, mine, opponent, 0);
+			m.onEnd = x => EndTryoutMatch(x.game, mine, x.Runs(x.side), x.Runs(1 - x.side));
+			BeginNetMatch(s, m);
 		}
 
 		/// <summary>

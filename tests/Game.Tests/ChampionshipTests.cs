@@ -281,4 +281,78 @@ public class ChampionshipTests
 			Assert.Contains("\"Kim Min\"", ScreenText.Dump());
 		}
 	}
+
+	/// <summary>
+	/// Starts the match the room entered and plays it by itself to its result screen; the score the
+	/// match ended with (away, home) must be the one that screen shows.
+	/// </summary>
+	static int[] PlayToResult()
+	{
+		Assert.True(Frames.Until(() => null != Object.FindObjectOfType<MatchStartUI>()), ScreenText.Dump());
+		Act("MatchStartUI", "OnMatchStart");
+		Match.GameScoreboard score = null;
+		for (int frame = 0; frame < 200000 && null == Object.FindObjectOfType<MatchResultSceneUI>(); frame++)
+		{
+			PlayerLoop.Tick(1f / 30f);
+			if (null != Match.Instance.gameMgr)
+				score = Match.Instance.gameMgr.gameInfo.gameScore;
+		}
+		Assert.True(Frames.Until(() => Singleton<ChampionshipManager>.Inst.matchMgr.gameReward.isValid), ScreenText.Dump());
+		string screen = ScreenText.Dump();
+		Assert.Contains($"text_AwayRuns \"{score.awayScore}\"", screen);
+		Assert.Contains($"text_HomeRuns \"{score.homeScore}\"", screen);
+		return new[] { score.awayScore, score.homeScore };
+	}
+
+	[Fact]
+	public void TheTournamentsFinalIsPlayedToItsResult()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			// "Sunday Cup" is due to start: with the player and Slugger in its four places, the
+			// first round gives both a bye and they meet in the final.
+			GameServer.ChampRoom room = game.server.accounts.champRooms.First(r => r.roomID == 1);
+			room.startDate = System.DateTime.Now.ToOADate();
+			ToCustomLobby();
+			Act("ui_Rooms0", "OnClicked");
+			Act("ChampionshipCustomEnterBoxUI", "OnClickJoin");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Assert.True(Frames.Until(() => Singleton<ChampionshipManager>.Inst.roomInfo.roundNo == 2), ScreenText.Dump());
+
+			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
+			int[] score = PlayToResult();
+
+			// The player, seed 2, played the final at home.
+			GameServer.ChampMatch final = room.matches.Single(m => m.round == 2);
+			Assert.Equal(new[] { 1, 2 }, new[] { final.topSeed, final.botSeed });
+			Assert.Equal(score, new int[] { final.topScore, final.botScore });
+			Assert.True(Frames.Until(() => 5 == room.state));
+		}
+	}
+
+	[Fact]
+	public void ATryoutMatchIsPlayedToItsResultAndRecord()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			Act("EMButtonUI", "OnClickMenu");
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickJoinRoom");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Act("MessageBoxUI", "OnOk");
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("label_RoomState \"Tryout in progress\"")), ScreenText.Dump());
+
+			// No other entrant yet: the tryout pairs the player, away, with Slugger's championship team.
+			Act("ChampionshipOfficialRoomDetailUI", "OnClickMatchStart");
+			int[] score = PlayToResult();
+
+			Championship.User me = Singleton<ChampionshipManager>.Inst.userInfo;
+			Assert.True(Frames.Until(() => 1 == me.winCount + me.drawCount + me.loseCount));
+			int outcome = score[0] > score[1] ? 0 : score[0] < score[1] ? 1 : 2;
+			Assert.Equal(new[] { 0 == outcome ? 1 : 0, 2 == outcome ? 1 : 0, 1 == outcome ? 1 : 0 }, new[] { me.winCount, me.drawCount, me.loseCount });
+			Assert.Equal(0 == outcome ? 3 : 2 == outcome ? 1 : 0, me.tryoutPoint);
+		}
+	}
 }
