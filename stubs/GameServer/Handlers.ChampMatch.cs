@@ -22,8 +22,8 @@ namespace GameServer
 
 		#region Tournament
 		/// <summary>
-		/// ChampionshipEntryOption (TID, min, max, rounds) and ChampionshipInningOption (TID, kind,
-		/// innings, minutes a round lasts, ...) rows of the room's options.
+		/// The rounds of the room's ChampionshipEntryOption row (TID, min, max, rounds), and a
+		/// ChampionshipInningOption row (TID, kind, innings, minutes a round lasts, ...).
 		/// </summary>
 		static int MaxRound(ChampRoom room)
 		{
@@ -48,15 +48,15 @@ namespace GameServer
 
 		/// <summary>
 		/// The tournament begins at the room's start time once two have entered: seeds in the
-		/// members' order (entry, or tryout rank), placed so that the first seeds meet last; empty places give byes.
+		/// members' order (entry, or tryout rank), placed so that the first seeds meet last; empty
+		/// places give byes.
 		/// </summary>
 		static void StartDue(Session s, ChampRoom room)
 		{
 			if (room.state != CHAMP_STATE_WAIT || room.members.Count < 2 || DateTime.FromOADate(room.startDate) > DateTime.Now)
 				return;
-			List<ChampMember> entrants = room.members;
-			for (int i = 0; i < entrants.Count; i++)
-				entrants[i].seed = i + 1;
+			for (int i = 0; i < room.members.Count; i++)
+				room.members[i].seed = i + 1;
 			List<int> places = new List<int> { 1 };
 			while (places.Count < 1 << MaxRound(room))
 			{
@@ -289,7 +289,7 @@ namespace GameServer
 			}
 			if (o.state == CHAMP_STATE_TRYOUT_REWARD && DateTime.Now >= DateTime.FromOADate(o.times[2]))
 				o.state = CHAMP_STATE_TOURNAMENT;
-			if (o.state == CHAMP_STATE_TOURNAMENT && o.room.state == CHAMP_STATE_REWARD)
+			if (o.state == CHAMP_STATE_TOURNAMENT && o.room != null && o.room.state == CHAMP_STATE_REWARD)
 				o.state = CHAMP_STATE_REWARD;
 		}
 		#endregion
@@ -444,7 +444,7 @@ namespace GameServer
 		{
 			ChampMember mine = o.members.First(x => x.accountID == s.account.accountID);
 			NetMatch m = ChampNetMatch(s, o.inningOption, mine, opponent, 0);
-			m.onEnd = x => EndTryoutMatch(x.game, mine, x.Runs(x.side), x.Runs(1 - x.side));
+			m.onEnd = x => EndTryoutMatch(x, mine);
 			BeginNetMatch(s, m);
 		}
 
@@ -452,9 +452,10 @@ namespace GameServer
 		/// A tryout match over: the record and points (win, draw) of the account; the reward, exp
 		/// and points with E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY.
 		/// </summary>
-		static void EndTryoutMatch(Session s, ChampMember mine, int score, int opScore)
+		static void EndTryoutMatch(NetMatch m, ChampMember mine)
 		{
-			byte result = ResultOf(score, opScore);
+			Session s = m.game;
+			byte result = m.result;
 			if (result == 0)
 				mine.win++;
 			else if (result == 1)
