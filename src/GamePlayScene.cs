@@ -164,7 +164,16 @@ public class GamePlayScene : MonoBehaviour, IScene
 				break;
 
 			case GameMode.Championship:
-				AppScene.Load(SceneType.ChampionshipScene, (int)((Championship.ChampMode.Official == Singleton<ChampionshipManager>.Inst.roomInfo.champType) ? ChampionshipSubScene.Type.OfficialMatchResult : ChampionshipSubScene.Type.CustomMatchResult));
+				bool isOfficial = Championship.ChampMode.Official == Singleton<ChampionshipManager>.Inst.roomInfo.champType;
+				if (dataMgr.gameResult.isValid)
+				{
+					AppScene.Load(SceneType.ChampionshipScene, (int)(isOfficial ? ChampionshipSubScene.Type.OfficialMatchResult : ChampionshipSubScene.Type.CustomMatchResult));
+					break;
+				}
+				// A match left before its end has no result: the match room is told it was left, and
+				// the room shows the match to go on with.
+				Net.GProtocol.OnSend_N_MATCH_STATUS(MatchStatus.Exit);
+				AppScene.Load(SceneType.ChampionshipScene, (int)(isOfficial ? ChampionshipSubScene.Type.OfficialRoom : ChampionshipSubScene.Type.CustompRoom));
 				break;
 
 			case GameMode.Challenge:

@@ -53,6 +53,8 @@ namespace GameServer
 		/// </summary>
 		static void StartDue(Session s, ChampRoom room)
 		{
+			if (room.state == CHAMP_STATE_TOURNAMENT && DateTime.FromOADate(room.startDate) <= DateTime.Now)
+				PlayRound(s, room, true);
 			if (room.state != CHAMP_STATE_WAIT || room.members.Count < 2 || DateTime.FromOADate(room.startDate) > DateTime.Now)
 				return;
 			for (int i = 0; i < room.members.Count; i++)
@@ -83,20 +85,22 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Settles what needs no match (byes, pairs of members of whom neither is here, decided by
-		/// team strength), then while the round is over moves to the next one (told to the room
-		/// with E_CHAMP_TOURNAMENT_UPDATE) or ends the tournament (E_CHAMP_TOURNAMENT_END).
+		/// Settles what needs no match (byes; pairs of members of whom neither is here, or not
+		/// begun when the round's time is over, decided by team strength), then while the round is
+		/// over moves to the next one (told to the room with E_CHAMP_TOURNAMENT_UPDATE) or ends the
+		/// tournament (E_CHAMP_TOURNAMENT_END).
 		/// </summary>
 		static void PlayRound(Session s, ChampRoom room, bool tell)
 		{
 			while (true)
 			{
+				bool late = DateTime.FromOADate(room.startDate) <= DateTime.Now;
 				foreach (ChampMatch m in RoundMatches(room, room.round).Where(x => x.state != CHAMP_MATCH_END))
 				{
 					ChampMember top = SeedMember(room, m.topSeed), bot = SeedMember(room, m.botSeed);
 					if (top == null || bot == null)
 						EndChampMatch(s, room, m, 0, 0, top == null ? m.botSeed : m.topSeed, tell);
-					else if (!IsOnline(s, s.owner.accounts.Find(top.accountID) ?? new Account()) && !IsOnline(s, s.owner.accounts.Find(bot.accountID) ?? new Account()))
+					else if ((late && m.state == CHAMP_MATCH_WAIT) || (!IsOnline(s, s.owner.accounts.Find(top.accountID) ?? new Account()) && !IsOnline(s, s.owner.accounts.Find(bot.accountID) ?? new Account())))
 						EndChampMatch(s, room, m, 0, 0, Strength(bot) > Strength(top) ? m.botSeed : m.topSeed, tell);
 				}
 				List<ChampMatch> played = RoundMatches(room, room.round);
@@ -377,10 +381,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The account's match of the round, when it waits with both places taken, begins: the
-		/// match room keeps it (the top seed away; the account's game-server connection takes its
-		/// end) and the account is told with E_MATCH_MATCHING_CHAMP (the match, its seeds, the
-		/// room's address).
+		/// The account's match of the round, when it waits with both places taken, begins and the
+		/// account is told with E_MATCH_MATCHING_CHAMP (the match, its seeds, the room's address).
 		/// </summary>
 		static void StartChampMatch(Session s, ChampRoom room, ChampMember mine)
 		{
@@ -388,12 +390,7 @@ namespace GameServer
 			if (cm == null)
 				return;
 			cm.state = CHAMP_MATCH_PLAYING;
-			bool top = cm.topSeed == mine.seed;
-			NetMatch m = ChampNetMatch(s, room.inningOption, mine, SeedMember(room, top ? cm.botSeed : cm.topSeed), (byte)(top ? 0 : 1));
-			m.game = s.owner.Sessions().First(o => o.account == s.account);
-			m.gameNo = ++s.owner.lastGameNo;
-			m.onEnd = x => EndCustomMatch(x, room, cm);
-			s.owner.netMatches[m.gameNo] = m;
+			NetMatch m = OpenChampMatch(s, room, cm, mine);
 			s.Send((ushort)PROTOCOL_TYPE_CHX.E_MATCH_MATCHING_CHAMP, w =>
 			{
 				w.Serialize((uint)m.gameNo);
@@ -402,6 +399,21 @@ namespace GameServer
 				w.SerializeA(s.owner.address);
 				w.Serialize((short)s.owner.port);
 			});
+		}
+
+		/// <summary>
+		/// The match room keeps a tournament match of the account (the top seed away); the
+		/// account's game-server connection takes its end.
+		/// </summary>
+		static NetMatch OpenChampMatch(Session s, ChampRoom room, ChampMatch cm, ChampMember mine)
+		{
+			bool top = cm.topSeed == mine.seed;
+			NetMatch m = ChampNetMatch(s, room.inningOption, mine, SeedMember(room, top ? cm.botSeed : cm.topSeed), (byte)(top ? 0 : 1));
+			m.game = s.owner.Sessions().First(o => o.account == s.account);
+			m.gameNo = ++s.owner.lastGameNo;
+			m.onEnd = x => EndCustomMatch(x, room, cm);
+			s.owner.netMatches[m.gameNo] = m;
+			return m;
 		}
 
 		/// <summary>

@@ -565,9 +565,27 @@ namespace GameServer
 				StartChampMatch(s, room, mine);
 		}
 
+		/// <summary>
+		/// CHX R_CHAMP_MATCH_CONTINUE: the account's match of the round, left before its end, is
+		/// played again from its start. Answer: the match, the room's address.
+		/// </summary>
 		public static void CHX_R_CHAMP_MATCH_CONTINUE(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_MATCH_CONTINUE, (ReturnCode)E_NO_MATCH);
+			ChampRoom room = FindRoom(s, s.champRoomID);
+			ChampMember mine = room == null ? null : room.members.FirstOrDefault(m => m.accountID == s.account.accountID);
+			ChampMatch cm = mine == null ? null : RoundMatches(room, room.round).FirstOrDefault(x => x.state == CHAMP_MATCH_PLAYING && (x.topSeed == mine.seed || x.botSeed == mine.seed));
+			if (cm == null)
+			{
+				s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_MATCH_CONTINUE, (ReturnCode)E_NO_MATCH);
+				return;
+			}
+			NetMatch m = OpenChampMatch(s, room, cm, mine);
+			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_MATCH_CONTINUE, w =>
+			{
+				w.Serialize((uint)m.gameNo);
+				w.SerializeA(s.owner.address);
+				w.Serialize((short)s.owner.port);
+			});
 		}
 
 		/// <summary>

@@ -304,21 +304,29 @@ public class ChampionshipTests
 		return new[] { score.awayScore, score.homeScore };
 	}
 
+	/// <summary>
+	/// "Sunday Cup" is due to start: with the player and Slugger in its four places, the first
+	/// round gives both a bye and they meet in the final.
+	/// </summary>
+	static GameServer.ChampRoom ToTheFinal(Game game)
+	{
+		GameServer.ChampRoom room = game.server.accounts.champRooms.First(r => r.roomID == 1);
+		room.startDate = System.DateTime.Now.ToOADate();
+		ToCustomLobby();
+		Act("ui_Rooms0", "OnClicked");
+		Act("ChampionshipCustomEnterBoxUI", "OnClickJoin");
+		Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+		Assert.True(Frames.Until(() => Singleton<ChampionshipManager>.Inst.roomInfo.roundNo == 2), ScreenText.Dump());
+		return room;
+	}
+
 	[Fact]
 	public void TheTournamentsFinalIsPlayedToItsResult()
 	{
 		using (Game game = new Game())
 		{
 			game.ToMainMenu();
-			// "Sunday Cup" is due to start: with the player and Slugger in its four places, the
-			// first round gives both a bye and they meet in the final.
-			GameServer.ChampRoom room = game.server.accounts.champRooms.First(r => r.roomID == 1);
-			room.startDate = System.DateTime.Now.ToOADate();
-			ToCustomLobby();
-			Act("ui_Rooms0", "OnClicked");
-			Act("ChampionshipCustomEnterBoxUI", "OnClickJoin");
-			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
-			Assert.True(Frames.Until(() => Singleton<ChampionshipManager>.Inst.roomInfo.roundNo == 2), ScreenText.Dump());
+			GameServer.ChampRoom room = ToTheFinal(game);
 
 			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
 			int[] score = PlayToResult();
@@ -327,6 +335,33 @@ public class ChampionshipTests
 			GameServer.ChampMatch final = room.matches.Single(m => m.round == 2);
 			Assert.Equal(new[] { 1, 2 }, new[] { final.topSeed, final.botSeed });
 			Assert.Equal(score, new int[] { final.topScore, final.botScore });
+			Assert.True(Frames.Until(() => 5 == room.state));
+		}
+	}
+
+	[Fact]
+	public void AMatchLeftBeforeItsEndReturnsToTheRoomAndGoesOnFromThere()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			GameServer.ChampRoom room = ToTheFinal(game);
+			long exp = Singleton<UserInfo>.Inst.account.accountExp;
+			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
+			Assert.True(Frames.Until(() => null != Object.FindObjectOfType<MatchStartUI>()), ScreenText.Dump());
+			Act("MatchStartUI", "OnMatchStart");
+			Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene));
+			Frames.Run(2f);
+
+			Act("ActionMenuUI", "OnClickExit");
+			Assert.True(Frames.Until(() => null != Object.FindObjectOfType<ChampionshipCustomRoomSceneUI>()), ScreenText.Dump());
+			Assert.Equal(1, room.matches.Single(m => m.round == 2).state);
+			Assert.Equal(exp, Singleton<UserInfo>.Inst.account.accountExp);
+
+			// The match still playing is taken up again from its start.
+			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
+			Act("MessageBoxUI", "OnOk");
+			PlayToResult();
 			Assert.True(Frames.Until(() => 5 == room.state));
 		}
 	}
