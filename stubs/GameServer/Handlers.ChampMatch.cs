@@ -409,10 +409,8 @@ namespace GameServer
 		{
 			bool top = cm.topSeed == mine.seed;
 			NetMatch m = ChampNetMatch(s, room.inningOption, mine, SeedMember(room, top ? cm.botSeed : cm.topSeed), (byte)(top ? 0 : 1));
-			m.game = s.owner.Sessions().First(o => o.account == s.account);
-			m.gameNo = ++s.owner.lastGameNo;
 			m.onEnd = x => EndCustomMatch(x, room, cm);
-			s.owner.netMatches[m.gameNo] = m;
+			OpenNetMatch(s.owner.Sessions().First(o => o.account == s.account), m);
 			return m;
 		}
 
