@@ -598,9 +598,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// CHX R_CHAMP_TEST(byte type): starting the tournament at once: a room with fewer than two
-		/// members is below the minimum; otherwise its matches would be between players, which
-		/// the stand-in does not make.
+		/// CHX R_CHAMP_TEST(byte type): the cheat tool's test actions (destroy, start, update, win,
+		/// lose) are not kept here: a room with fewer than two members is below the minimum, any
+		/// other gets the mismatch answer.
 		/// </summary>
 		public static void CHX_R_CHAMP_TEST(Session s, PacketRead r)
 		{
