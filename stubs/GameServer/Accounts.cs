@@ -134,7 +134,8 @@ namespace GameServer
 
 	/// <summary>
 	/// A custom championship room: its options (the client's championship option table TIDs),
-	/// the manager and the members with the lineups they entered.
+	/// the manager and the members with the lineups they entered; once its tournament began, the
+	/// round being played and the bracket's matches; an official championship's tournament room names it.
 	/// </summary>
 	public class ChampRoom
 	{
@@ -150,11 +151,31 @@ namespace GameServer
 		public byte state = 1;
 		public double startDate;
 		public List<ChampMember> members = new List<ChampMember>();
+		public int round;
+		public List<ChampMatch> matches = new List<ChampMatch>();
+		public int officialID;
+	}
+
+	/// <summary>
+	/// A match of a tournament bracket: round, number within it, Championship.MatchState, the two
+	/// seeds (0 an empty place), their runs and the winning seed.
+	/// </summary>
+	public class ChampMatch
+	{
+		public int round;
+		public int matchNo;
+		public byte state;
+		public int topSeed;
+		public int botSeed;
+		public short topScore;
+		public short botScore;
+		public int winSeed;
 	}
 
 	/// <summary>
 	/// An official championship: its options (as a custom room's), state (Championship.ChampState),
-	/// entry fee and winner's reward (item TID, count), tryout and tournament times (OLE dates) and the entrants.
+	/// entry fee and winner's reward (item TID, count), tryout and tournament times (OLE dates), the entrants
+	/// and, once its tryout is over, its tournament's room.
 	/// </summary>
 	public class Official
 	{
@@ -171,10 +192,12 @@ namespace GameServer
 		public int rewardValue;
 		public double[] times = new double[4];
 		public List<ChampMember> members = new List<ChampMember>();
+		public ChampRoom room;
 	}
 
 	/// <summary>
-	/// A room member: team and lineup rows (card UID, card TID, position, slot), ready flag.
+	/// A room member: team and lineup rows (card UID, card TID, position, slot), ready flag, seed
+	/// in the bracket, whether it took the tournament's reward, and the tryout record of an official championship (wins, draws, losses, points).
 	/// </summary>
 	public class ChampMember
 	{
@@ -183,6 +206,9 @@ namespace GameServer
 		public List<int[]> lineup = new List<int[]>();
 		public double joinDate;
 		public bool ready;
+		public int seed;
+		public bool rewarded;
+		public int win, draw, lose, points;
 	}
 
 	/// <summary>
