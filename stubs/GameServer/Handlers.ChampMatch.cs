@@ -354,24 +354,7 @@ namespace GameServer
 			w.Serialize((byte)1);
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
-			foreach (NetTeam team in m.teams)
-			{
-				w.Serialize(team.userID);
-				w.Serialize(team.name);
-				w.Serialize(team.teamTID);
-				w.Serialize(team.uniformTID);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(0);
-				w.Serialize(team.emblemTID);
-				w.Serialize((byte)0);
-				w.Serialize(team.starter);
-				w.Serialize((byte)0);
-				w.Serialize(0);
-				w.Serialize(0);
-			}
-			foreach (NetTeam team in m.teams)
-				WriteMatchPlayers(w, team.lineup, true);
+			WriteEnterTeams(w, m);
 			for (int i = 0; i < 6; i++)
 				w.Serialize((byte)0);
 			foreach (NetTeam team in m.teams)

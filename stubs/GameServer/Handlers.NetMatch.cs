@@ -377,6 +377,20 @@ namespace GameServer
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
 			w.Serialize((byte)setting[2]);
+			WriteEnterTeams(w, m);
+			for (int i = 0; i < 2 + 4 + 2 + 2; i++)
+				w.Serialize((byte)0);	// changes, records, staff, recent games
+			w.Serialize((byte)0);		// inning scores
+			w.Serialize((byte)0);		// batters
+			w.Serialize((byte)0);		// situations
+		}
+
+		/// <summary>
+		/// Both teams as the match entries read them (away first): account, name, team, uniform, no
+		/// equipment, emblem, starter; then their players with growth.
+		/// </summary>
+		static void WriteEnterTeams(PacketWriter w, NetMatch m)
+		{
 			foreach (NetTeam team in m.teams)
 			{
 				w.Serialize(team.userID);
@@ -395,11 +409,6 @@ namespace GameServer
 			}
 			foreach (NetTeam team in m.teams)
 				WriteMatchPlayers(w, team.lineup ?? new List<Card>(), true);
-			for (int i = 0; i < 2 + 4 + 2 + 2; i++)
-				w.Serialize((byte)0);	// changes, records, staff, recent games
-			w.Serialize((byte)0);		// inning scores
-			w.Serialize((byte)0);		// batters
-			w.Serialize((byte)0);		// situations
 		}
 
 		/// <summary>
