@@ -29,6 +29,7 @@ public class QuickMatchUserScene : QuickMatchSubSceneX
 			subSceneUI.onExpireStartCount = () => QuickMatch.Utility.OnGameStart(GameSubMode.Quick_User, PlayModuleType.NetPlay);
 			subSceneUI.onClickAwayChangePitcher = () => OnClickChangePitcher(false);
 			subSceneUI.onClickHomeChangePitcher = () => OnClickChangePitcher(true);
+			subSceneUI.onClickLineup = (teamTID, isMyTeam) => OnClickLineup(teamTID, isMyTeam, OnRefreshRoom);
 			subSceneUI.onClickUniform = OnClickUniform;
 			subSceneUI.onClickMatchRecord = ReqestMatchRecord;
 			subSceneUI.onClickStatistic = () => sceneProtocol.OnSend_R_QUICKMATCH_STATISTICS();

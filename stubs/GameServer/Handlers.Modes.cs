@@ -241,7 +241,7 @@ namespace GameServer
 			m.theirs.starter = Starter(m.theirs.lineup);
 			m.theirs.uniformTID = uniforms.Count == 0 ? 0 : uniforms[opponent.accountID % uniforms.Count][0];
 			m.stadiumTID = team.stadiumTID;
-			m.onEnd = EndQuickMatch;
+			m.onEndBeforeResult = EndQuickMatch;
 			BeginNetMatch(s, m);
 		}
 

@@ -148,6 +148,7 @@ public class QuickMatchTests
 		Assert.True(Frames.Until(() => null != UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>()), ScreenText.Dump());
 		Assert.Contains($"text_AwayRuns \"{score.awayScore}\"", ScreenText.Dump());
 		Assert.Contains($"text_HomeRuns \"{score.homeScore}\"", ScreenText.Dump());
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<RewardEffectBoxUI>());
 		return new[] { score.awayScore, score.homeScore };
 	}
 
@@ -164,6 +165,15 @@ public class QuickMatchTests
 		Game.Call("QuickMatchSettingUI", "OnClickOk");
 		Game.Call("uiHome/go_RootCommon/QuickMatchCommonTeamUI(Clone)/go_RootTeamList_Home/QuickMatchTeamListUI(Clone)/uiList.scrollSnap", "GoToScreen", "1");
 		int team = quickMatch.myTeam.teamTID;
+		Frames.Run(1f);
+		Game.Tap("uiHome/go_RootCommon/QuickMatchCommonTeamUI(Clone)/uiTeam.button_Lineup");
+		Frames.Run(1f);
+		string lineup = string.Join(",", quickMatch.myTeam.roster.GetMainRosterPlayers().Select(p => p.position));
+		Game.Call("LineupManageListItemUI(Clone)[0]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnClickCard");
+		Game.Call("LineupManageListItemUI(Clone)[1]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnClickCard");
+		Game.Call("LineupChangeUI", "OnClickOk");
+		Assert.NotEqual(lineup, string.Join(",", quickMatch.myTeam.roster.GetMainRosterPlayers().Select(p => p.position)));
+		Game.Call("LineupBoxUI", "OnClickClose");
 		Game.Call("uiHome", "OnClickMatching");
 		Assert.True(Frames.Until(() => 0 < quickMatch.opTeam.accountID && quickMatch.matchInfo.isAblePlay), ScreenText.Dump());
 		Assert.Equal(team, quickMatch.myTeam.teamTID);
