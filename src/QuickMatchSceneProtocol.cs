@@ -531,6 +531,7 @@ public class QuickMatchSceneProtocol : IProtocol
         quickMatchMgr.RefreshMatchRoomInfo(inning, stadiumUID, weatherUID, timeUID);
 
         sceneUI.quickMatchPrepareUI.ApplySetting();
+        sceneUI.RefreshPrepareUI();
 
     }
 
