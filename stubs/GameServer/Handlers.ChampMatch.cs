@@ -351,7 +351,7 @@ namespace GameServer
 			w.Serialize(m.timeTID);
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
-			w.Serialize((byte)1);
+			w.Serialize((byte)PlayTypeSetting(m.rule)[2]);
 			w.Serialize((byte)0);
 			w.Serialize((byte)0);
 			WriteEnterTeams(w, m);
