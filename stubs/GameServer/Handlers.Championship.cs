@@ -500,8 +500,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// CHX R_CHAMP_STARTTIME_REDUCTION: the manager brings the start forward to now; anyone
-		/// else gets a wrong-status answer.
+		/// CHX R_CHAMP_STARTTIME_REDUCTION: the manager brings the start forward to now, told to the
+		/// room (E_CHAMP_STARTTIME_REDUCTION, no seconds left); anyone else gets a wrong-status answer.
 		/// </summary>
 		public static void CHX_R_CHAMP_STARTTIME_REDUCTION(Session s, PacketRead r)
 		{
@@ -513,6 +513,7 @@ namespace GameServer
 			}
 			room.startDate = DateTime.Now.ToOADate();
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_STARTTIME_REDUCTION);
+			s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_STARTTIME_REDUCTION, w => w.Serialize(0));
 		}
 
 		/// <summary>
@@ -589,12 +590,23 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// CHX R_CHAMP_INVITE(int friend): the invitation is taken (not relayed); the friend named.
+		/// CHX R_CHAMP_INVITE(int friend): the invited friend, whose client never joins, enters the
+		/// waiting room at once with his latest championship entry (as a friendly match pairs him);
+		/// the friend named.
 		/// </summary>
 		public static void CHX_R_CHAMP_INVITE(Session s, PacketRead r)
 		{
 			int friend = r.ReadInt32();
+			ChampRoom room = FindRoom(s, s.champRoomID);
+			Account a = s.owner.accounts.Find(friend);
+			ChampMember entry = a == null ? null : MemberOf(s, a);
+			if (room != null && entry != null && room.state == CHAMP_STATE_WAIT && room.members.Count < 1 << MaxRound(room) && !room.members.Any(m => m.accountID == friend))
+				room.members.Add(entry = new ChampMember { accountID = friend, teamTID = entry.teamTID, lineup = entry.lineup, joinDate = DateTime.Now.ToOADate() });
+			else
+				entry = null;
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_INVITE, w => w.Serialize(friend));
+			if (entry != null)
+				s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_JOIN, w => WriteTournamentMember(w, s, entry));
 		}
 
 		/// <summary>
