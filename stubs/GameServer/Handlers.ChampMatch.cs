@@ -340,20 +340,7 @@ namespace GameServer
 		/// </summary>
 		static void WriteChampEnter(PacketWriter w, NetMatch m)
 		{
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
-			w.Serialize(m.rule);
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
-			w.Serialize(0);
-			w.Serialize(m.stadiumTID);
-			w.Serialize(m.weatherTID);
-			w.Serialize(m.timeTID);
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
-			w.Serialize((byte)PlayTypeSetting(m.rule)[2]);
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
+			WriteEnterHeader(w, m);
 			WriteEnterTeams(w, m);
 			for (int i = 0; i < 6; i++)
 				w.Serialize((byte)0);

@@ -390,6 +390,29 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The head of the club's and the championship's match entry: two bytes, the innings, two
+		/// bytes, the setting, stadium, weather and time, two bytes, the inning to start in, a byte,
+		/// the match status (Init).
+		/// </summary>
+		static void WriteEnterHeader(PacketWriter w, NetMatch m)
+		{
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			w.Serialize(m.rule);
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			w.Serialize(0);
+			w.Serialize(m.stadiumTID);
+			w.Serialize(m.weatherTID);
+			w.Serialize(m.timeTID);
+			w.Serialize((byte)0);
+			w.Serialize((byte)0);
+			w.Serialize((byte)PlayTypeSetting(m.rule)[2]);
+			w.Serialize((byte)0);
+			w.Serialize((byte)Match.MatchStatus.Init);
+		}
+
+		/// <summary>
 		/// Both teams as the match entries read them (away first): account, name, team, uniform, no
 		/// equipment, emblem, starter; then their players with growth.
 		/// </summary>

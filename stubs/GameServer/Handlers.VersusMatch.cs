@@ -51,20 +51,7 @@ namespace GameServer
 		/// </summary>
 		static void WriteVersusEnter(PacketWriter w, NetMatch m)
 		{
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
-			w.Serialize(m.rule);
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
-			w.Serialize(0);
-			w.Serialize(m.stadiumTID);
-			w.Serialize(m.weatherTID);
-			w.Serialize(m.timeTID);
-			w.Serialize((byte)0);
-			w.Serialize((byte)0);
-			w.Serialize((byte)PlayTypeSetting(m.rule)[2]);
-			w.Serialize((byte)0);
-			w.Serialize((byte)Match.MatchStatus.Init);
+			WriteEnterHeader(w, m);
 			Account[] clubs = { m.side == 0 ? m.game.account : m.opponent, m.side == 0 ? m.opponent : m.game.account };
 			for (int i = 0; i < 2; i++)
 			{
