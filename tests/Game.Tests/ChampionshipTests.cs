@@ -188,15 +188,23 @@ public class ChampionshipTests
 			Act("ChampionshipCustomRoomSceneUI", "OnClickRoomExit");
 			Act("MessageBoxUI", "OnOk");
 			Act("ChampionshipExitBoxUI", "OnClickClose");
-			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
-			Pick(0, 1); // Preset team
-			Type("inputField_Title", "Solo Cup");
-			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
-			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
-			Act("MessageBoxUI", "OnOk");
-			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
+			CreateSoloRoom();
 			Assert.Single(System.Text.RegularExpressions.Regex.Matches(ScreenText.Dump(), "text_UserName \"" + Singleton<UserInfo>.Inst.accountName + "\""));
 		}
+	}
+
+	/// <summary>
+	/// From the custom lobby: a preset-team room of the player's alone, "Solo Cup", entered.
+	/// </summary>
+	static void CreateSoloRoom()
+	{
+		Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
+		Pick(0, 1); // Preset team
+		Type("inputField_Title", "Solo Cup");
+		Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
+		Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+		Act("MessageBoxUI", "OnOk");
+		Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
 	}
 
 	[Fact]
@@ -226,13 +234,7 @@ public class ChampionshipTests
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickClose");
 
 			// The manager alone cannot start the tournament early.
-			Act("ChampionshipCustomLobbySceneUI", "OnClickCreate");
-			Pick(0, 1); // Preset team
-			Type("inputField_Title", "Solo Cup");
-			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
-			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
-			Act("MessageBoxUI", "OnOk");
-			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("\"Solo Cup ( 1/4 )\"")), ScreenText.Dump());
+			CreateSoloRoom();
 			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
 			Assert.Equal("Not enough players to start.", Message());
 		}
