@@ -693,7 +693,7 @@ public class QuickMatchSceneProtocol : IProtocol
 
         sceneUI.OnResult();
 
-        // The quick-match status returns to None only after the result UI has been opened.
+        // The quick-match status returns to None only after the result has been handed to the UI.
         quickMatchMgr.SetStatus(QuickMatchScene.Status.None);
     }
 
@@ -702,6 +702,7 @@ public class QuickMatchSceneProtocol : IProtocol
         // The reward is parsed straight into the manager's gameReward object, so it outlives this
         // handler.
         GProtocol.OnRecv_E_NETWORKMATCH_MATCH_END_QUICKMATCH(reader, quickMatchMgr.matchDataMgr.gameReward);
+        sceneUI.OnReward();
     }
 
 

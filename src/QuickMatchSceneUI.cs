@@ -35,9 +35,11 @@ public class QuickMatchSceneUI : UIManager
 	public System.Action onRefresh;
 
 	/// <summary>
-	/// The match against another user is over and its result is in.
+	/// The match against another user is over and both its result (from the match room) and its
+	/// reward (from the game server) are in; the two come in either order.
 	/// </summary>
 	public System.Action onResult;
+	bool isResultIn;
 
 	public void ActiveUI(UIType type)
 	{
@@ -88,6 +90,16 @@ public class QuickMatchSceneUI : UIManager
 
 	public void OnResult()
 	{
+		isResultIn = true;
+		OnReward();
+	}
+
+	public void OnReward()
+	{
+		if (!isResultIn || !Singleton<QuickMatchManager>.Inst.matchDataMgr.gameReward.isValid)
+			return;
+
+		isResultIn = false;
 		if (null != onResult)
 			onResult();
 	}

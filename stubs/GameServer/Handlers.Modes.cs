@@ -241,7 +241,7 @@ namespace GameServer
 			m.theirs.starter = Starter(m.theirs.lineup);
 			m.theirs.uniformTID = uniforms.Count == 0 ? 0 : uniforms[opponent.accountID % uniforms.Count][0];
 			m.stadiumTID = team.stadiumTID;
-			m.onEndBeforeResult = EndQuickMatch;
+			m.onEnd = EndQuickMatch;
 			BeginNetMatch(s, m);
 		}
 

@@ -62,8 +62,6 @@ namespace GameServer
 		public Action<PacketWriter, NetMatch> writeResult = Handlers.WriteGameResult;
 		/// <summary>The mode's end once the result is sent: its E_NETWORKMATCH_MATCH_END_* with the rewards, the mode moved on.</summary>
 		public Action<NetMatch> onEnd;
-		/// <summary>The mode's end sent before the result, for a client whose result screen reads the rewards as it opens (the quick match's).</summary>
-		public Action<NetMatch> onEndBeforeResult;
 
 		public NetTeam mine { get { return teams[side]; } }
 		public NetTeam theirs { get { return teams[1 - side]; } }
@@ -274,8 +272,6 @@ namespace GameServer
 			if (false == m.over)
 				return;
 
-			if (null != m.onEndBeforeResult)
-				m.onEndBeforeResult(m);
 			s.Send((ushort)PROTOCOL_TYPE_AX.E_MATCH_GAME_RESULT, w => m.writeResult(w, m));
 			if (null != m.onEnd)
 				m.onEnd(m);
