@@ -341,6 +341,7 @@ public class ChampionshipTests
 
 			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
 			int[] score = PlayToResult();
+			Assert.Contains("the Final", Message());
 
 			// The player, seed 2, played the final at home.
 			GameServer.ChampMatch final = room.matches.Single(m => m.round == 2);
