@@ -129,13 +129,14 @@ public class NetworkManager : Singleton<NetworkManager>
 
 	/// <summary>
 	/// Queues the first size bytes of the stream as one packet for the server; false when that
-	/// server is not connected.
+	/// server is not connected, and the request is not left locked or waiting.
 	/// </summary>
 	public bool AppendNetworkSendQ(UInt16 packetType, PACKET_ENCRYPT_TYPE eNC, MemoryStream stream, UInt16 size, bool bSystem, SERVER_TYPE serverType)
 	{
 		if (false == IsConnected(serverType))
 		{
 			Debug.LogErrorFormat("[NETWORK] {0} is not connected, packet {1} not sent", serverType, packetType);
+			NotSent(serverType, packetType);
 			return false;
 		}
 
@@ -188,9 +189,17 @@ public class NetworkManager : Singleton<NetworkManager>
 			catch (Exception e)
 			{
 				Debug.LogErrorFormat("[NETWORK] {0} send failed: {1}", send.serverType, e.Message);
+				NotSent(send.serverType, send.packetType);
 				return;
 			}
 		}
+	}
+
+	// The request's answer never comes: its lock and the waiting mark are let go.
+	static void NotSent(SERVER_TYPE serverType, UInt16 packetType)
+	{
+		PacketChecker.Unlock(serverType, packetType);
+		WaitingUI.Active(false);
 	}
 
 	static void WriteHeader(byte[] packet, UInt16 size, UInt16 packetType, UInt16 sequence, PACKET_ENCRYPT_TYPE eNC)
