@@ -332,8 +332,9 @@ namespace GameServer
 
 		// other modes
 		public List<MatchRecord> quickMatchHistory = new List<MatchRecord>();
-		public int[] quickMatchBatter = new int[18];
-		public int[] quickMatchPitcher = new int[18];
+		// summed counts of the user's batters and pitchers, per mode (QuickMatch.Mode)
+		public int[][] quickMatchBatter = { new int[18], new int[18], new int[18] };
+		public int[][] quickMatchPitcher = { new int[18], new int[18], new int[18] };
 		public SeasonState league;
 		public List<int> masteryPoints = new List<int> { 10, 10, 10 };
 		public List<MasterySkill> masterySkills = new List<MasterySkill>();

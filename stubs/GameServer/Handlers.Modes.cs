@@ -49,7 +49,8 @@ namespace GameServer
 		/// R_QUICKMATCH_AI_MATCH_END(byte end reason, play type, end inning, side, int team, byte,
 		/// int opponent, short home and away score, byte result, int win, lose and save pitcher,
 		/// then the user's batters and pitchers (byte count, each int card and 18 short counts)): the
-		/// match against the computer is recorded, its counts added to the user's, and paid.
+		/// match against the computer is recorded, its counts added to the user's of its mode, and
+		/// paid.
 		/// Answer: reward, gold, cash, mileage, account exp.
 		/// </summary>
 		public static void R_QUICKMATCH_AI_MATCH_END(Session s, PacketRead r)
@@ -68,8 +69,8 @@ namespace GameServer
 			r.ReadInt32();
 			r.ReadInt32();
 			Account a = s.account;
-			AddCounts(r, a.quickMatchBatter);
-			AddCounts(r, a.quickMatchPitcher);
+			AddCounts(r, a.quickMatchBatter[0]);
+			AddCounts(r, a.quickMatchPitcher[0]);
 			a.quickMatchHistory.Add(new MatchRecord
 			{
 				field = field,
@@ -105,8 +106,8 @@ namespace GameServer
 
 		/// <summary>
 		/// R_QUICKMATCH_RECORD(byte mode, int page): the mode echoed, page, wins, losses, draws,
-		/// the user's pitching then batting counts (byte count, each byte mode and 18 ints), then
-		/// the matches of the mode (newest first).
+		/// the user's pitching then batting counts of the mode (byte count, each byte mode and 18
+		/// ints), then the matches of the mode (newest first).
 		/// </summary>
 		public static void R_QUICKMATCH_RECORD(Session s, PacketRead r)
 		{
@@ -120,7 +121,7 @@ namespace GameServer
 				w.Serialize(games.Count(m => m.result == 0));
 				w.Serialize(games.Count(m => m.result == 1));
 				w.Serialize(games.Count(m => m.result == 2));
-				foreach (int[] counts in new[] { s.account.quickMatchPitcher, s.account.quickMatchBatter })
+				foreach (int[] counts in new[] { s.account.quickMatchPitcher[mode], s.account.quickMatchBatter[mode] })
 				{
 					w.Serialize((byte)1);
 					w.Serialize(mode);
@@ -247,15 +248,21 @@ namespace GameServer
 
 		/// <summary>
 		/// E_NETWORKMATCH_MATCH_END_QUICKMATCH: the match goes into the account's quick match
-		/// records (mode 1 against a user, 2 a friend) and is paid; reward, then the account's exp.
+		/// records (mode 1 against a user, 2 a friend), the reported records of the player's side
+		/// added to the user's counts of the mode, and is paid; reward, then the account's exp.
 		/// </summary>
 		static void EndQuickMatch(NetMatch m)
 		{
 			Account a = m.game.account;
 			byte result = m.result;
+			byte type = (byte)(m.mode == MATCHING_MODE.FRIEND_BATTLE ? 2 : 1);
+			foreach (int[] record in m.records[m.side * 2])
+				a.quickMatchPitcher[type][record[1]] += record[2];
+			foreach (int[] record in m.records[m.side * 2 + 1])
+				a.quickMatchBatter[type][record[1]] += record[2];
 			a.quickMatchHistory.Add(new MatchRecord
 			{
-				type = (byte)(m.mode == MATCHING_MODE.FRIEND_BATTLE ? 2 : 1),
+				type = type,
 				field = m.side,
 				teamTID = m.mine.teamTID,
 				opTeamTID = m.theirs.teamTID,

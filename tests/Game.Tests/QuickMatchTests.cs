@@ -217,6 +217,8 @@ public class QuickMatchTests
 			Assert.True(Frames.Until(() => null == UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>() && ScreenText.Dump().Contains("QuickMatchUserSceneUI")));
 			Game.Call("QuickMatchSubTabUI", "OnClickMatchRecord");
 			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchRecord_UserPlayPatternUI")));
+			Game.Call("QuickMatchRecord_UserPlayPatternUI", "OnSelectMode", "1");
+			Assert.Contains("txtRecordValues1 \"1\"", ScreenText.Dump());
 			QuickMatch.Record record = quickMatch.recordInfo.record[(int)QuickMatch.Mode.vsUser];
 			Assert.Equal(1, record.win + record.lose + record.draw);
 			Assert.Equal(score[1] > score[0] ? 1 : 0, record.win);
