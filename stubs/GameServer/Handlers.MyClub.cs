@@ -57,7 +57,7 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRecv_A_MYCLUB_INFO: team group, points, inventory and storage size, versus
-		/// ranks, equipped patch/uniform, then the cards, the lineup, storage and staff.
+		/// ranks, equipped patch/uniform, then the cards, the lineup (slot order), storage and staff.
 		/// A club not made yet answers E_MYCLUB_NEED_CREATE.
 		/// </summary>
 		public static void R_MYCLUB_INFO(Session s, PacketRead r)
@@ -68,7 +68,7 @@ namespace GameServer
 				s.Answer(PROTOCOL_TYPE.A_MYCLUB_INFO, ReturnCode.E_MYCLUB_NEED_CREATE);
 				return;
 			}
-			List<Card> lineup = a.cards.Where(c => c.inLineup).ToList();
+			List<Card> lineup = ClubLineup(a);
 			List<Card> storage = a.cards.Where(c => c.place == "Storage").ToList();
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_INFO, w =>
 			{

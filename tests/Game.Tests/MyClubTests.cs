@@ -355,7 +355,14 @@ public class MyClubTests
 			Do("FormationListUI", "OnClickPlayer", "1");
 			Do("FormationListUI", "OnClickPlayer", "7");
 			Do("LineupChangeUI", "OnClickOk");
+			Assert.Contains("text_Names1 \"Jang Woo\"", ScreenText.Dump());
 
+			// The club's info, asked again, keeps the order.
+			Press("btnHome");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+			Game.Call("MCButtonUI", "OnClickMenu");
+			Wait("MyClubMainMenuSceneUI");
+			Do("MyClubMainMenuSceneUI", "OnClickTeamManage");
 			string screen = ScreenText.Dump();
 			Assert.Contains("text_Names1 \"Jang Woo\"", screen);
 			Assert.Contains("text_Names7 \"Lee Jae\"", screen);
