@@ -109,7 +109,9 @@ namespace GameServer
 		public byte type;
 		public int tid;
 		public byte grade;
-		public int applied;
+		public DateTime expire;
+		/// <summary>Seconds left of the contract, as TeamStaffInfo.Set takes them.</summary>
+		public int applied { get { return (int)Math.Max(0, (expire - DateTime.Now).TotalSeconds); } }
 	}
 
 	/// <summary>

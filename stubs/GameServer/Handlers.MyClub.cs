@@ -22,6 +22,7 @@ namespace GameServer
 		const long SCOUT_SLOT_COST = 1000;		// gold to open a scout slot
 		const long SCOUT_RECRUIT_COST = 5000;	// gold to sign the slot's card
 		const long STAFF_COST = 1000;			// gold a staff grade costs
+		const int STAFF_DAYS = 7;				// days a staff contract runs
 
 		#region Club
 		/// <summary>
@@ -407,7 +408,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The staff of a type; a new recruit takes the next TID, applied from now (OLE date as int).
+		/// The staff of a type; a new recruit takes the next TID, its contract from now.
 		/// </summary>
 		static Staff Recruit(Account a, byte type, byte grade, bool isNew)
 		{
@@ -420,7 +421,7 @@ namespace GameServer
 			if (isNew || staff.tid == 0)
 				staff.tid++;
 			staff.grade = Math.Max((byte)1, grade);
-			staff.applied = (int)DateTime.Today.ToOADate();
+			staff.expire = DateTime.Now.AddDays(STAFF_DAYS);
 			return staff;
 		}
 
