@@ -672,8 +672,9 @@ namespace Net
 
                 var rewardType = reader.ReadInt32();
                 var rewardValue = reader.ReadInt32();
-                // Unlike the room list handler, the rewards are not cleared first, so each reply
-                // adds another Winner entry to the same room.
+                // As in the room list handler, the rewards are cleared first, so the room holds
+                // this reply's Winner entry and none of a room entered before.
+                room.rewards.Clear();
                 room.rewards.Add(Championship.RankType.Winner, rewardType, rewardValue);
                 // The same five seconds as in the room list, so both views count down alike.
                 room.remainSec = reader.ReadInt32() + 5;
