@@ -240,6 +240,8 @@ public class QuickMatchTests
 				EnterQuickMatch();
 				Game.Call("QuickMatchSubTabUI", "OnClickVsFriend");
 				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchFriendSceneUI")));
+				// Ready before the friend is in cannot be sent, and leaves Ready free for later.
+				Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
 				Game.Call("QuickMatchFriendSceneUI", "OnClickInvite");
 				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("0. Ace")));
 				Game.Call("FriendInviteBoxUI", "OnClickInvite", "0");
