@@ -184,7 +184,7 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 		if (Check(GProtocol.OnRecv_A_BRIEF_TODAY_INFO(reader, out briefInfo)))
 		{
 			DataCenter.Inst.todayMgr.common.SetBriefInfo(briefInfo);
-			packetCacheMgr.SetFlag(PacketCacheManager.Flag.ON_ENTER_MAINMENU);
+			packetCacheMgr.Counting();
 		}
 	}
 
@@ -203,7 +203,7 @@ public class DataGlobalProtocol : Singleton<DataGlobalProtocol>
 			briefSeasonInfo.customCount = customChampRoomCount;
 			myClubMgr.briefVersusInfo = briefVersusInfo;
 			myClubMgr.briefSeasonInfo = briefSeasonInfo;
-			packetCacheMgr.SetFlag(PacketCacheManager.Flag.ON_ENTER_MAINMENU);
+			packetCacheMgr.Counting();
 		}
 	}
 	#endregion

@@ -1,7 +1,8 @@
 /// <summary>
 /// Tells a screen when the replies it asked for on entry have arrived: the screen sets its flag,
-/// each preload reply that no open screen takes counts once, and the flag checks true once its
-/// count is reached. Reset clears flags and count.
+/// which starts its wait afresh (earlier flags and counts are dropped), each preload reply that no
+/// open screen takes counts once, and the flag checks true once its count is reached. Reset
+/// clears flags and count.
 /// </summary>
 public class PacketCacheManager : Singleton<PacketCacheManager>
 {
@@ -14,16 +15,19 @@ public class PacketCacheManager : Singleton<PacketCacheManager>
 	}
 
 	/// <summary>
-	/// Replies each flag waits for, by Flag value: the club main menu counts its scout and
-	/// auction lists, the versus lobby its lobby info.
+	/// Replies each flag waits for, by Flag value, those its screen's sender asks for: the main
+	/// menu its today and season briefs, the club main menu its scout and auction lists and the
+	/// season brief, the versus lobby (and the versus result going back to it) its lobby info and
+	/// three rank lists.
 	/// </summary>
-	private static readonly int[] replyCounts = { 0, 2, 1, 0 };
+	private static readonly int[] replyCounts = { 2, 3, 4, 0 };
 
 	private Bit32Flag flags = new Bit32Flag();
 	private int count;
 
 	public void SetFlag(Flag flag)
 	{
+		Reset();
 		flags.Active((int)flag);
 	}
 
