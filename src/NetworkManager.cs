@@ -84,7 +84,8 @@ public class NetworkManager : Singleton<NetworkManager>
 	}
 
 	/// <summary>
-	/// Closes the connection; its thread ends without reporting a disconnect.
+	/// Closes the connection; its thread ends without reporting a disconnect. Requests still
+	/// queued are not sent, and let go of their locks.
 	/// </summary>
 	public void Disconnect(SERVER_TYPE serverType)
 	{
@@ -92,6 +93,8 @@ public class NetworkManager : Singleton<NetworkManager>
 		TcpClient client = conn.client;
 		conn.client = null;
 		conn.stream = null;
+		foreach (NetworkSend send in conn.sendQ)
+			NotSent(serverType, send.packetType);
 		conn.sendQ.Clear();
 		if (null != client)
 			client.Close();
