@@ -109,7 +109,9 @@ namespace GameServer
 		public byte type;
 		public int tid;
 		public byte grade;
-		public int applied;
+		public DateTime expire;
+		/// <summary>Seconds left of the contract, as TeamStaffInfo.Set takes them.</summary>
+		public int applied { get { return (int)Math.Max(0, (expire - DateTime.Now).TotalSeconds); } }
 	}
 
 	/// <summary>
@@ -332,8 +334,9 @@ namespace GameServer
 
 		// other modes
 		public List<MatchRecord> quickMatchHistory = new List<MatchRecord>();
-		public int[] quickMatchBatter = new int[18];
-		public int[] quickMatchPitcher = new int[18];
+		// summed counts of the user's batters and pitchers, per mode (QuickMatch.Mode)
+		public int[][] quickMatchBatter = { new int[18], new int[18], new int[18] };
+		public int[][] quickMatchPitcher = { new int[18], new int[18], new int[18] };
 		public SeasonState league;
 		public List<int> masteryPoints = new List<int> { 10, 10, 10 };
 		public List<MasterySkill> masterySkills = new List<MasterySkill>();

@@ -217,6 +217,8 @@ public class QuickMatchTests
 			Assert.True(Frames.Until(() => null == UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>() && ScreenText.Dump().Contains("QuickMatchUserSceneUI")));
 			Game.Call("QuickMatchSubTabUI", "OnClickMatchRecord");
 			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchRecord_UserPlayPatternUI")));
+			Game.Call("QuickMatchRecord_UserPlayPatternUI", "OnSelectMode", "1");
+			Assert.Contains("txtRecordValues1 \"1\"", ScreenText.Dump());
 			QuickMatch.Record record = quickMatch.recordInfo.record[(int)QuickMatch.Mode.vsUser];
 			Assert.Equal(1, record.win + record.lose + record.draw);
 			Assert.Equal(score[1] > score[0] ? 1 : 0, record.win);
@@ -238,6 +240,8 @@ public class QuickMatchTests
 				EnterQuickMatch();
 				Game.Call("QuickMatchSubTabUI", "OnClickVsFriend");
 				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchFriendSceneUI")));
+				// Ready before the friend is in cannot be sent, and leaves Ready free for later.
+				Game.Call("QuickMatchFriendCompareUI", "OnClickReady");
 				Game.Call("QuickMatchFriendSceneUI", "OnClickInvite");
 				Assert.True(Frames.Until(() => ScreenText.Dump().Contains("0. Ace")));
 				Game.Call("FriendInviteBoxUI", "OnClickInvite", "0");
