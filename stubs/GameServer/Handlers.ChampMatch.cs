@@ -429,8 +429,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A tryout match over: the record and points (win, draw) of the account; the reward, exp
-		/// and points with E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY.
+		/// A tryout match over: the record and points (win, draw) of the account; the reward (with
+		/// the points gained), exp and points with E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY.
 		/// </summary>
 		static void EndTryoutMatch(NetMatch m, ChampMember mine)
 		{
@@ -442,12 +442,13 @@ namespace GameServer
 				mine.lose++;
 			else
 				mine.draw++;
-			mine.points += result == 0 ? TRYOUT_WIN_POINT : result == 2 ? TRYOUT_DRAW_POINT : 0;
+			int points = result == 0 ? TRYOUT_WIN_POINT : result == 2 ? TRYOUT_DRAW_POINT : 0;
+			mine.points += points;
 			int exp, gold;
 			PayMatch(s, s.account, result, out exp, out gold);
 			s.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY, w =>
 			{
-				WriteMatchReward(w, exp, gold);
+				WriteMatchReward(w, exp, gold, points);
 				w.Serialize((long)s.account.exp);
 				w.Serialize(mine.points);
 			});

@@ -694,9 +694,9 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_PRELIMINARY_INFO(int count): the tryout of the official the account entered:
-		/// no match playing, the account's record (wins, draws, losses), points, no base points,
-		/// rank, no reward taken, the entrants as players counted, the official, then no ranked
-		/// members listed.
+		/// no match playing, the account's record (wins, draws, losses), points (see
+		/// WriteTryoutPoints), rank, no reward taken, the entrants as players counted, the
+		/// official, then no ranked members listed.
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_INFO(Session s, PacketRead r)
 		{
@@ -714,8 +714,7 @@ namespace GameServer
 				w.Serialize(mine.win);
 				w.Serialize(mine.draw);
 				w.Serialize(mine.lose);
-				w.Serialize(mine.points);
-				w.Serialize(0);
+				WriteTryoutPoints(w, o, mine);
 				w.Serialize(TryoutRank(o, mine));
 				w.Serialize((byte)0);
 				w.Serialize(o.members.Count);
@@ -753,24 +752,66 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_CHAMP_PRELIMINARY_INFO_RANK_TOP / _RANK_MY: no tryout played: the account's points,
-		/// rank and record at 0, nobody ranked.
+		/// R_CHAMP_PRELIMINARY_INFO_RANK_TOP(int official, int 1, int count) / _RANK_MY(int official,
+		/// int count): the account's tryout (0, points as in R_CHAMP_PRELIMINARY_INFO, rank, wins,
+		/// draws, losses), then count entrants by points (GProtocol.OnRead_CHAMP_TRYOUT_MEMBER: the
+		/// member, points, rank, record): the first ones, or those around the account.
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_INFO_RANK_TOP(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_TOP, WriteNoTryout);
+			int officialID = r.ReadInt32();
+			r.ReadInt32();
+			AnswerTryoutRanks(s, PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_TOP, officialID, r.ReadInt32(), false);
 		}
 
 		public static void R_CHAMP_PRELIMINARY_INFO_RANK_MY(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_MY, WriteNoTryout);
+			int officialID = r.ReadInt32();
+			AnswerTryoutRanks(s, PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_MY, officialID, r.ReadInt32(), true);
 		}
 
-		static void WriteNoTryout(PacketWriter w)
+		static void AnswerTryoutRanks(Session s, PROTOCOL_TYPE answer, int officialID, int count, bool around)
 		{
-			for (int i = 0; i < 7; i++)
+			Official o = OfficialOf(s);
+			if (o == null || o.officialID != officialID)
+			{
+				s.Answer(answer, (ReturnCode)E_NO_OFFICIAL);
+				return;
+			}
+			List<ChampMember> ranked = o.members.OrderByDescending(m => m.points).ThenBy(m => m.joinDate).ToList();
+			ChampMember mine = ranked.First(m => m.accountID == s.account.accountID);
+			int from = around ? Math.Max(0, Math.Min(ranked.IndexOf(mine) - count / 2, ranked.Count - count)) : 0;
+			s.Answer(answer, w =>
+			{
 				w.Serialize(0);
-			w.Serialize((byte)0);
+				WriteTryoutPoints(w, o, mine);
+				w.Serialize(TryoutRank(o, mine));
+				w.Serialize(mine.win);
+				w.Serialize(mine.draw);
+				w.Serialize(mine.lose);
+				List<ChampMember> rows = ranked.Skip(from).Take(count).ToList();
+				w.Serialize((byte)rows.Count);
+				foreach (ChampMember m in rows)
+				{
+					WriteChampMember(w, s.owner.accounts.Find(m.accountID) ?? new Account());
+					w.Serialize(m.points);
+					w.Serialize(TryoutRank(o, m));
+					w.Serialize(m.win);
+					w.Serialize(m.draw);
+					w.Serialize(m.lose);
+				}
+			});
+		}
+
+		/// <summary>
+		/// The points of the last entrant its tournament would take (0 while fewer have entered),
+		/// then the account's: the client keeps the second as the account's points.
+		/// </summary>
+		static void WriteTryoutPoints(PacketWriter w, Official o, ChampMember mine)
+		{
+			int places = 1 << MaxRound(new ChampRoom { entryOption = o.entryOption });
+			w.Serialize(o.members.Select(m => m.points).OrderByDescending(x => x).Skip(places - 1).FirstOrDefault());
+			w.Serialize(mine.points);
 		}
 
 		/// <summary>

@@ -280,15 +280,20 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRead_E_MATCH_REWARD: count, then GameReward.Type and value (EXP_Result 1,
-		/// MyClubReward_Result 4).
+		/// MyClubReward_Result 4, and a tryout's ChampPreliminaryPoint_Result 7).
 		/// </summary>
-		static void WriteMatchReward(PacketWriter w, int exp, int gold)
+		static void WriteMatchReward(PacketWriter w, int exp, int gold, int? tryoutPoints = null)
 		{
-			w.Serialize((byte)2);
+			w.Serialize((byte)(tryoutPoints == null ? 2 : 3));
 			w.Serialize((byte)1);
 			w.Serialize(exp);
 			w.Serialize((byte)4);
 			w.Serialize(gold);
+			if (tryoutPoints != null)
+			{
+				w.Serialize((byte)7);
+				w.Serialize(tryoutPoints.Value);
+			}
 		}
 
 		/// <summary>

@@ -399,6 +399,14 @@ public class ChampionshipTests
 			int outcome = score[0] > score[1] ? 0 : score[0] < score[1] ? 1 : 2;
 			Assert.Equal(new[] { 0 == outcome ? 1 : 0, 2 == outcome ? 1 : 0, 1 == outcome ? 1 : 0 }, new[] { me.winCount, me.drawCount, me.loseCount });
 			Assert.Equal(0 == outcome ? 3 : 2 == outcome ? 1 : 0, me.tryoutPoint);
+			Assert.Equal(me.tryoutPoint, Singleton<ChampionshipManager>.Inst.matchMgr.gameReward.GetReward(Match.GameReward.Type.ChampPreliminaryPoint_Add));
+
+			// Back in the room, the player's rank list holds him, first of the entrants.
+			Act("MatchResultSceneUI", "OnClickNext");
+			Act("MatchResultSceneUI", "OnClickNext");
+			Act("ChampionshipOfficialRoomTryoutUI", "OnValueChangeMy", "true");
+			Assert.Contains("label_Ranking \"1\"", ScreenText.Dump());
+			Assert.Equal(1, Singleton<ChampionshipManager>.Inst.userInfo.tryoutRank);
 		}
 	}
 }
