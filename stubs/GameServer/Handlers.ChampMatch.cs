@@ -49,7 +49,8 @@ namespace GameServer
 		/// <summary>
 		/// The tournament begins at the room's start time once two have entered: seeds in the
 		/// members' order (entry, or tryout rank), placed so that the first seeds meet last; empty
-		/// places give byes.
+		/// places give byes; told to the room with E_CHAMP_TOURNAMENT_START (round, seconds left,
+		/// state, the entry option, each member's round and seed, the bracket, the round's end).
 		/// </summary>
 		static void StartDue(Session s, ChampRoom room)
 		{
@@ -72,6 +73,42 @@ namespace GameServer
 				room.matches.Add(new ChampMatch { round = 1, matchNo = k + 1, topSeed = SeedOrEmpty(room, places[2 * k]), botSeed = SeedOrEmpty(room, places[2 * k + 1]) });
 			room.startDate = RoundEnd(room);
 			PlayRound(s, room, false);
+			TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_START, w =>
+			{
+				w.Serialize(room.round);
+				w.Serialize(RemainSeconds(room));
+				w.Serialize(room.state);
+				w.Serialize(room.entryOption);
+				w.Serialize((byte)room.members.Count);
+				foreach (ChampMember m in room.members)
+				{
+					w.Serialize(m.accountID);
+					w.Serialize(MemberRound(room, m));
+					w.Serialize(m.seed);
+				}
+				WriteChampMatches(w, room.matches);
+				w.Serialize(room.startDate);
+			});
+		}
+
+		/// <summary>
+		/// A connection entered a room that waits for its start time: the room begins then (see
+		/// StartDue).
+		/// </summary>
+		static void StartOnTime(Session s, ChampRoom room)
+		{
+			if (room == null || room.state != CHAMP_STATE_WAIT)
+				return;
+			TimeSpan wait = DateTime.FromOADate(room.startDate) - DateTime.Now;
+			if (wait > TimeSpan.Zero)
+				System.Threading.Tasks.Task.Delay(wait).ContinueWith(t =>
+				{
+					lock (s.owner.stateLock)
+					{
+						StartDue(s, room);
+						StartOnTime(s, room);
+					}
+				});
 		}
 
 		static int SeedOrEmpty(ChampRoom room, int seed)

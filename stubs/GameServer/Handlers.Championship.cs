@@ -18,13 +18,14 @@ namespace GameServer
 
 		#region Lobby
 		/// <summary>
-		/// R_CHAMP_DEFAULT_LIST(int start from 1, int count): the open custom rooms from start.
+		/// R_CHAMP_DEFAULT_LIST(int start from 1, int count): the custom rooms whose tournament is not
+		/// over, from start.
 		/// </summary>
 		public static void R_CHAMP_DEFAULT_LIST(Session s, PacketRead r)
 		{
 			int start = r.ReadInt32();
 			int count = r.ReadInt32();
-			List<ChampRoom> rooms = s.owner.accounts.champRooms;
+			List<ChampRoom> rooms = s.owner.accounts.champRooms.Where(x => x.state < CHAMP_STATE_REWARD).ToList();
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_DEFAULT_LIST, w =>
 			{
 				w.Serialize(start);
@@ -36,7 +37,7 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_SEARCH(int start, int count, int roster, inning, entry, cost option; 0 any):
-		/// the rooms with those options.
+		/// the rooms with those options whose tournament is not over.
 		/// </summary>
 		public static void R_CHAMP_SEARCH(Session s, PacketRead r)
 		{
@@ -46,7 +47,7 @@ namespace GameServer
 			int inning = r.ReadInt32();
 			int entry = r.ReadInt32();
 			int cost = r.ReadInt32();
-			List<ChampRoom> rooms = s.owner.accounts.champRooms.Where(x => (roster == 0 || x.rosterOption == roster)
+			List<ChampRoom> rooms = s.owner.accounts.champRooms.Where(x => x.state < CHAMP_STATE_REWARD && (roster == 0 || x.rosterOption == roster)
 				&& (inning == 0 || x.inningOption == inning) && (entry == 0 || x.entryOption == entry) && (cost == 0 || x.costOption == cost)).ToList();
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_SEARCH, w =>
 			{
@@ -501,7 +502,8 @@ namespace GameServer
 
 		/// <summary>
 		/// CHX R_CHAMP_STARTTIME_REDUCTION: the manager brings the start forward to now, told to the
-		/// room (E_CHAMP_STARTTIME_REDUCTION, no seconds left); anyone else gets a wrong-status answer.
+		/// room (E_CHAMP_STARTTIME_REDUCTION, no seconds left), and the tournament begins (see
+		/// StartDue); anyone else gets a wrong-status answer.
 		/// </summary>
 		public static void CHX_R_CHAMP_STARTTIME_REDUCTION(Session s, PacketRead r)
 		{
@@ -514,6 +516,7 @@ namespace GameServer
 			room.startDate = DateTime.Now.ToOADate();
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_STARTTIME_REDUCTION);
 			s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_STARTTIME_REDUCTION, w => w.Serialize(0));
+			StartDue(s, room);
 		}
 
 		/// <summary>

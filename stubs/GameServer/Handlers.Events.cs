@@ -98,7 +98,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Championship server: R_USER_JOIN(ASCII device ID, int room): the room joined.
+		/// Championship server: R_USER_JOIN(ASCII device ID, int room): the room joined (a waiting
+		/// room begins at its start time, see StartOnTime).
 		/// </summary>
 		public static void CHX_R_USER_JOIN(Session s, PacketRead r)
 		{
@@ -112,6 +113,7 @@ namespace GameServer
 			}
 			s.champRoomID = room;
 			s.Answer(PROTOCOL_TYPE_CHX.A_USER_JOIN, w => w.Serialize(room));
+			StartOnTime(s, FindRoom(s, room));
 		}
 	}
 }

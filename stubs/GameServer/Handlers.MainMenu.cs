@@ -11,7 +11,7 @@ namespace GameServer
 		/// <summary>
 		/// GProtocol.OnRecv_A_SEASON_BRIEF_INFO: club overall, the action and highlight rankings
 		/// (the clubs by versus points), the account's MyClub season (series, level, game, club
-		/// record), custom championship room count.
+		/// record), the count of custom championship rooms not over.
 		/// </summary>
 		public static void R_SEASON_BRIEF_INFO(Session s, PacketRead r)
 		{
@@ -38,7 +38,7 @@ namespace GameServer
 				w.Serialize((int)mine.win);
 				w.Serialize((int)mine.draw);
 				w.Serialize((int)mine.lose);
-				w.Serialize(s.owner.accounts.champRooms.Count);
+				w.Serialize(s.owner.accounts.champRooms.Count(x => x.state < CHAMP_STATE_REWARD));
 			});
 		}
 

@@ -208,7 +208,7 @@ public class ChampionshipTests
 	}
 
 	[Fact]
-	public void CreatingARoomRefusesWhatItsRulesForbid()
+	public void CreatingARoomRefusesWhatItsRulesForbidAndAnEarlyStartBeginsIt()
 	{
 		using (Game game = new Game())
 		{
@@ -237,6 +237,17 @@ public class ChampionshipTests
 			CreateSoloRoom();
 			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
 			Assert.Equal("Not enough players to start.", Message());
+
+			// With a friend invited it begins, and the player waiting in the room reaches his match
+			// (the final, after two byes).
+			Act("MessageBoxUI", "OnOk");
+			game.server.accounts.Find(Singleton<UserInfo>.Inst.accountID).friends.Add(1002);
+			Act("ChampionshipCustomRoomSceneUI", "OnClickUserInvite");
+			Act("FriendInviteBoxUI", "OnClickInvite", "0");
+			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
+			Assert.True(Frames.Until(() => 2 == Singleton<ChampionshipManager>.Inst.roomInfo.roundNo), ScreenText.Dump());
+			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
+			Assert.True(Frames.Until(() => null != Object.FindObjectOfType<MatchStartUI>()), ScreenText.Dump());
 		}
 	}
 
@@ -347,6 +358,12 @@ public class ChampionshipTests
 			Assert.Equal(new[] { 1, 2 }, new[] { final.topSeed, final.botSeed });
 			Assert.Equal(score, new int[] { final.topScore, final.botScore });
 			Assert.True(Frames.Until(() => 5 == room.state));
+
+			// A room whose tournament is over is no longer listed.
+			Act("MainTopUI", "OnClickHome");
+			Act("MainTopUI", "OnClickBack");
+			ToCustomLobby();
+			Assert.DoesNotContain("\"Sunday Cup\"", ScreenText.Dump());
 		}
 	}
 
