@@ -18,13 +18,14 @@ namespace GameServer
 
 		#region Lobby
 		/// <summary>
-		/// R_CHAMP_DEFAULT_LIST(int start from 1, int count): the open custom rooms from start.
+		/// R_CHAMP_DEFAULT_LIST(int start from 1, int count): the custom rooms whose tournament is not
+		/// over, from start.
 		/// </summary>
 		public static void R_CHAMP_DEFAULT_LIST(Session s, PacketRead r)
 		{
 			int start = r.ReadInt32();
 			int count = r.ReadInt32();
-			List<ChampRoom> rooms = s.owner.accounts.champRooms;
+			List<ChampRoom> rooms = s.owner.accounts.champRooms.Where(x => x.state < CHAMP_STATE_REWARD).ToList();
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_DEFAULT_LIST, w =>
 			{
 				w.Serialize(start);
@@ -36,7 +37,7 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_SEARCH(int start, int count, int roster, inning, entry, cost option; 0 any):
-		/// the rooms with those options.
+		/// the rooms with those options whose tournament is not over.
 		/// </summary>
 		public static void R_CHAMP_SEARCH(Session s, PacketRead r)
 		{
@@ -46,7 +47,7 @@ namespace GameServer
 			int inning = r.ReadInt32();
 			int entry = r.ReadInt32();
 			int cost = r.ReadInt32();
-			List<ChampRoom> rooms = s.owner.accounts.champRooms.Where(x => (roster == 0 || x.rosterOption == roster)
+			List<ChampRoom> rooms = s.owner.accounts.champRooms.Where(x => x.state < CHAMP_STATE_REWARD && (roster == 0 || x.rosterOption == roster)
 				&& (inning == 0 || x.inningOption == inning) && (entry == 0 || x.entryOption == entry) && (cost == 0 || x.costOption == cost)).ToList();
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_SEARCH, w =>
 			{
@@ -501,7 +502,8 @@ namespace GameServer
 
 		/// <summary>
 		/// CHX R_CHAMP_STARTTIME_REDUCTION: the manager brings the start forward to now, told to the
-		/// room (E_CHAMP_STARTTIME_REDUCTION, no seconds left); anyone else gets a wrong-status answer.
+		/// room (E_CHAMP_STARTTIME_REDUCTION, no seconds left), and the tournament begins (see
+		/// StartDue); anyone else gets a wrong-status answer.
 		/// </summary>
 		public static void CHX_R_CHAMP_STARTTIME_REDUCTION(Session s, PacketRead r)
 		{
@@ -514,6 +516,7 @@ namespace GameServer
 			room.startDate = DateTime.Now.ToOADate();
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_STARTTIME_REDUCTION);
 			s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_STARTTIME_REDUCTION, w => w.Serialize(0));
+			StartDue(s, room);
 		}
 
 		/// <summary>
@@ -694,9 +697,9 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_PRELIMINARY_INFO(int count): the tryout of the official the account entered:
-		/// no match playing, the account's record (wins, draws, losses), points, no base points,
-		/// rank, no reward taken, the entrants as players counted, the official, then no ranked
-		/// members listed.
+		/// no match playing, the account's record (wins, draws, losses), points (see
+		/// WriteTryoutPoints), rank, no reward taken, the entrants as players counted, the
+		/// official, then no ranked members listed.
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_INFO(Session s, PacketRead r)
 		{
@@ -714,8 +717,7 @@ namespace GameServer
 				w.Serialize(mine.win);
 				w.Serialize(mine.draw);
 				w.Serialize(mine.lose);
-				w.Serialize(mine.points);
-				w.Serialize(0);
+				WriteTryoutPoints(w, o, mine);
 				w.Serialize(TryoutRank(o, mine));
 				w.Serialize((byte)0);
 				w.Serialize(o.members.Count);
@@ -753,24 +755,66 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_CHAMP_PRELIMINARY_INFO_RANK_TOP / _RANK_MY: no tryout played: the account's points,
-		/// rank and record at 0, nobody ranked.
+		/// R_CHAMP_PRELIMINARY_INFO_RANK_TOP(int official, int 1, int count) / _RANK_MY(int official,
+		/// int count): the account's tryout (0, points as in R_CHAMP_PRELIMINARY_INFO, rank, wins,
+		/// draws, losses), then count entrants by points (GProtocol.OnRead_CHAMP_TRYOUT_MEMBER: the
+		/// member, points, rank, record): the first ones, or those around the account.
 		/// </summary>
 		public static void R_CHAMP_PRELIMINARY_INFO_RANK_TOP(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_TOP, WriteNoTryout);
+			int officialID = r.ReadInt32();
+			r.ReadInt32();
+			AnswerTryoutRanks(s, PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_TOP, officialID, r.ReadInt32(), false);
 		}
 
 		public static void R_CHAMP_PRELIMINARY_INFO_RANK_MY(Session s, PacketRead r)
 		{
-			s.Answer(PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_MY, WriteNoTryout);
+			int officialID = r.ReadInt32();
+			AnswerTryoutRanks(s, PROTOCOL_TYPE.A_CHAMP_PRELIMINARY_INFO_RANK_MY, officialID, r.ReadInt32(), true);
 		}
 
-		static void WriteNoTryout(PacketWriter w)
+		static void AnswerTryoutRanks(Session s, PROTOCOL_TYPE answer, int officialID, int count, bool around)
 		{
-			for (int i = 0; i < 7; i++)
+			Official o = OfficialOf(s);
+			if (o == null || o.officialID != officialID)
+			{
+				s.Answer(answer, (ReturnCode)E_NO_OFFICIAL);
+				return;
+			}
+			List<ChampMember> ranked = o.members.OrderByDescending(m => m.points).ThenBy(m => m.joinDate).ToList();
+			ChampMember mine = ranked.First(m => m.accountID == s.account.accountID);
+			int from = around ? Math.Max(0, Math.Min(ranked.IndexOf(mine) - count / 2, ranked.Count - count)) : 0;
+			s.Answer(answer, w =>
+			{
 				w.Serialize(0);
-			w.Serialize((byte)0);
+				WriteTryoutPoints(w, o, mine);
+				w.Serialize(TryoutRank(o, mine));
+				w.Serialize(mine.win);
+				w.Serialize(mine.draw);
+				w.Serialize(mine.lose);
+				List<ChampMember> rows = ranked.Skip(from).Take(count).ToList();
+				w.Serialize((byte)rows.Count);
+				foreach (ChampMember m in rows)
+				{
+					WriteChampMember(w, s.owner.accounts.Find(m.accountID) ?? new Account());
+					w.Serialize(m.points);
+					w.Serialize(TryoutRank(o, m));
+					w.Serialize(m.win);
+					w.Serialize(m.draw);
+					w.Serialize(m.lose);
+				}
+			});
+		}
+
+		/// <summary>
+		/// The points of the last entrant its tournament would take (0 while fewer have entered),
+		/// then the account's: the client keeps the second as the account's points.
+		/// </summary>
+		static void WriteTryoutPoints(PacketWriter w, Official o, ChampMember mine)
+		{
+			int places = 1 << MaxRound(new ChampRoom { entryOption = o.entryOption });
+			w.Serialize(o.members.Select(m => m.points).OrderByDescending(x => x).Skip(places - 1).FirstOrDefault());
+			w.Serialize(mine.points);
 		}
 
 		/// <summary>

@@ -208,7 +208,7 @@ public class ChampionshipTests
 	}
 
 	[Fact]
-	public void CreatingARoomRefusesWhatItsRulesForbid()
+	public void CreatingARoomRefusesWhatItsRulesForbidAndAnEarlyStartBeginsIt()
 	{
 		using (Game game = new Game())
 		{
@@ -237,6 +237,17 @@ public class ChampionshipTests
 			CreateSoloRoom();
 			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
 			Assert.Equal("Not enough players to start.", Message());
+
+			// With a friend invited it begins, and the player waiting in the room reaches his match
+			// (the final, after two byes).
+			Act("MessageBoxUI", "OnOk");
+			game.server.accounts.Find(Singleton<UserInfo>.Inst.accountID).friends.Add(1002);
+			Act("ChampionshipCustomRoomSceneUI", "OnClickUserInvite");
+			Act("FriendInviteBoxUI", "OnClickInvite", "0");
+			Act("ChampionshipCustomRoomSceneUI", "OnClickForceStart");
+			Assert.True(Frames.Until(() => 2 == Singleton<ChampionshipManager>.Inst.roomInfo.roundNo), ScreenText.Dump());
+			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
+			Assert.True(Frames.Until(() => null != Object.FindObjectOfType<MatchStartUI>()), ScreenText.Dump());
 		}
 	}
 
@@ -348,6 +359,12 @@ public class ChampionshipTests
 			Assert.Equal(new[] { 1, 2 }, new[] { final.topSeed, final.botSeed });
 			Assert.Equal(score, new int[] { final.topScore, final.botScore });
 			Assert.True(Frames.Until(() => 5 == room.state));
+
+			// A room whose tournament is over is no longer listed.
+			Act("MainTopUI", "OnClickHome");
+			Act("MainTopUI", "OnClickBack");
+			ToCustomLobby();
+			Assert.DoesNotContain("\"Sunday Cup\"", ScreenText.Dump());
 		}
 	}
 
@@ -400,6 +417,14 @@ public class ChampionshipTests
 			int outcome = score[0] > score[1] ? 0 : score[0] < score[1] ? 1 : 2;
 			Assert.Equal(new[] { 0 == outcome ? 1 : 0, 2 == outcome ? 1 : 0, 1 == outcome ? 1 : 0 }, new[] { me.winCount, me.drawCount, me.loseCount });
 			Assert.Equal(0 == outcome ? 3 : 2 == outcome ? 1 : 0, me.tryoutPoint);
+			Assert.Equal(me.tryoutPoint, Singleton<ChampionshipManager>.Inst.matchMgr.gameReward.GetReward(Match.GameReward.Type.ChampPreliminaryPoint_Add));
+
+			// Back in the room, the player's rank list holds him, first of the entrants.
+			Act("MatchResultSceneUI", "OnClickNext");
+			Act("MatchResultSceneUI", "OnClickNext");
+			Act("ChampionshipOfficialRoomTryoutUI", "OnValueChangeMy", "true");
+			Assert.Contains("label_Ranking \"1\"", ScreenText.Dump());
+			Assert.Equal(1, Singleton<ChampionshipManager>.Inst.userInfo.tryoutRank);
 		}
 	}
 }
