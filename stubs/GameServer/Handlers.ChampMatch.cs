@@ -241,11 +241,14 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The round the member plays (or last played) in.
+		/// The round the member plays (or last played) in; the final's winner is one past it, as
+		/// the client ranks him (Championship.Utility.GetRoundof).
 		/// </summary>
 		static int MemberRound(ChampRoom room, ChampMember member)
 		{
-			return room.matches.Where(m => member.seed > 0 && (m.topSeed == member.seed || m.botSeed == member.seed)).Select(m => m.round).DefaultIfEmpty(Math.Max(1, room.round)).Max();
+			int round = room.matches.Where(m => member.seed > 0 && (m.topSeed == member.seed || m.botSeed == member.seed)).Select(m => m.round).DefaultIfEmpty(Math.Max(1, room.round)).Max();
+			ChampMatch final = RoundMatches(room, MaxRound(room)).FirstOrDefault();
+			return final != null && member.seed > 0 && final.winSeed == member.seed ? round + 1 : round;
 		}
 
 		/// <summary>
@@ -253,11 +256,7 @@ namespace GameServer
 		/// </summary>
 		static int ChampRank(ChampRoom room, ChampMember member)
 		{
-			int max = MaxRound(room);
-			ChampMatch final = RoundMatches(room, max).FirstOrDefault();
-			if (final != null && final.winSeed == member.seed)
-				return 1;
-			return 2 + max - MemberRound(room, member);
+			return 2 + MaxRound(room) - MemberRound(room, member);
 		}
 
 		/// <summary>

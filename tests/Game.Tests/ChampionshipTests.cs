@@ -359,6 +359,10 @@ public class ChampionshipTests
 			Assert.Equal(new[] { 1, 2 }, new[] { final.topSeed, final.botSeed });
 			Assert.Equal(score, new int[] { final.topScore, final.botScore });
 			Assert.True(Frames.Until(() => 5 == room.state));
+			Act("MessageBoxUI", "OnOk");
+			Act("MatchResultSceneUI", "OnClickNext");
+			Act("MatchResultSceneUI", "OnClickNext");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("Your rank: " + (score[1] > score[0] ? "Champion" : "Runner-up"))), ScreenText.Dump());
 
 			// A room whose tournament is over is no longer listed.
 			Act("MainTopUI", "OnClickHome");
