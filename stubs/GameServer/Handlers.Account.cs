@@ -43,6 +43,37 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>
+		/// The account gains exp; each level it reaches sends that level's gift (TBL/UserLevel:
+		/// level, exp, gift item and count) to the mailbox.
+		/// </summary>
+		static void AddExp(Account a, int exp)
+		{
+			int before = AccountLevel(a.exp);
+			a.exp += exp;
+			for (int level = before + 1; level <= AccountLevel(a.exp); level++)
+			{
+				a.level = level;
+				int[] row = Tables.Rows("UserLevel").FirstOrDefault(x => x[0] == level);
+				if (row != null && row[2] > 0)
+					MailItem(a, MAIL_GIFT, row[2], row[3]);
+			}
+		}
+
+		/// <summary>
+		/// The level of an exp total, as the client's UserLevelTBL.GetLevel counts it: the first
+		/// row whose exp, added to the rows before it, is more than the total; else the last level.
+		/// </summary>
+		static int AccountLevel(long exp)
+		{
+			List<int[]> rows = Tables.Rows("UserLevel");
+			long total = 0;
+			foreach (int[] row in rows)
+				if (exp < (total += row[1]))
+					return row[0];
+			return rows.Count == 0 ? 1 : rows.Max(x => x[0]);
+		}
+
 		#region Mastery
 		/// <summary>
 		/// R_ACCOUNT_PLAYBOARD_MASTERY(int game index): the points left on each page, then the
@@ -157,7 +188,7 @@ namespace GameServer
 			}
 			ItemEffect effect = s.owner.accounts.itemEffects.FirstOrDefault(x => x.tid == item.tid) ?? new ItemEffect();
 			UseItem(a, item, count);
-			a.exp += (int)(effect.exp * count);
+			AddExp(a, (int)(effect.exp * count));
 			a.gold += effect.gold * count;
 			a.cash += effect.cash * count;
 			a.mileage += effect.mileage * count;

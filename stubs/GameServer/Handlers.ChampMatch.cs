@@ -238,7 +238,7 @@ namespace GameServer
 
 		/// <summary>
 		/// CHX R_CHAMP_TOURNAMENT_REWARD: the ended tournament's result: room, rounds, mode, the
-		/// account's rank and reward (paid once), the room, the winner and the second with theirs.
+		/// account's rank and reward (mailed once), the room, the winner and the second with theirs.
 		/// </summary>
 		public static void CHX_R_CHAMP_TOURNAMENT_REWARD(Session s, PacketRead r)
 		{
@@ -252,8 +252,8 @@ namespace GameServer
 			}
 			int rank = ChampRank(room, mine);
 			int[] reward = RankReward(s, room, rank) ?? new int[8];
-			if (!mine.rewarded && reward[6] == GOLD_ITEM_TID)
-				s.account.gold += reward[7];
+			if (!mine.rewarded && reward[6] > 0)
+				MailItem(s.account, MAIL_REWARD, reward[6], reward[7]);
 			mine.rewarded = true;
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_TOURNAMENT_REWARD, w =>
 			{
@@ -394,7 +394,7 @@ namespace GameServer
 			int winSeed = topScore > botScore ? cm.topSeed : topScore < botScore ? cm.botSeed
 				: Strength(SeedMember(room, cm.botSeed)) > Strength(SeedMember(room, cm.topSeed)) ? cm.botSeed : cm.topSeed;
 			int exp, gold;
-			PayMatch(m.game, m.game.account, m.result, out exp, out gold);
+			PayMatch(m.game, m.game.account, m.result, true, out exp, out gold);
 			m.game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP, w =>
 			{
 				WriteMatchReward(w, exp, gold);
@@ -444,7 +444,7 @@ namespace GameServer
 				mine.draw++;
 			mine.points += result == 0 ? TRYOUT_WIN_POINT : result == 2 ? TRYOUT_DRAW_POINT : 0;
 			int exp, gold;
-			PayMatch(s, s.account, result, out exp, out gold);
+			PayMatch(s, s.account, result, true, out exp, out gold);
 			s.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY, w =>
 			{
 				WriteMatchReward(w, exp, gold);

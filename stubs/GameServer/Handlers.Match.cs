@@ -262,15 +262,19 @@ namespace GameServer
 
 		#region Reward
 		/// <summary>
-		/// The account's pay for a match: exp and gold, more for a win; the match counts toward the
+		/// The account's pay for a match: exp and gold, more for a win; the gold goes to the
+		/// mailbox where the answer carries no gold total (mailed). The match counts toward the
 		/// daily missions and the growth mission, whose progress the client is told.
 		/// </summary>
-		static void PayMatch(Session s, Account a, byte result, out int exp, out int gold)
+		static void PayMatch(Session s, Account a, byte result, bool mailed, out int exp, out int gold)
 		{
 			exp = result == 0 ? WIN_EXP : LOSE_EXP;
 			gold = result == 0 ? WIN_GOLD : LOSE_GOLD;
-			a.exp += exp;
-			a.gold += gold;
+			AddExp(a, exp);
+			if (mailed)
+				MailItem(a, MAIL_REWARD, ITEM_GOLD, gold);
+			else
+				a.gold += gold;
 			MissionProgress(a, MISSION_PLAY, 1);
 			if (result == 0)
 				MissionProgress(a, MISSION_WIN, 1);

@@ -10,6 +10,8 @@ namespace GameServer
 	{
 		const int MAIL_BOX_MAX = 100;
 		const int MAIL_REMAIN_SEC = 7 * 24 * 3600;
+		const byte MAIL_GIFT = 0;
+		const byte MAIL_REWARD = 1;
 
 		#region Mail
 		/// <summary>
@@ -122,6 +124,16 @@ namespace GameServer
 			if (s.account.mails.RemoveAll(m => m.uid == uid) > 0)
 				removed.Add(uid);
 			s.Answer(PROTOCOL_TYPE.A_MAILITEM_DELETE, w => WriteIDs(w, removed));
+		}
+
+		/// <summary>
+		/// A mail of the kind (CommonMailType: 0 gift, 1 reward) carrying the item, or the money
+		/// a money item of the Item table stands for.
+		/// </summary>
+		static void MailItem(Account a, byte mailType, int tid, long count)
+		{
+			string money = tid == ITEM_GOLD ? "Gold" : tid == ITEM_CASH ? "Cash" : tid == ITEM_MILEAGE ? "Mileage" : tid == ITEM_MYCLUB_TP ? "MyClubTP" : tid == ITEM_MYCLUB_SP ? "MyClubSP" : "";
+			a.mails.Add(new Mail { uid = a.nextUID++, mailType = mailType, itemTID = tid, count = count, money = money });
 		}
 
 		static void WriteIDs(PacketWriter w, List<int> ids)
