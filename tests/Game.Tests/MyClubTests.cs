@@ -217,6 +217,8 @@ public class MyClubTests
 			GameServer.Account account = game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID);
 			GameServer.SeasonTeam club = account.season.teams.Single(t => t.teamTID == account.season.teamTID);
 			club.win = 1;	// a game won before this one
+			account.exp = 50;	// halfway to Lv.2, which the game's exp reaches
+			int mails = account.mails.Count;
 
 			Do("MyClubSeasonLoadSceneUI", "OnClickPlay");
 			Assert.Equal("GamePlayScene", Game.Scene);
@@ -226,6 +228,12 @@ public class MyClubTests
 			Do("MyClubSeasonMatchFinishSceneUI", "OnClickNext");
 			Wait("MatchResultUI");
 			Assert.Contains("text_UserName_A \"" + Singleton<UserInfo>.Inst.accountName + "\"", ScreenText.Dump());
+			// The game's gold and the gift of the level the box shows go to the mailbox; the top bar
+			// shows the gold the account holds.
+			ItemUnit gift = RewardEffectBoxUI.setInfo.levelUpSetInfo.items.Single();
+			long reward = myClub.season.scheduleMgr.matchDataMgr.gameReward.GetReward(Match.GameReward.Type.MyClubReward_Result);
+			Assert.Equal(new[] { gift.itemTID + "x" + gift.itemCount, "100001x" + reward }, account.mails.Skip(mails).Select(m => m.itemTID + "x" + m.count));
+			Assert.Equal(account.gold, Money(MoneyType.Gold));
 			for (int page = 0; page < 5 && !ScreenText.Dump().Contains("MyClubSeasonLoadSceneUI"); page++)
 				Do("MatchResultSceneUI", "OnClickNext");
 			Assert.Contains("win rate " + ((float)club.win / (club.win + club.lose)).ToString("0.000"), ScreenText.Dump());

@@ -211,6 +211,8 @@ public class QuickMatchTests
 			game.ToMainMenu();
 			StartRandomUserMatch();
 			int[] score = PlayNetMatch();
+			// The match's gold is mailed: the top bar shows the gold the account holds.
+			Assert.Equal(game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).gold, Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold));
 
 			Game.Call("MatchResultSceneUI", "OnClickNext");
 			Game.Call("MatchResultSceneUI", "OnClickNext");
