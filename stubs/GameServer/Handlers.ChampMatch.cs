@@ -18,7 +18,6 @@ namespace GameServer
 		const byte CHAMP_OFFICIAL = 0;			// Championship.ChampMode
 		const int TRYOUT_WIN_POINT = 3;
 		const int TRYOUT_DRAW_POINT = 1;
-		const int GOLD_ITEM_TID = 100001;
 
 		#region Tournament
 		/// <summary>
