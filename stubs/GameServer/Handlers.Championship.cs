@@ -515,7 +515,7 @@ namespace GameServer
 			}
 			room.startDate = DateTime.Now.ToOADate();
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_STARTTIME_REDUCTION);
-			s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_STARTTIME_REDUCTION, w => w.Serialize(0));
+			TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_STARTTIME_REDUCTION, w => w.Serialize(0));
 			StartDue(s, room);
 		}
 
@@ -594,8 +594,8 @@ namespace GameServer
 
 		/// <summary>
 		/// CHX R_CHAMP_INVITE(int friend): the invited friend, whose client never joins, enters the
-		/// waiting room at once with his latest championship entry (as a friendly match pairs him);
-		/// the friend named.
+		/// waiting room at once with his latest championship entry (as a friendly match pairs him),
+		/// and a room past its start time begins; the friend named.
 		/// </summary>
 		public static void CHX_R_CHAMP_INVITE(Session s, PacketRead r)
 		{
@@ -608,8 +608,10 @@ namespace GameServer
 			else
 				entry = null;
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_INVITE, w => w.Serialize(friend));
-			if (entry != null)
-				s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_JOIN, w => WriteTournamentMember(w, s, entry));
+			if (entry == null)
+				return;
+			s.Send((ushort)PROTOCOL_TYPE_CHX.E_CHAMP_JOIN, w => WriteTournamentMember(w, s, entry));
+			StartDue(s, room);
 		}
 
 		/// <summary>
