@@ -428,6 +428,7 @@ public class ChampionshipTests
 			Act("MatchResultSceneUI", "OnClickNext");
 			Act("ChampionshipOfficialRoomTryoutUI", "OnValueChangeMy", "true");
 			Assert.Contains("label_Ranking \"1\"", ScreenText.Dump());
+			Assert.Contains($"label_Point \"{me.tryoutPoint} pts\"", ScreenText.Dump());
 			Assert.Equal(1, Singleton<ChampionshipManager>.Inst.userInfo.tryoutRank);
 		}
 	}
