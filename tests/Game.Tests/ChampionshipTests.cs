@@ -352,17 +352,26 @@ public class ChampionshipTests
 
 			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
 			int[] score = PlayToResult();
-			Assert.Contains("the Final", Message());
+			// A drawn final opens the championship result popup instead of the round message.
+			if (score[0] == score[1])
+			{
+				Act("MatchResultChampUI", "OnClickOK");
+			}
+			else
+			{
+				Assert.True(Frames.Until(() => null != Message()), ScreenText.Dump());
+				Assert.Contains("the Final", Message());
+				Act("MessageBoxUI", "OnOk");
+			}
 
 			// The player, seed 2, played the final at home.
 			GameServer.ChampMatch final = room.matches.Single(m => m.round == 2);
 			Assert.Equal(new[] { 1, 2 }, new[] { final.topSeed, final.botSeed });
 			Assert.Equal(score, new int[] { final.topScore, final.botScore });
 			Assert.True(Frames.Until(() => 5 == room.state));
-			Act("MessageBoxUI", "OnOk");
 			Act("MatchResultSceneUI", "OnClickNext");
 			Act("MatchResultSceneUI", "OnClickNext");
-			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("Your rank: " + (score[1] > score[0] ? "Champion" : "Runner-up"))), ScreenText.Dump());
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("Your rank: " + (2 == final.winSeed ? "Champion" : "Runner-up"))), ScreenText.Dump());
 
 			// A room whose tournament is over is no longer listed.
 			Act("MainTopUI", "OnClickHome");
