@@ -177,7 +177,7 @@ namespace GameServer
 			List<int[]> hits = predictions.Where(p => p[1] == TodayWinner(matches[p[0] - 1], today, p[0])).ToList();
 			a.todayResultDay = today;
 			if (hits.Count > 0)
-				a.mails.Add(new Mail { uid = a.nextUID++, itemTID = 100001, count = TODAY_PREDICT_REWARD[Math.Min(hits.Count, TODAY_MAX_MATCHES)], money = "Gold" });
+				MailItem(a, MAIL_GIFT, ITEM_GOLD, TODAY_PREDICT_REWARD[Math.Min(hits.Count, TODAY_MAX_MATCHES)]);
 			s.Event(PROTOCOL_TYPE.E_LIVE_PREDICT_HIT_RESULT, w =>
 			{
 				w.Serialize(predictions.Count);
