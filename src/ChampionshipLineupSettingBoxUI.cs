@@ -219,6 +219,15 @@ public class ChampionshipLineupSettingBoxUI : UIBase
 		}
 	}
 
+	public override void Clear()
+	{
+		if (null != ui_MyClubTeam) ui_MyClubTeam.Clear();
+		if (null != ui_SystemTeam) ui_SystemTeam.Clear();
+		if (null != ui_SystemCard) ui_SystemCard.Clear();
+
+		base.Clear();
+	}
+
 	public override bool Shuts()
 	{
 		ClosePopup();

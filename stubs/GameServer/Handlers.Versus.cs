@@ -14,6 +14,7 @@ namespace GameServer
 		const int VERSUS_WIN_POINT = 20;
 		const int VERSUS_LOSE_POINT = -10;
 		const int VERSUS_PAGE = 10;
+		const byte VERSUS_RANK_INDIVIDUAL = 0;	// MyClub.Versus.RankType: by wins; the others by points
 
 		#region Lobby & Records
 		/// <summary>
@@ -134,16 +135,18 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_VERSUS_USER_TOP_RANK(byte rank type, byte versus type, int page): the clubs by versus
-		/// points. Answer: rank type, versus type, page, max page, the account's rank and points,
-		/// then the page (ID, rank, name, team group, emblem, points).
+		/// R_VERSUS_USER_TOP_RANK(byte rank type, byte versus type, int page): the clubs by their
+		/// wins of that versus type (Individual) or by versus points. Answer: rank type, versus type,
+		/// page, max page, the account's rank and wins or points, then the page (ID, rank, name, team
+		/// group, emblem, wins or points).
 		/// </summary>
 		public static void R_VERSUS_USER_TOP_RANK(Session s, PacketRead r)
 		{
 			byte rankType = r.ReadByte();
 			byte type = r.ReadByte();
 			int page = Math.Max(1, r.ReadInt32());
-			List<Account> clubs = VersusRanking(s);
+			Func<Account, int> score = VERSUS_RANK_INDIVIDUAL == rankType ? x => x.versusHistory.Count(m => m.type == type && m.result == 0) : VersusPoint;
+			List<Account> clubs = VersusRanking(s, score);
 			int maxPage = Math.Max(1, (clubs.Count + VERSUS_PAGE - 1) / VERSUS_PAGE);
 			s.Answer(PROTOCOL_TYPE.A_VERSUS_USER_TOP_RANK, w =>
 			{
@@ -151,8 +154,8 @@ namespace GameServer
 				w.Serialize(type);
 				w.Serialize(page);
 				w.Serialize(maxPage);
-				w.Serialize(VersusRank(s, s.account));
-				w.Serialize(VersusPoint(s.account));
+				w.Serialize(clubs.IndexOf(s.account) + 1);
+				w.Serialize(score(s.account));
 				List<Account> shown = clubs.Skip((page - 1) * VERSUS_PAGE).Take(VERSUS_PAGE).ToList();
 				w.Serialize((byte)shown.Count);
 				foreach (Account x in shown)
@@ -162,7 +165,7 @@ namespace GameServer
 					w.Serialize(x.name);
 					w.Serialize((byte)x.myClubGroupTID);
 					w.Serialize(x.emblemTID);
-					w.Serialize(VersusPoint(x));
+					w.Serialize(score(x));
 				}
 			});
 		}
@@ -541,9 +544,9 @@ namespace GameServer
 			return VERSUS_BASE_POINT + a.versusHistory.Sum(m => m.point);
 		}
 
-		static List<Account> VersusRanking(Session s)
+		static List<Account> VersusRanking(Session s, Func<Account, int> score = null)
 		{
-			return s.owner.accounts.all.Where(x => x.myClubCreated).OrderByDescending(VersusPoint).ThenBy(x => x.accountID).ToList();
+			return s.owner.accounts.all.Where(x => x.myClubCreated).OrderByDescending(score ?? VersusPoint).ThenBy(x => x.accountID).ToList();
 		}
 
 		static int VersusRank(Session s, Account a)

@@ -441,4 +441,26 @@ public class ChampionshipTests
 			Assert.Equal(1, Singleton<ChampionshipManager>.Inst.userInfo.tryoutRank);
 		}
 	}
+
+	[Fact]
+	public void TheMailBoxClosesAfterTheTeamSetupBox()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			// The official lobby's Team setup box, of preset teams, closed as it opened.
+			Act("EMButtonUI", "OnClickMenu");
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickJoinRoom");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickClose");
+			Game.Tap("btnHome");
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+			Frames.Run(1f);
+
+			Game.Tap("btnMail");
+			Frames.Run(1f);
+			Act("MailBoxUI", "OnReceiveAll");
+			Act("MailInvenBoxUI", "OnClickClose");
+			Assert.Null(Object.FindObjectOfType<MailInvenBoxUI>());
+		}
+	}
 }

@@ -283,9 +283,12 @@ public class MyClubTests
 			Wait("MyClubVersusLobbySceneUI");
 			Assert.Contains(string.Format("text_Point \"{0:N0} pts\"", 1000 + match.point), ScreenText.Dump());
 
-			// The record pages: the first opens the ranks by grade, the next the club's records.
+			// The record pages: the first opens the ranks by grade, whose overall ranking counts the
+			// clubs' wins, the next the club's records.
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
 			Wait("MyClubVersusUserRankGradeBoxUI");
+			Do("MyClubVersusUserRankGradeBoxUI", "OnClickUserRank");
+			Assert.Contains($"text_Point \"{(0 == match.result ? 1 : 0)} wins\"", ScreenText.Dump());
 			Do("recordScrollSnap", "GoToScreen", "1");
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
 			Wait("MyClubVersusRecordBoxUI");
