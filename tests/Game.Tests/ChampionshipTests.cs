@@ -349,6 +349,13 @@ public class ChampionshipTests
 		{
 			game.ToMainMenu();
 			GameServer.ChampRoom room = ToTheFinal(game);
+			// The bracket names both finalists, and the schedule's round of 4 shows the player's bye.
+			string name = Singleton<UserInfo>.Inst.accountName;
+			Assert.Contains("text_UserName \"Slugger\"", ScreenText.Dump());
+			Assert.Contains("text_UserName \"" + name + "\"", ScreenText.Dump());
+			Act("ChampionshipCustomRoomSceneUI", "OnClickSchedule");
+			Assert.Contains("text_TopNames0 \"" + name + "\"", ScreenText.Dump());
+			Act("ChampionshipCustomScheduleBoxUI", "OnClickClose");
 
 			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
 			int[] score = PlayToResult();
