@@ -188,13 +188,18 @@ namespace GameServer
 				return;
 			}
 			ChampMember member = ReadMember(s, r);
-			if (!room.members.Any(m => m.accountID == member.accountID) && !PayEntryFee(s.account, room))
+			bool joined = room.members.Any(m => m.accountID == member.accountID);
+			if (!joined && !PayEntryFee(s.account, room))
 			{
 				s.Answer(PROTOCOL_TYPE.A_CHAMP_JOIN, (ReturnCode)E_NOT_ENOUGH_MONEY);
 				return;
 			}
-			room.members.RemoveAll(m => m.accountID == member.accountID);
-			room.members.Add(member);
+			// A member entering again keeps his place once the tournament has begun.
+			if (!joined || room.state == CHAMP_STATE_WAIT)
+			{
+				room.members.RemoveAll(m => m.accountID == member.accountID);
+				room.members.Add(member);
+			}
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_JOIN, w => WriteJoined(w, s.account, room));
 		}
 
