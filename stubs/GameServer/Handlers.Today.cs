@@ -13,6 +13,8 @@ namespace GameServer
 		const int TODAY_MAX_MATCHES = 5;
 		// Gold for 1 to 5 right predictions of a day (the client's TodayModeLivePredictReward).
 		static readonly int[] TODAY_PREDICT_REWARD = { 0, 100, 200, 400, 700, 1000 };
+		// The most of each record (by TodayModeOnePickExchangePoint TID) a player's made-up game has.
+		static readonly int[] TODAY_PICK_RECORD_MAX = { 0, 3, 1, 1, 1, 4, 1, 1, 9, 9, 4, 1 };
 
 		/// <summary>
 		/// The day's matches: the server's teams two by two, match numbers from 1.
@@ -96,12 +98,14 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRecv_A_BRIEF_TODAY_INFO: status, seconds to the next change, the matches'
-		/// stadiums, the account's predictions (not yet hit), no choice card, no points.
+		/// stadiums, the account's predictions (right once settled), today's pick and its points.
 		/// </summary>
 		public static void R_TODAYMODE_BRIEF_INFO(Session s, PacketRead r)
 		{
 			List<Team[]> matches = TodayMatches(s);
 			List<int[]> predictions = TodayPredictions(s, s.account);
+			int today = (int)s.owner.now.Date.ToOADate();
+			int cardTID = s.account.todayPicks.Where(p => p[0] == today).Select(p => p[1]).FirstOrDefault();
 			int remain;
 			int status = TodayStatus(s, out remain);
 			s.Answer(PROTOCOL_TYPE.A_TODAYMODE_BRIEF_INFO, w =>
@@ -119,10 +123,10 @@ namespace GameServer
 				{
 					w.Serialize(p[0]);
 					w.Serialize(p[1]);
-					w.Serialize((byte)0);
+					w.Serialize((byte)(status == 3 && p[1] == TodayWinner(matches[p[0] - 1], today, p[0]) ? 1 : 0));
 				}
-				w.Serialize(0);
-				w.Serialize(0);
+				w.Serialize(cardTID);
+				w.Serialize(PickPoints(s, today, cardTID));
 			});
 		}
 
@@ -298,15 +302,36 @@ namespace GameServer
 			return a.todayPicks.Where(p => p[0] >= monday).ToList();
 		}
 
+		/// <summary>
+		/// A pick's points once its day is settled: the player's game of that day is made up from
+		/// the day and the card as TodayRuns makes up the runs, each record TodayModeOnePickExchangePoint
+		/// lists for a batter or, for a card that pitches in its lineup, a pitcher, scored as it says.
+		/// </summary>
+		static int PickPoints(Session s, int day, int cardTID)
+		{
+			if (cardTID == 0 || s.owner.now < DateTime.FromOADate(day).AddHours(TODAY_LAST_OUT_HOUR))
+				return 0;
+			int type = s.owner.accounts.teams.SelectMany(t => t.lineup).Any(row => row[0] == cardTID && row[1] == 0) ? 2 : 1;
+			return Tables.Rows("TodayModeOnePickExchangePoint").Where(x => x[1] == 0 || x[1] == type)
+				.Sum(x => (day * (x[0] + 2) + cardTID) * (x[0] + 4) / 7 % (TODAY_PICK_RECORD_MAX[x[0]] + 1) * x[3]);
+		}
+
+		/// <summary>
+		/// The account's points from its picks of the week from the given Monday.
+		/// </summary>
+		static int WeekPoints(Session s, Account a, int monday)
+		{
+			return a.todayPicks.Where(p => p[0] >= monday && p[0] < monday + 7).Sum(p => PickPoints(s, p[0], p[1]));
+		}
+
 		static int PickCount(Session s, int day, int cardTID)
 		{
 			return s.owner.accounts.all.Sum(x => x.todayPicks.Count(p => p[0] == day && p[1] == cardTID));
 		}
 
 		/// <summary>
-		/// R_DAILY_ONE_PICK_MAIN: points this week and last (a pick scores with its player's real
-		/// game, which this stand-in does not play: 0), picks made, then the week's days from Monday
-		/// (day, not a rest day, the day's pick or card 0, points, how many accounts picked it).
+		/// R_DAILY_ONE_PICK_MAIN: points this week and last, picks made, then the week's days from
+		/// Monday (day, not a rest day, the day's pick or card 0, points, how many accounts picked it).
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_MAIN(Session s, PacketRead r)
 		{
@@ -316,8 +341,8 @@ namespace GameServer
 			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_MAIN, w =>
 			{
-				w.Serialize(0);
-				w.Serialize(0);
+				w.Serialize(WeekPoints(s, a, monday));
+				w.Serialize(WeekPoints(s, a, monday - 7));
 				w.Serialize(a.todayPicks.Count);
 				w.Serialize((byte)7);
 				for (int day = monday; day < monday + 7; day++)
@@ -326,26 +351,28 @@ namespace GameServer
 					w.Serialize((double)day);
 					w.Serialize((byte)0);
 					w.Serialize(cardTID);
-					w.Serialize(0);
+					w.Serialize(PickPoints(s, day, cardTID));
 					w.Serialize(PickCount(s, day, cardTID));
 				}
 			});
 		}
 
 		/// <summary>
-		/// R_DAILY_ONE_PICK_PLAYER_LIST: the players of today's matches (card, points, picks today).
+		/// R_DAILY_ONE_PICK_PLAYER_LIST: the players of today's matches (card, points of the last
+		/// settled day, picks today).
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_PLAYER_LIST(Session s, PacketRead r)
 		{
 			List<int> players = PickPlayers(s);
 			int today = (int)s.owner.now.Date.ToOADate();
+			int settled = (int)s.owner.now.AddHours(-TODAY_LAST_OUT_HOUR).Date.ToOADate();
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_PLAYER_LIST, w =>
 			{
 				w.Serialize((short)players.Count);
 				foreach (int tid in players)
 				{
 					w.Serialize(tid);
-					w.Serialize(0);
+					w.Serialize(PickPoints(s, settled, tid));
 					w.Serialize(PickCount(s, today, tid));
 				}
 			});
@@ -377,27 +404,28 @@ namespace GameServer
 
 		/// <summary>
 		/// R_DAILY_ONE_PICK_WEEKLY_RANKING: the account's own entry, then the accounts that picked
-		/// this week (user ID, name, points, rank, emblem), by account ID as every pick scores 0
-		/// here. Rank 0: no pick this week.
+		/// this week (user ID, name, points, rank, emblem), by points. Rank 0: no pick this week.
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_WEEKLY_RANKING(Session s, PacketRead r)
 		{
-			List<Account> ranked = s.owner.accounts.all.Where(x => WeekPicks(s, x).Count > 0).OrderBy(x => x.accountID).ToList();
+			DateTime today = s.owner.now.Date;
+			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
+			List<Account> ranked = s.owner.accounts.all.Where(x => WeekPicks(s, x).Count > 0).OrderByDescending(x => WeekPoints(s, x, monday)).ThenBy(x => x.accountID).ToList();
 			Account a = s.account;
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_WEEKLY_RANKING, w =>
 			{
-				WritePickRank(w, a, ranked.IndexOf(a) + 1);
+				WritePickRank(w, a, ranked.IndexOf(a) + 1, WeekPoints(s, a, monday));
 				w.Serialize((byte)Math.Min(ranked.Count, byte.MaxValue));
 				for (int i = 0; i < ranked.Count && i < byte.MaxValue; i++)
-					WritePickRank(w, ranked[i], i + 1);
+					WritePickRank(w, ranked[i], i + 1, WeekPoints(s, ranked[i], monday));
 			});
 		}
 
-		static void WritePickRank(PacketWriter w, Account a, int rank)
+		static void WritePickRank(PacketWriter w, Account a, int rank, int points)
 		{
 			w.Serialize(a.accountID);
 			w.Serialize(a.name);
-			w.Serialize(0);
+			w.Serialize(points);
 			w.Serialize(rank);
 			w.Serialize(a.emblemTID);
 		}

@@ -139,6 +139,40 @@ public class TodayTests
 	}
 
 	[Fact]
+	public void PickIsScoredOnceTheGamesAreSettled()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+
+			Game.Call(TodayCell().name, "OnClickSelect");
+			Today1PickRecommndUI recommended = Shown<Today1PickRecommndUI>();
+			Assert.True(1 < Texts(recommended).Split('\n').Where(text => text.EndsWith(" pts")).Distinct().Count());
+			Game.Tap("toggle");
+			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+			Game.Call("Today1PickRecommndUI", "OnClickChoice");
+			Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
+
+			SetHour(game, 23);
+			Game.Call("Today1PickLobbySceneUI", "OnClickRank");
+			string rank = Texts(Shown<Today1PickRankInfoUI>());
+			int points = DataCenter.Inst.todayMgr.pickRank.myRank.userPoint;
+			Assert.NotEqual(0, points);
+			Assert.Contains(points + " pts", rank.Split('\n'));
+			Game.Call("Today1PickRankUI", "OnClickClose");
+
+			// The main menu shows its TODAY page as a rest day while fewer than five matches are played: its
+			// 1-Pick text is set all the same.
+			Game.Tap("btnBack");
+			Assert.True(Frames.Until(() => UnityEngine.Object.FindObjectsOfType<Text>(true).Any(text => "todayUI.text_bottomDesc" == text.name && "획득 포인트 " + points == text.text)));
+			EnterToday(1);
+			Assert.Contains(points + " pts", Texts(Shown<Today1PickLobbySceneUI>()).Split('\n'));
+		}
+	}
+
+	[Fact]
 	public void SearchFindsTheCatcherOfATeamToPick()
 	{
 		using (Game game = new Game())
