@@ -37,7 +37,7 @@ public class Today1PickLobbySceneUI : UIManager
         // A rank of 0 means unranked and is shown as "-".
         string rankStr = rankData.userRank != 0 ? Manage.Utility.GetNumberString(DataCenter.Inst.todayMgr.pickRank.myRank.userRank) : "-";
         UIUtil.SetText(txt_rank, Manage.Utility.GetStringFormat(920075, rankStr ));
-        UIUtil.SetText(txt_point, Manage.Utility.GetStringFormat(971005, Manage.Utility.GetNumberString(DataCenter.Inst.todayMgr.pickRank.myRank.userPoint))); 
+        UIUtil.SetText(txt_point, Manage.Utility.GetStringFormat(971005, Manage.Utility.GetNumberString(DataCenter.Inst.todayMgr.pickData.currPoint))); 
 
         if (null != loopScroll)
         {

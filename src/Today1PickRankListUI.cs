@@ -28,17 +28,12 @@ public class Today1PickRankListUI : UIBase
 		UIUtil.SetActive( txt_Desc, false );
 		{
 			int idx = 1;
-			for(int i = 0; i < 10; i++)
+			for(int i = 0; i < list.Count; i++)
 			{
 				var item = scrollUI.AddItem<Today1PickRankListItemUI>();
 				if(null != item)
 				{
-					Today.PickRankData data = new Today.PickRankData();
-					data.userRank = i + 1;
-					data.userID = i;
-					data.userName = (i + 1).ToString();
-					data.userPoint = i * 9999;
-					data.userEmblem = 0;
+					Today.PickRankData data = list[i];
 					item.Apply(idx, data);
 				}
 				idx++;

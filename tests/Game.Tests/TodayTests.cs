@@ -63,7 +63,7 @@ public class TodayTests
 			game.ToMainMenu();
 			EnterToday(0);
 
-			string match = Texts(Shown<TodayMatchPredictItemUI>());
+			string match = Texts(Shown<TodayModeMatchPredictActivePageUI>());
 			Assert.Contains("SP Kim Min", match);
 			Assert.Contains("SP Kim Seok", match);
 			Assert.Contains("VDM 18:00", match);
@@ -155,20 +155,28 @@ public class TodayTests
 			Game.Call("Today1PickRecommndUI", "OnClickChoice");
 			Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
 
-			SetHour(game, 23);
-			Game.Call("Today1PickLobbySceneUI", "OnClickRank");
-			string rank = Texts(Shown<Today1PickRankInfoUI>());
-			int points = DataCenter.Inst.todayMgr.pickRank.myRank.userPoint;
-			Assert.NotEqual(0, points);
-			Assert.Contains(points + " pts", rank.Split('\n'));
-			Game.Call("Today1PickRankUI", "OnClickClose");
-
-			// The main menu shows its TODAY page as a rest day while fewer than five matches are played: its
-			// 1-Pick text is set all the same.
+			// Back on the main menu, its TODAY entry's 1-Pick page shows the picked card.
 			Game.Tap("btnBack");
-			Assert.True(Frames.Until(() => UnityEngine.Object.FindObjectsOfType<Text>(true).Any(text => "todayUI.text_bottomDesc" == text.name && "획득 포인트 " + points == text.text)));
+			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
+			Frames.Run(1f);
+			Game.Call("TMButtonUI/rollingPageUI", "ChangePage", "1");
+			string name = PlayerTBL.GetData(Account(game).todayPicks.Single()[1]).name;
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("playerName.txtName \"" + name + "\"")), ScreenText.Dump());
+
+			// The next session, after the last out: the page (with the card), the lobby's week points
+			// and the player's rank entry show the pick's points.
+			SetHour(game, 23);
+			game.ToMainMenu();
+			Game.Call("TMButtonUI/rollingPageUI", "ChangePage", "1");
+			int points = DataCenter.Inst.todayMgr.common.briefInfo.acquirePoint;
+			Assert.NotEqual(0, points);
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("todayUI.text_bottomDesc \"획득 포인트 " + points + "\"")), ScreenText.Dump());
+			Assert.Contains("playerName.txtName \"" + name + "\"", ScreenText.Dump());
 			EnterToday(1);
 			Assert.Contains(points + " pts", Texts(Shown<Today1PickLobbySceneUI>()).Split('\n'));
+			Game.Call("Today1PickLobbySceneUI", "OnClickRank");
+			Assert.Contains(points + " pts", Texts(Shown<Today1PickRankInfoUI>()).Split('\n'));
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<Today1PickRankListItemUI>(false), item => Texts(item).Contains(Singleton<UserInfo>.Inst.accountName + "\n" + points));
 		}
 	}
 
@@ -183,8 +191,8 @@ public class TodayTests
 
 			Game.Call(TodayCell().name, "OnClickSelect");
 			Game.Call("Today1PickPlayerSelectUI", "OnChangeTab", "1");
-			// The team list runs upwards from all teams: its first page is Valley Foxes.
-			Game.Call("limitedScrollSnap", "GoToScreen", "0");
+			// The team list loops from all teams: its second page is Valley Foxes.
+			Game.Call("infiniteLoopScrollUI", "ChangePage", "1");
 			Game.Call("positionItemUI3", "OnClick");
 			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
 
@@ -216,9 +224,6 @@ public class TodayTests
 			Game.Call("Today1PickLobbySceneUI", "OnClickRank");
 			Today1PickRankUI rank = Shown<Today1PickRankUI>();
 			Assert.Contains(Singleton<UserInfo>.Inst.accountName, Texts(rank));
-			// The second place falls in the band of places 2 to 3.
-			Today1PickRankListItemUI second = UnityEngine.Object.FindObjectsOfType<Today1PickRankListItemUI>(false)[1];
-			Assert.Contains("x3,000", Texts(second));
 
 			Game.Call("Today1PickRankUI", "OnSelectTab", "1");
 			Assert.Contains("Rank 2-3", Texts(rank));
