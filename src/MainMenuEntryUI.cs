@@ -205,8 +205,8 @@ public class MainMenuEntryUI : UIBase
 			if (false == isRest)
 			{
 				// A running remaining time from the today manager takes priority over the brief
-				// info's remainTimeSec; it has none before Today mode is first entered.
-				if(null != DataCenter.Inst.todayMgr.state.remainTimer && DataCenter.Inst.todayMgr.state.remainTimer.totalSeconds > 0)
+				// info's remainTimeSec.
+				if(DataCenter.Inst.todayMgr.state.remainTimer.totalSeconds > 0)
 					expireTimer.Active((int)DataCenter.Inst.todayMgr.state.remainTimer.totalSeconds);
 				else
 					expireTimer.Active(briefInfo.remainTimeSec); // 타이머 적용

@@ -24,8 +24,6 @@ public class TodayModeSceneProtocol : IProtocol
 		netMgr.RegistRecvCallback(OnRecvMessage);
 		netMgr.RegistRecvCallback(OnRecvMessageAX);
 
-		if (null == todayMgr.state.remainTimer)
-			todayMgr.state.remainTimer = new ExpireTimer();
 		GProtocol.OnSend_R_TODAYMODE_TIME_STATUS();
 		return true;
 	}

@@ -8,7 +8,7 @@ namespace Today
 		public int currentWeekNo		{ get; private set; }
 		public LiveMatchStatus currState{ get; private set; }
 		public int stateRemainTime		{ get; private set; }
-		public ExpireTimer remainTimer;
+		public ExpireTimer remainTimer = new ExpireTimer();
 
 		public DayOfWeek dayOfWeek		{ get { return this.serverTime.DayOfWeek; } }
 		/// <summary>
@@ -43,9 +43,6 @@ namespace Today
 		{
 			this.currState = state;
 		}
-		/// <summary>
-		/// remainTimer must be assigned before this is called, because nothing here creates it.
-		/// </summary>
 		public void SetRemainTime(int remain)
 		{
 			this.stateRemainTime = remain;
