@@ -236,6 +236,8 @@ public class ChampionshipOfficialRoomScene : ChampionshipSubScene, IScene
     void OnTryoutMatchStart()
     {
         champMgr.matchMgr.ApplyGameMode(Match.GameMode.Championship, Match.GameSubMode.Championship_Official);
+        // A tryout match has no round: the result shows no round message of a tournament played before.
+        champMgr.currMatch = null;
 
         // A qualifier already in progress asks to resume instead of joining the queue. Cancel
         // sends nothing.

@@ -259,16 +259,22 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// ChampionshipCustomResultRank (TID, mode, table, members from, to, rank from the winner's
-		/// 0, item, count): the reward of a rank for the room's entrants; an official
-		/// championship's winner takes its reward.
+		/// The reward of a rank (item, count at 6 and 7): an official championship's winner takes
+		/// its reward; a custom room's winner and second share its prize, every entrant's fee
+		/// (ChampionshipCostOption: TID, align, MoneyType, fee), by ChampionshipDefine's
+		/// RewardWinnerRate and RewardSecondRate (percent), as the room and its reward box show.
 		/// </summary>
 		static int[] RankReward(Session s, ChampRoom room, int rank)
 		{
 			Official o = s.owner.accounts.officials.FirstOrDefault(x => x.room == room);
 			if (o != null)
 				return rank == 1 ? new[] { 0, 0, 0, 0, 0, 0, o.rewardTID, o.rewardValue } : null;
-			return Tables.Rows("ChampionshipCustomResultRank").FirstOrDefault(x => x[1] == CHAMP_CUSTOM && x[3] <= room.members.Count && room.members.Count <= x[4] && x[5] + 1 == rank);
+			int[] cost = Tables.Rows("ChampionshipCostOption").FirstOrDefault(x => x[0] == room.costOption);
+			int[] define = Tables.Rows("ChampionshipDefine").FirstOrDefault();
+			if (cost == null || cost[3] <= 0 || define == null || rank > 2)
+				return null;
+			int rate = define[(int)(rank == 1 ? ChampionshipDefineData.RewardWinnerRate : ChampionshipDefineData.RewardSecondRate)];
+			return new[] { 0, 0, 0, 0, 0, 0, cost[2] == (int)MoneyType.Cash ? ITEM_CASH : ITEM_GOLD, cost[3] * room.members.Count * rate / 100 };
 		}
 
 		/// <summary>

@@ -348,6 +348,7 @@ public class ChampionshipTests
 		using (Game game = new Game())
 		{
 			game.ToMainMenu();
+			game.server.accounts.champRooms.First(r => r.roomID == 1).costOption = 2; // 1,000 gold to enter
 			GameServer.ChampRoom room = ToTheFinal(game);
 
 			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
@@ -373,11 +374,28 @@ public class ChampionshipTests
 			Act("MatchResultSceneUI", "OnClickNext");
 			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("Your rank: " + (2 == final.winSeed ? "Champion" : "Runner-up"))), ScreenText.Dump());
 
+			// The end box and the mail pay the shares of the prize the room shows: 50 % to the winner, 30 % to the second.
+			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
+			string screen = ScreenText.Dump();
+			Assert.Contains("label_RewardValue \"2,000\"", screen);
+			Assert.Contains("txtName \"x1,000\"", screen);
+			Assert.Contains("txtName \"x600\"", screen);
+			Assert.Equal(2 == final.winSeed ? 1000 : 600, game.server.accounts.Find(Singleton<UserInfo>.Inst.accountID).mails.Last().count);
+
 			// A room whose tournament is over is no longer listed.
 			Act("MainTopUI", "OnClickHome");
 			Act("MainTopUI", "OnClickBack");
 			ToCustomLobby();
 			Assert.DoesNotContain("\"Sunday Cup\"", ScreenText.Dump());
+
+			// A tryout match after it has no round match, and shows no round message of that final.
+			Act("MainTopUI", "OnClickHome");
+			ToTheTryout();
+			Act("ChampionshipOfficialRoomDetailUI", "OnClickMatchStart");
+			PlayToResult();
+			Frames.Run(1f);
+			Assert.Null(Singleton<ChampionshipManager>.Inst.currMatch);
+			Assert.Null(Message());
 		}
 	}
 
@@ -408,18 +426,26 @@ public class ChampionshipTests
 		}
 	}
 
+	/// <summary>
+	/// From the main menu: "Spring Open" entered, its room in its tryout.
+	/// </summary>
+	static void ToTheTryout()
+	{
+		Act("EMButtonUI", "OnClickMenu");
+		Act("ChampionshipOfficialLobbyDetailUI", "OnClickJoinRoom");
+		Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+		Act("MessageBoxUI", "OnOk");
+		Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
+		Assert.True(Frames.Until(() => ScreenText.Dump().Contains("label_RoomState \"Tryout in progress\"")), ScreenText.Dump());
+	}
+
 	[Fact]
 	public void ATryoutMatchIsPlayedToItsResultAndRecord()
 	{
 		using (Game game = new Game())
 		{
 			game.ToMainMenu();
-			Act("EMButtonUI", "OnClickMenu");
-			Act("ChampionshipOfficialLobbyDetailUI", "OnClickJoinRoom");
-			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
-			Act("MessageBoxUI", "OnOk");
-			Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
-			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("label_RoomState \"Tryout in progress\"")), ScreenText.Dump());
+			ToTheTryout();
 
 			// No other entrant yet: the tryout pairs the player, away, with Slugger's championship team.
 			Act("ChampionshipOfficialRoomDetailUI", "OnClickMatchStart");
