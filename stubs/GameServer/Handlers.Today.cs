@@ -293,12 +293,20 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// This week's Monday (OLE day).
+		/// </summary>
+		static int Monday(Session s)
+		{
+			DateTime today = s.owner.now.Date;
+			return (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
+		}
+
+		/// <summary>
 		/// The account's picks (OLE day, card TID) since this week's Monday.
 		/// </summary>
 		static List<int[]> WeekPicks(Session s, Account a)
 		{
-			DateTime today = s.owner.now.Date;
-			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
+			int monday = Monday(s);
 			return a.todayPicks.Where(p => p[0] >= monday).ToList();
 		}
 
@@ -337,8 +345,7 @@ namespace GameServer
 		{
 			Account a = s.account;
 			List<int[]> picks = WeekPicks(s, a);
-			DateTime today = s.owner.now.Date;
-			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
+			int monday = Monday(s);
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_MAIN, w =>
 			{
 				w.Serialize(WeekPoints(s, a, monday));
@@ -408,8 +415,7 @@ namespace GameServer
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_WEEKLY_RANKING(Session s, PacketRead r)
 		{
-			DateTime today = s.owner.now.Date;
-			int monday = (int)today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToOADate();
+			int monday = Monday(s);
 			List<Account> ranked = s.owner.accounts.all.Where(x => WeekPicks(s, x).Count > 0).OrderByDescending(x => WeekPoints(s, x, monday)).ThenBy(x => x.accountID).ToList();
 			Account a = s.account;
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_WEEKLY_RANKING, w =>
