@@ -308,7 +308,7 @@ public class MyClubVersusLobbyScene : MyClubSubScene, IScene
     /// <param name="type"></param>
     private void OnClickRank(int type)
     {
-        sceneProtocol.OnSend_R_VERSUS_USER_TOP_RANK(1, type, 1);
+        sceneProtocol.OnSend_R_VERSUS_USER_TOP_RANK((int)MyClub.Versus.RankType.Individual, type, 1);
         packetCacheMgr.SetFlag(PacketCacheManager.Flag.ON_ENTER_POPUP_VERSUS_RANK);
     }
 

@@ -287,7 +287,6 @@ public class MyClubTests
 			// clubs' wins, the next the club's records.
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
 			Wait("MyClubVersusUserRankGradeBoxUI");
-			Do("MyClubVersusUserRankGradeBoxUI", "OnClickUserRank");
 			Assert.Contains($"text_Point \"{(0 == match.result ? 1 : 0)} wins\"", ScreenText.Dump());
 			Do("recordScrollSnap", "GoToScreen", "1");
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
