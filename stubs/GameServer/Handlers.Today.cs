@@ -338,8 +338,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_DAILY_ONE_PICK_MAIN: points this week and last, picks made, then the week's days from
-		/// Monday (day, not a rest day, the day's pick or card 0, points, how many accounts picked it).
+		/// R_DAILY_ONE_PICK_MAIN: points this week and last, all accounts' picks of today (what each
+		/// player's pick rate is a share of), then the week's days from Monday (day, not a rest day,
+		/// the day's pick or card 0, points, how many accounts picked it).
 		/// </summary>
 		public static void R_DAILY_ONE_PICK_MAIN(Session s, PacketRead r)
 		{
@@ -350,7 +351,7 @@ namespace GameServer
 			{
 				w.Serialize(WeekPoints(s, a, monday));
 				w.Serialize(WeekPoints(s, a, monday - 7));
-				w.Serialize(a.todayPicks.Count);
+				w.Serialize(s.owner.accounts.all.Sum(x => x.todayPicks.Count(p => p[0] == (int)s.owner.now.Date.ToOADate())));
 				w.Serialize((byte)7);
 				for (int day = monday; day < monday + 7; day++)
 				{

@@ -181,6 +181,33 @@ public class TodayTests
 	}
 
 	[Fact]
+	public void PickRateIsAShareOfAllAccountsPicksOfTheDay()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+			Game.Call(TodayCell().name, "OnClickSelect");
+			Shown<Today1PickRecommndUI>();
+			Game.Tap("toggle");
+			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+			Game.Call("Today1PickRecommndUI", "OnClickChoice");
+			Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
+
+			// Another account picks the same card: the next session's list shows it at 2 picks of 2.
+			int[] pick = Account(game).todayPicks.Single();
+			game.server.accounts.all.First(a => a != Account(game)).todayPicks.Add(new[] { pick[0], pick[1] });
+			game.ToMainMenu();
+			EnterToday(1);
+			Game.Call(TodayCell().name, "OnClickSelect");
+			Today1PickPlayerSearchItemUI item = Shown<Today1PickRecommndUI>().GetComponentsInChildren<Today1PickPlayerSearchItemUI>()
+				.Single(x => Texts(x).Contains(PlayerTBL.GetData(pick[1]).name));
+			Assert.Contains("100.00%", Texts(item));
+		}
+	}
+
+	[Fact]
 	public void SearchFindsTheCatcherOfATeamToPick()
 	{
 		using (Game game = new Game())
