@@ -63,10 +63,19 @@ public class MyClubSubTabUI : UIBase
     {
         switch (type)
         {
+            case MyClubSubScene.Type.TeamManageLineup: return Manage.Utility.GetString(930830);
+            case MyClubSubScene.Type.TeamManageStorageManage: return Manage.Utility.GetString(930831);
+            case MyClubSubScene.Type.TeamManageOption: return Manage.Utility.GetString(930832);
+            case MyClubSubScene.Type.TeamManageStaff: return Manage.Utility.GetString(930833);
             case MyClubSubScene.Type.PromoteTraining: return Manage.Utility.GetString(930012);
             case MyClubSubScene.Type.PromoteTPChange: return Manage.Utility.GetString(931203);
+            case MyClubSubScene.Type.PromoteSkill: return Manage.Utility.GetString(930838);
             case MyClubSubScene.Type.PromoteSPChange: return Manage.Utility.GetString(931205);
+            case MyClubSubScene.Type.AuctionRecruit: return Manage.Utility.GetString(930834);
             case MyClubSubScene.Type.AuctionBid: return Manage.Utility.GetString(930822);
+            case MyClubSubScene.Type.AuctionRegist: return Manage.Utility.GetString(930835);
+            case MyClubSubScene.Type.AuctionInterest: return Manage.Utility.GetString(930836);
+            case MyClubSubScene.Type.AuctionHotIssue: return Manage.Utility.GetString(930837);
         }
         return type.ToString();
     }

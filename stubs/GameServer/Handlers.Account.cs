@@ -245,7 +245,8 @@ namespace GameServer
 		#endregion
 
 		#region Growth Mission
-		// MissionGrow columns: tID, seasonTID, orderBy, count; MissionReward: tID, itemTID, itemCount.
+		// MissionGrow columns: tID, seasonTID, orderBy, count, titleID, descID, rewardTID, sceneType;
+		// MissionReward: tID, itemTID, itemCount.
 		const int GROWTH_SEASON = 1;
 
 		/// <summary>
@@ -263,12 +264,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A finished match counts one toward the growth mission the account works on.
+		/// A finished match counts one toward the growth mission the account works on, played in
+		/// the mode the mission's button moves to (sceneType, AppMove.Action's main menu entry).
 		/// </summary>
-		static void GrowthProgress(Account a)
+		static void GrowthProgress(Account a, MainMenuEntryUI.Contents contents)
 		{
 			int[] mission = CurrentGrowth(a);
-			if (mission != null && !a.growthDone)
+			if (mission != null && !a.growthDone && mission[7] / 1000 == (int)contents)
 				a.growthCount = Math.Min(mission[3], a.growthCount + 1);
 		}
 

@@ -435,7 +435,7 @@ namespace GameServer
 			int winSeed = topScore > botScore ? cm.topSeed : topScore < botScore ? cm.botSeed
 				: Strength(SeedMember(room, cm.botSeed)) > Strength(SeedMember(room, cm.topSeed)) ? cm.botSeed : cm.topSeed;
 			int exp, gold;
-			PayMatch(m.game, m.game.account, m.result, true, out exp, out gold);
+			PayMatch(m.game, m.game.account, MainMenuEntryUI.Contents.EventMatch, m.result, true, out exp, out gold);
 			m.game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP, w =>
 			{
 				WriteMatchReward(w, exp, gold);
@@ -486,7 +486,7 @@ namespace GameServer
 			int points = result == 0 ? TRYOUT_WIN_POINT : result == 2 ? TRYOUT_DRAW_POINT : 0;
 			mine.points += points;
 			int exp, gold;
-			PayMatch(s, s.account, result, true, out exp, out gold);
+			PayMatch(s, s.account, MainMenuEntryUI.Contents.EventMatch, result, true, out exp, out gold);
 			s.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY, w =>
 			{
 				WriteMatchReward(w, exp, gold, points);

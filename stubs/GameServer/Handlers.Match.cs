@@ -264,9 +264,10 @@ namespace GameServer
 		/// <summary>
 		/// The account's pay for a match: exp and gold, more for a win; the gold goes to the
 		/// mailbox where the answer carries no gold total (mailed). The match counts toward the
-		/// daily missions and the growth mission, whose progress the client is told.
+		/// daily missions and, played in the growth mission's mode, the growth mission, whose
+		/// progress the client is told.
 		/// </summary>
-		static void PayMatch(Session s, Account a, byte result, bool mailed, out int exp, out int gold)
+		static void PayMatch(Session s, Account a, MainMenuEntryUI.Contents contents, byte result, bool mailed, out int exp, out int gold)
 		{
 			exp = result == 0 ? WIN_EXP : LOSE_EXP;
 			gold = result == 0 ? WIN_GOLD : LOSE_GOLD;
@@ -278,7 +279,7 @@ namespace GameServer
 			MissionProgress(a, MISSION_PLAY, 1);
 			if (result == 0)
 				MissionProgress(a, MISSION_WIN, 1);
-			GrowthProgress(a);
+			GrowthProgress(a, contents);
 			s.Event(PROTOCOL_TYPE.E_PROGRESS_MISSION_GROW, w => WriteGrowth(w, a));
 		}
 

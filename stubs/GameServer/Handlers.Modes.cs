@@ -82,7 +82,7 @@ namespace GameServer
 				date = DateTime.Now.ToOADate(),
 			});
 			int exp, gold;
-			PayMatch(s, a, result, false, out exp, out gold);
+			PayMatch(s, a, MainMenuEntryUI.Contents.QuickMatch, result, false, out exp, out gold);
 			s.Answer(PROTOCOL_TYPE.A_QUICKMATCH_AI_MATCH_END, w =>
 			{
 				WriteMatchReward(w, exp, gold);
@@ -273,7 +273,7 @@ namespace GameServer
 				date = DateTime.Now.ToOADate(),
 			});
 			int exp, gold;
-			PayMatch(m.game, a, result, true, out exp, out gold);
+			PayMatch(m.game, a, MainMenuEntryUI.Contents.QuickMatch, result, true, out exp, out gold);
 			m.game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_QUICKMATCH, w =>
 			{
 				WriteMatchReward(w, exp, gold);

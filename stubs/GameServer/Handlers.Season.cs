@@ -326,7 +326,7 @@ namespace GameServer
 				season.seriesType = SERIES_PENNANT_RESULT;
 			}
 			int exp, gold;
-			PayMatch(s, a, result, true, out exp, out gold);
+			PayMatch(s, a, MainMenuEntryUI.Contents.MyClub, result, true, out exp, out gold);
 			s.Answer(PROTOCOL_TYPE.A_SEASON_MATCH_END, w =>
 			{
 				w.Serialize((byte)0);
@@ -489,7 +489,7 @@ namespace GameServer
 			byte round = season.nowGame;
 			NextSeries(season);
 			int exp, gold;
-			PayMatch(s, a, result, true, out exp, out gold);
+			PayMatch(s, a, MainMenuEntryUI.Contents.MyClub, result, true, out exp, out gold);
 			s.Answer(PROTOCOL_TYPE.A_SEASON_POSTSEASON_MATCH_END, w =>
 			{
 				w.Serialize(season.level);

@@ -352,7 +352,7 @@ namespace GameServer
 			MatchRecord m = Record(s, type, field, opTeamTID, "", field == 0 ? away : home, field == 0 ? home : away);
 			a.placements.Add(m);
 			int exp, gold;
-			PayMatch(s, a, m.result, true, out exp, out gold);
+			PayMatch(s, a, MainMenuEntryUI.Contents.MyClub, m.result, true, out exp, out gold);
 			int matchNo = a.placements.Count(x => x.type == type);
 			s.Answer(PROTOCOL_TYPE.A_VERSUS_PLACEMENT_MATCH_END, w =>
 			{
@@ -455,7 +455,7 @@ namespace GameServer
 			MatchRecord m = Record(s, VERSUS_HIGHLIGHT, field, s.matchOpTeamTID, other != null ? other.name : "", field == 0 ? away : home, field == 0 ? home : away);
 			a.versusHistory.Add(m);
 			int exp, gold;
-			PayMatch(s, a, m.result, false, out exp, out gold);
+			PayMatch(s, a, MainMenuEntryUI.Contents.MyClub, m.result, false, out exp, out gold);
 			List<Card> lineup = ClubLineup(a);
 			s.Answer(PROTOCOL_TYPE.A_VERSUS_HIGHLIGHT_MATCH_END, w =>
 			{

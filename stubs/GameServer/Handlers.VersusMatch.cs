@@ -107,7 +107,7 @@ namespace GameServer
 				date = mine.date,
 			});
 			int exp, gold;
-			PayMatch(s, a, mine.result, false, out exp, out gold);
+			PayMatch(s, a, MainMenuEntryUI.Contents.MyClub, mine.result, false, out exp, out gold);
 			s.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_MYCLUB, w =>
 			{
 				w.Serialize((long)a.exp);

@@ -90,6 +90,7 @@ public class MyClubTests
 
 			string screen = ScreenText.Dump();
 			Assert.Contains("MyClubAuctionInterestSceneUI", screen);
+			Assert.Contains("\"Watchlist\"", screen);
 			Assert.Contains("Jung Hyun", screen);
 			Assert.DoesNotContain("Choi Tae", screen);
 		}
@@ -242,6 +243,8 @@ public class MyClubTests
 			Assert.DoesNotContain("text_Record \"0-0-0\"", ScreenText.Dump());
 			Assert.Equal(2, club.win + club.draw + club.lose);
 			Assert.Equal(2, myClub.season.gameCount);
+			// The growth mission worked on asks for a quick match.
+			Assert.Equal(0, account.growthCount);
 		}
 	}
 

@@ -338,7 +338,7 @@ public class ScreensTests
 			Step(() => Game.Call("MissionGuideUI", "OnClickReward"));
 
 			Assert.Equal(paid + 500, Gold);
-			Assert.Contains("Win 3 quick matches", ScreenText.Dump());
+			Assert.Contains("Play 3 quick matches", ScreenText.Dump());
 		}
 	}
 
