@@ -49,6 +49,19 @@ public class TodayTests
 		return UnityEngine.Object.FindObjectsOfType<Today1PickLobbySceneItemUI>(false).Single(cell => today1pickState.today_wait <= cell.state && cell.state <= today1pickState.today_none_over);
 	}
 
+	/// <summary>
+	/// Today's cell opens the recommended players; the first is picked.
+	/// </summary>
+	static void PickFirstRecommended()
+	{
+		Game.Call(TodayCell().name, "OnClickSelect");
+		Shown<Today1PickRecommndUI>();
+		Game.Tap("toggle");
+		Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+		Game.Call("Today1PickRecommndUI", "OnClickChoice");
+		Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
+	}
+
 	static GameServer.Account Account(Game game)
 	{
 		return game.server.accounts.Find(Singleton<UserInfo>.Inst.accountID);
@@ -123,15 +136,9 @@ public class TodayTests
 			game.ToMainMenu();
 			EnterToday(1);
 
-			Today1PickLobbySceneItemUI today = TodayCell();
-			Assert.Equal(today1pickState.today_none, today.state);
-			Game.Call(today.name, "OnClickSelect");
-			Shown<Today1PickRecommndUI>();
-			Game.Tap("toggle");
-			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
-			Game.Call("Today1PickRecommndUI", "OnClickChoice");
+			Assert.Equal(today1pickState.today_none, TodayCell().state);
+			PickFirstRecommended();
 
-			Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
 			int cardTID = Account(game).todayPicks.Single()[1];
 			Assert.Contains(PlayerTBL.GetData(cardTID).name, Texts(TodayCell()));
 			Assert.Null(UnityEngine.Object.FindObjectOfType<Today1PickPlayerSelectUI>());
@@ -188,12 +195,7 @@ public class TodayTests
 			SetHour(game, 10);
 			game.ToMainMenu();
 			EnterToday(1);
-			Game.Call(TodayCell().name, "OnClickSelect");
-			Shown<Today1PickRecommndUI>();
-			Game.Tap("toggle");
-			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
-			Game.Call("Today1PickRecommndUI", "OnClickChoice");
-			Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
+			PickFirstRecommended();
 
 			// Another account picks the same card: the next session's list shows it at 2 picks of 2.
 			int[] pick = Account(game).todayPicks.Single();
