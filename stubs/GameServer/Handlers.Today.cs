@@ -347,11 +347,12 @@ namespace GameServer
 			Account a = s.account;
 			List<int[]> picks = WeekPicks(s, a);
 			int monday = Monday(s);
+			int today = (int)s.owner.now.Date.ToOADate();
 			s.Answer(PROTOCOL_TYPE.A_DAILY_ONE_PICK_MAIN, w =>
 			{
 				w.Serialize(WeekPoints(s, a, monday));
 				w.Serialize(WeekPoints(s, a, monday - 7));
-				w.Serialize(s.owner.accounts.all.Sum(x => x.todayPicks.Count(p => p[0] == (int)s.owner.now.Date.ToOADate())));
+				w.Serialize(s.owner.accounts.all.Sum(x => x.todayPicks.Count(p => p[0] == today)));
 				w.Serialize((byte)7);
 				for (int day = monday; day < monday + 7; day++)
 				{
