@@ -141,7 +141,7 @@ public class MyClubRecruitTradeScene : MyClubSubScene, IScene
                     sceneProtocol.OnSend_R_MYCLUB_COMBINATE(tradeData.sources, (byte)tradeData.currentOption);
                 }
             }, Manage.Utility.GetString(930743),
-            (tradeData.optionMoneyType == default(MoneyType)) ? tradeData.optionMoney : -1,
+            (tradeData.optionMoneyType == MoneyType.Gold) ? tradeData.optionMoney : -1,
             (tradeData.optionMoneyType == MoneyType.Cash) ? tradeData.optionMoney : -1,
             (tradeData.optionMoneyType == MoneyType.Mileage) ? tradeData.optionMoney : -1, Manage.Utility.GetString(930055));
         }

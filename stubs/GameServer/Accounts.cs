@@ -327,6 +327,8 @@ namespace GameServer
 		public List<int> scoutBought = new List<int>();
 		public int tradeCardTID;
 		public int tradeRetries;
+		public int tradeOption;
+		public List<int> tradeGiven = new List<int>();
 		public List<int> auctionFavorites = new List<int>();
 		public List<MatchRecord> versusHistory = new List<MatchRecord>();
 		public List<MatchRecord> placements = new List<MatchRecord>();

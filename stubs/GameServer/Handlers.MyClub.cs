@@ -769,24 +769,35 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_MYCLUB_COMBINATE(byte count, card UIDs, byte trade type): the cards are given up and a
-		/// card of the pool is offered (its TID answered); RETRY offers another, RECRUIT signs it.
+		/// R_MYCLUB_COMBINATE(byte count, card UIDs, byte trade option): the option's price
+		/// (MyClubTradeOption) is paid, the cards are given up and a card of the pool that meets the
+		/// option is offered (its TID answered); RETRY offers another, RECRUIT signs it.
 		/// </summary>
 		public static void R_MYCLUB_COMBINATE(Session s, PacketRead r)
 		{
 			Account a = s.account;
 			List<int> uids = ReadIDs(r);
-			r.ReadByte();
+			int option = r.ReadByte();
 			List<Card> cards = uids.Select(uid => FindCard(a, uid)).Where(c => c != null && !c.locked && !c.inLineup).ToList();
-			if (cards.Count != uids.Count || cards.Count == 0)
+			List<int> given = cards.Select(c => c.tid).ToList();
+			int offer = TradeCard(s, option, given, given.Sum() + a.nextUID);
+			if (cards.Count != uids.Count || cards.Count == 0 || offer == 0)
 			{
 				s.Answer(PROTOCOL_TYPE.A_MYCLUB_COMBINATE, (ReturnCode)E_NO_SUCH_CARD);
 				return;
 			}
+			int[] price = Tables.Rows("MyClubTradeOption").FirstOrDefault(x => x[0] == option);
+			if (price != null && !Pay(a, ((MoneyType)price[3]).ToString(), price[4]))
+			{
+				s.Answer(PROTOCOL_TYPE.A_MYCLUB_COMBINATE, (ReturnCode)E_NOT_ENOUGH_MONEY);
+				return;
+			}
 			foreach (Card c in cards)
 				a.cards.Remove(c);
+			a.tradeOption = option;
+			a.tradeGiven = given;
 			a.tradeRetries = TRADE_RETRIES;
-			a.tradeCardTID = PoolCard(s, cards.Sum(c => c.tid) + a.nextUID);
+			a.tradeCardTID = offer;
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_COMBINATE, w =>
 			{
 				w.Serialize((byte)cards.Count);
@@ -811,7 +822,7 @@ namespace GameServer
 				return;
 			}
 			a.tradeRetries--;
-			a.tradeCardTID = PoolCard(s, a.tradeCardTID + a.tradeRetries + 1);
+			a.tradeCardTID = TradeCard(s, a.tradeOption, a.tradeGiven, a.tradeCardTID + a.tradeRetries + 1);
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_COMBINATE_RETRY, w =>
 			{
 				w.Serialize(a.tradeCardTID);
@@ -953,10 +964,36 @@ namespace GameServer
 		/// <summary>
 		/// A card TID of the teams the server knows, picked by the seed.
 		/// </summary>
-		static int PoolCard(Session s, int seed)
+		static int PoolCard(Session s, int seed, Func<int, bool> meets = null)
 		{
-			List<int> pool = s.owner.accounts.teams.SelectMany(t => t.lineup.Select(row => row[0])).ToList();
+			List<int> pool = s.owner.accounts.teams.SelectMany(t => t.lineup.Select(row => row[0])).Where(tid => meets == null || meets(tid)).ToList();
 			return pool.Count == 0 ? 0 : pool[Math.Abs(seed) % pool.Count];
+		}
+
+		/// <summary>
+		/// A card of the pool that meets the trade option (MyClubTradeOption TID) against the
+		/// given-up cards (TBL/Player columns): 1 the position, 2 the team or 3 the year of one of
+		/// them, 4 a higher overall than each, 5 a special tendency; 0 when none does.
+		/// </summary>
+		static int TradeCard(Session s, int option, List<int> given, int seed)
+		{
+			List<int[]> players = Tables.Rows("Player");
+			Func<int, int[]> card = tid => players.FirstOrDefault(x => x[0] == tid) ?? new int[11];
+			List<int[]> sources = given.Select(card).ToList();
+			List<int> special = Tables.Rows("PlayerDefineTendency").Where(x => x[3] > 0).Select(x => x[0]).ToList();
+			return PoolCard(s, seed, tid =>
+			{
+				int[] c = card(tid);
+				switch (option)
+				{
+				case 1: return sources.Any(g => g[7] == c[7]);
+				case 2: return sources.Any(g => g[4] == c[4]);
+				case 3: return sources.Any(g => g[3] == c[3]);
+				case 4: return sources.All(g => g[9] < c[9]);
+				case 5: return special.Contains(c[10]);
+				}
+				return true;
+			});
 		}
 
 		/// <summary>

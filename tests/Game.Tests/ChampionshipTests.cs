@@ -354,6 +354,8 @@ public class ChampionshipTests
 			string name = Singleton<UserInfo>.Inst.accountName;
 			Assert.Contains("text_UserName \"Slugger\"", ScreenText.Dump());
 			Assert.Contains("text_UserName \"" + name + "\"", ScreenText.Dump());
+			Assert.Contains("text_GameName \"Final\"", ScreenText.Dump());
+			Assert.Contains("text_GameNo \"Game 1\"", ScreenText.Dump());
 			Act("ChampionshipCustomRoomSceneUI", "OnClickSchedule");
 			Assert.Contains("text_TopNames0 \"" + name + "\"", ScreenText.Dump());
 			Act("ChampionshipCustomScheduleBoxUI", "OnClickClose");

@@ -146,6 +146,30 @@ public class MyClubTests
 	}
 
 	[Fact]
+	public void TradeWithAnOptionPaysItsPriceForACardThatMeetsIt()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTrade");
+			Do("MyClubRecruitTradeSceneUI", "OnClickAuto");
+			int overall = myClub.tradeData.sources.Max(p => p.overall);
+
+			// Higher Overall: 10 cash, and a card better than each one given up.
+			Do("uiOptions3", "OnClickSelect");
+			Press("unit_TradeButton/button");
+			Assert.Contains("txtName \"10\"", ScreenText.Dump());
+			Do("MessageBoxUI", "OnOk");
+			Wait("TradeResultBoxUI");
+
+			Assert.Equal(90, Money(MoneyType.Cash));
+			Assert.Contains("txtCash \"90\"", ScreenText.Dump());
+			Assert.True(overall < PlayerTBL.GetData(myClub.tradeData.tradingCardTID).overall);
+		}
+	}
+
+	[Fact]
 	public void CardTurnedInForTrainingPointsPaysATrainingOfAnother()
 	{
 		using (Game game = new Game())

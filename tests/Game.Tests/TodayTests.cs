@@ -236,6 +236,49 @@ public class TodayTests
 	}
 
 	[Fact]
+	public void PlayerDetailNamesItsLabelsAndRecordsAsTheTableHasThem()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+			Game.Call(TodayCell().name, "OnClickSelect");
+			Game.Call("Today1PickPlayerSelectUI", "OnChangeTab", "1");
+			Game.Call("infiniteLoopScrollUI", "ChangePage", "1");
+			Game.Call("positionItemUI3", "OnClick");
+			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
+			Game.Call("Today1PickPlayerSearchItemUI", "OnClickDetail");
+
+			// Lee Yong, the Valley Foxes' catcher: 13 home runs and 1 stolen base in 2019.
+			string detail = Texts(Shown<Today1PickPlayerDetailUI>());
+			Assert.Contains("Points\nPick rate", detail);
+			Assert.Contains("HR\n13\nSB\n1", detail);
+			Assert.Contains("2019 season", detail);
+		}
+	}
+
+	[Fact]
+	public void APickSentAfterTheFirstPitchIsRefusedInWords()
+	{
+		using (Game game = new Game())
+		{
+			SetHour(game, 10);
+			game.ToMainMenu();
+			EnterToday(1);
+			Game.Call(TodayCell().name, "OnClickSelect");
+			Shown<Today1PickRecommndUI>();
+			Game.Tap("toggle");
+			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+
+			SetHour(game, 19);
+			Game.Call("Today1PickRecommndUI", "OnClickChoice");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("txtMessage \"No match is open for this now.\"")), ScreenText.Dump());
+			Assert.Empty(Account(game).todayPicks);
+		}
+	}
+
+	[Fact]
 	public void PointRulesRanksAndRankRewardsAreShown()
 	{
 		using (Game game = new Game())

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnitEnum;
 
 namespace Manage.Record
@@ -8,11 +9,36 @@ namespace Manage.Record
 	/// </summary>
 	public static class Utility
 	{
+		// The names a score sheet gives the columns whose enum name is not one.
+		static readonly Dictionary<PlayerRecord, string> shortNames = new Dictionary<PlayerRecord, string>
+		{
+			{ PlayerRecord.B_Game, "G" }, { PlayerRecord.B_Bat, "PA" }, { PlayerRecord.B_SacrificeHit, "SH" },
+			{ PlayerRecord.B_Hit1, "1B" }, { PlayerRecord.B_Hit2, "2B" }, { PlayerRecord.B_Hit3, "3B" },
+			{ PlayerRecord.B_Homerun, "HR" }, { PlayerRecord.B_HIT, "H" }, { PlayerRecord.B_Runs, "R" },
+			{ PlayerRecord.B_StrikeOut, "SO" }, { PlayerRecord.B_Balls, "BB" }, { PlayerRecord.B_BallD, "HBP" },
+			{ PlayerRecord.B_StealTry, "SBA" }, { PlayerRecord.B_StealSuccess, "SB" }, { PlayerRecord.B_Error, "E" },
+			{ PlayerRecord.P_Game, "G" }, { PlayerRecord.P_Win, "W" }, { PlayerRecord.P_Lose, "L" },
+			{ PlayerRecord.P_Save, "SV" }, { PlayerRecord.P_Hold, "HLD" }, { PlayerRecord.P_WIN_LOSE, "W-L" },
+			{ PlayerRecord.P_SAVE_HOLD, "SV+HLD" }, { PlayerRecord.P_WinRate, "W%" }, { PlayerRecord.P_Inning, "IP" },
+			{ PlayerRecord.P_OpponentBat, "BF" }, { PlayerRecord.P_PHit, "H" }, { PlayerRecord.P_PHomerun, "HR" },
+			{ PlayerRecord.P_PRuns, "ER" }, { PlayerRecord.P_PStrikeOut, "K" }, { PlayerRecord.P_Balls, "BB" },
+			{ PlayerRecord.P_BallD, "HBP" }, { PlayerRecord.P_BSD, "BB+HBP" }, { PlayerRecord.P_SacrificeHit, "SH" },
+			{ PlayerRecord.P_Error, "E" }, { PlayerRecord.P_Kp9, "K/9" },
+			{ PlayerRecord.P_BBp9, "BB/9" }, { PlayerRecord.P_BBpK, "BB/K" },
+		};
+
 		/// <summary>
-		/// The column's short name, its enum name without the batter/pitcher prefix: B_AVG gives
-		/// "AVG", P_ERA gives "ERA".
+		/// The column's short name as a score sheet writes it: B_AVG gives "AVG", B_Homerun "HR",
+		/// P_PStrikeOut "K".
 		/// </summary>
 		public static string GetRecordName(PlayerRecord record)
+		{
+			string name;
+			return shortNames.TryGetValue(record, out name) ? name : TypeName(record);
+		}
+
+		// The enum name without the batter/pitcher prefix: P_ERA gives "ERA".
+		static string TypeName(PlayerRecord record)
 		{
 			string name = record.ToString();
 			return (name.StartsWith("B_") || name.StartsWith("P_")) ? name.Substring(2) : name;
@@ -63,16 +89,18 @@ namespace Manage.Record
 				}
 
 				PitcherRecord.Type type;
-				return Enum.TryParse(GetRecordName(column), out type) ? pitcher.GetRecord(type) : 0f;
+				return Enum.TryParse(TypeName(column), out type) ? pitcher.GetRecord(type) : 0f;
 			}
 
 			RealRecord real = record as RealRecord;
 			if (null != real && null != real.baseRecord)
 			{
 				int index = Array.IndexOf(realColumns, column);
-				// A pitcher's games stand in the same column as a batter's.
+				// A pitcher's games stand in the same column as a batter's, stolen bases in B_SB.
 				if (PlayerRecord.P_Game == column)
 					index = 0;
+				else if (PlayerRecord.B_StealSuccess == column)
+					index = Array.IndexOf(realColumns, PlayerRecord.B_SB);
 				return (0 <= index && index < real.baseRecord.Length) ? real.baseRecord[index] : 0f;
 			}
 
