@@ -62,6 +62,19 @@ public class TodayTests
 		Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
 	}
 
+	/// <summary>
+	/// Today's cell, its search tab: the catchers of Valley Foxes (the team list loops from all
+	/// teams, so its second page).
+	/// </summary>
+	static void SearchValleyFoxesCatcher()
+	{
+		Game.Call(TodayCell().name, "OnClickSelect");
+		Game.Call("Today1PickPlayerSelectUI", "OnChangeTab", "1");
+		Game.Call("infiniteLoopScrollUI", "ChangePage", "1");
+		Game.Call("positionItemUI3", "OnClick");
+		Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
+	}
+
 	static GameServer.Account Account(Game game)
 	{
 		return game.server.accounts.Find(Singleton<UserInfo>.Inst.accountID);
@@ -218,12 +231,7 @@ public class TodayTests
 			game.ToMainMenu();
 			EnterToday(1);
 
-			Game.Call(TodayCell().name, "OnClickSelect");
-			Game.Call("Today1PickPlayerSelectUI", "OnChangeTab", "1");
-			// The team list loops from all teams: its second page is Valley Foxes.
-			Game.Call("infiniteLoopScrollUI", "ChangePage", "1");
-			Game.Call("positionItemUI3", "OnClick");
-			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
+			SearchValleyFoxesCatcher();
 
 			Today1PickPlayerSearchItemUI found = UnityEngine.Object.FindObjectsOfType<Today1PickPlayerSearchItemUI>(false).Single();
 			Assert.Contains("Lee Yong", Texts(found));
@@ -243,11 +251,7 @@ public class TodayTests
 			SetHour(game, 10);
 			game.ToMainMenu();
 			EnterToday(1);
-			Game.Call(TodayCell().name, "OnClickSelect");
-			Game.Call("Today1PickPlayerSelectUI", "OnChangeTab", "1");
-			Game.Call("infiniteLoopScrollUI", "ChangePage", "1");
-			Game.Call("positionItemUI3", "OnClick");
-			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
+			SearchValleyFoxesCatcher();
 			Game.Call("Today1PickPlayerSearchItemUI", "OnClickDetail");
 
 			// Lee Yong, the Valley Foxes' catcher: 13 home runs and 1 stolen base in 2019.
