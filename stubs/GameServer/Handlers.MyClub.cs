@@ -813,12 +813,22 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>
+		/// R_MYCLUB_COMBINATE_RETRY: another card that meets the trade's option, for the retry price
+		/// of MyClubCommonDefine (ReTradeCost money, ReTradeValue).
+		/// </summary>
 		public static void R_MYCLUB_COMBINATE_RETRY(Session s, PacketRead r)
 		{
 			Account a = s.account;
 			if (a.tradeCardTID == 0 || a.tradeRetries <= 0)
 			{
 				s.Answer(PROTOCOL_TYPE.A_MYCLUB_COMBINATE_RETRY, (ReturnCode)E_NO_SUCH_CARD);
+				return;
+			}
+			int[] define = Tables.Rows("MyClubCommonDefine").FirstOrDefault();
+			if (define != null && !Pay(a, ((MoneyType)define[(int)MyClubCommonDefineData.ReTradeCost]).ToString(), define[(int)MyClubCommonDefineData.ReTradeValue]))
+			{
+				s.Answer(PROTOCOL_TYPE.A_MYCLUB_COMBINATE_RETRY, (ReturnCode)E_NOT_ENOUGH_MONEY);
 				return;
 			}
 			a.tradeRetries--;

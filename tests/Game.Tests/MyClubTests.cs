@@ -121,7 +121,7 @@ public class MyClubTests
 	}
 
 	[Fact]
-	public void TradeOfThreeCardsSignsTheOfferedCard()
+	public void TradeOfThreeCardsTriedAgainSignsTheOfferedCard()
 	{
 		using (Game game = new Game())
 		{
@@ -136,6 +136,11 @@ public class MyClubTests
 			Do("MessageBoxUI", "OnOk");
 			Wait("TradeResultBoxUI");
 			Assert.Contains("text_Notice \"Sign the offered player, or trade again.\"", ScreenText.Dump());
+			// Trading again costs the 500 gold its button shows.
+			Assert.Contains("txtRetryPrice \"500\"", ScreenText.Dump());
+			Do("TradeResultBoxUI", "OnClickRetry");
+			Do("MessageBoxUI", "OnOk");
+			Assert.Equal(9500, Money(MoneyType.Gold));
 			int offered = myClub.tradeData.tradingCardTID;
 			Assert.NotEqual(0, offered);
 			Do("TradeResultBoxUI", "OnClickRecruit");
