@@ -50,14 +50,22 @@ public class TodayTests
 	}
 
 	/// <summary>
-	/// Today's cell opens the recommended players; the first is picked.
+	/// Today's cell opens the recommended players; the first is selected.
 	/// </summary>
-	static void PickFirstRecommended()
+	static void SelectFirstRecommended()
 	{
 		Game.Call(TodayCell().name, "OnClickSelect");
 		Shown<Today1PickRecommndUI>();
 		Game.Tap("toggle");
 		Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+	}
+
+	/// <summary>
+	/// The first recommended player is picked.
+	/// </summary>
+	static void PickFirstRecommended()
+	{
+		SelectFirstRecommended();
 		Game.Call("Today1PickRecommndUI", "OnClickChoice");
 		Assert.True(Frames.Until(() => today1pickState.today_select == TodayCell().state));
 	}
@@ -270,10 +278,7 @@ public class TodayTests
 			SetHour(game, 10);
 			game.ToMainMenu();
 			EnterToday(1);
-			Game.Call(TodayCell().name, "OnClickSelect");
-			Shown<Today1PickRecommndUI>();
-			Game.Tap("toggle");
-			Game.Call("Today1PickPlayerSearchItemUI", "OnSelect");
+			SelectFirstRecommended();
 
 			SetHour(game, 19);
 			Game.Call("Today1PickRecommndUI", "OnClickChoice");
