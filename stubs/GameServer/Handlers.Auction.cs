@@ -132,22 +132,22 @@ namespace GameServer
 			}
 			w.Serialize((byte)shown.Count);
 			foreach (AuctionGoods g in shown)
-				WriteGoods(w, g, false);
+				WriteGoods(w, g, null);
 		}
 
 		/// <summary>
 		/// One goods entry: trade number, sell type, seller, start price, bids, [buyer,] high
 		/// price, card TID and UID, special type, name TID, training, skills, seconds left, wait.
 		/// </summary>
-		static void WriteGoods(PacketWriter w, AuctionGoods g, bool withBuyer)
+		static void WriteGoods(PacketWriter w, AuctionGoods g, int? buyer)
 		{
 			w.Serialize(g.tradeNo);
 			w.Serialize(g.sellType);
 			w.Serialize(g.sellerID);
 			w.Serialize(g.startPrice);
 			w.Serialize(g.bidCount);
-			if (withBuyer)
-				w.Serialize(g.bidderID);
+			if (buyer.HasValue)
+				w.Serialize(buyer.Value);
 			w.Serialize(g.highPrice);
 			WriteGoodsCard(w, g);
 			w.Serialize(RemainSeconds(g));
@@ -168,7 +168,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GProtocol.OnRecv_A_AUCTION_REGIST_LIST: the account's sales not yet collected.
+		/// GProtocol.OnRecv_A_AUCTION_REGIST_LIST: the account's sales not yet collected, the buyer
+		/// named once the sale is over (the client reads a buyer as a sale that is over).
 		/// </summary>
 		public static void R_AUCTION_REGIST_LIST(Session s, PacketRead r)
 		{
@@ -177,7 +178,7 @@ namespace GameServer
 			{
 				w.Serialize((byte)goods.Count);
 				foreach (AuctionGoods g in goods)
-					WriteGoods(w, g, true);
+					WriteGoods(w, g, RemainSeconds(g) > 0 ? 0 : g.bidderID);
 			});
 		}
 
@@ -195,7 +196,7 @@ namespace GameServer
 				w.Serialize((byte)AUCTION_MAX_BIDS);
 				w.Serialize((byte)goods.Count);
 				foreach (AuctionGoods g in goods)
-					WriteGoods(w, g, true);
+					WriteGoods(w, g, g.bidderID);
 			});
 		}
 

@@ -117,6 +117,27 @@ public class MyClubTests
 			Assert.Equal(9970, Money(MoneyType.Gold));
 			Assert.Equal(3, myClub.roster.GetInvenPlayers().Count);
 			Assert.Contains("text_Name \"" + name + "\"", ScreenText.Dump());
+
+			// Slugger bids: the sale runs on, and can't be taken back; once over, its price is collected.
+			GameServer.AuctionGoods sale = game.server.accounts.auctions.Last();
+			sale.bidderID = 1001;
+			sale.bidCount = 1;
+			sale.highPrice = 1000;
+			Do("MessageBoxUI", "OnOk");
+			Do("MyClubSubTabUI", "OnClickTab", "1");
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+			Assert.Contains("text_BidCount \"1\"", ScreenText.Dump());
+			Assert.DoesNotContain("text_RemainTime \"00:00:00\"", ScreenText.Dump());
+			Do("uiGoods0", "OnClickGoods");
+			Do("MessageBoxUI", "OnOk");
+			Assert.Contains("txtMessage \"This card already has bids.\"", ScreenText.Dump());
+			Do("MessageBoxUI", "OnOk");
+
+			sale.endDate = DateTime.Now.AddMinutes(-1).ToOADate();
+			Do("MyClubSubTabUI", "OnClickTab", "1");
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+			Do("uiGoods0", "OnClickGoods");
+			Assert.Contains("sold for 1,000. Fee 50, you get 950.", ScreenText.Dump());
 		}
 	}
 
