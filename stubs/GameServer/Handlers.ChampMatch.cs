@@ -333,7 +333,10 @@ namespace GameServer
 					.Select(m => new ChampMember { accountID = m.accountID, teamTID = m.teamTID, lineup = m.lineup, joinDate = m.joinDate }).ToList();
 			}
 			if (o.state == CHAMP_STATE_TRYOUT_REWARD && DateTime.Now >= DateTime.FromOADate(o.times[2]))
+			{
 				o.state = CHAMP_STATE_TOURNAMENT;
+				StartDue(s, o.room);
+			}
 			if (o.state == CHAMP_STATE_TOURNAMENT && o.room != null && o.room.state == CHAMP_STATE_REWARD)
 				o.state = CHAMP_STATE_REWARD;
 		}

@@ -171,7 +171,7 @@ namespace GameServer
 
 		/// <summary>
 		/// R_CHAMP_JOIN(int room, int password, int team, lineup): the account joins (once) and pays
-		/// the entry fee; a secret room wants its password.
+		/// the entry fee, told to those in the room (E_CHAMP_JOIN); a secret room wants its password.
 		/// </summary>
 		public static void R_CHAMP_JOIN(Session s, PacketRead r)
 		{
@@ -195,12 +195,15 @@ namespace GameServer
 				return;
 			}
 			// A member entering again keeps his place once the tournament has begun.
-			if (!joined || room.state == CHAMP_STATE_WAIT)
+			bool added = !joined || room.state == CHAMP_STATE_WAIT;
+			if (added)
 			{
 				room.members.RemoveAll(m => m.accountID == member.accountID);
 				room.members.Add(member);
 			}
 			s.Answer(PROTOCOL_TYPE.A_CHAMP_JOIN, w => WriteJoined(w, s.account, room));
+			if (added)
+				TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_JOIN, w => WriteTournamentMember(w, s, member));
 		}
 
 		/// <summary>
@@ -426,9 +429,9 @@ namespace GameServer
 		#region Championship Server
 		/// <summary>
 		/// CHX R_CHAMP_INFO: the room the connection joined (its tournament begun when due):
-		/// result, room, its members (seed, round, tryout points and rank, ready, match over), the
-		/// bracket's matches, the end of the round, the rank rewards, the account's team, tryout
-		/// counts, no limits.
+		/// result, room, its members (seed, round, an official's tryout points and rank, ready,
+		/// match over), the bracket's matches, the end of the round begun, the rank rewards, the
+		/// account's team, tryout counts, no limits.
 		/// </summary>
 		public static void CHX_R_CHAMP_INFO(Session s, PacketRead r)
 		{
@@ -442,6 +445,7 @@ namespace GameServer
 				return;
 			}
 			Account a = s.account;
+			Official o = s.owner.accounts.officials.FirstOrDefault(x => x.room == room);
 			s.Answer(PROTOCOL_TYPE_CHX.A_CHAMP_INFO, w =>
 			{
 				w.Serialize((byte)0);
@@ -453,15 +457,19 @@ namespace GameServer
 					WriteTournamentMember(w, s, room.members[i]);
 					w.Serialize(room.members[i].seed);
 					w.Serialize(MemberRound(room, room.members[i]));
-					w.Serialize(0);
-					w.Serialize(0);
+					ChampMember entrant = o == null ? null : o.members.FirstOrDefault(m => m.accountID == room.members[i].accountID);
+					w.Serialize(entrant == null ? 0 : entrant.points);
+					w.Serialize(entrant == null ? 0 : TryoutRank(o, entrant));
 					w.Serialize((byte)(room.members[i].ready ? 1 : 0));
 					w.Serialize((byte)0);
 				}
 				WriteChampMatches(w, room.matches);
-				w.Serialize((byte)1);
-				w.Serialize(Math.Max(1, room.round));
-				w.Serialize(room.startDate);
+				w.Serialize((byte)(room.round > 0 ? 1 : 0));
+				if (room.round > 0)
+				{
+					w.Serialize(room.round);
+					w.Serialize(room.startDate);
+				}
 				List<int[]> rewards = new[] { 1, 2, 3 }.Select(rank => RankReward(s, room, rank)).Where(x => x != null).ToList();
 				w.Serialize((byte)rewards.Count);
 				foreach (int[] reward in rewards)

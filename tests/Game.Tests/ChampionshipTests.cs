@@ -449,6 +449,44 @@ public class ChampionshipTests
 	}
 
 	[Fact]
+	public void TheOfficialTournamentBeginsWithThePlayersMatchOnItsBracket()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			// Slugger and Ace finish the tryout ahead of the player: seeds 1 (a bye) and 2, the player's opponent.
+			GameServer.Official official = game.server.accounts.officials[0];
+			foreach (GameServer.ChampRoom room in game.server.accounts.champRooms)
+			{
+				GameServer.ChampMember m = room.members[0];
+				official.members.Add(new GameServer.ChampMember { accountID = m.accountID, teamTID = m.teamTID, lineup = m.lineup, joinDate = m.joinDate, points = 8 - 3 * room.roomID });
+			}
+			Act("EMButtonUI", "OnClickMenu");
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickJoinRoom");
+			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
+			Act("MessageBoxUI", "OnOk");
+			// The tryout ends, and the tournament begins, while the player is in its room.
+			official.times[1] = official.times[2] = System.DateTime.Now.AddSeconds(3).ToOADate();
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
+			Assert.Contains("label_MatchStart \"Tryout closing\"", ScreenText.Dump());
+
+			// The player's semi-final is open: no bye is told, and the bracket's two pages show both semi-finals.
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("label_MatchStart \"Play the Round of 4\""), 600f), ScreenText.Dump());
+			Assert.Null(Message());
+			string first = ScreenText.Dump();
+			Assert.Contains("text_UserName \"Slugger\"", first);
+			Assert.Contains("text_Tryout \"Tryout #1\"", first);
+			Assert.Contains("text_GameName \"Semi-final\"", first);
+			Assert.Contains("labe_Tab1 \"Last rounds (1/2)\"", first);
+			Act("ChampionshipOfficialRoomFinalUI", "OnClickPage2", "true");
+			string second = ScreenText.Dump();
+			Assert.Contains("text_UserName \"" + Singleton<UserInfo>.Inst.accountName + "\"", second);
+			Assert.Contains("text_GameNo \"Game 2\"", second);
+			Assert.DoesNotContain("Walkover", second);
+		}
+	}
+
+	[Fact]
 	public void ATryoutMatchIsPlayedToItsResultAndRecord()
 	{
 		using (Game game = new Game())
