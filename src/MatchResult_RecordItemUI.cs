@@ -49,21 +49,23 @@ public class MatchResult_RecordItemUI : MonoBehaviour
 		}
 	}
 
+	// Plays the screen leaves unnamed, as a score sheet writes them.
+	static readonly Dictionary<Match.GameSituationType, string> sheetNames = new Dictionary<Match.GameSituationType, string>
+	{
+		{ Match.GameSituationType.BB, "BB" }, { Match.GameSituationType.HBP, "HBP" }, { Match.GameSituationType.SF, "SF" },
+		{ Match.GameSituationType.SAC, "SH" }, { Match.GameSituationType.GO, "GO" }, { Match.GameSituationType.AO, "FO" },
+	};
+
 	static string GetBatterValue(MatchResult_RecordUI.RecordType type, List<Match.GameSituationInfo> situations, BatterRecord record)
 	{
-		int hits = record.GetRecord(BatterRecord.Type.Hit1) + record.GetRecord(BatterRecord.Type.Hit2) + record.GetRecord(BatterRecord.Type.Hit3) + record.GetRecord(BatterRecord.Type.Homerun);
 		switch (type)
 		{
 			case MatchResult_RecordUI.RecordType.Position:	return Manage.Utility.GetPositionName((PlayerPosition)record.position);
-			case MatchResult_RecordUI.RecordType.AB:		return record.GetRecord(BatterRecord.Type.Bat).ToString();
-			case MatchResult_RecordUI.RecordType.H:			return hits.ToString();
+			case MatchResult_RecordUI.RecordType.AB:		return record.AB.ToString();
+			case MatchResult_RecordUI.RecordType.H:			return record.HIT.ToString();
 			case MatchResult_RecordUI.RecordType.RBI:		return record.GetRecord(BatterRecord.Type.RBI).ToString();
 			case MatchResult_RecordUI.RecordType.R:			return record.GetRecord(BatterRecord.Type.Runs).ToString();
-			case MatchResult_RecordUI.RecordType.BA:
-			{
-				int bat = record.GetRecord(BatterRecord.Type.Bat);
-				return (0 < bat ? (float)hits / bat : 0f).ToString("0.000");
-			}
+			case MatchResult_RecordUI.RecordType.BA:		return record.AVG.ToString("0.000");
 		}
 
 		// Inning columns: what the batter did in that inning.
@@ -72,7 +74,7 @@ public class MatchResult_RecordItemUI : MonoBehaviour
 		foreach (Match.GameSituationInfo info in situations)
 		{
 			if (info.inning == inning)
-				text = info.situation.ToString();
+				text = sheetNames.TryGetValue(info.situation, out string name) ? name : MatchResult_RecordUI.GetRecordName(info.situation);
 		}
 		return text;
 	}

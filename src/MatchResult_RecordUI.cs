@@ -205,7 +205,7 @@ public class MatchResult_RecordUI : UIBase {
         return returnString;
     }
 
-    string GetRecordName(Match.GameSituationType type)
+    public static string GetRecordName(Match.GameSituationType type)
     {
         string returnString = "-";
         switch (type)
@@ -334,7 +334,11 @@ public class MatchResult_RecordUI : UIBase {
         //스탯 이름
         if (null != unit_PitcherRecordName)
         {
-            unit_PitcherRecordName.ApplyNames();
+            // Each header cell names the column of the list that the rows show under it.
+            for (int i = 0; i < unit_PitcherRecordName.records.Count; ++i)
+            {
+                UIUtil.SetText(unit_PitcherRecordName.records[i].txtName, (i < listPitcherRecordType.Count) ? GetRecordName(listPitcherRecordType[i]) : string.Empty);
+            }
         }
 
         // Header labels beyond the column count are blanked, so stale headers from a longer game

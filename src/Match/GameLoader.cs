@@ -105,6 +105,13 @@ namespace Match
 
 			foreach (xPlayerRecord value in loadInfo.batterRecords)
 				record.MakeBatterRecord(value.uniqueID, value.cardTID, teamTID).AddRecord((BatterRecord.Type)value.recordType, value.recordValue);
+			// The record page lists each batter at the position the lineup gave him.
+			foreach (BatterRecord batter in record.batterRecords)
+			{
+				xPlayerData player = loadInfo.players.Find(p => p.cardTID == batter.cardTID);
+				if (null != player)
+					batter.SetBaseInfo(player.batter_pos);
+			}
 			foreach (xPlayerRecord value in loadInfo.pitcherRecords)
 				record.MakePitcherRecord(value.uniqueID, value.cardTID, teamTID).AddRecord((PitcherRecord.Type)value.recordType, value.recordValue);
 			return record;

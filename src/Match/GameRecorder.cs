@@ -110,7 +110,6 @@ namespace Match
 
 			Player batter = outcome.batter;
 			int runs = outcome.runs;
-			bool isAtBat = true;
 			switch (outcome.situation)
 			{
 				case GameSituationType.HIT:		bat.AddBatter(batter, BatterRecord.Type.Hit1, 1);		pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.PHit, 1); break;
@@ -126,17 +125,14 @@ namespace Match
 					pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.PStrikeOut, 1);
 					break;
 				case GameSituationType.BB:
-					isAtBat = false;
 					bat.AddBatter(batter, BatterRecord.Type.Balls, 1);
 					pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.PBalls, 1);
 					break;
 				case GameSituationType.HBP:
-					isAtBat = false;
 					bat.AddBatter(batter, BatterRecord.Type.BallD, 1);
 					pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.PBallD, 1);
 					break;
 				case GameSituationType.SF:
-					isAtBat = false;
 					bat.AddBatter(batter, BatterRecord.Type.SacrificeHit, 1);
 					break;
 				case GameSituationType.GDP:
@@ -146,11 +142,9 @@ namespace Match
 					break;
 			}
 
-			if (isAtBat)
-			{
-				bat.AddBatter(batter, BatterRecord.Type.Bat, 1);
-				pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.OpponentBat, 1);
-			}
+			// Bat is the plate appearance (BatterRecord takes walks and sacrifices off for at-bats).
+			bat.AddBatter(batter, BatterRecord.Type.Bat, 1);
+			pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.OpponentBat, 1);
 			bat.AddBatter(batter, BatterRecord.Type.RBI, runs);
 
 			pitch.AddPitcher(outcome.pitcher, PitcherRecord.Type.PRuns, outcome.runs);

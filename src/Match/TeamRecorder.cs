@@ -80,7 +80,8 @@ namespace Match
 		{
 			if (null == player)
 				return;
-			GetPitcher(player).SetRecord(type, value);
+			// The keeper's records take the change, as they take the other counts.
+			AddPitcher(player, type, value - GetPitcher(player).GetRecord(type));
 		}
 	}
 }

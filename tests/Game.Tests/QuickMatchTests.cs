@@ -213,6 +213,11 @@ public class QuickMatchTests
 			int[] score = PlayNetMatch();
 			// The match's gold is mailed: the top bar shows the gold the account holds.
 			Assert.Equal(game.server.accounts.all.Single(a => a.accountID == Singleton<UserInfo>.Inst.accountID).gold, Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold));
+			// The record page shows the batters at their positions and the pitchers' pitches.
+			Game.Call("MatchResultUI", "OnClickOpenHomeRecordUI");
+			Assert.DoesNotContain("text_Values0 \"선발투수\"", ScreenText.Dump());
+			Assert.Matches("scroll_PitcherRecord\n( .*\n)*? +text_Values7 \"[1-9]", ScreenText.Dump());
+			Game.Call("MatchResult_RecordUI", "OnClickClose");
 
 			Game.Call("MatchResultSceneUI", "OnClickNext");
 			Game.Call("MatchResultSceneUI", "OnClickNext");
