@@ -107,7 +107,7 @@ namespace GameServer
 		/// <summary>
 		/// R_QUICKMATCH_RECORD(byte mode, int page): the mode echoed, page, wins, losses, draws,
 		/// the user's pitching then batting counts of the mode (byte count, each byte mode and 18
-		/// ints), then the matches of the mode (newest first).
+		/// ints, the first the matches played), then the matches of the mode (newest first).
 		/// </summary>
 		public static void R_QUICKMATCH_RECORD(Session s, PacketRead r)
 		{
@@ -125,7 +125,9 @@ namespace GameServer
 				{
 					w.Serialize((byte)1);
 					w.Serialize(mode);
-					foreach (int count in counts)
+					// Games are the matches played, not the cards' games added up.
+					w.Serialize(s.account.quickMatchHistory.Count(m => m.type == mode));
+					foreach (int count in counts.Skip(1))
 						w.Serialize(count);
 				}
 				w.Serialize((byte)games.Count);

@@ -96,6 +96,23 @@ public class QuickMatchTests
 
 			Assert.True(PlayUntil(() => null != UnityEngine.Object.FindObjectOfType<MatchResultSceneUI>()));
 			Assert.True(Frames.Until(() => Singleton<UserInfo>.Inst.GetMoney(MoneyType.Gold) > gold));
+			// Each side's record page names every column over its cells, the last ones on the second
+			// page, and an inning cell reads the play as the page names it.
+			string pages = "";
+			foreach (string side in new[] { "OnClickOpenHomeRecordUI", "OnClickOpenAwayRecordUI" })
+			{
+				Game.Call("MatchResultUI", side);
+				Game.Call("MatchResult_RecordUI", "OnClickPitcherRecordNextPage");
+				Game.Call("MatchResult_RecordUI", "OnClickBatterRecordNextPage");
+				pages += ScreenText.Dump();
+			}
+			Assert.Matches("go_PitcherPage2\n( .*\n)*? +mRecords14.txtName \"ERA\"", pages);
+			Assert.Matches("go_BatterPage2\n( .*\n)*? +text_BatterRecordName1[4-7] \"AVG\"", pages);
+			Assert.DoesNotMatch("\"(HIT|HIT_2B|HIT_3B|AO|GDP)\"", pages);
+			Match.GameSituation plays = quickMatch.matchInfo.matchDataMgr.gameResult.gameSituation;
+			int atBats = new[] { Match.GameSituationType.HIT, Match.GameSituationType.HIT_2B, Match.GameSituationType.HIT_3B, Match.GameSituationType.HR, Match.GameSituationType.E,
+				Match.GameSituationType.SO, Match.GameSituationType.GO, Match.GameSituationType.AO, Match.GameSituationType.GDP }.Sum(t => plays.GetListByType(t, Match.InningType.HOME).Count);
+			Game.Call("MatchResult_RecordUI", "OnClickClose");
 			for (int page = 0; page < 5 && "QuickMatchSceneX" != Game.Scene; page++)
 			{
 				Game.Call("MatchResultSceneUI", "OnClickNext");
@@ -106,7 +123,14 @@ public class QuickMatchTests
 
 			Game.Call("QuickMatchSubTabUI", "OnClickMatchRecord");
 			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("QuickMatchRecord_UserPlayPatternUI")));
-			Assert.Contains("txtRecordValues1 \"1\"", ScreenText.Dump());
+			// All 17 pitcher records, one game, W% and the rates per nine and per strikeout worked out.
+			Assert.Contains("txtRecordType16 \"BB/K\"", ScreenText.Dump());
+			Assert.Contains(" txtRecordValues1 \"1\"", ScreenText.Dump());
+			Assert.Matches(" txtRecordValues6 \"1?\\.000\"\n( .*\n)*? +txtRecordValues14 \"\\d+\\.\\d\\d\"\n +txtRecordValues15 \"\\d+\\.\\d\\d\"\n +txtRecordValues16 \"\\d+\\.\\d\\d\"", ScreenText.Dump());
+			// Batters: one game, at-bats without the walks, no base stolen.
+			Game.Call("QuickMatchRecord_UserPlayPatternUI", "OnSelectTab", "1");
+			Assert.Matches($" txtRecordValues1 \"1\"\n +txtRecordValues2 \"{atBats}\"", ScreenText.Dump());
+			Assert.Contains(" txtRecordValues9 \"0\"", ScreenText.Dump());
 			Game.Tap("btnBack");
 			Assert.DoesNotContain("QuickMatchRecord_UserPlayPatternUI", ScreenText.Dump());
 			Assert.Equal("QuickMatchSceneX", Game.Scene);

@@ -56,7 +56,8 @@ namespace Manage.Record
 
 		/// <summary>
 		/// The column's value in the record: a batter's or pitcher's count, or its rate (AVG,
-		/// OBP, SLG, OPS, ERA, WHIP); a real-life record reads its own columns (realColumns).
+		/// OBP, SLG, OPS, ERA, WHIP, W%, K/9, BB/9, BB/K); a real-life record reads its own columns
+		/// (realColumns).
 		/// </summary>
 		public static float GetRecordValue(PlayerRecord column, IRecord record)
 		{
@@ -71,6 +72,7 @@ namespace Manage.Record
 					case PlayerRecord.B_OPS: return batter.OPS;
 					case PlayerRecord.B_HIT: return batter.HIT;
 					case PlayerRecord.B_AB: return batter.AB;
+					case PlayerRecord.B_SB: return batter.GetRecord(PlayerRecord.B_StealSuccess);
 				}
 				return batter.GetRecord(column);
 			}
@@ -86,6 +88,10 @@ namespace Manage.Record
 					case PlayerRecord.P_Balls: return pitcher.GetRecord(PitcherRecord.Type.PBalls);
 					case PlayerRecord.P_BallD: return pitcher.GetRecord(PitcherRecord.Type.PBallD);
 					case PlayerRecord.P_BSD: return pitcher.GetRecord(PitcherRecord.Type.PBalls) + pitcher.GetRecord(PitcherRecord.Type.PBallD);
+					case PlayerRecord.P_WinRate: return Rate(pitcher.GetRecord(PitcherRecord.Type.Win), pitcher.GetRecord(PitcherRecord.Type.Win) + pitcher.GetRecord(PitcherRecord.Type.Lose));
+					case PlayerRecord.P_Kp9: return Rate(pitcher.GetRecord(PitcherRecord.Type.PStrikeOut) * 27, pitcher.GetRecord(PitcherRecord.Type.Outs));
+					case PlayerRecord.P_BBp9: return Rate(pitcher.GetRecord(PitcherRecord.Type.PBalls) * 27, pitcher.GetRecord(PitcherRecord.Type.Outs));
+					case PlayerRecord.P_BBpK: return Rate(pitcher.GetRecord(PitcherRecord.Type.PBalls), pitcher.GetRecord(PitcherRecord.Type.PStrikeOut));
 				}
 
 				PitcherRecord.Type type;
@@ -107,9 +113,15 @@ namespace Manage.Record
 			return 0f;
 		}
 
+		// A count per another (outs for a per-nine rate, 27 to nine innings), 0 when there is none.
+		static float Rate(int count, int per)
+		{
+			return 0 < per ? (float)count / per : 0f;
+		}
+
 		/// <summary>
-		/// The value as the record tables write it: rates ".345" (AVG, OBP, SLG, OPS) or "3.21"
-		/// (ERA, WHIP), innings "12.1", counts as whole numbers.
+		/// The value as the record tables write it: rates ".345" (AVG, OBP, SLG, OPS, W%) or "3.21"
+		/// (ERA, WHIP, K/9, BB/9, BB/K), innings "12.1", counts as whole numbers.
 		/// </summary>
 		public static string GetRecordValueString(PlayerRecord column, IRecord record)
 		{
@@ -120,9 +132,13 @@ namespace Manage.Record
 				case PlayerRecord.B_OBP:
 				case PlayerRecord.B_SLG:
 				case PlayerRecord.B_OPS:
+				case PlayerRecord.P_WinRate:
 					return value.ToString("0.000").TrimStart('0');
 				case PlayerRecord.P_ERA:
 				case PlayerRecord.P_WHIP:
+				case PlayerRecord.P_Kp9:
+				case PlayerRecord.P_BBp9:
+				case PlayerRecord.P_BBpK:
 					return value.ToString("0.00");
 				case PlayerRecord.P_Inning:
 					int outs = (int)Math.Round(value * 3f);
