@@ -185,6 +185,10 @@ public class ScreensTests
 			Assert.Contains("playerData.txtOverall \"" + player.overall + "\"", screen);
 			Assert.Contains("\"Action highlights\"", screen);
 			Assert.Contains("mRecords1.txtRecord \"" + player.realRecord.baseRecord[1].ToString(".000") + "\"", screen);
+
+			// The MyClub tab names its rows as the base tab does.
+			Step(() => Game.Call("PlayerDetailRecordUI", "OnClickMyClubRecord"));
+			Assert.Matches("uiMyClub.uiBatter.uiHighlight\n +mRecords0.txtName \"G\"\n( .*\n)*? +mRecords4.txtName \"OBP\"", ScreenText.Dump());
 		}
 	}
 
