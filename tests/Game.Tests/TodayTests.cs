@@ -260,12 +260,20 @@ public class TodayTests
 			game.ToMainMenu();
 			EnterToday(1);
 			SearchValleyFoxesCatcher();
-			Game.Call("Today1PickPlayerSearchItemUI", "OnClickDetail");
+			// Their starting pitcher, Kim Seok, then Lee Yong, the catcher, who has no tendency.
+			Game.Call("positionItemUI0", "OnClick");
+			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
+			Frames.Run(1f);
+			Game.Call("Today1PickPlayerSearchItemUI(Clone)[0]", "OnClickDetail");
+			Game.Call("Today1PickPlayerDetailUI", "OnClickClose");
+			Game.Call("Today1PickPlayerSearchItemUI(Clone)[1]", "OnClickDetail");
 
-			// Lee Yong, the Valley Foxes' catcher: 13 home runs and 1 stolen base in 2019.
+			// Lee Yong: 13 home runs and 1 stolen base in 2019, all nine records, OPS his OBP and SLG.
 			string detail = Texts(Shown<Today1PickPlayerDetailUI>());
 			Assert.Contains("Points\nPick rate", detail);
 			Assert.Contains("HR\n13\nSB\n1", detail);
+			Assert.Contains("OBP\n.322\nOPS\n.734", detail);
+			Assert.DoesNotContain("Clutch", detail);
 			Assert.Contains("2019 season", detail);
 		}
 	}

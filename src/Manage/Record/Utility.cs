@@ -57,7 +57,7 @@ namespace Manage.Record
 		/// <summary>
 		/// The column's value in the record: a batter's or pitcher's count, or its rate (AVG,
 		/// OBP, SLG, OPS, ERA, WHIP, W%, K/9, BB/9, BB/K); a real-life record reads its own columns
-		/// (realColumns).
+		/// (realColumns), OPS their OBP and SLG.
 		/// </summary>
 		public static float GetRecordValue(PlayerRecord column, IRecord record)
 		{
@@ -101,6 +101,8 @@ namespace Manage.Record
 			RealRecord real = record as RealRecord;
 			if (null != real && null != real.baseRecord)
 			{
+				if (PlayerRecord.B_OPS == column)
+					return GetRecordValue(PlayerRecord.B_OBP, record) + GetRecordValue(PlayerRecord.B_SLG, record);
 				int index = Array.IndexOf(realColumns, column);
 				// A pitcher's games stand in the same column as a batter's, stolen bases in B_SB.
 				if (PlayerRecord.P_Game == column)
