@@ -93,6 +93,7 @@ namespace Match
 			OffenceManager runnerAIMgr = gameMgr.runnerAIMgr;
 			Player catcher = gameMgr.playerMgr.GetPlayer((E_PLAYER_POSITION)2);
 			int arm = (null != catcher) ? catcher.playerAttribute.defense : 0;
+			TeamRecorder bat = gameMgr.gameRecorder.GetTeam(gameMgr.attackTeam);
 
 			for (runnerIndex index = runnerIndex.Runner3B; index >= runnerIndex.Runner1B; --index)
 			{
@@ -103,8 +104,11 @@ namespace Match
 				int speed = runner.player.playerAttribute.speed;
 				float safeRate = (0 < arm + speed) ? 0.5f + 0.4f * (speed - arm) / (speed + arm) : 0.5f;
 				runner.Arrive();
+				bat.AddBatter(runner.player, BatterRecord.Type.StealTry, 1);
 				if (Random.Range(0f, 1f) >= safeRate)
 					runner.SetOut();
+				else
+					bat.AddBatter(runner.player, BatterRecord.Type.StealSuccess, 1);
 			}
 		}
 

@@ -109,7 +109,9 @@ public class QuickMatchTests
 			Assert.Matches("go_PitcherPage2\n( .*\n)*? +mRecords14.txtName \"ERA\"", pages);
 			Assert.Matches("go_BatterPage2\n( .*\n)*? +text_BatterRecordName1[4-7] \"AVG\"", pages);
 			Assert.DoesNotMatch("\"(HIT|HIT_2B|HIT_3B|AO|GDP)\"", pages);
-			Match.GameSituation plays = quickMatch.matchInfo.matchDataMgr.gameResult.gameSituation;
+			Match.GameResult result = quickMatch.matchInfo.matchDataMgr.gameResult;
+			Match.GameSituation plays = result.gameSituation;
+			int steals = result.homeTeamRecord.batterRecords.Sum(b => b.GetRecord(BatterRecord.Type.StealSuccess));
 			int atBats = new[] { Match.GameSituationType.HIT, Match.GameSituationType.HIT_2B, Match.GameSituationType.HIT_3B, Match.GameSituationType.HR, Match.GameSituationType.E,
 				Match.GameSituationType.SO, Match.GameSituationType.GO, Match.GameSituationType.AO, Match.GameSituationType.GDP }.Sum(t => plays.GetListByType(t, Match.InningType.HOME).Count);
 			Game.Call("MatchResult_RecordUI", "OnClickClose");
@@ -127,10 +129,10 @@ public class QuickMatchTests
 			Assert.Contains("txtRecordType16 \"BB/K\"", ScreenText.Dump());
 			Assert.Contains(" txtRecordValues1 \"1\"", ScreenText.Dump());
 			Assert.Matches(" txtRecordValues6 \"1?\\.000\"\n( .*\n)*? +txtRecordValues14 \"\\d+\\.\\d\\d\"\n +txtRecordValues15 \"\\d+\\.\\d\\d\"\n +txtRecordValues16 \"\\d+\\.\\d\\d\"", ScreenText.Dump());
-			// Batters: one game, at-bats without the walks, no base stolen.
+			// Batters: one game, at-bats without the walks, the bases stolen.
 			Game.Call("QuickMatchRecord_UserPlayPatternUI", "OnSelectTab", "1");
 			Assert.Matches($" txtRecordValues1 \"1\"\n +txtRecordValues2 \"{atBats}\"", ScreenText.Dump());
-			Assert.Contains(" txtRecordValues9 \"0\"", ScreenText.Dump());
+			Assert.Contains($" txtRecordValues9 \"{steals}\"", ScreenText.Dump());
 			Game.Tap("btnBack");
 			Assert.DoesNotContain("QuickMatchRecord_UserPlayPatternUI", ScreenText.Dump());
 			Assert.Equal("QuickMatchSceneX", Game.Scene);
