@@ -137,7 +137,7 @@ namespace GameServer
 	/// <summary>
 	/// A custom championship room: its options (the client's championship option table TIDs),
 	/// the manager and the members with the lineups they entered; once its tournament began, the
-	/// round being played and the bracket's matches; an official championship's tournament room names it.
+	/// round being played, the bracket's matches and each round's end; an official championship's tournament room names it.
 	/// </summary>
 	public class ChampRoom
 	{
@@ -155,6 +155,7 @@ namespace GameServer
 		public List<ChampMember> members = new List<ChampMember>();
 		public int round;
 		public List<ChampMatch> matches = new List<ChampMatch>();
+		public List<double> roundEnds = new List<double>();
 		public int officialID;
 	}
 

@@ -70,7 +70,7 @@ namespace GameServer
 			room.matches.Clear();
 			for (int k = 0; k < places.Count / 2; k++)
 				room.matches.Add(new ChampMatch { round = 1, matchNo = k + 1, topSeed = SeedOrEmpty(room, places[2 * k]), botSeed = SeedOrEmpty(room, places[2 * k + 1]) });
-			room.startDate = RoundEnd(room);
+			room.roundEnds.Add(room.startDate = RoundEnd(room));
 			PlayRound(s, room, false);
 			TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_START, w =>
 			{
@@ -152,7 +152,7 @@ namespace GameServer
 				room.round++;
 				for (int k = 0; k < played.Count / 2; k++)
 					room.matches.Add(new ChampMatch { round = room.round, matchNo = k + 1, topSeed = played[2 * k].winSeed, botSeed = played[2 * k + 1].winSeed });
-				room.startDate = RoundEnd(room);
+				room.roundEnds.Add(room.startDate = RoundEnd(room));
 				if (tell)
 					TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_UPDATE, w =>
 					{

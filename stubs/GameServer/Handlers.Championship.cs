@@ -430,7 +430,7 @@ namespace GameServer
 		/// <summary>
 		/// CHX R_CHAMP_INFO: the room the connection joined (its tournament begun when due):
 		/// result, room, its members (seed, round, an official's tryout points and rank, ready,
-		/// match over), the bracket's matches, the end of the round begun, the rank rewards, the
+		/// match over), the bracket's matches, the end of each round begun, the rank rewards, the
 		/// account's team, tryout counts, no limits.
 		/// </summary>
 		public static void CHX_R_CHAMP_INFO(Session s, PacketRead r)
@@ -464,11 +464,11 @@ namespace GameServer
 					w.Serialize((byte)0);
 				}
 				WriteChampMatches(w, room.matches);
-				w.Serialize((byte)(room.round > 0 ? 1 : 0));
-				if (room.round > 0)
+				w.Serialize((byte)room.roundEnds.Count);
+				for (int k = 0; k < room.roundEnds.Count; k++)
 				{
-					w.Serialize(room.round);
-					w.Serialize(room.startDate);
+					w.Serialize(k + 1);
+					w.Serialize(room.roundEnds[k]);
 				}
 				List<int[]> rewards = new[] { 1, 2, 3 }.Select(rank => RankReward(s, room, rank)).Where(x => x != null).ToList();
 				w.Serialize((byte)rewards.Count);
