@@ -67,6 +67,7 @@ public class MyClubAuctionPageUI : UIBase
     {
         base.Clear();
         setInfo = new SetInfo();
+        isRefreshAction = false;
     }
 
     public virtual void Apply() { isRefreshAction = false; }

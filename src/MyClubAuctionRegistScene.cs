@@ -66,7 +66,7 @@ public class MyClubAuctionRegistScene : MyClubAuctionGoodsScene<MyClubAuctionReg
 				{
 					if (MsgID.Ok == id)
 						sceneProtocol.OnSend_R_AUCTION_REGIST_CANCEL(goods.tradeNo);
-				}, Manage.Utility.GetString(930409));
+				}, Manage.Utility.GetString(930410), Manage.Utility.GetString(930409));
 				break;
 		}
 	}

@@ -93,8 +93,16 @@ public class PlayerDetailBoxUI : PopupBase
 		UIUtil.SetActive(goStat, UIType.Stat == setInfo.currType);
 		UIUtil.SetActive(goTraining, UIType.Training == setInfo.currType);
 		UIUtil.SetActive(goTab, setInfo.isUseTab);
-		if (null != uiRecord && (UIRecordTab.Real == setInfo.recordTab || 2 <= setInfo.lstMyClubRec.Count))
+		// The base line is set for each player opened; a box left on the club tab asks for this card's club records.
+		UIRecordTab tab = setInfo.recordTab;
+		setInfo.recordTab = UIRecordTab.Real;
+		setInfo.lstMyClubRec = new List<Net.DetailMyClubRecord>();
+		if (null != uiRecord)
+		{
 			uiRecord.Apply(setInfo);
+			if (UIRecordTab.MyClub == tab && 0 < setInfo.pBase.cardUID)
+				uiRecord.OnClickMyClubRecord();
+		}
 	}
 
 	/// <summary>

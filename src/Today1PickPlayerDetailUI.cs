@@ -143,7 +143,6 @@ public class Today1PickPlayerDetailUI : UIManager
 
     void Apply(int playerTID, int point, float pickRate, IRecord season, IRecord lastDay)
     {
-        // Tendency is hidden first and never turned back on below. Only its text gets updated.
         UIUtil.SetActive(go_Tendency, false);
         var pBase = PlayerFactory.BuildNewCard(playerTID);
         if (null != pBase)
@@ -188,6 +187,7 @@ public class Today1PickPlayerDetailUI : UIManager
                 if (null != data)
                 {
                     UIUtil.SetText(txt_tendency, data.name);    // 선수 성향 
+                    UIUtil.SetActive(go_Tendency, true);
                 }
             }
         }

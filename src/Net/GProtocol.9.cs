@@ -472,9 +472,11 @@ namespace Net
                 long tradeNo = reader.ReadInt64();
                 int cardUID = reader.ReadInt32();
 
-                // Only the listing is removed here. This handler does not put the card back into
-                // the roster.
-                myClubMgr.auctionMgr.regist.RemoveGoods(tradeNo);
+                // The listing's card goes back into the roster, under the number the reply gives it.
+                AuctionGoods goods = myClubMgr.auctionMgr.regist.RemoveGoods(tradeNo);
+                PlayerBase player = (null == goods || null == goods.pBase) ? null : myClubMgr.roster.BuildToInven(cardUID, goods.pBase.cardTID);
+                if (null != player)
+                    player.MyClubInfoInit();
             }
 
             return result;

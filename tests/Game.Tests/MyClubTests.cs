@@ -117,6 +117,20 @@ public class MyClubTests
 			Assert.Equal(9970, Money(MoneyType.Gold));
 			Assert.Equal(3, myClub.roster.GetInvenPlayers().Count);
 			Assert.Contains("text_Name \"" + name + "\"", ScreenText.Dump());
+			// A refreshed page shows its list when entered again; a sale taken back is in the club at once.
+			Do("MessageBoxUI", "OnOk");
+			Do("MyClubAuctionRegistSceneUI", "OnClickRefresh");
+			Do("MyClubSubTabUI", "OnClickTab", "1");
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+			Do("uiGoods0", "OnClickGoods");
+			Assert.Contains("txtMessage \"Cancel the auction listing?\"", ScreenText.Dump());
+			Do("MessageBoxUI", "OnOk");
+			Assert.Contains(myClub.roster.GetInvenPlayers(), p => p.name == name);
+			Do("MyClubAuctionRegistSceneUI", "OnClickRegist");
+			Do("PlayerCard_Mini", "OnClickCard");
+			Press("button_Ok");
+			Wait("AuctionRegistBoxUI");
+			Press("button_Regist");
 
 			// Slugger bids: the sale runs on, and can't be taken back; once over, its price is collected.
 			GameServer.AuctionGoods sale = game.server.accounts.auctions.Last();

@@ -189,6 +189,12 @@ public class ScreensTests
 			// The MyClub tab names its rows as the base tab does.
 			Step(() => Game.Call("PlayerDetailRecordUI", "OnClickMyClubRecord"));
 			Assert.Matches("uiMyClub.uiBatter.uiHighlight\n +mRecords0.txtName \"G\"\n( .*\n)*? +mRecords4.txtName \"OBP\"", ScreenText.Dump());
+
+			// Opened for the next player from the MyClub tab, the box shows that player's base line.
+			PlayerBase next = Nth<PlayerCard_Base>("PlayerCard_Normal", 1).playerBase;
+			Step(() => Game.Call("LineupManageListItemUI(Clone)[1]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnLongPress"));
+			Step(() => Game.Call("PlayerDetailRecordUI", "OnClickBaseRecord"));
+			Assert.Contains("mRecords1.txtRecord \"" + next.realRecord.baseRecord[1].ToString(".000") + "\"", ScreenText.Dump());
 		}
 	}
 

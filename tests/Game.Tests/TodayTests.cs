@@ -163,6 +163,9 @@ public class TodayTests
 			int cardTID = Account(game).todayPicks.Single()[1];
 			Assert.Contains(PlayerTBL.GetData(cardTID).name, Texts(TodayCell()));
 			Assert.Null(UnityEngine.Object.FindObjectOfType<Today1PickPlayerSelectUI>());
+			// A long press on the day's card opens its player's page.
+			Game.Call(TodayCell().name + "/cardRoot/PlayerCard_Normal(Clone)", "OnLongPress");
+			Assert.Contains(PlayerTBL.GetData(cardTID).name, Texts(Shown<Today1PickPlayerDetailUI>()));
 		}
 	}
 
@@ -265,6 +268,7 @@ public class TodayTests
 			Game.Call("Today1PickPlayerSearchUI", "OnClickSearch");
 			Frames.Run(1f);
 			Game.Call("Today1PickPlayerSearchItemUI(Clone)[0]", "OnClickDetail");
+			Assert.Contains("Clutch", Texts(Shown<Today1PickPlayerDetailUI>()));
 			Game.Call("Today1PickPlayerDetailUI", "OnClickClose");
 			Game.Call("Today1PickPlayerSearchItemUI(Clone)[1]", "OnClickDetail");
 
