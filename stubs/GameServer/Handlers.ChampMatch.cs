@@ -173,9 +173,14 @@ namespace GameServer
 			return member.lineup.Sum(row => (Tables.Rows("Player").FirstOrDefault(x => x[0] == row[1]) ?? new int[10])[9]);
 		}
 
+		/// <summary>
+		/// Seconds to the room's start, to its round's end, or in its reward stage to that stage's
+		/// end, a round's time after the tournament's end.
+		/// </summary>
 		static int RemainSeconds(ChampRoom room)
 		{
-			return Math.Max(0, (int)(DateTime.FromOADate(room.startDate) - DateTime.Now).TotalSeconds);
+			DateTime end = DateTime.FromOADate(room.startDate).AddMinutes(room.state == CHAMP_STATE_REWARD ? InningOption(room.inningOption)[3] : 0);
+			return Math.Max(0, (int)(end - DateTime.Now).TotalSeconds);
 		}
 
 		/// <summary>
@@ -429,14 +434,15 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A tournament match over (a draw goes to the stronger team): the account's reward with
-		/// E_NETWORKMATCH_MATCH_END_CHAMP, the room told, the round moved on.
+		/// A tournament match over (a draw goes to the side its tie-break names, see TieBreakHome):
+		/// the account's reward with E_NETWORKMATCH_MATCH_END_CHAMP, the room told, the round moved
+		/// on.
 		/// </summary>
 		static void EndCustomMatch(NetMatch m, ChampRoom room, ChampMatch cm)
 		{
 			short topScore = (short)m.Runs(0), botScore = (short)m.Runs(1);
 			int winSeed = topScore > botScore ? cm.topSeed : topScore < botScore ? cm.botSeed
-				: Strength(SeedMember(room, cm.botSeed)) > Strength(SeedMember(room, cm.topSeed)) ? cm.botSeed : cm.topSeed;
+				: TieBreakHome(m) ? cm.botSeed : cm.topSeed;
 			int exp, gold;
 			PayMatch(m.game, m.game.account, MainMenuEntryUI.Contents.EventMatch, m.result, true, out exp, out gold);
 			m.game.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP, w =>
@@ -446,6 +452,25 @@ namespace GameServer
 			});
 			EndChampMatch(m.game, room, cm, topScore, botScore, winSeed, true);
 			PlayRound(m.game, room, true);
+		}
+
+		/// <summary>
+		/// A drawn match's tie-break, as the client's box (MatchResultChampUI) rules it from the
+		/// reported situations: home runs, then hits, then strikeouts of each half (top away, bottom
+		/// home); the home side only with the larger count at the last stage compared.
+		/// </summary>
+		static bool TieBreakHome(NetMatch m)
+		{
+			int away = 0, home = 0;
+			foreach (Match.GameSituationType[] stage in new[] { new[] { Match.GameSituationType.HR },
+				new[] { Match.GameSituationType.HIT, Match.GameSituationType.HIT_2B, Match.GameSituationType.HIT_3B, Match.GameSituationType.HR }, new[] { Match.GameSituationType.SO } })
+			{
+				away = m.situations.Count(x => x[2] == 0 && stage.Contains((Match.GameSituationType)x[3]));
+				home = m.situations.Count(x => x[2] == 1 && stage.Contains((Match.GameSituationType)x[3]));
+				if (away != home)
+					break;
+			}
+			return away < home;
 		}
 		#endregion
 

@@ -71,7 +71,7 @@ namespace GameServer
 
 		/// <summary>
 		/// GProtocol.OnRead_CHAMP_CUSTOMROOM: room, mode, state, name, round, members, secret,
-		/// password, the manager, the four options, seconds to the start.
+		/// password, the manager, the four options, the seconds left (see RemainSeconds).
 		/// </summary>
 		static void WriteRoom(PacketWriter w, Session s, ChampRoom room)
 		{
@@ -88,7 +88,7 @@ namespace GameServer
 			w.Serialize(room.entryOption);
 			w.Serialize(room.costOption);
 			w.Serialize(room.rosterOption);
-			w.Serialize(Math.Max(0, (int)(DateTime.FromOADate(room.startDate) - DateTime.Now).TotalSeconds));
+			w.Serialize(RemainSeconds(room));
 		}
 
 		/// <summary>

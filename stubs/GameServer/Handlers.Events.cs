@@ -56,17 +56,18 @@ namespace GameServer
 
 		/// <summary>
 		/// An official championship as both the lobby list and the tryout info read it: tryout ID,
-		/// no tournament room, official, state, name, round 1, entrants, options, no limits, fee,
-		/// winner's reward, seconds left of the tryout (or the tournament).
+		/// its tournament room (0 before it has one), official, state, name, the round its room
+		/// plays (1 before), entrants, options, no limits, fee, winner's reward, seconds left of
+		/// the tryout (or the tournament).
 		/// </summary>
 		static void WriteOfficial(PacketWriter w, Official o)
 		{
 			w.Serialize(o.officialID);
-			w.Serialize(0);
+			w.Serialize(o.room == null ? 0 : o.room.roomID);
 			w.Serialize((byte)0);
 			w.Serialize(o.state);
 			w.Serialize(o.name);
-			w.Serialize(1);
+			w.Serialize(o.room == null ? 1 : Math.Max(1, o.room.round));
 			w.Serialize(o.members.Count);
 			w.Serialize(o.maxMembers);
 			w.Serialize(o.inningOption);

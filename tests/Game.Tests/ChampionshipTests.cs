@@ -427,11 +427,30 @@ public class ChampionshipTests
 			Assert.Equal(1, room.matches.Single(m => m.round == 2).state);
 			Assert.Equal(exp, Singleton<UserInfo>.Inst.account.accountExp);
 
-			// The match still playing is taken up again from its start.
+			// The match still playing is taken up again from its start; its reports are made those of a
+			// draw whose only home run the player, at home, hit: the tie-break box names his team, and
+			// the final goes to him.
 			Act("ChampionshipCustomRoomSceneUI", "OnClickMatchStart");
 			Act("MessageBoxUI", "OnOk");
-			PlayToResult();
+			Assert.True(Frames.Until(() => null != Object.FindObjectOfType<MatchStartUI>()), ScreenText.Dump());
+			lock (game.server.stateLock)
+				game.server.netMatches.Values.Single().writeResult = (w, m) =>
+				{
+					m.inningRuns.Keys.ToList().ForEach(k => m.inningRuns[k] = 0);
+					m.situations.RemoveAll(x => x[3] == (int)Match.GameSituationType.HR);
+					m.situations.Add(new[] { m.teams[1].lineup[0].tid, 9, 1, (int)Match.GameSituationType.HR, 0, 0, 0, 0 });
+					GameServer.Handlers.WriteGameResult(w, m);
+				};
+			Act("MatchStartUI", "OnMatchStart");
+			for (int frame = 0; frame < 200000 && null == Object.FindObjectOfType<MatchResultChampUI>(); frame++)
+				PlayerLoop.Tick(1f / 30f);
+			Assert.Contains("txtTitle \"Tie-break\"", ScreenText.Dump());
+			Assert.Contains($"text_Result \"Drawn match, tie-break winner: {Singleton<UserInfo>.Inst.accountName} / Home runs 0 : 1, you lead\"", ScreenText.Dump());
+			Act("MatchResultChampUI", "OnClickOK");
 			Assert.True(Frames.Until(() => 5 == room.state));
+			Act("MatchResultSceneUI", "OnClickNext");
+			Act("MatchResultSceneUI", "OnClickNext");
+			Assert.True(Frames.Until(() => ScreenText.Dump().Contains("Your rank: Champion")), ScreenText.Dump());
 		}
 	}
 
@@ -483,6 +502,31 @@ public class ChampionshipTests
 			Assert.Contains("text_UserName \"" + Singleton<UserInfo>.Inst.accountName + "\"", second);
 			Assert.Contains("text_GameNo \"Game 2\"", second);
 			Assert.DoesNotContain("Walkover", second);
+		}
+	}
+
+	[Fact]
+	public void AnOfficialFinalDecidedAtItsRoundsEndShowsInTheLobbyAndItsRoomAsksOnce()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			// Slugger, first of the tryout, and the player go through byes to the final.
+			GameServer.Official official = game.server.accounts.officials[0];
+			GameServer.ChampMember slugger = game.server.accounts.champRooms[0].members[0];
+			official.members.Add(new GameServer.ChampMember { accountID = slugger.accountID, teamTID = slugger.teamTID, lineup = slugger.lineup, joinDate = slugger.joinDate, points = 5 });
+			ToTheTryout();
+			official.times[1] = official.times[2] = System.DateTime.Now.ToOADate();
+			Act("MainTopUI", "OnClickBack");
+			Assert.Contains("label_RoomState \"Final: open\"", ScreenText.Dump());
+
+			// The final's time runs out unplayed: the room, in its reward stage, keeps the time its one answer gave.
+			official.room.startDate = System.DateTime.Now.ToOADate();
+			Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
+			Assert.Contains("label_RoomState \"Closed: rewards to collect\"", ScreenText.Dump());
+			System.DateTime expire = Singleton<ChampionshipManager>.Inst.roomInfo.remainTimer.expireTime;
+			Frames.Run(2f);
+			Assert.Equal(expire, Singleton<ChampionshipManager>.Inst.roomInfo.remainTimer.expireTime);
 		}
 	}
 
