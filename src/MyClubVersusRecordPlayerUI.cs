@@ -14,6 +14,7 @@ public class MyClubVersusRecordPlayerUI : UIBase
 	public void Apply(VersusInfo info)
 	{
 		Reset();
+		SetActive(true);
 
 		TeamRecord teamRecord = info.record.playerSeasonRecord;
 		if (null == teamRecord)

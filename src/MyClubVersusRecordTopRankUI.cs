@@ -4,11 +4,13 @@ using UnityEngine.UI;
 using MyClub;
 
 /// <summary>
-/// The top 5 tab of the versus record box: the best pitchers or batters of a record.
+/// The top 5 tab of the versus record box: the best pitchers or batters of a record, with
+/// their clubs.
 /// </summary>
 public class MyClubVersusRecordTopRankUI : UIBase
 {
 	[SerializeField] private Text[] text_Names;
+	[SerializeField] private Text[] text_Players;
 	[SerializeField] private Text[] text_Points;
 
 	public Action onClickPitcher;
@@ -26,6 +28,8 @@ public class MyClubVersusRecordTopRankUI : UIBase
 		{
 			VersusTopRankInfo info = i < data.lst.Count ? data.lst[i] : null;
 			UIUtil.SetText(text_Names[i], null == info ? string.Empty : info.name);
+			if (i < text_Players.Length)
+				UIUtil.SetText(text_Players[i], null == info ? string.Empty : Manage.Utility.GetPlayerYearNameText(info.cardTID));
 			if (i < text_Points.Length)
 				UIUtil.SetText(text_Points[i], null == info ? string.Empty : info.point.ToString());
 		}

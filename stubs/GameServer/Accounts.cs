@@ -233,6 +233,18 @@ namespace GameServer
 	}
 
 	/// <summary>
+	/// A club card's versus records of a type (MyClub.VersusType) as pitcher or batter: the
+	/// PitcherRecord or BatterRecord counts summed over the matches it played, the first its games.
+	/// </summary>
+	public class CardRecord
+	{
+		public byte type;
+		public int uid;
+		public bool pitcher;
+		public int[] counts = new int[18];
+	}
+
+	/// <summary>
 	/// A running season (MyClub season or league): the account's team, the teams in it with their
 	/// standings, the series (LeagueSeason.SeriesType) and the game number within it.
 	/// </summary>
@@ -333,6 +345,7 @@ namespace GameServer
 		public List<int> auctionFavorites = new List<int>();
 		public List<MatchRecord> versusHistory = new List<MatchRecord>();
 		public List<MatchRecord> placements = new List<MatchRecord>();
+		public List<CardRecord> versusCards = new List<CardRecord>();
 		public SeasonState season;
 
 		// other modes

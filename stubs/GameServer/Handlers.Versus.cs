@@ -19,8 +19,8 @@ namespace GameServer
 		#region Lobby & Records
 		/// <summary>
 		/// R_VERSUS_LOBBY_INFO(byte versus type): no season change, nothing to continue, the week
-		/// as season, the account's rank and points, seconds to the week's end, its record of that
-		/// type, no card records, the recent matches and placement matches of that type.
+		/// as season, the account's rank and points, seconds to the week's end, its record and its
+		/// cards' records of that type, the recent matches and placement matches of that type.
 		/// </summary>
 		public static void R_VERSUS_LOBBY_INFO(Session s, PacketRead r)
 		{
@@ -44,8 +44,8 @@ namespace GameServer
 				w.Serialize(games.Count(m => m.result == 1));
 				for (int i = 0; i < 5; i++)
 					w.Serialize(0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
+				WriteCardRecords(w, a, type, true, false);
+				WriteCardRecords(w, a, type, false, false);
 				w.Serialize((byte)recent.Count);
 				foreach (MatchRecord m in recent)
 				{
@@ -106,32 +106,77 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// R_VERSUS_RECORD_TOTAL(byte versus type): wins, draws, losses and the longest winning
-		/// run of that type; no pitching, batting, season or card records are kept.
+		/// R_VERSUS_RECORD_TOTAL(byte versus type): wins, draws, losses, the longest winning run
+		/// and the club's pitching and batting (its cards' records added up, the games its matches)
+		/// of that type, then the same as the one season (the week, as the lobby's), then the
+		/// cards' records (Int32 counts).
 		/// </summary>
 		public static void R_VERSUS_RECORD_TOTAL(Session s, PacketRead r)
 		{
 			byte type = r.ReadByte();
-			List<MatchRecord> games = s.account.versusHistory.Where(m => m.type == type).OrderBy(m => m.date).ToList();
+			Account a = s.account;
+			List<MatchRecord> games = a.versusHistory.Where(m => m.type == type).OrderBy(m => m.date).ToList();
 			int best = 0, run = 0;
 			foreach (MatchRecord m in games)
 			{
 				run = m.result == 0 ? run + 1 : 0;
 				best = Math.Max(best, run);
 			}
-			s.Answer(PROTOCOL_TYPE.A_VERSUS_RECORD_TOTAL, w =>
+			Action<PacketWriter> club = w =>
 			{
-				w.Serialize(type);
 				w.Serialize(games.Count(m => m.result == 0));
 				w.Serialize(games.Count(m => m.result == 2));
 				w.Serialize(games.Count(m => m.result == 1));
 				w.Serialize(best);
-				for (int i = 0; i < 36; i++)
-					w.Serialize(0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
-				w.Serialize((byte)0);
+				foreach (bool pitcher in new[] { true, false })
+				{
+					w.Serialize(games.Count);
+					for (int i = 1; i < 18; i++)
+						w.Serialize(a.versusCards.Where(x => x.type == type && x.pitcher == pitcher).Sum(x => x.counts[i]));
+				}
+			};
+			s.Answer(PROTOCOL_TYPE.A_VERSUS_RECORD_TOTAL, w =>
+			{
+				w.Serialize(type);
+				club(w);
+				w.Serialize((byte)1);
+				w.Serialize(System.Globalization.ISOWeek.GetWeekOfYear(DateTime.Now));
+				club(w);
+				WriteCardRecords(w, a, type, true, true);
+				WriteCardRecords(w, a, type, false, true);
 			});
+		}
+
+		/// <summary>
+		/// The account's cards' records of a versus type as pitchers or batters: count, then each
+		/// card UID and its 18 counts (Int16, Int32 when wide).
+		/// </summary>
+		static void WriteCardRecords(PacketWriter w, Account a, byte type, bool pitcher, bool wide)
+		{
+			List<CardRecord> cards = a.versusCards.Where(x => x.type == type && x.pitcher == pitcher).ToList();
+			w.Serialize((byte)cards.Count);
+			foreach (CardRecord c in cards)
+			{
+				w.Serialize(c.uid);
+				foreach (int count in c.counts)
+				{
+					if (wide)
+						w.Serialize(count);
+					else
+						w.Serialize((short)count);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The account's versus counts of a card of a type as pitcher or batter, made when missing.
+		/// </summary>
+		static int[] CardCounts(Account a, byte type, int uid, bool pitcher)
+		{
+			CardRecord c = a.versusCards.FirstOrDefault(x => x.type == type && x.uid == uid && x.pitcher == pitcher);
+			if (null == c)
+				a.versusCards.Add(c = new CardRecord { type = type, uid = uid, pitcher = pitcher });
+			return c.counts;
 		}
 
 		/// <summary>
@@ -172,43 +217,71 @@ namespace GameServer
 
 		/// <summary>
 		/// R_VERSUS_PLAYER_PITCHER_TOP_RANK / _BATTER_TOP_RANK(byte type, byte record, int page):
-		/// card records are not kept, so the rankings are empty.
+		/// the clubs' cards with a count of the record in that versus type, by the count (the record
+		/// a PitcherRecord or BatterRecord type; 0, the lobby's, wins or home runs). Answer: type,
+		/// record, the cards ranked, then the page (account, rank, name, card, team group, emblem,
+		/// count).
 		/// </summary>
 		public static void R_VERSUS_PLAYER_PITCHER_TOP_RANK(Session s, PacketRead r)
 		{
-			EmptyPlayerRank(s, r, PROTOCOL_TYPE.A_VERSUS_PLAYER_PITCHER_TOP_RANK);
+			PlayerRank(s, r, PROTOCOL_TYPE.A_VERSUS_PLAYER_PITCHER_TOP_RANK, true);
 		}
 
 		public static void R_VERSUS_PLAYER_BATTER_TOP_RANK(Session s, PacketRead r)
 		{
-			EmptyPlayerRank(s, r, PROTOCOL_TYPE.A_VERSUS_PLAYER_BATTER_TOP_RANK);
+			PlayerRank(s, r, PROTOCOL_TYPE.A_VERSUS_PLAYER_BATTER_TOP_RANK, false);
 		}
 
-		static void EmptyPlayerRank(Session s, PacketRead r, PROTOCOL_TYPE answer)
+		static void PlayerRank(Session s, PacketRead r, PROTOCOL_TYPE answer, bool pitcher)
 		{
 			byte type = r.ReadByte();
 			byte record = r.ReadByte();
+			int page = Math.Max(1, r.ReadInt32());
+			int index = 0 != record ? record : pitcher ? (int)PitcherRecord.Type.Win : (int)BatterRecord.Type.Homerun;
+			List<Tuple<Account, Card, int>> ranked = s.owner.accounts.all.Where(x => x.myClubCreated)
+				.SelectMany(x => x.versusCards.Where(c => c.type == type && c.pitcher == pitcher)
+					.Select(c => Tuple.Create(x, x.cards.FirstOrDefault(y => y.uid == c.uid), c.counts[index])))
+				.Where(x => null != x.Item2 && 0 < x.Item3).OrderByDescending(x => x.Item3).ToList();
 			s.Answer(answer, w =>
 			{
 				w.Serialize(type);
 				w.Serialize(record);
-				w.Serialize(0);
-				w.Serialize((byte)0);
+				w.Serialize(ranked.Count);
+				List<Tuple<Account, Card, int>> shown = ranked.Skip((page - 1) * VERSUS_PAGE).Take(VERSUS_PAGE).ToList();
+				w.Serialize((byte)shown.Count);
+				foreach (Tuple<Account, Card, int> x in shown)
+				{
+					w.Serialize((uint)x.Item1.accountID);
+					w.Serialize(ranked.IndexOf(x) + 1);
+					w.Serialize(x.Item1.name);
+					w.Serialize(x.Item2.tid);
+					w.Serialize((byte)x.Item1.myClubGroupTID);
+					w.Serialize(x.Item1.emblemTID);
+					w.Serialize(x.Item3);
+				}
 			});
 		}
 
 		/// <summary>
-		/// R_MYCLUB_CARD_RECORD_VERSUS(card UID, byte pitcher): no per-card records.
+		/// R_MYCLUB_CARD_RECORD_VERSUS(card UID, byte pitcher): the card's records as pitcher (1)
+		/// or batter, each versus type it played: type, then the record's counts (Int16).
 		/// </summary>
 		public static void R_MYCLUB_CARD_RECORD_VERSUS(Session s, PacketRead r)
 		{
 			int uid = r.ReadInt32();
 			byte pitcher = r.ReadByte();
+			List<CardRecord> records = s.account.versusCards.Where(x => x.uid == uid && x.pitcher == (1 == pitcher)).ToList();
 			s.Answer(PROTOCOL_TYPE.A_MYCLUB_CARD_RECORD_VERSUS, w =>
 			{
 				w.Serialize((uint)uid);
 				w.Serialize(pitcher);
-				w.Serialize((byte)0);
+				w.Serialize((byte)records.Count);
+				foreach (CardRecord c in records)
+				{
+					w.Serialize(c.type);
+					foreach (int count in c.counts.Take(1 == pitcher ? (int)PitcherRecord.Type.Max : (int)BatterRecord.Type.Max))
+						w.Serialize((short)count);
+				}
 			});
 		}
 
@@ -439,8 +512,10 @@ namespace GameServer
 
 		/// <summary>
 		/// R_VERSUS_HIGHLIGHT_MATCH_END(byte stadium type, byte inning, byte mode, byte side, short
-		/// away and home score, byte result, ...): the match is recorded and paid. Answer: card
-		/// exp, account exp, rank, points, power, no staff, reward, gold, cash, mileage.
+		/// away and home score, byte result, int win, lose and save pitcher, the player's batters
+		/// then pitchers (byte count, each int card and the record's counts as shorts), ...): the
+		/// match is recorded, its counts added to the cards', and paid. Answer: card exp, account
+		/// exp, rank, points, power, no staff, reward, gold, cash, mileage.
 		/// </summary>
 		public static void R_VERSUS_HIGHLIGHT_MATCH_END(Session s, PacketRead r)
 		{
@@ -450,7 +525,20 @@ namespace GameServer
 			byte field = r.ReadByte();
 			short away = r.ReadInt16();
 			short home = r.ReadInt16();
+			r.ReadByte();
+			for (int i = 0; i < 3; i++)
+				r.ReadInt32();
 			Account a = s.account;
+			foreach (bool pitcher in new[] { false, true })
+			{
+				int cards = r.ReadByte();
+				for (int i = 0; i < cards; i++)
+				{
+					int[] counts = CardCounts(a, VERSUS_HIGHLIGHT, r.ReadInt32(), pitcher);
+					for (int j = 0; j < (pitcher ? (int)PitcherRecord.Type.Max : (int)BatterRecord.Type.Max); j++)
+						counts[j] += r.ReadInt16();
+				}
+			}
 			Account other = s.owner.accounts.all.FirstOrDefault(x => x != a && ClubTeamTID(s, x) == s.matchOpTeamTID && x.myClubCreated);
 			MatchRecord m = Record(s, VERSUS_HIGHLIGHT, field, s.matchOpTeamTID, other != null ? other.name : "", field == 0 ? away : home, field == 0 ? home : away);
 			a.versusHistory.Add(m);

@@ -1,4 +1,4 @@
-// Stand-in for the game and match servers: MyClub versus (action): the queue pairs a club at once with another account's club in the match room (Handlers.NetMatch), the room enters both clubs, and the match's end pays it and moves both clubs' versus points and records on.
+// Stand-in for the game and match servers: MyClub versus (action): the queue pairs a club at once with another account's club in the match room (Handlers.NetMatch), the room enters both clubs, and the match's end pays it and moves both clubs' versus points and records, and the player's cards' records, on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -83,8 +83,9 @@ namespace GameServer
 
 		#region End
 		/// <summary>
-		/// The match's result goes into both clubs' action records and points, and the player is
-		/// paid. E_NETWORKMATCH_MATCH_END_MYCLUB: account exp, versus points, mastery, gold, the
+		/// The match's result goes into both clubs' action records and points, the reported records
+		/// of the player's side (by card TID) into his cards', and the player is paid.
+		/// E_NETWORKMATCH_MATCH_END_MYCLUB: account exp, versus points, mastery, gold, the
 		/// reward, each lineup card's exp.
 		/// </summary>
 		static void EndVersusMatch(NetMatch m)
@@ -106,6 +107,15 @@ namespace GameServer
 				point = mine.result == 1 ? VERSUS_WIN_POINT : mine.result == 0 ? VERSUS_LOSE_POINT : 0,
 				date = mine.date,
 			});
+			foreach (bool pitcher in new[] { true, false })
+			{
+				foreach (int[] record in m.records[m.side * 2 + (pitcher ? 0 : 1)])
+				{
+					Card c = a.cards.FirstOrDefault(x => x.tid == record[0]);
+					if (null != c)
+						CardCounts(a, VERSUS_ACTION, c.uid, pitcher)[record[1]] += record[2];
+				}
+			}
 			int exp, gold;
 			PayMatch(s, a, MainMenuEntryUI.Contents.MyClub, mine.result, false, out exp, out gold);
 			s.Event(PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_MYCLUB, w =>

@@ -318,9 +318,11 @@ public class MyClubTests
 			Assert.True(Frames.Until(() => "GamePlayScene" == Game.Scene));
 			Assert.Equal(9, myClub.versus.matchDataMgr.setInfo.startInning);
 			Match.GameScoreboard score = null;
+			TeamRecord played = null;
 			for (int frame = 0; frame < 200000 && "GamePlayScene" == Game.Scene; frame++)
 			{
 				score = Match.Instance.gameMgr?.gameInfo.gameScore ?? score;
+				played = Match.Instance.gameMgr?.gameRecorder?.awayTeam?.GetTeamRecord() ?? played;
 				UnityEngine.PlayerLoop.Tick(1f / 30f);
 			}
 			Wait("text_AwayRuns");
@@ -344,6 +346,20 @@ public class MyClubTests
 			Do("recordScrollSnap", "GoToScreen", "1");
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
 			Wait("MyClubVersusRecordBoxUI");
+
+			// The box's pitchers and its Top 5 by pitches thrown show what the match gave the club's
+			// pitchers, and the starter's MyClub tab his game.
+			PitcherRecord starter = played.pitcherRecords[0];
+			PitcherRecord most = played.pitcherRecords.OrderByDescending(p => p.GetRecord(PitcherRecord.Type.PitchCount)).First();
+			Do("MyClubVersusRecordBoxUI", "OnClickPitcher");
+			Assert.Matches($"uiPitcher\n +text_Names0 \"{myClub.roster.FindCard(starter.uniqueID).name}\"\n( .*\n)*? +text_Records0 \"{starter.ERA:0.00}\"", ScreenText.Dump());
+			Do("MyClubVersusRecordBoxUI", "OnClickTop5", "true");
+			Do("MyClubVersusRecordTopRankUI", "OnClickFilter", "14");
+			Assert.Matches($"uiTop5\n( .*\n)*? +text_Players0 \"{Manage.Utility.GetPlayerYearNameText(most.cardTID)}\"\n( .*\n)*? +text_Points0 \"{most.GetRecord(PitcherRecord.Type.PitchCount)}\"", ScreenText.Dump());
+			Do("MyClubVersusRecordBoxUI", "Closed");
+			Do("FormationListUI", "OnClickPlayer", "0");
+			Do("PlayerDetailRecordUI", "OnClickMyClubRecord");
+			Assert.Matches("uiMyClub.uiPitcher.uiAction\n +mRecords0.txtName \"G\"\n +mRecords0.txtRecord \"1\"", ScreenText.Dump());
 		}
 	}
 
