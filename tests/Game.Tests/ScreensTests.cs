@@ -177,7 +177,9 @@ public class ScreensTests
 			Step(() => Game.Tap("uiHome/go_RootCommon/QuickMatchCommonTeamUI(Clone)/uiTeam.button_Lineup"));
 			PlayerBase player = Nth<PlayerCard_Base>("PlayerCard_Normal", 0).playerBase;
 
+			// The box opens on the tab it was last left on, which an earlier test may have left on MyClub; the base tab is chosen.
 			Step(() => Game.Call("LineupManageListItemUI(Clone)[0]/cardUI/goCardRoot/PlayerCard_Normal(Clone)", "OnLongPress"));
+			Step(() => Game.Call("PlayerDetailRecordUI", "OnClickBaseRecord"));
 
 			string screen = ScreenText.Dump();
 			Assert.Contains("PlayerDetailBoxUI", screen);
