@@ -12,6 +12,7 @@ namespace GameServer
 		const byte CHAMP_STATE_TRYOUT_REWARD = 3;
 		const byte CHAMP_STATE_TOURNAMENT = 4;
 		const byte CHAMP_STATE_REWARD = 5;
+		const byte CHAMP_STATE_END = 6;
 		const byte CHAMP_MATCH_WAIT = 0;		// Championship.MatchState
 		const byte CHAMP_MATCH_PLAYING = 1;
 		const byte CHAMP_MATCH_END = 2;
@@ -75,7 +76,7 @@ namespace GameServer
 			TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_START, w =>
 			{
 				w.Serialize(room.round);
-				w.Serialize(RemainSeconds(room));
+				w.Serialize(RemainSeconds(s, room));
 				w.Serialize(room.state);
 				w.Serialize(room.entryOption);
 				w.Serialize((byte)room.members.Count);
@@ -157,7 +158,7 @@ namespace GameServer
 					TellRoom(s, room, PROTOCOL_TYPE_CHX.E_CHAMP_TOURNAMENT_UPDATE, w =>
 					{
 						w.Serialize(room.round);
-						w.Serialize(RemainSeconds(room));
+						w.Serialize(RemainSeconds(s, room));
 						w.Serialize((byte)0);
 						WriteChampMatches(w, RoundMatches(room, room.round));
 						w.Serialize(room.startDate);
@@ -175,12 +176,14 @@ namespace GameServer
 
 		/// <summary>
 		/// Seconds to the room's start, to its round's end, or in its reward stage to that stage's
-		/// end, a round's time after the tournament's end.
+		/// end: a round's time after the tournament's end, or an official's own end.
 		/// </summary>
-		static int RemainSeconds(ChampRoom room)
+		static int RemainSeconds(Session s, ChampRoom room)
 		{
-			DateTime end = DateTime.FromOADate(room.startDate).AddMinutes(room.state == CHAMP_STATE_REWARD ? InningOption(room.inningOption)[3] : 0);
-			return Math.Max(0, (int)(end - DateTime.Now).TotalSeconds);
+			Official o = s.owner.accounts.officials.FirstOrDefault(x => x.room == room);
+			DateTime end = room.state != CHAMP_STATE_REWARD ? DateTime.FromOADate(room.startDate)
+				: o != null ? DateTime.FromOADate(o.times[3]) : DateTime.FromOADate(room.startDate).AddMinutes(InningOption(room.inningOption)[3]);
+			return Math.Max(0, (int)Math.Ceiling((end - DateTime.Now).TotalSeconds));
 		}
 
 		/// <summary>
@@ -325,7 +328,8 @@ namespace GameServer
 		/// <summary>
 		/// An official championship moves on with its times: when its tryout is over its best
 		/// entrants by points (as many as its bracket has places) make its tournament's room, which
-		/// begins at the tournament's time; the reward phase follows the tournament's end.
+		/// begins at the tournament's time; the reward phase follows the tournament's end and lasts
+		/// to the official's end.
 		/// </summary>
 		static void OfficialDue(Session s, Official o)
 		{
@@ -344,6 +348,8 @@ namespace GameServer
 			}
 			if (o.state == CHAMP_STATE_TOURNAMENT && o.room != null && o.room.state == CHAMP_STATE_REWARD)
 				o.state = CHAMP_STATE_REWARD;
+			if (o.state == CHAMP_STATE_REWARD && DateTime.Now >= DateTime.FromOADate(o.times[3]))
+				o.state = CHAMP_STATE_END;
 		}
 		#endregion
 

@@ -88,7 +88,7 @@ namespace GameServer
 			w.Serialize(room.entryOption);
 			w.Serialize(room.costOption);
 			w.Serialize(room.rosterOption);
-			w.Serialize(RemainSeconds(room));
+			w.Serialize(RemainSeconds(s, room));
 		}
 
 		/// <summary>

@@ -520,13 +520,24 @@ public class ChampionshipTests
 			Act("MainTopUI", "OnClickBack");
 			Assert.Contains("label_RoomState \"Final: open\"", ScreenText.Dump());
 
-			// The final's time runs out unplayed: the room, in its reward stage, keeps the time its one answer gave.
+			// The final's time runs out unplayed: the room, in its reward stage to the official's end,
+			// keeps the time its one answer gave.
 			official.room.startDate = System.DateTime.Now.ToOADate();
+			official.times[3] = System.DateTime.Now.AddSeconds(1).ToOADate();
 			Act("ChampionshipOfficialLobbyDetailUI", "OnClickEnterRoom");
 			Assert.Contains("label_RoomState \"Closed: rewards to collect\"", ScreenText.Dump());
 			System.DateTime expire = Singleton<ChampionshipManager>.Inst.roomInfo.remainTimer.expireTime;
 			Frames.Run(2f);
 			Assert.Equal(expire, Singleton<ChampionshipManager>.Inst.roomInfo.remainTimer.expireTime);
+
+			// At the official's end the room says so once and goes back; the lobby lists it no more.
+			Assert.True(Frames.Until(() => !string.IsNullOrEmpty(Message()), 600f));
+			Assert.Equal("This championship has ended.", Message());
+			Act("MessageBoxUI", "OnOk");
+			Assert.Null(Message());
+			Act("EMButtonUI", "OnClickMenu");
+			Assert.Contains("ChampionshipOfficialLobby", ScreenText.Dump());
+			Assert.DoesNotContain(official.name, ScreenText.Dump());
 		}
 	}
 

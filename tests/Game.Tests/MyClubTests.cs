@@ -353,13 +353,14 @@ public class MyClubTests
 			Assert.Contains(string.Format("text_Point \"{0:N0} pts\"", 1000 + match.point), ScreenText.Dump());
 
 			// The record pages: the first opens the ranks by grade, whose overall ranking counts the
-			// clubs' wins, the next the club's records.
+			// clubs' wins, the next the club's records on its Team tab.
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
 			Wait("MyClubVersusUserRankGradeBoxUI");
 			Assert.Contains($"text_Point \"{(0 == match.result ? 1 : 0)} wins\"", ScreenText.Dump());
 			Do("recordScrollSnap", "GoToScreen", "1");
 			Do("MyClubVersusModeInfoUI", "OnClickRecord");
 			Wait("MyClubVersusRecordBoxUI");
+			Assert.Matches($"uiTeam\n( .*\n)*? +text_Record \"{(0 == match.result ? 1 : 0)}-{(2 == match.result ? 1 : 0)}-{(1 == match.result ? 1 : 0)}\"", ScreenText.Dump());
 
 			// The box's pitchers and its Top 5 by pitches thrown show what the match gave the club's
 			// pitchers, and the starter's MyClub tab his game.
