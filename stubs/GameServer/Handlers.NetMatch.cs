@@ -253,7 +253,8 @@ namespace GameServer
 		/// <summary>
 		/// N_MATCH_STATUS(byte MatchStatus): End marks the match played to its end; Exit,
 		/// the player leaving it, closes the room, with the result (E_MATCH_GAME_RESULT, and the
-		/// mode's end) only when the match was over. A match left before its end gets no result.
+		/// mode's end once the client, having the result, has left the room's connection) only when
+		/// the match was over. A match left before its end gets no result.
 		/// </summary>
 		public static void AX_N_MATCH_STATUS(Session s, PacketRead r)
 		{
@@ -274,7 +275,7 @@ namespace GameServer
 
 			s.Send((ushort)PROTOCOL_TYPE_AX.E_MATCH_GAME_RESULT, w => m.writeResult(w, m));
 			if (null != m.onEnd)
-				m.onEnd(m);
+				s.onClosed = () => m.onEnd(m);
 		}
 
 		/// <summary>

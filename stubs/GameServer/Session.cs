@@ -34,6 +34,11 @@ namespace GameServer
 		public NetMatch netMatch;
 
 		/// <summary>
+		/// What follows the client's closing of this connection (a match room's: the mode's end).
+		/// </summary>
+		public Action onClosed;
+
+		/// <summary>
 		/// The championship room a championship-server connection joined.
 		/// </summary>
 		public int champRoomID;
@@ -74,6 +79,9 @@ namespace GameServer
 			}
 			Close();
 			server.Remove(this);
+			if (null != onClosed)
+				lock (server.stateLock)
+					onClosed();
 		}
 
 		bool ReadFull(byte[] buff)
