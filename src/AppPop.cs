@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class AppPop : Singleton<AppPop>
 {
-    Dictionary<int, UIResc> avobeMainTop;
-    Dictionary<int, UIResc> underMainTop;
+    Dictionary<int, UIResc> avobeMainTop = new Dictionary<int, UIResc>();
+    Dictionary<int, UIResc> underMainTop = new Dictionary<int, UIResc>();
 
 
 
