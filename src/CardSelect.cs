@@ -63,7 +63,11 @@ public class CardSelect : MonoBehaviour {
             return;
         }
 
-        SetTweenOnItemReset();
+        if (isSelected) {
+            SetTweenOnItemSelect();
+        } else {
+            SetTweenOnItemReset();
+        }
         PlayTween();
 	}
 
