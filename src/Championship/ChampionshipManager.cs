@@ -207,10 +207,9 @@ namespace Championship
 
 			for (int i = 0; i < this.roomList.Count; ++i)
 			{
-				room = this.roomList[i];
-
 				if (this.roomList[i].roomID == roomID)
 				{
+					room = this.roomList[i];
 					this.roomList.RemoveAt(i);
 					break;
 				}
@@ -228,10 +227,9 @@ namespace Championship
 
 			for (int i = 0; i < this.roomList.Count; ++i)
 			{
-				room = this.roomList[i];
-
-				if (this.roomList[i].tryout.UID == officialID)
+				if (this.roomList[i].tryout != null && this.roomList[i].tryout.UID == officialID)
 				{
+					room = this.roomList[i];
 					this.roomList.RemoveAt (i);
 					break;
 				}
