@@ -328,13 +328,12 @@ namespace Championship
         /// </summary>
         private int SortByUserMatch(RoundMatch lhs, RoundMatch rhs)
         {
-            // The user's match is placed first. When both matches are flagged this returns -1 both
-            // ways, which breaks the symmetry that List.Sort expects.
-            if (lhs.isUserMatch)
+            // The user's match is placed first.
+            if (lhs.isUserMatch && !rhs.isUserMatch)
             {
                 return -1;
             }
-            else if (rhs.isUserMatch)
+            else if (rhs.isUserMatch && !lhs.isUserMatch)
             {
                 return 1;
             }
