@@ -210,8 +210,8 @@ public class ChampionshipCustomScheduleUI : UIBase
             // with 32 matches, matchNo 16 goes left and 17 goes right.
             bool bMatchHalf = (match.matchNo > centerSize) ? false : true;
 
-            // The right half shifts by the full content width, not by half of it.
-            centerPos = (bMatchHalf) ? 0 : rt_Contents.rect.width;    // {센터 위치}
+            // The right half shifts until the content's right edge meets the viewport's.
+            centerPos = (bMatchHalf) ? 0 : rt_Contents.rect.width - rt_ScrollRect.rect.width;    // {센터 위치}
             rt_Contents.anchoredPosition = new Vector2(-centerPos, 0.0f);
         }
     }
