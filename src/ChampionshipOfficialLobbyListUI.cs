@@ -63,6 +63,8 @@ public class ChampionshipOfficialLobbyListUI : UIBase
 			unit_Pool.ClearItem();
         }
 
+		unit_RoomList.RemoveAll();
+
 		for (int i = 0; i < roomList.Count; ++i)
 		{
 			// Idle rooms get no item and no pool slot, so they never appear as a page.
