@@ -22,7 +22,7 @@ public class ChampionshipOfficialResultScene : ChampionshipSubScene, IScene
 	public 	ChampionshipOfficialResultSceneUI subSceneUI { get; private set;}
 
 	public override void	Enter( )					{ base.Enter( ); Initialize( ); }
-	public override void	Exit( )						{ if( subSceneUI != null ) { sceneUI.InactiveSubSceneUI<ChampionshipOfficialResultSceneUI>( ChampionshipSceneUI.UIType.CustomResult ); subSceneUI = null; }
+	public override void	Exit( )						{ if( subSceneUI != null ) { sceneUI.InactiveSubSceneUI<ChampionshipOfficialResultSceneUI>( ChampionshipSceneUI.UIType.OfficialMatchStart ); subSceneUI = null; }
 														 base.Exit( ); }
 	public override bool	Back( )						{ AppScene.Load( SceneType.MainMenuScene, true );
 															return true; }
@@ -34,7 +34,7 @@ public class ChampionshipOfficialResultScene : ChampionshipSubScene, IScene
 
 	private				bool	Initialize()
 	{
-		// This is activated under OfficialMatchStart but released in Exit under CustomResult.
+		// This is activated under OfficialMatchStart and released in Exit under the same type.
 		subSceneUI = sceneUI.ActiveSubSceneUI<ChampionshipOfficialResultSceneUI>( ChampionshipSceneUI.UIType.OfficialMatchStart, true );
 		if( null != subSceneUI )
 		{
