@@ -167,9 +167,8 @@ public class ChampionshipOfficialRoomRoundUI : UIBase
 			else
 			{
 				// If no match is marked as the player's, myMatchIdx stays -1 and Count + 1 is
-				// never below 7, so the window starts at -1; Get(-1) returning null is skipped by
-				// the loop below.
-				startIdx		= myMatchIdx;
+				// never below 7, so the window starts at the first match.
+				startIdx		= Math.Max(0, myMatchIdx);
 			}
 			endIdx				= startIdx + 7;
 		}
