@@ -250,7 +250,7 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 
 	/// <summary>
 	/// Same branching as Apply, but the child pages get Refresh instead of Apply, so their current
-	/// list position and selected tab are kept. Unlike Apply, the reward branch does not clamp
+	/// list position and selected tab are kept. As in Apply, the reward branch clamps
 	/// roundNo here.
 	/// </summary>
 	public void Refresh()
@@ -262,7 +262,8 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 			{
 				if (champState == Championship.ChampState.Reward)
 				{
-					Championship.RoundMatch roundMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.userInfo.roundNo);
+					int roundNo = UnityEngine.Mathf.Min(this.userInfo.roundNo, this.roomInfo.totalRoundNo);
+					Championship.RoundMatch roundMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, roundNo);
 			UIUtil.SetActive(this.ui_Tryout, false);
 					UIUtil.SetActive(this.ui_FinalPage, false);
 			UIUtil.SetActive(this.ui_RoundPage, false);
