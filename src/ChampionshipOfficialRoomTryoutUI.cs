@@ -183,7 +183,8 @@ public class ChampionshipOfficialRoomTryoutUI : UIBase
 			num = 0;
 			num2 = this.userList.Count;
 		}
-		for (int j = num; j < num + 7; j++)
+		int start = num;
+		for (int j = start; j < start + 7; j++)
 		{
 			Championship.User user2 = this.userList.Get(j);
 			if (user2 != null)
@@ -217,7 +218,7 @@ public class ChampionshipOfficialRoomTryoutUI : UIBase
 			}
 			else
 			{
-				infiniteScrollRect.OnStartPage(num);
+				infiniteScrollRect.OnStartPage(start);
 				this.unit_Scroll.ResetPosition();
 			}
 		}
