@@ -190,6 +190,12 @@ public class ChampionshipSystemTeamSettingUI : UIBase
     {
         this.teamData = teamData;
 
+        if (null != mSetInfo)
+        {
+            mSetInfo.changeSrcPlayer = null;
+            mSetInfo.changeDstPlayer = null;
+        }
+
         int count = unit_Scroll.count;
         for (int i = 0; i < count; i++)
         {
