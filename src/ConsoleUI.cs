@@ -202,7 +202,7 @@ public class ConsoleUI : UIBase
 		{
 			// The number is everything after the first '-', e.g. "gold-500" gives 500.
 			int i = msg.IndexOf('-');
-			if (i < msg.Length - 1)
+			if (-1 != i && i < msg.Length - 1)
 			{
 				value = int.Parse(msg.Substring(i + 1));
 				instance.commandQueue.Dequeue();
