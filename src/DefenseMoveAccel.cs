@@ -4,11 +4,15 @@ public class DefenseMoveAccel : DefenseMove
 {
     float Speed = 0f;
     float AccelTime = 0f;
+    float Travelled = 0f;
+    bool Started = false;
 
     public void Setup(float Speed, float StartTime, float EndTime, Vector3 startPos, Vector3 endPos ,float AccelTime)
     {
         this.Speed = Speed;
         this.AccelTime = AccelTime;
+        Travelled = 0f;
+        Started = false;
         base.Setup(StartTime,EndTime,startPos,endPos);
     }
 
@@ -16,13 +20,13 @@ public class DefenseMoveAccel : DefenseMove
     {
         Vector3 pos = this.StartPos;
         float a = 0;
-        float s = 0;
+        float s = Travelled;
         float v = Speed;
         float At = AccelTime;
-        // StartTime is overwritten with the current time, so t counts from when Move runs, not
+        // StartTime is overwritten with the current time, so t counts from the first call of Move, not
         // from the scheduled start.
-        StartTime = Time.time;
-        while (Time.time < EndTime)
+        if (!Started) { StartTime = Time.time; Started = true; }
+        if (Time.time < EndTime)
         {
             float t = Time.time - StartTime;
             if (t < At)
@@ -41,6 +45,7 @@ public class DefenseMoveAccel : DefenseMove
             // reaches 1.
             pos = Vector3.Lerp(StartPos, EndPos, s);
             SetPos(pos);
+            Travelled = s;
         }
     }
 }
