@@ -20,7 +20,7 @@ public class DefenseMoveController : MonoBehaviour
     public void Reset()
     {
         CurMove = null;
-        base.StopCoroutine("MoveFunction");
+        base.StopAllCoroutines();
         this.enabled = false;
         // A coroutine still waiting out its delay sees this flag on waking and does not install
         // its move.
@@ -35,7 +35,6 @@ public class DefenseMoveController : MonoBehaviour
             return;
         }
 
-        // Clearing the flag also re-arms any earlier coroutine that is still pending.
         bHardReset = false;
         DefenseMove tempMove = new DefenseMove();
         tempMove.SetPos = SetPos;
