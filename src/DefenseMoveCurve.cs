@@ -20,7 +20,7 @@ public class DefenseMoveCurve : DefenseMove
         vDir.Normalize();
 
         // Lerp at 1 returns its second argument, so both points come out unblended.
-        ReStartPos = Vector3.Lerp(StartPos - vDir * 0.2f, vDir * (StartPos - EndPos).magnitude - vDir * 0.2f, 1f);
+        ReStartPos = Vector3.Lerp(StartPos - vDir * 0.2f, StartPos + vDir * (StartPos - EndPos).magnitude - vDir * 0.2f, 1f);
         ReEndPos = Vector3.Lerp(EndPos - vDir * (StartPos - EndPos).magnitude, EndPos, 1f);
     }
 
@@ -49,7 +49,7 @@ public class DefenseMoveCurve : DefenseMove
             }
             else
             {
-                pos = Vector3.Lerp(Vector3.Lerp(ReStartPos, new Vector3(StartPos.x, ReEndPos.y, StartPos.z), ControlRatio), ReEndPos, ratio);//(b->c->d)	
+                pos = Vector3.Lerp(Vector3.Lerp(ReStartPos, new Vector3(StartPos.x, ReEndPos.y, StartPos.z), ControlRatio), ReEndPos, (ratio - 0.7f) / 0.3f);//(b->c->d)	
             }
         }
 
