@@ -55,7 +55,7 @@ public class GameNotiMessageItemUI : UIBase
 		if(null != onAction)
 			onAction();
 
-		// Needs Apply to have found a table row; otherwise tblData is null here.
-		AppMove.Action(tblData.moveSceneTID);
+		if(null != tblData)
+			AppMove.Action(tblData.moveSceneTID);
 	}
 }

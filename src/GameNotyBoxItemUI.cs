@@ -65,6 +65,7 @@ public class GameNotyBoxItemUI : UIBase
 		if(null != onAction)
 			onAction();
 		
-		AppMove.Action(tblData.moveSceneTID);
+		if(null != tblData)
+			AppMove.Action(tblData.moveSceneTID);
 	}
 }
