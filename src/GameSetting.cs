@@ -140,11 +140,12 @@ public class GameSetting {
 		// PitcherBatter Control
 		pitcherBatterControlType = PITCHER_BATTER_CONTROL_TYPE.Classic;
 
-		// This runs before LoadSetting, so after every start the stored GraphicSetting key holds
-		// the default tier assigned above, whatever was saved in an earlier session.
-		UpdateSetting(SettingType.GraphicSetting, (int)graphic);
+		// The default tier assigned above is stored only when no GraphicSetting key was saved in an
+		// earlier session.
+		if (PlayerPrefs.HasKey(SettingType.GraphicSetting.ToString()) == false)
+			UpdateSetting(SettingType.GraphicSetting, (int)graphic);
 
-		// The same applies here: the FPS counter is switched off and stored as off on every start.
+		// Unlike the tier, the FPS counter is switched off and stored as off on every start.
 		UpdateSetting(SettingType.FPS_DISPLAY, false);
 
 		// 오버라이딩되어 있는 정보.
@@ -158,8 +159,8 @@ public class GameSetting {
 		UpdateSetting(SettingType.OriginalHeight, Screen.height);
 
 		// Screen.SetResolution에서 가로세로비는 무조건 16:9에 가까워져서 -> 720으로 고정했습니다. 여기서 계산하면 Awake 에 초기값이 잡히지 않습니다.
-		int nWidth = 0;
-		int nHeight = 0;
+		int nWidth = Screen.width;
+		int nHeight = Screen.height;
 
 		if (UseGameResolution)
 		{
