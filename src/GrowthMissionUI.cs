@@ -34,6 +34,7 @@ public class GrowthMissionUI : MissionUI
 			if( null != uiScrollRect ){
 				uiScrollRect.RemoveAll();
 			}
+			lstItem.Clear();
 		}
 		
 		/// <summary>
