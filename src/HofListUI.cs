@@ -122,7 +122,7 @@ public class HofListUI : UIBase
             return;
 
         int itemIndex = 0;
-        for (; itemIndex < hofItemList.Count; ++itemIndex)
+        for (; itemIndex < hofItemList.Count && itemIndex < itemUIs.Length; ++itemIndex)
         {
             if (hofItemList[itemIndex] != null)
             {
@@ -144,8 +144,7 @@ public class HofListUI : UIBase
 
                 hofItemInfo.onPopupDetail = onPopupDetail;
 
-                 // Rows past itemUIs.Length are not guarded here and would throw on the array
-                 // index.
+                 // Records past itemUIs.Length are not shown; the loop stops at the row count.
                  if(null != itemUIs[itemIndex])
                 {
                     itemUIs[itemIndex].Apply(hofItemInfo);
