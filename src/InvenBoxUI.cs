@@ -98,10 +98,10 @@ public class InvenBoxUI : UIBase
         }
 
         // Each row holds 5 items; at most 4 rows are instantiated and then recycled. For 23 items
-        // this gives 23/5+1 = 5, capped at 4, and the row count passed on is 4.
-        int visibleCount = Mathf.Min(4, currItemList.Count / 5 + 1);
-        // The row count is Count / 5, without the +1 used for visibleCount.
-        infiniteScroll.OnStart(4, currItemList.Count / 5);
+        // this gives (23+4)/5 = 5 rows, capped at 4 instantiated, and the row count passed on is 5.
+        int visibleCount = Mathf.Min(4, (currItemList.Count + 4) / 5);
+        // The row count is Count / 5 rounded up, so a partial last row is included.
+        infiniteScroll.OnStart(4, (currItemList.Count + 4) / 5);
 
         infiniteScroll.onItemUpdated.RemoveAllListeners();
         infiniteScroll.onItemUpdated.AddListener(UpdateItems);
