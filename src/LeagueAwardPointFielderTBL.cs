@@ -58,9 +58,9 @@ public class LeagueAwardPointFielderTBL : Singleton<LeagueAwardPointFielderTBL>,
 			// every row adds one band to all five lists.
 			int num = 0;
 			FloatRecordPoint floatRecordPoint = new FloatRecordPoint();
-			// Average bounds are parsed as float, using the current culture's number format.
-			floatRecordPoint.minValue = float.Parse(array[num++]);
-			floatRecordPoint.maxValue = float.Parse(array[num++]);
+			// Average bounds are parsed as float, using the invariant number format.
+			floatRecordPoint.minValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture);
+			floatRecordPoint.maxValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture);
 			floatRecordPoint.point = int.Parse(array[num++]);
 			this.lstAVGPoint.Add(floatRecordPoint);
 			Int32RecordPoint int32RecordPoint = new Int32RecordPoint();

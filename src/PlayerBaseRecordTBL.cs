@@ -21,7 +21,7 @@ public class PlayerBaseRecordTBL : Singleton<PlayerBaseRecordTBL>, ITable
 			data.cardTID = int.Parse(array[0]);
 			data.baseRecord = new float[array.Length - 1];
 			for (int i = 1; i < array.Length; ++i)
-				data.baseRecord[i - 1] = float.Parse(array[i]);
+				data.baseRecord[i - 1] = float.Parse(array[i], System.Globalization.CultureInfo.InvariantCulture);
 			dicData.Add(data.cardTID, data);
 		}
 		tableReader.Close();

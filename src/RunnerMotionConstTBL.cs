@@ -15,7 +15,7 @@ public class RunnerMotionConstTBL : Singleton<RunnerMotionConstTBL>, ITable
 
 		string[] array;
 		while (tableReader.ReadLine(out array))
-			data.Add(float.Parse(array[0]));
+			data.Add(float.Parse(array[0], System.Globalization.CultureInfo.InvariantCulture));
 		tableReader.Close();
 		return true;
 	}

@@ -71,9 +71,9 @@ public class ContentsColorTBL : Singleton<ContentsColorTBL>, ITable
             data.skinGroupTID   = int.Parse(elements[i++]);
 			data.name 			= elements[i++];
             // r, g and b are parsed as given with no scaling, and alpha keeps the Color default.
-            float r             = float.Parse(elements[i++]);
-            float g             = float.Parse(elements[i++]);
-            float b             = float.Parse(elements[i++]);
+            float r             = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture);
+            float g             = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture);
+            float b             = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture);
             data.color          = new Color(r, g, b);
 			AddData(data);
 		}
