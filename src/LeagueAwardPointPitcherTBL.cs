@@ -56,8 +56,8 @@ public class LeagueAwardPointPitcherTBL
 			int num = 0;
 			FloatRecordPoint item = new FloatRecordPoint
 			{
-				minValue = float.Parse(array[num++]),
-				maxValue = float.Parse(array[num++]),
+				minValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
+				maxValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
 				point = int.Parse(array[num++])
 			};
 			this.lstERAPoint.Add(item);
@@ -84,8 +84,8 @@ public class LeagueAwardPointPitcherTBL
 			this.lstSOPoint.Add(item4);
 			FloatRecordPoint item5 = new FloatRecordPoint
 			{
-				minValue = float.Parse(array[num++]),
-				maxValue = float.Parse(array[num++]),
+				minValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
+				maxValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
 				point = int.Parse(array[num++])
 			};
 			this.lstWHIPPoint.Add(item5);
