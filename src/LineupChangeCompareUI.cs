@@ -14,11 +14,11 @@ public class LineupChangeCompareUI : UIBase {
 
         public void Apply(PlayerBase srcPlayer, PlayerBase dstPlayer) {
             if (null != unitSummaryStat) {
-                // Summary and detail views both use the short stat length.
+                // Summary view uses the short stat length; the detail view uses the long one.
                 unitSummaryStat.Apply(srcPlayer, dstPlayer, UnitEnum.Length.Short);
             }
             if (null != unitDetailStat) {
-                unitDetailStat.Apply(srcPlayer, dstPlayer, UnitEnum.Length.Short);
+                unitDetailStat.Apply(srcPlayer, dstPlayer, UnitEnum.Length.Long);
             }
             OnActiveDetail(false);
         }
