@@ -682,8 +682,9 @@ public class LoopScrollRect : ScrollRect
 
     protected override void SetContentAnchoredPosition(Vector2 position)
     {
+        bool _changed = position != content.anchoredPosition;
         base.SetContentAnchoredPosition(position);
-        if (position != content.anchoredPosition)
+        if (_changed)
         {
             UpdateItem();
 
