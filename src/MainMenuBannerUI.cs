@@ -68,7 +68,7 @@ public class MainMenuBannerUI : UIBase
 		}
 
 		// Reset after the scroll applies, so an index 0 reported later still updates the dots.
-		this.curBannerIdx = 0;
+		this.curBannerIdx = -1;
 	}
 
 	private void OnChangeItem(int index)
