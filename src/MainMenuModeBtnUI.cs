@@ -62,7 +62,7 @@ public class MainMenuModeBtnUI : UIBase
 		if (null != onAction)
 		{
 			// Passes the rolling page shown at click time so one button can open different modes.
-			onAction(rollingPageUI.currIndex);
+			onAction(null != rollingPageUI ? rollingPageUI.currIndex : 0);
 		}
 	}
 
