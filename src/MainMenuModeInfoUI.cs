@@ -612,6 +612,9 @@ public class MainMenuModeInfoUI : UIBase
     /// </summary>
     void OnRankerDetail(int index)
     {
+        if (null == curRankers || (contentsNo != 1 && contentsNo != 5))
+            return;
+
         List<MainMenu.Ranker> rankerList = curRankers.Get(curTab);
         if (null == rankerList)
             return;
