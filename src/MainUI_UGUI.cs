@@ -107,7 +107,7 @@ public static partial class MainUI
         Singleton<GameNotiIconUIManager>.Inst.Destroy();
 
         // Destroying the root also destroys every panel created under it.
-        GameObject.Destroy(UIManager.uiMainMgr.gameObject);
+        GameObject.Destroy(UIManager.uiMainMgr.transform.root.gameObject);
 
         // 객체 초기화
         UIManager.uiMainMgr = null;
