@@ -262,9 +262,12 @@ namespace Match
 
             if (Module.gameMgr.gameInfo.pause) { return; }
 
-            // This has no elapsed-time check, unlike Ready2Hit. It acts on the first unpaused
-            // update where the pitch has not started and the timer is active.
-            if (!gameInfo.isPitchStart && timer.Active)
+            float time = IngameCommonTBL.GetData(IngameCommonData.VsUser_ActionLimitTime);
+            gameInfo.pitchAndStealTime = time - timer.Time;
+
+            // Like Ready2Hit, this acts once the limit has passed with the pitch not started
+            // and the timer active.
+            if (!gameInfo.isPitchStart && timer.Active && time < timer.Time)
             {
                 timer.Active = false;
 
@@ -310,8 +313,8 @@ namespace Match
         {
             base.OnEnterHit();
 
-            // Only the batter's controlling client reports the hit, so the server gets it once.
-            if (attackTeam.isControl)
+            // Only the client that controls the batting side or runs it as AI reports the hit, so the server gets it once.
+            if (attackTeam.isControl || attackTeam.isAI)
             {
                 Instance.matchProtocol.OnSend_N_MATCH_HIT();
             }
