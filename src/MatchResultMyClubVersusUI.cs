@@ -240,7 +240,7 @@ public class MatchResultMyClubVersusUI : UIBase, IMatchResultPageUI
 			if( 0 < masteryPer )
 			{
 				// $1보상 ( 숙련도 +$2% )
-				UIUtil.SetText( label_Reward, 991231, rewardStr, totalReward );
+				UIUtil.SetText( label_Reward, 991231, rewardStr, masteryPer );
 			}
 			else
 			{
