@@ -158,9 +158,8 @@ public class MessageBoxUI : UIBase
 			}
 		}
 
-		// A negative amount means no icon; zero still takes a slot but IconItem.Apply leaves its
-		// contents unchanged.
-		if (0 <= nCash)
+		// A zero or negative amount means no icon.
+		if (0 < nCash)
 		{
 			for(int i = 0; i < uiIcons.Length; ++i)
 			{
@@ -172,7 +171,7 @@ public class MessageBoxUI : UIBase
 				break;
 			}
 		}
-		if (0 <= nGold)
+		if (0 < nGold)
 		{
 			for(int i = 0; i < uiIcons.Length; ++i)
 			{
@@ -184,7 +183,7 @@ public class MessageBoxUI : UIBase
 				break;
 			}
 		}
-        if (0 <= nMileage)
+        if (0 < nMileage)
         {
             for (int i = 0; i < uiIcons.Length; ++i)
             {

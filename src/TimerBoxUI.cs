@@ -150,7 +150,7 @@ public class TimerBoxUI : UIBase
             }
         }
 
-        if (0 <= nCash)
+        if (0 < nCash)
         {
             for (int i = 0; i < uiIcons.Length; ++i)
             {
@@ -162,7 +162,7 @@ public class TimerBoxUI : UIBase
                 break;
             }
         }
-        if (0 <= nGold)
+        if (0 < nGold)
         {
             for (int i = 0; i < uiIcons.Length; ++i)
             {
@@ -174,7 +174,7 @@ public class TimerBoxUI : UIBase
                 break;
             }
         }
-        if (0 <= nMileage)
+        if (0 < nMileage)
         {
             for (int i = 0; i < uiIcons.Length; ++i)
             {
