@@ -792,13 +792,13 @@ namespace MyClub {
         }
 
         /// <summary>
-        /// Requires SP to stay strictly above the cost after spending. With SP exactly equal to
-        /// needPoint, this returns false.
+        /// Requires SP to be at least the cost. With SP exactly equal to needPoint, this returns
+        /// true.
         /// </summary>
         public static bool IsAbleSkillLevelUp(int needPoint)
         {
             long UserSP = Singleton<UserInfo>.Inst.GetMoney(MoneyType.MyClubSP);
-            return (0 < (UserSP - needPoint));
+            return (0 <= (UserSP - needPoint));
         }
 
         /// <summary>
