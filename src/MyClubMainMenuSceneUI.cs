@@ -394,7 +394,7 @@ public class MyClubMainMenuSceneUI : UIBase
 				unitAuctionCardUI.Apply(player.pBase, false);
 			}
 		}
-		else
+		else if (null != unitAuctionCardUI)
 		  unitAuctionCardUI.SetActive(false);
 
 
