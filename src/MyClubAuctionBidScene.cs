@@ -42,8 +42,7 @@ public class MyClubAuctionBidScene : MyClubSubScene, IScene
 
     public override void Exit()
     {
-        // Exit assumes Enter found the sub-scene UI; if it was null this throws.
-        subSceneUI.Clear();
+        if ( null != subSceneUI ) subSceneUI.Clear();
         subSceneUI = null;
 
         sceneUI.InactiveSubSceneUI<MyClubAuctionBidSceneUI>( MyClubSceneUI.UIType.AuctionBid );

@@ -23,8 +23,7 @@ public class MyClubPromoteSPScene : MyClubSubScene, IScene
 		base.Enter();
 
         MainTopUI.Active(931205);
-        // subSceneUI may come back null, so every later call checks it first; Exit is the
-        // exception and assumes Enter succeeded.
+        // subSceneUI may come back null, so every later call checks it first.
         subSceneUI = sceneUI.ActiveSubSceneUI<MyClubPromoteSPSceneUI>(MyClubSceneUI.UIType.PromoteSPChange);
 		if (null != subSceneUI)
 		{
@@ -40,7 +39,7 @@ public class MyClubPromoteSPScene : MyClubSubScene, IScene
 
 	public override void Exit()
 	{
-		subSceneUI.Clear();
+		if (null != subSceneUI) subSceneUI.Clear();
 		sceneUI.InactiveSubSceneUI<MyClubPromoteSPSceneUI>(MyClubSceneUI.UIType.PromoteSPChange);
 
 		base.Exit();

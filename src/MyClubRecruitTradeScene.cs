@@ -70,7 +70,7 @@ public class MyClubRecruitTradeScene : MyClubSubScene, IScene
     {
         // Clearing the UI also clears the shared trade data, so leaving the screen drops the
         // chosen cards.
-        subSceneUI.Clear();
+        if (null != subSceneUI) subSceneUI.Clear();
 
         this.sceneUI.InactiveSubSceneUI<MyClubRecruitTradeSceneUI>(MyClubSceneUI.UIType.RecruitTrade);
 

@@ -177,7 +177,7 @@ public class MyClubVersusLobbyScene : MyClubSubScene, IScene
         // 선택한 대항전 인덱스 초기화
         versusInfo = null;
         // The sub-scene UI is cleared before it is deactivated and before base.Exit runs.
-        subSceneUI.Clear();
+        if (null != subSceneUI) subSceneUI.Clear();
         sceneUI.InactiveSubSceneUI<MyClubVersusLobbySceneUI>(MyClubSceneUI.UIType.VersusLobby);
         base.Exit();
     }

@@ -49,9 +49,8 @@ public class MyClubVersusMainScene : MyClubSubScene, IScene
     {
         versusInfo = null;
 
-        // Exit relies on subSceneUI having been set in Enter. It is cleared before the sub-scene
-        // UI is deactivated.
-        subSceneUI.Clear();
+        // The sub-scene UI is cleared before it is deactivated.
+        if (null != subSceneUI) subSceneUI.Clear();
         sceneUI.InactiveSubSceneUI<MyClubVersusMainSceneUI>(MyClubSceneUI.UIType.VersusMain);
         
         base.Exit();

@@ -23,7 +23,6 @@ public class MyClubVersusMatchResultScene : MyClubSubScene, IScene
 		base.Enter();
 
 		subSceneUI = sceneUI.ActiveSubSceneUI<MatchResultSceneUI>(MyClubSceneUI.UIType.VersusMatchResult);
-		// subSceneUI is used in Exit without a null check, so it has to be found here.
 		if (null != subSceneUI)
 		{
 			subSceneUI.Init();
@@ -100,7 +99,7 @@ public class MyClubVersusMatchResultScene : MyClubSubScene, IScene
 
 	public override void Exit()
 	{
-		subSceneUI.Clear();
+		if (null != subSceneUI) subSceneUI.Clear();
 		sceneUI.InactiveSubSceneUI<MatchResultSceneUI>(MyClubSceneUI.UIType.VersusMatchResult);
 
 		MissionGuideUI.Active();

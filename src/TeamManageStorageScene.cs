@@ -45,9 +45,8 @@ public class TeamManageStorageScene : MyClubSubScene, IScene
 
     public override void Exit()
     {
-        // subSceneUI is used without a null check here, so Exit assumes Enter created it.
         setInfo.Reset();
-        subSceneUI.Clear();
+        if (null != subSceneUI) subSceneUI.Clear();
         sceneUI.InactiveSubSceneUI<TeamManageStorageSceneUI>(MyClubSceneUI.UIType.TeamManageStorage);
         
         base.Exit();
