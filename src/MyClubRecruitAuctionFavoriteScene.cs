@@ -102,8 +102,7 @@ public class MyClubRecruitAuctionFavoriteScene : MyClubSubScene, IScene
     #endregion
 
     /// <summary>
-    /// Searches for one card kind only. If searchInfo exists, its list is reused and its current
-    /// page kept: with curPage 3, picking another kind asks for page 3 of that kind. Without it,
+    /// Searches for one card kind only. If searchInfo exists, its list is reused. Either way,
     /// page 1 is asked for.
     /// </summary>
     void OnClickListSlot(int cardTID)
@@ -112,7 +111,7 @@ public class MyClubRecruitAuctionFavoriteScene : MyClubSubScene, IScene
         {
             auctionMgr.favorite.searchInfo.lstSearch.Clear();
             auctionMgr.favorite.searchInfo.lstSearch.Add(cardTID);
-            sceneProtocol.OnSend_R_AUCTION_SEARCH(auctionMgr.favorite.searchInfo.lstSearch, auctionMgr.favorite.searchInfo.curPage);
+            sceneProtocol.OnSend_R_AUCTION_SEARCH(auctionMgr.favorite.searchInfo.lstSearch, 1);
         }
         else
         {
