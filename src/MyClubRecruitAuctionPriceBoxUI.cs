@@ -265,7 +265,7 @@ public class MyClubRecruitAuctionPriceBoxUI : UIBase
 
     private void OnClickUnit(int unit)
     {
-        long nextPrice = price + unit;
+        long nextPrice = (price < 0 ? 0 : price) + unit;
         if (nextPrice > long.MaxValue)
         {
             for (int i = 0; i < toggle_Units.Length; i++)
@@ -279,7 +279,7 @@ public class MyClubRecruitAuctionPriceBoxUI : UIBase
                 UIUtil.SetToggleEnabled(toggle_Units[i], true);
         }
 
-        price += unit;
+        price = nextPrice;
         UIUtil.SetText(inputField, Manage.Utility.GetNumberString(price));
     }
 
