@@ -91,7 +91,8 @@ public class MyClubRecruitAuctionSearchScene : MyClubSubScene, IScene
     /// </summary>
 	public void Refresh_Favorite()
 	{
-        subSceneUI.Adjust_Favorite(auctionMgr.favorite.lstCardTID);
+        if (null != subSceneUI)
+            subSceneUI.Adjust_Favorite(auctionMgr.favorite.lstCardTID);
     }
 
     public void Refresh_Bid(long tradeNo, long bidPrice)
