@@ -63,10 +63,14 @@ public class MyClubRecruitAuctionSelectBoxUI : UIBase
 
     public static void Close()
     {
-        MyClubRecruitAuctionSelectBoxUI    selectBox   = MainUI.GetUI<MyClubRecruitAuctionSelectBoxUI>(UI.MyClubRecruitAuctionGradeBoxUI);
-        if (null != selectBox)
+        UI[]    uiTypes     = { UI.MyClubRecruitAuctionGradeBoxUI, UI.MyClubRecruitAuctionTeamBoxUI, UI.MyClubRecruitAuctionPositionBoxUI };
+        for (int i = 0; i < uiTypes.Length; i++)
         {
-            selectBox.Closed();
+            MyClubRecruitAuctionSelectBoxUI    selectBox   = MainUI.GetUI<MyClubRecruitAuctionSelectBoxUI>(uiTypes[i]);
+            if (null != selectBox)
+            {
+                selectBox.Closed();
+            }
         }
     }
 
