@@ -107,6 +107,7 @@ public class MyClubSeasonMatchStartSummaryUI : UIBase
                 SetActive(false);
                 return;
             }
+            SetActive(true);
             // A teamCount below 1 shows the empty marker but leaves the row widgets in their
             // previous state.
             if (teamRanking.teamCount < 1)
@@ -293,8 +294,9 @@ public class MyClubSeasonMatchStartSummaryUI : UIBase
             for (int i = 0; i < this.uiList.Length; i++)
             {
                 int roundNumber = nextRound + i;
-                // Each slot is turned off as soon as a non-matching entry is checked and is only
-                // turned on again when its round is found, which ends the inner loop.
+                // Each slot is turned off first and is only turned on again when its round is
+                // found, which ends the inner loop.
+                this.uiList[i].SetActive(false);
                 for (int j = 0; j < matchInfos.Count; j++)
                 {
                     if (matchInfos[j].roundNumber == roundNumber)
