@@ -249,9 +249,8 @@ public class MyClubVersusLobbySceneUI : UIBase
 
         MyClubVersusGradePointData data = versusInfo.nextGradeData;
 
-        // The condition is the label's own existence, so an assigned label is always shown, even
-        // when there is no next grade data and its old text remains.
-        UIUtil.SetActive(text_NextGrade, (null != text_NextGrade));
+        // The label is shown only when there is next grade data.
+        UIUtil.SetActive(text_NextGrade, (null != data));
 
         if (data != null)
         {
