@@ -318,16 +318,16 @@ public class MyClubVersusModeInfoUI : UIBase
 
         if (ui_Innings!=null &&0< ui_Innings.Length)
         {
-            // In placement only the second button stays visible and selected, while selInning
-            // still holds the first inning's tID. An array with one button throws here in
-            // placement.
-            int selInningIdx = isPlacement ? 1 : 0;
+            // In placement only the second button stays visible and selected, or the first when
+            // fewer than two innings are usable.
+            int selInningIdx = isPlacement && lstUseInning.Count > 1 ? 1 : 0;
+            selInning = ConvertInning(selInningIdx);
 
             for(int i = 0; i < ui_Innings.Length; i++)
             {
                 if (!isPlacement)
                 {
-                    UIUtil.SetActive(ui_Innings[i].button, true);
+                    UIUtil.SetActive(ui_Innings[i].button, i < lstUseInning.Count);
                 }
                 else
                 {                    
