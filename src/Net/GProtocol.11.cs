@@ -66,7 +66,11 @@ namespace Net
                             int teamTID = reader.ReadInt32();
                             Team actor = teamMgr.FindTeam(teamTID);
                             if (actor == null)
+                            {
+                                for (int r = 0; r < 18; ++r)
+                                    reader.ReadInt32();
                                 continue;
+                            }
                             TeamTotalRecord record = actor.recordInfo.totalRecord;
                             // Returning here abandons the rest of the packet and leaves the load
                             // state at Failed.
@@ -86,7 +90,11 @@ namespace Net
                             int teamTID = reader.ReadInt32();
                             Team actor = teamMgr.FindTeam(teamTID);
                             if (actor == null)
+                            {
+                                for (int r = 0; r < 18; ++r)
+                                    reader.ReadInt32();
                                 continue;
+                            }
                             TeamTotalRecord record = actor.recordInfo.totalRecord;
                             if (record == null)
                                 return new Result((ushort)0, (ushort)1004);
@@ -109,7 +117,11 @@ namespace Net
                             Team team = null;
                             PlayerBase player = seasonMgr.teamMgr.FindPlayerInTeam(playerTID, out team);
                             if (team == null)
-                                break;
+                            {
+                                for (int r = 0; r < 18; ++r)
+                                    reader.ReadInt16();
+                                continue;
+                            }
                             if (player == null)
                                 return new Result((ushort)0, (ushort)1006);
                             record = new PitcherRecord(player.cardUID, player.cardTID, team.teamTID);
@@ -136,7 +148,11 @@ namespace Net
                             Team team = null;
                             PlayerBase player = seasonMgr.teamMgr.FindPlayerInTeam(cardTID, out team);
                             if (team == null)
-                                break;
+                            {
+                                for (int r = 0; r < 18; ++r)
+                                    reader.ReadInt16();
+                                continue;
+                            }
                             if (player == null)
                                 return new Result((ushort)0, (ushort)1008);
                             record = new BatterRecord(player.cardUID, player.cardTID, team.teamTID);
