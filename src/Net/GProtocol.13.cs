@@ -191,10 +191,10 @@ namespace Net
 					recordData.year			= date.Year;
 					recordData.month		= date.Month;
 					recordData.day			= date.Day;
-					// Scores are assigned as my score to away and enemy score to home, whatever
-					// fieldType says.
-					recordData.awayScore	= myScore;
-					recordData.homeScore	= enemyScore;
+					// Scores follow fieldType: with 1 the user's score goes to home, otherwise to
+					// away.
+					recordData.awayScore	= (fieldType == 1 ? enemyScore : myScore);
+					recordData.homeScore	= (fieldType == 1 ? myScore : enemyScore);
 					recordData.state		= state;
 					recordData.winPitcherTID	= winPitcherTID;
 					recordData.losePitcherTID	= losePitcherTID;
