@@ -1023,9 +1023,11 @@ namespace Net
 
             PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_FRIEND_GIFT_SEND, PACKET_ENCRYPT_TYPE.pET_NONE);
             // A null or empty list returns OK without sending. The lock and waiting UI set above
-            // are not released here.
+            // are released here.
             if(lstFriend == null || lstFriend.Count <= 0)
             {
+                Packet.Unlock(PROTOCOL_TYPE.R_FRIEND_GIFT_SEND);
+                WaitingUI.Active(false);
                 return Result.OK;
             }
 
@@ -1090,9 +1092,11 @@ namespace Net
 
             PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_FRIEND_GIFT_RECV_REWARD, PACKET_ENCRYPT_TYPE.pET_NONE);
             // A null or empty list returns OK without sending. The lock and waiting UI set above
-            // are not released here.
+            // are released here.
             if(lstFriend == null || lstFriend.Count <= 0)
             {
+                Packet.Unlock(PROTOCOL_TYPE.R_FRIEND_GIFT_RECV_REWARD);
+                WaitingUI.Active(false);
                 return Result.OK;
             }
 
