@@ -471,8 +471,8 @@ namespace Net
             gLoader.awayTeamInfo.userID = matchMgr.teamMgr.awayTeam.userCode;
 
             gLoader.playInning = cPlayInning;
-            // The inning type comes from playGameType; cPlayInningType is read but not used.
-            gLoader.playInningType = (InningType)playGameType;
+            // The inning type comes from cPlayInningType.
+            gLoader.playInningType = (InningType)cPlayInningType;
 
             int inningScoreListCount = reader.ReadInt16();
             for (int iScore = 0; iScore < inningScoreListCount; ++iScore)
