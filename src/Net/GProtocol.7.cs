@@ -885,6 +885,7 @@ namespace Net
             itemList = new Hof.PacketData.OtherItemList();
 
             Packet.Unlock(PROTOCOL_TYPE.R_MISSION_HOF);
+            WaitingUI.Active(false);
             Result result = new Result(reader);
 
             if (result.isOK)
