@@ -204,8 +204,9 @@ namespace Net
                 {
                     player.myClubInfo.attribute.Build((int)slotIdx, nextSkillAttrTID);
 
-                    // Only the attribute stat bucket is added here. Training stats are not touched
+                    // Only the attribute stat bucket is cleared and added here. Training stats are not touched
                     // by a skill level-up.
+                    player.MyClubClearAddStat(MyClub.PlayerStatus.Attribute);
                     player.MyClubAddStat(MyClub.PlayerStatus.Attribute, player.myClubInfo.attribute.GetStat());
                 }
 
