@@ -629,6 +629,7 @@ namespace Net
                             player.myClubInfo.attribute.Build(j, nAbilityValue);
                         }
                     }
+                    if (player == null) continue;
                     player.ApplyCondition(nPoint, nState, Manage.Utility.dayOfWeek);
 
                     if (uniformEffData != null)
