@@ -192,9 +192,9 @@ public class OffenceManager
 					runner.player.parameter.SetBool("bLeft", runner.player.isLeftHand);
 				}
 			}
-			// This reads the slot before it is cleared below, so on a non-turn-end reset the base
-			// table keeps roles whose runners have just been removed.
-			onBaseRunner[(int)type] = (E_PLAYER_POSITION)((runner != null) ? runner.player.playerRole : E_PLAYER_POSITION.ePP_NONE);
+			// This reads the slot before it is cleared below; on a non-turn-end reset the base
+			// entry is emptied because its runner is removed.
+			onBaseRunner[(int)type] = (E_PLAYER_POSITION)((runner != null && bTurnEnd) ? runner.player.playerRole : E_PLAYER_POSITION.ePP_NONE);
 			aheadBaseRunner[(int)type] = E_PLAYER_POSITION.ePP_NONE;
 			JudgewaitScoreRunner[(int)type] = E_PLAYER_POSITION.ePP_NONE;
 			if (!bTurnEnd)
@@ -768,8 +768,8 @@ public class OffenceManager
 		}
 		else
 		{
-			runnerAI[(int)runnerIndex] = null;
 			DestroyRunner(src);
+			runnerAI[(int)runnerIndex] = null;
 		}
 	}
 
