@@ -585,6 +585,10 @@ public class OptionBoxUI : UIBase
             {
                 UIUtil.SetToggleEnabled( toggle_InGameUIs[0], false );
             }
+            else
+            {
+                UIUtil.SetToggleEnabled( toggle_InGameUIs[0], true );
+            }
 
             // Any stored value other than 1, including 0 or a default, counts as the first in-game
             // layout. OnV1 only ever writes 0 or 1.
