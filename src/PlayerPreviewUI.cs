@@ -111,6 +111,10 @@ public class PlayerPreviewUI : UIBase
         // Compared against isPitcher, so the pitcher block shows exactly when isPitcher is true.
         bool isApplyAvatar = true;
         // A new card object is created on every call and parented under go_CardParent.
+        if (playerCard != null)
+        {
+            Destroy(playerCard.gameObject);
+        }
         playerCard = Card.Utility.CreatePlayerCard_Detail(cardTID);
         playerCard.transform.SetParent(go_CardParent.transform);
         playerCard.transform.localScale = Vector3.one;
