@@ -120,14 +120,13 @@ namespace QuickMatch
 					matchDataMgr.setInfo.endInning = typeSettingData.endInning;
 				}
 
-				if ( null != matchDataMgr.gameLoader )
+				if ( null != typeSettingData && null != matchDataMgr.gameLoader )
 				{
-					// This line and prevInning read typeSettingData even when the null check above
-					// failed, so a play rule without a setting row throws here.
+					// This line and prevInning are also updated only when the rule has a setting row.
 					matchDataMgr.gameLoader.playInning = typeSettingData.startInning;
 				}
 
-				this.prevInning = typeSettingData.startInning;
+				this.prevInning = ( null != typeSettingData ) ? typeSettingData.startInning : this.prevInning;
 			}
 		}
 
