@@ -184,9 +184,9 @@ namespace QuickMatch
 		{
 			MyClubScene myScene		= AppScene.scene as MyClubScene;
 			
-			// Outside MyClubScene the tab stays -1, so only entries for other scenes can match,
-			// and those compare against -1.
-			int subScene			= -1;
+			// Outside MyClubScene the tab stays 0, so entries for other scenes match on the scene
+			// type alone.
+			int subScene			= 0;
 			switch(AppScene.sceneType)
 			{
 				case SceneType.MyClubScene:	subScene = (int)myScene.sceneMgr.currentScene;	break;
