@@ -23,7 +23,7 @@ public class QuickMatchRecord_UserPlayPatternUI : UIBase
     /// the pitcher flag to the direction and hot/cold queries.
     /// </summary>
     [HideInInspector] public int tabNum;
-    private QuickMatchMode selectMode = QuickMatchMode.Season;
+    private QuickMatchMode selectMode = QuickMatchMode.VS_AI;
     private int typeVS = 0; // 0 Total 1 LeftHand 2 RightHand
     public System.Action onSetDropDownOption = null;
 
