@@ -97,6 +97,8 @@ public class ChampionshipOfficialLobbyListUI : UIBase
 			// Runs after the loop so the snap is set up with the pages just built.
 			ui_ScrollSnap.Initialize();	
 
+			ui_ScrollSnap.OnSelectionPageChangedEvent.RemoveListener(OnPageSelect);
+			ui_ScrollSnap.OnSelectionChangeEndEvent.RemoveListener(OnPageSelect);
 			ui_ScrollSnap.OnSelectionPageChangedEvent.AddListener(OnPageSelect);
 			ui_ScrollSnap.OnSelectionChangeEndEvent.AddListener(OnPageSelect);
 		}

@@ -102,6 +102,9 @@ public class QuickMatchTeamListUI : UIBase
                 // are added, so it works on the new item set.
                 scrollSnap.Initialize();
                 scrollSnap.StartingScreen = startIndex;
+                scrollSnap.OnSelectionChangeStartEvent.RemoveListener(OnPageChangeStart);
+                scrollSnap.OnSelectionChangeEndEvent.RemoveListener(OnPageChangeEnd);
+                scrollSnap.OnSelectionPageChangedEvent.RemoveListener(OnPageChanged);
                 scrollSnap.OnSelectionChangeStartEvent.AddListener(OnPageChangeStart);
                 scrollSnap.OnSelectionChangeEndEvent.AddListener(OnPageChangeEnd);
                 scrollSnap.OnSelectionPageChangedEvent.AddListener(OnPageChanged);

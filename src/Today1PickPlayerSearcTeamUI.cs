@@ -224,6 +224,7 @@ public class Today1PickPlayerSearcTeamUI : UIBase
 		{
 			limitedScrollSnap.StartingScreen = created;
 			limitedScrollSnap.Initialize();
+			limitedScrollSnap.OnSelectionPageChangedEvent.RemoveListener(OnPageChangedInLimitedScroll);
 			limitedScrollSnap.OnSelectionPageChangedEvent.AddListener(OnPageChangedInLimitedScroll);
 
 			limitedScrollSnap.UpdateLayout();
