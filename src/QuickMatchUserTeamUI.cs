@@ -113,12 +113,12 @@ public class QuickMatchUserTeamUI : UIBase
 			OnMatchingSearchStart(false, 0);
 		}
 
-		// OnReady runs before SetEnableTeamSelect, so a ready own team ends up with team selection
-		// enabled again here.
+		// OnReady runs before SetEnableTeamSelect, so team selection here stays disabled while the
+		// own team is ready.
 		OnReady(isReady, isMyTeam);
 		SetEmpty(isMyTeam);
 		SetEnableMatching(isAbleMatching);
-		SetEnableTeamSelect(isMyTeam);
+		SetEnableTeamSelect(isMyTeam && !isReady);
 
 		// The empty placeholder shows whenever the common team panel is missing or its Apply
 		// reports nothing to show.
