@@ -114,10 +114,11 @@ namespace Replay
 		{
 			for ( int i = 0; i < runnerList.Length; ++i )
 			{
-				// Invalid source runners are skipped, so slots here that the source left empty
-				// keep their old data.
+				// Invalid source runners are not copied; slots here that the source left empty
+				// are reset.
 				if ( false == data.runnerList[ i ].isValid )
 				{
+					runnerList[ i ].Reset();
 					continue;
 				}
 				
