@@ -72,11 +72,11 @@ public class SafeArea : MonoBehaviour
         }
         else
         {
-            anchorMin.x = -(safeArea.x / this.screen.x);
-            anchorMin.y = -(safeArea.y / this.screen.y);
+            anchorMin.x = -(safeArea.x / safeArea.width);
+            anchorMin.y = -(safeArea.y / safeArea.height);
 
-            anchorMax.x = this.screen.x / (safeArea.x + safeArea.width);
-            anchorMax.y = this.screen.y / (safeArea.y + safeArea.height);
+            anchorMax.x = (this.screen.x - safeArea.x) / safeArea.width;
+            anchorMax.y = (this.screen.y - safeArea.y) / safeArea.height;
         }
         return new SafeAreaAnchor(anchorMin, anchorMax);
     }
