@@ -37,11 +37,11 @@ public class ShopItemUI : UIBase
         }
         SetItemUnit(goodsData.itemTID);
         SetEventTag(goodsData.eventTags);
-        // Only the first buy option is shown; a null list or null first entry skips price display
-        // entirely.
+        // Only the first buy option is shown; a null or empty list or null first entry skips price
+        // display entirely.
         SetPrice(
             goodsData.moneyType,
-            goodsData.buyOptions == null || goodsData.buyOptions[0] == null ? null : goodsData.buyOptions[0]);
+            goodsData.buyOptions == null || goodsData.buyOptions.Count == 0 || goodsData.buyOptions[0] == null ? null : goodsData.buyOptions[0]);
         SetBackColor(goodsData.backColorTID);
         SetBackBG(goodsData.backBGName);
         return true;
