@@ -67,6 +67,7 @@ public class ShopPageUI : UIBase
             if (null == uiScrollRect) return;
             
             uiScrollRect.RemoveAll();
+            lstItems.Clear();
             for (int i = 0; i < lst.Count; i++)
             {
                 var item = uiScrollRect.AddItem<ShopMainSlotUI>();
@@ -180,6 +181,7 @@ public class ShopPageUI : UIBase
         {
             if (null == uiScrollRect) return;
             uiScrollRect.RemoveAll();
+            lstItems.Clear();
 
             int startIndex = 0;
             for (int i = 0; i < maxPage; i++)
