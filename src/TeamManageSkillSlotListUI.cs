@@ -33,6 +33,7 @@ public class TeamManageSkillSlotListUI : UIBase
         }
 
         this.slot = slot;
+        SetActive(true);
 
         UIUtil.SetText(text_ActiveDesc, Manage.Utility.GetStringFormat(930131, slot.slot.openLevel));
         
