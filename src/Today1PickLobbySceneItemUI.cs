@@ -60,8 +60,8 @@ public class Today1PickLobbySceneItemUI : UIBase
         if (null == uiCard)
         {
             // The card is created only once per cell and then reused on later Apply calls. Its
-            // long press opens the detail popup for currdata's player, so it follows whichever day
-            // was applied last.
+            // long press opens the detail popup for the player the card shows, so it follows
+            // whichever day was applied last.
             uiCard = GameObject.Instantiate(AppResc.playerCard_Small);
             uiCard.transform.SetParent(cardRoot.transform);
             uiCard.transform.localScale = Vector3.one;
@@ -401,9 +401,12 @@ public class Today1PickLobbySceneItemUI : UIBase
     /// </summary>
     public void OnOpenDetail(PlayerBase pBase)
     {
-        // Always shows currdata's stored player, even when the cell is displaying today's
-        // todayChoice card.
-        Today1PickPlayerDetailUI.Open(currdata.player.cardTID);
+        // Shows the player on the card: today's todayChoice when the cell displays it, otherwise
+        // currdata's stored player.
+        var cardTID = (state == today1pickState.today_select || state == today1pickState.today_none_over)
+            ? DataCenter.Inst.todayMgr.common.todayChoice.cardTID
+            : currdata.player.cardTID;
+        Today1PickPlayerDetailUI.Open(cardTID);
     }
 
 }
