@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class TodayModeLivePredictRewardTBL : Singleton<TodayModeLivePredictRewardTBL>, ITable
@@ -54,9 +55,8 @@ public class TodayModeLivePredictRewardTBL : Singleton<TodayModeLivePredictRewar
             // Columns are tID, predictHit_Result, resultRate, rewardItemTID, rewardCount.
             data.tID = int.Parse(words[index++]);
             data.predictHit_Result = int.Parse(words[index++]);
-            // float.Parse uses the current culture, so the decimal separator follows the device
-            // locale.
-            data.resultRate = float.Parse(words[index++]);
+            // float.Parse uses the invariant culture, so the decimal separator is always a dot.
+            data.resultRate = float.Parse(words[index++], CultureInfo.InvariantCulture);
             data.rewardItemTID = int.Parse(words[index++]);
             data.rewardCount = int.Parse(words[index++]);
             lst.Add(data);
