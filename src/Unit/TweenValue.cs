@@ -26,12 +26,12 @@ namespace Unit
 			// Divides by timeScale so progress runs on real time; a timeScale of 0 gives an
 			// infinite or NaN step.
 			deltaValue += (Time.deltaTime / Time.timeScale) * timeValue;
-			// Clamped to 1 so Lerp lands exactly on endValue and the finish branch is reached.
+			// Clamped to 1 so the finish branch is reached.
 			deltaValue = Mathf.Min(deltaValue, 1.0f);
 
 			float value = Mathf.Lerp(startValue, endValue, deltaValue);
 
-			bool isFinish = (value == endValue);
+			bool isFinish = (deltaValue >= 1.0f);
 			if (isFinish)
 			{
 				// Stopped before onFinish so the callback may call Play again without being
@@ -39,7 +39,7 @@ namespace Unit
 				Stop();
 				if (null != onFinish)
 				{
-					onFinish(value);
+					onFinish(endValue);
 				}
 			}
 			else
