@@ -67,6 +67,10 @@ namespace Unit
 					unitScroll.SetEnable(false);
 					uiSnap.isDragBlocking = true;
 				}
+				else
+				{
+					uiSnap.isDragBlocking = false;
+				}
 			}
 			else if (null != uiLoopScroll)
 			{
