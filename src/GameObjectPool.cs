@@ -25,7 +25,7 @@ public class GameObjectPool : MonoBehaviour
 
 	/// <summary>
 	/// Makes the first initCount copies when the pool has none yet; copies in use stay where they
-	/// are (UnitPoolUI calls this before every AddChild).
+	/// are (UnitPoolUI calls this before its first AddChild).
 	/// </summary>
 	public void Init()
 	{

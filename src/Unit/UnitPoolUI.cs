@@ -37,9 +37,12 @@ namespace Unit
 
         public GameObject AddItem()
         {
-            // The pool is re-initialised and the index list cleared on every add, so only the
-            // newest item stays reachable through FindItem.
-            InitializePool();
+            // The pool and the index list are set up on the first add only, so every added item
+            // stays reachable through FindItem.
+            if (null == goPool || goList == null)
+            {
+                InitializePool();
+            }
 
             if (null == goPool)
             {
