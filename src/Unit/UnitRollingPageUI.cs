@@ -52,6 +52,8 @@ namespace Unit
                 // equal to its scrollIndex.
                 for(int i = 0; i < pages.Length; ++i)
                 {
+                    if(null == pages[i])
+                        continue;
                     for(int j = 0; j < contents.childCount; ++j)
                     {
                         Transform trChild = contents.GetChild(j);
