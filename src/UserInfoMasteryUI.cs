@@ -194,7 +194,7 @@ public class UserInfoMasteryUI : UIBase
 				continue;
 			}
 
-            UIUtil.SetActive(masterySlotUIs[i], true);
+            UIUtil.SetActive(masterySlotUIs[masterySlotUIs.Length - 1 - i], true);
 
 			int nIndex = page * displayCount + i;
 
@@ -354,8 +354,9 @@ public class UserInfoMasteryUI : UIBase
 		currMasteryType = type;
 
 		lstSlotInfo = GetSlotSetInfoList(type);
+		currPage = 0;
 
-		// The page argument is 0, but isLastPage inside ApplySlotUIs reads currPage.
+		// The page argument is 0, and isLastPage inside ApplySlotUIs reads currPage, which is now 0 too.
 		ApplySlotUIs(lstSlotInfo, 0);	// 탭이 변경될 때 무조건 0페이지로 이동
 
 		Refresh();
