@@ -158,7 +158,8 @@ public class ContentsColorTBL : Singleton<ContentsColorTBL>, ITable
         ContentsColorData data = null;
 
         if (!GetDataDefault(TID, out data) &&
-            !Singleton<ContentsColorTBL>.Inst.dicCurr.TryGetValue(TID, out data))
+            (Singleton<ContentsColorTBL>.Inst.dicCurr == null ||
+             !Singleton<ContentsColorTBL>.Inst.dicCurr.TryGetValue(TID, out data)))
         {
             Debug.LogErrorFormat("[TBL] {0} : ContentsColorData({1}) is not exists!",
                 Singleton<ContentsColorTBL>.Inst.ToString(), TID);
