@@ -75,6 +75,9 @@ public class cheat_batter : cheatBase
         if (hitPosLog == null)
             hitPosLog = new List<cheatHitPos>();
 
+        if (hashHitpos == null)
+            hashHitpos = new Dictionary<string, cheatHitPos>();
+
         hitPosLog.Clear();
     }
 
