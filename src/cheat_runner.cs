@@ -53,7 +53,7 @@ public class cheat_runner : cheatBase
     }
     /// <summary>
     /// Returns the batting-order slot nCheck places before the current batter. Example: batter at 4
-    /// with nCheck -2 gives 2; batter at 0 with nCheck -1 gives 7.
+    /// with nCheck -2 gives 2; batter at 0 with nCheck -1 gives 8.
     /// </summary>
     public int CheckRunnerSlotIndex(int nCheck)
     {
@@ -61,7 +61,7 @@ public class cheat_runner : cheatBase
         if (curIndex + nCheck < 0)
         {
             // The order is wrapped here when the offset runs below slot 0.
-            return 8 + nCheck;
+            return 9 + curIndex + nCheck;
         }
         else if(curIndex + nCheck > 8)
         {
