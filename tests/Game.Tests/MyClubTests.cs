@@ -267,6 +267,32 @@ public class MyClubTests
 	}
 
 	[Fact]
+	public void RaisedSkillAddsTheSkillsStatsOnce()
+	{
+		using (Game game = new Game())
+		{
+			game.ToMainMenu();
+			EnterNewClub();
+			Do("MyClubMainMenuSceneUI", "OnClickTraining");
+			Do("MyClubSubTabUI", "OnClickTab", "3");
+			Do("uiCards0", "OnClickCard");
+			Do("uiCards1", "OnClickCard");
+			Press("button_Get");
+			Do("MessageBoxUI", "OnOk");
+
+			Do("MyClubSubTabUI", "OnClickTab", "2");
+			Do("uiCards0", "OnClickCard");
+			PlayerBase card = myClub.roster.GetInvenPlayers().First(p => p.myClubInfo.attribute.isAttribute);
+			Do("PlayerDetailSkillSelectUI", "OnClickSelect", "true");
+			Do("PlayerDetailMentoringUI", "OnClickSkillLevelUp");
+			Do("MessageBoxUI", "OnOk");
+
+			Assert.Equal(2, card.myClubInfo.attribute[0].level);
+			Assert.Equal(card.myClubInfo.attribute.GetStat().detailStats, card.myClubAttributeStatus.detailStats);
+		}
+	}
+
+	[Fact]
 	public void SeasonGameIsPlayedReportedAndShownInTheRecord()
 	{
 		using (Game game = new Game())
