@@ -144,6 +144,34 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void LowerResolutionTurnedOffKeepsTheScreenSizeAtTheNextStart()
+	{
+		try
+		{
+			using (Game game = new Game())
+			{
+				game.ToMainMenu();
+				Step(() => Game.Tap("btnOption"));
+				Step(() => Game.Call("OptionBoxUI", "OnClickGraphic"));
+				Step(() => Game.Call("uiGraphic.uiResolution", "OnClickItem"));
+			}
+			using (Game game = new Game())
+			{
+				game.ToMainMenu();
+				Step(() => Game.Tap("btnOption"));
+				Step(() => Game.Call("OptionBoxUI", "OnClickGraphic"));
+
+				Assert.Contains("uiGraphic.label_Resolution \"1280 x 720\"", ScreenText.Dump());
+			}
+		}
+		finally
+		{
+			GameSetting.UpdateSetting(SettingType.GameResolution, true);
+			Screen.SetResolution(1280, 720, true);
+		}
+	}
+
+	[Fact]
 	public void LineupSwapChangesPositions()
 	{
 		using (Game game = new Game())
