@@ -54,8 +54,8 @@ namespace Net
 
             Result lastResult = Result.OK;
 
-            // A send failure returns Failed but keeps the lock and waiting UI active; they are
-            // released only when a reply is handled.
+            // A send failure returns Failed; the network manager has already released the lock and
+            // the waiting UI.
             if (false == pw.SendPacketEx())
             {
                 lastResult = Result.Failed;
