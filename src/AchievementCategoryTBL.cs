@@ -14,15 +14,15 @@ public class AchievementCategoryTBL : Singleton<AchievementCategoryTBL>, ITable
 		if (!tableReader.Open("TBL", "AchievementCategory", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			AchievementCategoryTBLData data = new AchievementCategoryTBLData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.parentTID = int.Parse(array[num++]);
-			data.titleID = int.Parse(array[num++]);
-			data.priority = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.parentTID = int.Parse(elements[i++]);
+			data.titleID = int.Parse(elements[i++]);
+			data.priority = int.Parse(elements[i++]);
 			dicData.Add(data.TID, data);
 		}
 		tableReader.Close();

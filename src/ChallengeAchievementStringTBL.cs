@@ -14,12 +14,12 @@ public class ChallengeAchievementStringTBL : Singleton<ChallengeAchievementStrin
 		if (!tableReader.Open("TBL", "ChallengeAchievementString", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
-			int num = 0;
-			int achievementKind = int.Parse(array[num++]);
-			dic[achievementKind] = int.Parse(array[num++]);
+			int i = 0;
+			int achievementKind = int.Parse(elements[i++]);
+			dic[achievementKind] = int.Parse(elements[i++]);
 		}
 		tableReader.Close();
 		return true;

@@ -29,16 +29,16 @@ public class ChampionshipCostOptionTBL : Singleton<ChampionshipCostOptionTBL>, I
 		{
 			return false;
 		}
-		string[] array;
+		string[] elements;
 		// Columns: TID, align, guestCostType, guestCost.
-		while (tableReader.ReadLine(out array))
+		while (tableReader.ReadLine(out elements))
 		{
 			ChampionshipCostOptionData data = new ChampionshipCostOptionData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.align = int.Parse(array[num++]);
-			data.guestCostType = int.Parse(array[num++]);
-			data.guestCost = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.align = int.Parse(elements[i++]);
+			data.guestCostType = int.Parse(elements[i++]);
+			data.guestCost = int.Parse(elements[i++]);
 			this.lst.Add(data);
 		}
 		tableReader.Close();

@@ -29,20 +29,20 @@ public class ChampionshipCustomResultRankTBL : Singleton<ChampionshipCustomResul
 		{
 			return false;
 		}
-		string[] array;
+		string[] elements;
 		// Columns: TID, champMode, rewardTableID, memberCountMin, memberCountMax, rankType, rewardItemTID, rewardItemCount.
-		while (tableReader.ReadLine(out array))
+		while (tableReader.ReadLine(out elements))
 		{
 			ChampionshipCustomResultRankData data = new ChampionshipCustomResultRankData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.champMode = int.Parse(array[num++]);
-			data.rewardTableID = int.Parse(array[num++]);
-			data.memberCountMin = int.Parse(array[num++]);
-			data.memberCountMax = int.Parse(array[num++]);
-			data.rankType = (ChampionshipCustomResultRankData.RankType)int.Parse(array[num++]);
-			data.rewardItemTID = int.Parse(array[num++]);
-			data.rewardItemCount = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.champMode = int.Parse(elements[i++]);
+			data.rewardTableID = int.Parse(elements[i++]);
+			data.memberCountMin = int.Parse(elements[i++]);
+			data.memberCountMax = int.Parse(elements[i++]);
+			data.rankType = (ChampionshipCustomResultRankData.RankType)int.Parse(elements[i++]);
+			data.rewardItemTID = int.Parse(elements[i++]);
+			data.rewardItemCount = int.Parse(elements[i++]);
 			this.lst.Add(data);
 		}
 		tableReader.Close();

@@ -23,17 +23,17 @@ public class ChampionshipDefaultOptionTBL : Singleton<ChampionshipDefaultOptionT
 		if (!tableReader.Open(path, file, false))
 			return false;
 
-		string[] array;
+		string[] elements;
 		// Columns: championshipType, playerOptionTID, inningOptionTID, entryOptionTID, costOptionTID.
-		while (tableReader.ReadLine(out array))
+		while (tableReader.ReadLine(out elements))
 		{
 			ChampionshipDefaultOptionData data = new ChampionshipDefaultOptionData();
-			int num = 0;
-			data.championshipType = int.Parse(array[num++]);
-			data.playerOptionTID = int.Parse(array[num++]);
-			data.inningOptionTID = int.Parse(array[num++]);
-			data.entryOptionTID = int.Parse(array[num++]);
-			data.costOptionTID = int.Parse(array[num++]);
+			int i = 0;
+			data.championshipType = int.Parse(elements[i++]);
+			data.playerOptionTID = int.Parse(elements[i++]);
+			data.inningOptionTID = int.Parse(elements[i++]);
+			data.entryOptionTID = int.Parse(elements[i++]);
+			data.costOptionTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -32,22 +32,22 @@ public class ChampionshipEntryOptionTBL : Singleton<ChampionshipEntryOptionTBL>,
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipEntryOptionData championshipEntryOptionData = new ChampionshipEntryOptionData();
-			int num = 0;
+			int i = 0;
 			// Columns are read by position, so the file's column order must match this sequence; a
 			// missing or non-numeric cell throws instead of skipping the row.
-			championshipEntryOptionData.TID = int.Parse(array[num++]);
-			championshipEntryOptionData.entryMin = int.Parse(array[num++]);
-			championshipEntryOptionData.entryMax = int.Parse(array[num++]);
-			championshipEntryOptionData.maxRound = int.Parse(array[num++]);
-			championshipEntryOptionData.align = int.Parse(array[num++]);
+			championshipEntryOptionData.TID = int.Parse(elements[i++]);
+			championshipEntryOptionData.entryMin = int.Parse(elements[i++]);
+			championshipEntryOptionData.entryMax = int.Parse(elements[i++]);
+			championshipEntryOptionData.maxRound = int.Parse(elements[i++]);
+			championshipEntryOptionData.align = int.Parse(elements[i++]);
 			// Any value above zero counts as true; zero or a negative value is false.
-			championshipEntryOptionData.isOnlyOfficial = (int.Parse(array[num++]) > 0);
+			championshipEntryOptionData.isOnlyOfficial = (int.Parse(elements[i++]) > 0);
 			this.lst.Add(championshipEntryOptionData);
 		}
 		tableReader.Close();

@@ -32,21 +32,21 @@ public class ChampionshipInningOptionTBL : Singleton<ChampionshipInningOptionTBL
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipInningOptionData championshipInningOptionData = new ChampionshipInningOptionData();
-			int num = 0;
-			championshipInningOptionData.TID = int.Parse(array[num++]);
-			championshipInningOptionData.versusKind = int.Parse(array[num++]);
-			championshipInningOptionData.inning = int.Parse(array[num++]);
-			championshipInningOptionData.intervalTime = int.Parse(array[num++]);
-			championshipInningOptionData.singlePlayTime = int.Parse(array[num++]);
-			championshipInningOptionData.shutdownTime = int.Parse(array[num++]);
-			championshipInningOptionData.inningStringID = int.Parse(array[num++]);
-			championshipInningOptionData.align = int.Parse(array[num++]);
+			int i = 0;
+			championshipInningOptionData.TID = int.Parse(elements[i++]);
+			championshipInningOptionData.versusKind = int.Parse(elements[i++]);
+			championshipInningOptionData.inning = int.Parse(elements[i++]);
+			championshipInningOptionData.intervalTime = int.Parse(elements[i++]);
+			championshipInningOptionData.singlePlayTime = int.Parse(elements[i++]);
+			championshipInningOptionData.shutdownTime = int.Parse(elements[i++]);
+			championshipInningOptionData.inningStringID = int.Parse(elements[i++]);
+			championshipInningOptionData.align = int.Parse(elements[i++]);
 			this.lst.Add(championshipInningOptionData);
 		}
 		tableReader.Close();

@@ -31,18 +31,18 @@ public class ChampionshipIntervalOptionTBL : Singleton<ChampionshipIntervalOptio
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipIntervalOptionData championshipIntervalOptionData = new ChampionshipIntervalOptionData();
-			int num = 0;
-			championshipIntervalOptionData.TID = int.Parse(array[num++]);
-			championshipIntervalOptionData.minute = int.Parse(array[num++]);
-			championshipIntervalOptionData.singlePlayTime = int.Parse(array[num++]);
-			championshipIntervalOptionData.shutdownTime = int.Parse(array[num++]);
-			championshipIntervalOptionData.align = int.Parse(array[num++]);
+			int i = 0;
+			championshipIntervalOptionData.TID = int.Parse(elements[i++]);
+			championshipIntervalOptionData.minute = int.Parse(elements[i++]);
+			championshipIntervalOptionData.singlePlayTime = int.Parse(elements[i++]);
+			championshipIntervalOptionData.shutdownTime = int.Parse(elements[i++]);
+			championshipIntervalOptionData.align = int.Parse(elements[i++]);
 			this.lst.Add(championshipIntervalOptionData);
 		}
 		tableReader.Close();

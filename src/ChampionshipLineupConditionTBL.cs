@@ -52,23 +52,23 @@ public class ChampionshipLineupConditionTBL : Singleton<ChampionshipLineupCondit
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipLineupConditionData championshipLineupConditionData = new ChampionshipLineupConditionData();
-			int num = 0;
+			int i = 0;
 			// Eight integer columns read by position; the file must supply them in exactly this
 			// order.
-			championshipLineupConditionData.TID = int.Parse(array[num++]);
-			championshipLineupConditionData.nameID = int.Parse(array[num++]);
-			championshipLineupConditionData.toolTipID = int.Parse(array[num++]);
-			championshipLineupConditionData.conditionType = int.Parse(array[num++]);
-			championshipLineupConditionData.minValue = int.Parse(array[num++]);
-			championshipLineupConditionData.maxValue = int.Parse(array[num++]);
-			championshipLineupConditionData.minCount = int.Parse(array[num++]);
-			championshipLineupConditionData.maxCount = int.Parse(array[num++]);
+			championshipLineupConditionData.TID = int.Parse(elements[i++]);
+			championshipLineupConditionData.nameID = int.Parse(elements[i++]);
+			championshipLineupConditionData.toolTipID = int.Parse(elements[i++]);
+			championshipLineupConditionData.conditionType = int.Parse(elements[i++]);
+			championshipLineupConditionData.minValue = int.Parse(elements[i++]);
+			championshipLineupConditionData.maxValue = int.Parse(elements[i++]);
+			championshipLineupConditionData.minCount = int.Parse(elements[i++]);
+			championshipLineupConditionData.maxCount = int.Parse(elements[i++]);
 			this.lst.Add(championshipLineupConditionData);
 		}
 		tableReader.Close();

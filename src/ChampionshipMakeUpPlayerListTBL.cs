@@ -46,22 +46,22 @@ public class ChampionshipMakeUpPlayerListTBL : Singleton<ChampionshipMakeUpPlaye
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipMakeUpPlayerListData championshipMakeUpPlayerListData = new ChampionshipMakeUpPlayerListData();
-			int num = 0;
-			championshipMakeUpPlayerListData.rosterTID = int.Parse(array[num++]);
-			championshipMakeUpPlayerListData.cardTID = int.Parse(array[num++]);
-			championshipMakeUpPlayerListData.conditionTID = int.Parse(array[num++]);
+			int column = 0;
+			championshipMakeUpPlayerListData.rosterTID = int.Parse(elements[column++]);
+			championshipMakeUpPlayerListData.cardTID = int.Parse(elements[column++]);
+			championshipMakeUpPlayerListData.conditionTID = int.Parse(elements[column++]);
 			// Always three skill columns follow the condition column; a row with fewer cells
 			// throws.
 			championshipMakeUpPlayerListData.skillTIDs = new int[3];
 			for (int i = 0; i < championshipMakeUpPlayerListData.skillTIDs.Length; i++)
 			{
-				championshipMakeUpPlayerListData.skillTIDs[i] = int.Parse(array[num++]);
+				championshipMakeUpPlayerListData.skillTIDs[i] = int.Parse(elements[column++]);
 			}
 			// Rows are grouped by roster TID in file order, so a roster's players keep the order
 			// they appear in the file.

@@ -31,17 +31,17 @@ public class ChampionshipPlayTypeOptionTBL : Singleton<ChampionshipPlayTypeOptio
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipPlayTypeOptionData championshipPlayTypeOptionData = new ChampionshipPlayTypeOptionData();
-			int num = 0;
-			championshipPlayTypeOptionData.TID = int.Parse(array[num++]);
-			championshipPlayTypeOptionData.playType = int.Parse(array[num++]);
-			championshipPlayTypeOptionData.playTypeStringID = int.Parse(array[num++]);
-			championshipPlayTypeOptionData.align = int.Parse(array[num++]);
+			int i = 0;
+			championshipPlayTypeOptionData.TID = int.Parse(elements[i++]);
+			championshipPlayTypeOptionData.playType = int.Parse(elements[i++]);
+			championshipPlayTypeOptionData.playTypeStringID = int.Parse(elements[i++]);
+			championshipPlayTypeOptionData.align = int.Parse(elements[i++]);
 			this.lst.Add(championshipPlayTypeOptionData);
 		}
 		tableReader.Close();

@@ -29,17 +29,17 @@ public class ChampionshipPlayerTypeOptionTBL : Singleton<ChampionshipPlayerTypeO
 		{
 			return false;
 		}
-		string[] array;
+		string[] elements;
 		// Columns: TID, orderNo, nameStringID, rosterType, rosterTID.
-		while (tableReader.ReadLine(out array))
+		while (tableReader.ReadLine(out elements))
 		{
 			ChampionshipPlayerTypeOptionData data = new ChampionshipPlayerTypeOptionData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.orderNo = int.Parse(array[num++]);
-			data.nameStringID = int.Parse(array[num++]);
-			data.rosterType = (Championship.RosterType)int.Parse(array[num++]);
-			data.rosterTID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.orderNo = int.Parse(elements[i++]);
+			data.nameStringID = int.Parse(elements[i++]);
+			data.rosterType = (Championship.RosterType)int.Parse(elements[i++]);
+			data.rosterTID = int.Parse(elements[i++]);
 			this.lst.Add(data);
 		}
 		tableReader.Close();

@@ -51,24 +51,24 @@ public class ChampionshipSetUpTeamLineupTBL : Singleton<ChampionshipSetUpTeamLin
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipSetUpTeamLineupData championshipSetUpTeamLineupData = new ChampionshipSetUpTeamLineupData();
-			int num = 0;
-			championshipSetUpTeamLineupData.rosterTID = int.Parse(array[num++]);
-			championshipSetUpTeamLineupData.cardTID = int.Parse(array[num++]);
-			championshipSetUpTeamLineupData.slotIndex = int.Parse(array[num++]);
+			int column = 0;
+			championshipSetUpTeamLineupData.rosterTID = int.Parse(elements[column++]);
+			championshipSetUpTeamLineupData.cardTID = int.Parse(elements[column++]);
+			championshipSetUpTeamLineupData.slotIndex = int.Parse(elements[column++]);
 			// The integer column is cast to PlayerPosition without range checking, so an undefined
 			// number is stored as is.
-			championshipSetUpTeamLineupData.position = (PlayerPosition)int.Parse(array[num++]);
-			championshipSetUpTeamLineupData.conditionTID = int.Parse(array[num++]);
+			championshipSetUpTeamLineupData.position = (PlayerPosition)int.Parse(elements[column++]);
+			championshipSetUpTeamLineupData.conditionTID = int.Parse(elements[column++]);
 			championshipSetUpTeamLineupData.skillTIDs = new int[3];
 			for (int i = 0; i < championshipSetUpTeamLineupData.skillTIDs.Length; i++)
 			{
-				championshipSetUpTeamLineupData.skillTIDs[i] = int.Parse(array[num++]);
+				championshipSetUpTeamLineupData.skillTIDs[i] = int.Parse(elements[column++]);
 			}
 			// Slots stay in file order within a roster; they are not sorted by slotIndex here.
 			List<ChampionshipSetUpTeamLineupData> list = null;

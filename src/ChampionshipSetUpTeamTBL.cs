@@ -47,22 +47,22 @@ public class ChampionshipSetUpTeamTBL : Singleton<ChampionshipSetUpTeamTBL>, ITa
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipSetUpTeamData championshipSetUpTeamData = new ChampionshipSetUpTeamData();
-			int num = 0;
-			championshipSetUpTeamData.groupTID = int.Parse(array[num++]);
+			int i = 0;
+			championshipSetUpTeamData.groupTID = int.Parse(elements[i++]);
 			// The second column is skipped and never stored; removing this increment shifts every
 			// later field by one.
-			num++;
-			championshipSetUpTeamData.teamTID = int.Parse(array[num++]);
-			championshipSetUpTeamData.teamGroupTID = int.Parse(array[num++]);
-			championshipSetUpTeamData.rosterTID = int.Parse(array[num++]);
-			championshipSetUpTeamData.orderNo = int.Parse(array[num++]);
-			championshipSetUpTeamData.isOfficial = (int.Parse(array[num++]) > 0);
+			i++;
+			championshipSetUpTeamData.teamTID = int.Parse(elements[i++]);
+			championshipSetUpTeamData.teamGroupTID = int.Parse(elements[i++]);
+			championshipSetUpTeamData.rosterTID = int.Parse(elements[i++]);
+			championshipSetUpTeamData.orderNo = int.Parse(elements[i++]);
+			championshipSetUpTeamData.isOfficial = (int.Parse(elements[i++]) > 0);
 			List<ChampionshipSetUpTeamData> list = null;
 			if (!this.datas.TryGetValue(championshipSetUpTeamData.groupTID, out list))
 			{

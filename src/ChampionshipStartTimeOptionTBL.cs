@@ -39,16 +39,16 @@ public class ChampionshipStartTimeOptionTBL : Singleton<ChampionshipStartTimeOpt
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipStartTimeOptionData championshipStartTimeOptionData = new ChampionshipStartTimeOptionData();
-			int num = 0;
-			championshipStartTimeOptionData.TID = int.Parse(array[num++]);
-			championshipStartTimeOptionData.minute = int.Parse(array[num++]);
-			championshipStartTimeOptionData.align = int.Parse(array[num++]);
+			int i = 0;
+			championshipStartTimeOptionData.TID = int.Parse(elements[i++]);
+			championshipStartTimeOptionData.minute = int.Parse(elements[i++]);
+			championshipStartTimeOptionData.align = int.Parse(elements[i++]);
 			this.lst.Add(championshipStartTimeOptionData);
 		}
 		tableReader.Close();

@@ -49,25 +49,25 @@ public class ChampionshipUserJoinConditionTBL : Singleton<ChampionshipUserJoinCo
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			ChampionshipUserJoinConditionData championshipUserJoinConditionData = new ChampionshipUserJoinConditionData();
-			int num = 0;
-			championshipUserJoinConditionData.TID = int.Parse(array[num++]);
-			championshipUserJoinConditionData.conditionType = int.Parse(array[num++]);
+			int column = 0;
+			championshipUserJoinConditionData.TID = int.Parse(elements[column++]);
+			championshipUserJoinConditionData.conditionType = int.Parse(elements[column++]);
 			championshipUserJoinConditionData.values = new List<int>();
 			// Exactly five value columns are read; the three strings follow them.
 			for (int i = 0; i < 5; i++)
 			{
-				championshipUserJoinConditionData.values.Add(int.Parse(array[num++]));
+				championshipUserJoinConditionData.values.Add(int.Parse(elements[column++]));
 			}
 			// Text columns are stored unparsed.
-			championshipUserJoinConditionData.titleString_1 = array[num++];
-			championshipUserJoinConditionData.titleString_2 = array[num++];
-			championshipUserJoinConditionData.markString = array[num++];
+			championshipUserJoinConditionData.titleString_1 = elements[column++];
+			championshipUserJoinConditionData.titleString_2 = elements[column++];
+			championshipUserJoinConditionData.markString = elements[column++];
 			this.lst.Add(championshipUserJoinConditionData);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class CommonMailTypeTBL : Singleton<CommonMailTypeTBL>, ITable
 		if (!tableReader.Open("TBL", "CommonMailType", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			CommonMailTypeData data = new CommonMailTypeData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.nameStringID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.nameStringID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,15 +14,15 @@ public class CommonMessageTBL : Singleton<CommonMessageTBL>, ITable
 		if (!tableReader.Open("TBL", "CommonMessage", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			CommonMessageData data = new CommonMessageData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.titleStringTID = int.Parse(array[num++]);
-			data.descStringTID = int.Parse(array[num++]);
-			data.moveSceneTID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.titleStringTID = int.Parse(elements[i++]);
+			data.descStringTID = int.Parse(elements[i++]);
+			data.moveSceneTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class ItemKindTBL : Singleton<ItemKindTBL>, ITable
 		if (!tableReader.Open("TBL", "ItemKind", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			ItemKindData data = new ItemKindData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.kindName = array[num++];
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.kindName = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -49,39 +49,39 @@ public class LeagueAwardPointFielderTBL : Singleton<LeagueAwardPointFielderTBL>,
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
 			// Fifteen columns per row in the order AVG, hit, HR, RBI, SB, each as min, max, point;
 			// every row adds one band to all five lists.
-			int num = 0;
+			int i = 0;
 			FloatRecordPoint floatRecordPoint = new FloatRecordPoint();
 			// Average bounds are parsed as float, using the invariant number format.
-			floatRecordPoint.minValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture);
-			floatRecordPoint.maxValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture);
-			floatRecordPoint.point = int.Parse(array[num++]);
+			floatRecordPoint.minValue = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture);
+			floatRecordPoint.maxValue = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture);
+			floatRecordPoint.point = int.Parse(elements[i++]);
 			this.lstAVGPoint.Add(floatRecordPoint);
 			Int32RecordPoint int32RecordPoint = new Int32RecordPoint();
-			int32RecordPoint.minValue = int.Parse(array[num++]);
-			int32RecordPoint.maxValue = int.Parse(array[num++]);
-			int32RecordPoint.point = int.Parse(array[num++]);
+			int32RecordPoint.minValue = int.Parse(elements[i++]);
+			int32RecordPoint.maxValue = int.Parse(elements[i++]);
+			int32RecordPoint.point = int.Parse(elements[i++]);
 			this.lstHitPoint.Add(int32RecordPoint);
 			Int32RecordPoint int32RecordPoint2 = new Int32RecordPoint();
-			int32RecordPoint2.minValue = int.Parse(array[num++]);
-			int32RecordPoint2.maxValue = int.Parse(array[num++]);
-			int32RecordPoint2.point = int.Parse(array[num++]);
+			int32RecordPoint2.minValue = int.Parse(elements[i++]);
+			int32RecordPoint2.maxValue = int.Parse(elements[i++]);
+			int32RecordPoint2.point = int.Parse(elements[i++]);
 			this.lstHRPoint.Add(int32RecordPoint2);
 			Int32RecordPoint int32RecordPoint3 = new Int32RecordPoint();
-			int32RecordPoint3.minValue = int.Parse(array[num++]);
-			int32RecordPoint3.maxValue = int.Parse(array[num++]);
-			int32RecordPoint3.point = int.Parse(array[num++]);
+			int32RecordPoint3.minValue = int.Parse(elements[i++]);
+			int32RecordPoint3.maxValue = int.Parse(elements[i++]);
+			int32RecordPoint3.point = int.Parse(elements[i++]);
 			this.lstRBIPoint.Add(int32RecordPoint3);
 			Int32RecordPoint int32RecordPoint4 = new Int32RecordPoint();
-			int32RecordPoint4.minValue = int.Parse(array[num++]);
-			int32RecordPoint4.maxValue = int.Parse(array[num++]);
-			int32RecordPoint4.point = int.Parse(array[num++]);
+			int32RecordPoint4.minValue = int.Parse(elements[i++]);
+			int32RecordPoint4.maxValue = int.Parse(elements[i++]);
+			int32RecordPoint4.point = int.Parse(elements[i++]);
 			this.lstSBPoint.Add(int32RecordPoint4);
 		}
 		tableReader.Close();
@@ -93,16 +93,16 @@ public class LeagueAwardPointFielderTBL : Singleton<LeagueAwardPointFielderTBL>,
 	/// </summary>
 	public static int GetPoint(IRecord rec)
 	{
-		int num = 0;
+		int point = 0;
 		BatterRecord batterRecord = rec as BatterRecord;
 		if (batterRecord != null)
 		{
-			num += Singleton<LeagueAwardPointFielderTBL>.Inst.lstAVGPoint.GetPoint(batterRecord.AVG);
-			num += Singleton<LeagueAwardPointFielderTBL>.Inst.lstHitPoint.GetPoint(batterRecord.HIT);
-			num += Singleton<LeagueAwardPointFielderTBL>.Inst.lstHRPoint.GetPoint(batterRecord.GetRecord(BatterRecord.Type.Homerun));
-			num += Singleton<LeagueAwardPointFielderTBL>.Inst.lstRBIPoint.GetPoint(batterRecord.GetRecord(BatterRecord.Type.RBI));
-			num += Singleton<LeagueAwardPointFielderTBL>.Inst.lstSBPoint.GetPoint(batterRecord.GetRecord(BatterRecord.Type.StealSuccess));
+			point += Singleton<LeagueAwardPointFielderTBL>.Inst.lstAVGPoint.GetPoint(batterRecord.AVG);
+			point += Singleton<LeagueAwardPointFielderTBL>.Inst.lstHitPoint.GetPoint(batterRecord.HIT);
+			point += Singleton<LeagueAwardPointFielderTBL>.Inst.lstHRPoint.GetPoint(batterRecord.GetRecord(BatterRecord.Type.Homerun));
+			point += Singleton<LeagueAwardPointFielderTBL>.Inst.lstRBIPoint.GetPoint(batterRecord.GetRecord(BatterRecord.Type.RBI));
+			point += Singleton<LeagueAwardPointFielderTBL>.Inst.lstSBPoint.GetPoint(batterRecord.GetRecord(BatterRecord.Type.StealSuccess));
 		}
-		return num;
+		return point;
 	}
 }

@@ -48,45 +48,45 @@ public class LeagueAwardPointPitcherTBL
 		}
 		while (true)
 		{
-			string[] array;
-			if (!tableReader.ReadLine(out array))
+			string[] elements;
+			if (!tableReader.ReadLine(out elements))
 			{
 				break;
 			}
-			int num = 0;
+			int i = 0;
 			FloatRecordPoint item = new FloatRecordPoint
 			{
-				minValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
-				maxValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
-				point = int.Parse(array[num++])
+				minValue = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture),
+				maxValue = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture),
+				point = int.Parse(elements[i++])
 			};
 			this.lstERAPoint.Add(item);
 			Int32RecordPoint item2 = new Int32RecordPoint
 			{
-				minValue = int.Parse(array[num++]),
-				maxValue = int.Parse(array[num++]),
-				point = int.Parse(array[num++])
+				minValue = int.Parse(elements[i++]),
+				maxValue = int.Parse(elements[i++]),
+				point = int.Parse(elements[i++])
 			};
 			this.lstWinPoint.Add(item2);
 			Int32RecordPoint item3 = new Int32RecordPoint
 			{
-				minValue = int.Parse(array[num++]),
-				maxValue = int.Parse(array[num++]),
-				point = int.Parse(array[num++])
+				minValue = int.Parse(elements[i++]),
+				maxValue = int.Parse(elements[i++]),
+				point = int.Parse(elements[i++])
 			};
 			this.lstOutPoint.Add(item3);
 			Int32RecordPoint item4 = new Int32RecordPoint
 			{
-				minValue = int.Parse(array[num++]),
-				maxValue = int.Parse(array[num++]),
-				point = int.Parse(array[num++])
+				minValue = int.Parse(elements[i++]),
+				maxValue = int.Parse(elements[i++]),
+				point = int.Parse(elements[i++])
 			};
 			this.lstSOPoint.Add(item4);
 			FloatRecordPoint item5 = new FloatRecordPoint
 			{
-				minValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
-				maxValue = float.Parse(array[num++], System.Globalization.CultureInfo.InvariantCulture),
-				point = int.Parse(array[num++])
+				minValue = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture),
+				maxValue = float.Parse(elements[i++], System.Globalization.CultureInfo.InvariantCulture),
+				point = int.Parse(elements[i++])
 			};
 			this.lstWHIPPoint.Add(item5);
 		}
@@ -99,16 +99,16 @@ public class LeagueAwardPointPitcherTBL
 	/// </summary>
 	public int GetPoint(IRecord rec)
 	{
-		int num = 0;
+		int point = 0;
 		PitcherRecord pitcherRecord = rec as PitcherRecord;
 		if (pitcherRecord != null)
 		{
-			num += this.lstERAPoint.GetPoint(pitcherRecord.ERA);
-			num += this.lstWinPoint.GetPoint(pitcherRecord.GetRecord(PitcherRecord.Type.Win));
-			num += this.lstOutPoint.GetPoint(pitcherRecord.GetRecord(PitcherRecord.Type.Outs));
-			num += this.lstSOPoint.GetPoint(pitcherRecord.GetRecord(PitcherRecord.Type.PStrikeOut));
-			num += this.lstWHIPPoint.GetPoint(pitcherRecord.WHIP);
+			point += this.lstERAPoint.GetPoint(pitcherRecord.ERA);
+			point += this.lstWinPoint.GetPoint(pitcherRecord.GetRecord(PitcherRecord.Type.Win));
+			point += this.lstOutPoint.GetPoint(pitcherRecord.GetRecord(PitcherRecord.Type.Outs));
+			point += this.lstSOPoint.GetPoint(pitcherRecord.GetRecord(PitcherRecord.Type.PStrikeOut));
+			point += this.lstWHIPPoint.GetPoint(pitcherRecord.WHIP);
 		}
-		return num;
+		return point;
 	}
 }

@@ -14,13 +14,13 @@ public class LeaguePlayerinfoTBL : Singleton<LeaguePlayerinfoTBL>, ITable
 		if (!tableReader.Open("TBL", "LeaguePlayerinfo", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			LeaguePlayerinfoData data = new LeaguePlayerinfoData();
-			int num = 0;
-			data.cardTID = int.Parse(array[num++]);
-			data.conditionTID = int.Parse(array[num++]);
+			int i = 0;
+			data.cardTID = int.Parse(elements[i++]);
+			data.conditionTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

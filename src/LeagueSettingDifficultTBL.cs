@@ -14,13 +14,13 @@ public class LeagueSettingDifficultTBL : Singleton<LeagueSettingDifficultTBL>, I
 		if (!tableReader.Open("TBL", "LeagueSettingDifficult", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			LeagueSettingDifficultData data = new LeagueSettingDifficultData();
-			int num = 0;
-			data.difficult = int.Parse(array[num++]);
-			data.nameStringID = int.Parse(array[num++]);
+			int i = 0;
+			data.difficult = int.Parse(elements[i++]);
+			data.nameStringID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

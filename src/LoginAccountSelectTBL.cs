@@ -14,15 +14,15 @@ public class LoginAccountSelectTBL : Singleton<LoginAccountSelectTBL>, ITable
 		if (!tableReader.Open("TBL", "LoginAccountSelect", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			LoginAccountSelectData data = new LoginAccountSelectData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.buttonName = array[num++];
-			data.isActive = 0 < int.Parse(array[num++]);
-			data.isAlertActive = 0 < int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.buttonName = elements[i++];
+			data.isActive = 0 < int.Parse(elements[i++]);
+			data.isAlertActive = 0 < int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,15 +14,15 @@ public class MissionDailyChangeTBL : Singleton<MissionDailyChangeTBL>, ITable
 		if (!tableReader.Open("TBL", "MissionDailyChange", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			Mission.DailyChanageData data = new Mission.DailyChanageData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.order = int.Parse(array[num++]);
-			data.itemType = int.Parse(array[num++]);
-			data.itemCount = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.order = int.Parse(elements[i++]);
+			data.itemType = int.Parse(elements[i++]);
+			data.itemCount = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

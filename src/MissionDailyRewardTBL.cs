@@ -14,11 +14,11 @@ public class MissionDailyRewardTBL : Singleton<MissionDailyRewardTBL>, ITable
 		if (!tableReader.Open("TBL", "MissionDailyReward", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
-			int num = 0;
-			int TID = int.Parse(array[num++]);
+			int i = 0;
+			int TID = int.Parse(elements[i++]);
 			Mission.RewardData data;
 			if (!dicData.TryGetValue(TID, out data))
 			{
@@ -28,8 +28,8 @@ public class MissionDailyRewardTBL : Singleton<MissionDailyRewardTBL>, ITable
 			}
 
 			Mission.RewardData.RewardItem item = new Mission.RewardData.RewardItem();
-			item.itemTID = int.Parse(array[num++]);
-			item.itemCount = long.Parse(array[num++]);
+			item.itemTID = int.Parse(elements[i++]);
+			item.itemCount = long.Parse(elements[i++]);
 			data.rewardItemList.Add(item);
 		}
 		tableReader.Close();

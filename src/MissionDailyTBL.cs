@@ -14,17 +14,17 @@ public class MissionDailyTBL : Singleton<MissionDailyTBL>, ITable
 		if (!tableReader.Open("TBL", "MissionDaily", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			MissionTBLData data = new MissionTBLData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.titleID = int.Parse(array[num++]);
-			data.detailID = int.Parse(array[num++]);
-			data.missionType = int.Parse(array[num++]);
-			data.missionTypeValue = int.Parse(array[num++]);
-			data.moveSceneNo = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.titleID = int.Parse(elements[i++]);
+			data.detailID = int.Parse(elements[i++]);
+			data.missionType = int.Parse(elements[i++]);
+			data.missionTypeValue = int.Parse(elements[i++]);
+			data.moveSceneNo = int.Parse(elements[i++]);
 			dicData[data.TID] = data;
 		}
 		tableReader.Close();

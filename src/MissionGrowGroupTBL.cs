@@ -14,14 +14,14 @@ public class MissionGrowGroupTBL : Singleton<MissionGrowGroupTBL>, ITable
 		if (!tableReader.Open("TBL", "MissionGrowGroup", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			MissionGrowGroupData data = new MissionGrowGroupData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.titleID = int.Parse(array[num++]);
-			data.descID = int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.titleID = int.Parse(elements[i++]);
+			data.descID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

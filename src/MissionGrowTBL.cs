@@ -14,19 +14,19 @@ public class MissionGrowTBL : Singleton<MissionGrowTBL>, ITable
 		if (!tableReader.Open("TBL", "MissionGrow", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			MissionGrowData data = new MissionGrowData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.seasonTID = int.Parse(array[num++]);
-			data.orderBy = int.Parse(array[num++]);
-			data.count = int.Parse(array[num++]);
-			data.titleID = int.Parse(array[num++]);
-			data.descID = int.Parse(array[num++]);
-			data.rewardTID = int.Parse(array[num++]);
-			data.sceneType = int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.seasonTID = int.Parse(elements[i++]);
+			data.orderBy = int.Parse(elements[i++]);
+			data.count = int.Parse(elements[i++]);
+			data.titleID = int.Parse(elements[i++]);
+			data.descID = int.Parse(elements[i++]);
+			data.rewardTID = int.Parse(elements[i++]);
+			data.sceneType = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

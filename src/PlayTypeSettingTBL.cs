@@ -14,18 +14,18 @@ public class PlayTypeSettingTBL : Singleton<PlayTypeSettingTBL>, ITable
 		if (!tableReader.Open("TBL", "PlayTypeSetting", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayTypeSettingData data = new PlayTypeSettingData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.playRuleType = (PlayRuleType)int.Parse(array[num++]);
-			data.startInning = int.Parse(array[num++]);
-			data.endInning = int.Parse(array[num++]);
-			data.minPitchCount = int.Parse(array[num++]);
-			data.maxPitchCount = int.Parse(array[num++]);
-			data.teamUniform = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.playRuleType = (PlayRuleType)int.Parse(elements[i++]);
+			data.startInning = int.Parse(elements[i++]);
+			data.endInning = int.Parse(elements[i++]);
+			data.minPitchCount = int.Parse(elements[i++]);
+			data.maxPitchCount = int.Parse(elements[i++]);
+			data.teamUniform = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class PlayerCardConditionResourceTBL : Singleton<PlayerCardConditionResou
 		if (!tableReader.Open("TBL", "PlayerCardConditionResource", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerCardConditionResourceData data = new PlayerCardConditionResourceData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.rescID = array[num++];
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.rescID = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();

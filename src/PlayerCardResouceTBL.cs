@@ -14,13 +14,13 @@ public class PlayerCardResouceTBL : Singleton<PlayerCardResouceTBL>, ITable
 		if (!tableReader.Open("TBL", "PlayerCardResouce", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerCardResouceData data = new PlayerCardResouceData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.cardKindIcon = array[num++];
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.cardKindIcon = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,14 +14,14 @@ public class PlayerConditionTBL : Singleton<PlayerConditionTBL>, ITable
 		if (!tableReader.Open("TBL", "PlayerCondition", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerConditionData data = new PlayerConditionData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
+			int column = 0;
+			data.tID = int.Parse(elements[column++]);
 			for (int i = 0; i < data.dayStates.Length; ++i)
-				data.dayStates[i] = (ConditionState)int.Parse(array[num++]);
+				data.dayStates[i] = (ConditionState)int.Parse(elements[column++]);
 			dicData.Add(data.tID, data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class PlayerDefineClassTBL : Singleton<PlayerDefineClassTBL>, ITable
 		if (!tableReader.Open("TBL", "PlayerDefineClass", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerDefineClassData data = new PlayerDefineClassData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.name = array[num++];
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.name = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class PlayerDefineKindTBL : Singleton<PlayerDefineKindTBL>, ITable
 		if (!tableReader.Open("TBL", "PlayerDefineKind", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerDefineKindData data = new PlayerDefineKindData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.name = array[num++];
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.name = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();

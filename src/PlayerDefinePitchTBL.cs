@@ -14,14 +14,14 @@ public class PlayerDefinePitchTBL : Singleton<PlayerDefinePitchTBL>, ITable
 		if (!tableReader.Open("TBL", "PlayerDefinePitch", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerDefinePitchData data = new PlayerDefinePitchData();
-			int num = 0;
-			data.pitchID = int.Parse(array[num++]);
-			data.engName = array[num++];
-			data.nameStringID = int.Parse(array[num++]);
+			int i = 0;
+			data.pitchID = int.Parse(elements[i++]);
+			data.engName = elements[i++];
+			data.nameStringID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

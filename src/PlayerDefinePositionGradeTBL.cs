@@ -14,18 +14,18 @@ public class PlayerDefinePositionGradeTBL : Singleton<PlayerDefinePositionGradeT
 		if (!tableReader.Open("TBL", "PlayerDefinePositionGrade", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerDefinePositionGradeData data = new PlayerDefinePositionGradeData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.gradeName = array[num++];
-			data.gradeColorID = int.Parse(array[num++]);
-			data.batterMainColorID = int.Parse(array[num++]);
-			data.batterOtherColorID = int.Parse(array[num++]);
-			data.pitcherMainColorID = int.Parse(array[num++]);
-			data.pitcherOtherColorID = int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.gradeName = elements[i++];
+			data.gradeColorID = int.Parse(elements[i++]);
+			data.batterMainColorID = int.Parse(elements[i++]);
+			data.batterOtherColorID = int.Parse(elements[i++]);
+			data.pitcherMainColorID = int.Parse(elements[i++]);
+			data.pitcherOtherColorID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

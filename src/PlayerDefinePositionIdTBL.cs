@@ -14,13 +14,13 @@ public class PlayerDefinePositionIdTBL : Singleton<PlayerDefinePositionIdTBL>, I
 		if (!tableReader.Open("TBL", "PlayerDefinePositionId", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerDefinePositionIdData data = new PlayerDefinePositionIdData();
-			int num = 0;
-			data.positionID = int.Parse(array[num++]);
-			data.isBatter = 0 < int.Parse(array[num++]);
+			int i = 0;
+			data.positionID = int.Parse(elements[i++]);
+			data.isBatter = 0 < int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,15 +14,15 @@ public class PlayerDefineTendencyTBL : Singleton<PlayerDefineTendencyTBL>, ITabl
 		if (!tableReader.Open("TBL", "PlayerDefineTendency", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerDefineTendencyData data = new PlayerDefineTendencyData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.name = array[num++];
-			data.descTID = int.Parse(array[num++]);
-			data.isSpecial = 0 < int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.name = elements[i++];
+			data.descTID = int.Parse(elements[i++]);
+			data.isSpecial = 0 < int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

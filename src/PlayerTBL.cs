@@ -17,30 +17,30 @@ public class PlayerTBL : Singleton<PlayerTBL>, ITable
 		if (!tableReader.Open("TBL", "Player", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			PlayerData data = new PlayerData();
-			int num = 0;
-			data.cardTID = int.Parse(array[num++]);
-			data.playerTID = int.Parse(array[num++]);
-			data.nameStringID = int.Parse(array[num++]);
-			data.year = int.Parse(array[num++]);
-			data.teamTID = int.Parse(array[num++]);
-			data.cardKindTID = int.Parse(array[num++]);
-			data.cardClassTID = int.Parse(array[num++]);
-			data.mainposition = int.Parse(array[num++]);
-			data.pitcherHand = (PlayerPitcherHand)int.Parse(array[num++]);
-			data.overall = int.Parse(array[num++]);
-			data.tendency = System.Array.ConvertAll(array[num++].Split(';'), int.Parse);
-			data.pitchTIDs = System.Array.ConvertAll(array[num++].Split(';'), int.Parse);
-			foreach (string pos in array[num++].Split(';'))
+			int column = 0;
+			data.cardTID = int.Parse(elements[column++]);
+			data.playerTID = int.Parse(elements[column++]);
+			data.nameStringID = int.Parse(elements[column++]);
+			data.year = int.Parse(elements[column++]);
+			data.teamTID = int.Parse(elements[column++]);
+			data.cardKindTID = int.Parse(elements[column++]);
+			data.cardClassTID = int.Parse(elements[column++]);
+			data.mainposition = int.Parse(elements[column++]);
+			data.pitcherHand = (PlayerPitcherHand)int.Parse(elements[column++]);
+			data.overall = int.Parse(elements[column++]);
+			data.tendency = System.Array.ConvertAll(elements[column++].Split(';'), int.Parse);
+			data.pitchTIDs = System.Array.ConvertAll(elements[column++].Split(';'), int.Parse);
+			foreach (string pos in elements[column++].Split(';'))
 			{
 				string[] pair = pos.Split(':');
 				data.positionGrades.Add((PlayerPosition)int.Parse(pair[0]), int.Parse(pair[1]));
 			}
 			for (int i = 0; i < data.stats.Length; ++i)
-				data.stats[i] = int.Parse(array[num++]);
+				data.stats[i] = int.Parse(elements[column++]);
 			dicData.Add(data.cardTID, data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class QuickMatchDefaultOptionTBL : Singleton<QuickMatchDefaultOptionTBL>,
 		if (!tableReader.Open("TBL", "QuickMatchDefaultOption", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			QuickMatchDefaultOptionData data = new QuickMatchDefaultOptionData();
-			int num = 0;
-			data.mode = (QuickMatch.Mode)int.Parse(array[num++]);
-			data.playTypeOptionTID = int.Parse(array[num++]);
+			int i = 0;
+			data.mode = (QuickMatch.Mode)int.Parse(elements[i++]);
+			data.playTypeOptionTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class QuickMatchPlayTypeOptionTBL : Singleton<QuickMatchPlayTypeOptionTBL
 		if (!tableReader.Open("TBL", "QuickMatchPlayTypeOption", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			QuickMatchPlayTypeOptionData data = new QuickMatchPlayTypeOptionData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.playRuleType = (PlayRuleType)int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.playRuleType = (PlayRuleType)int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,17 +14,17 @@ public class QuickMatchTeamLineupTBL : Singleton<QuickMatchTeamLineupTBL>, ITabl
 		if (!tableReader.Open("TBL", "QuickMatchTeamLineup", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			QuickMatchTeamLineupData data = new QuickMatchTeamLineupData();
-			int num = 0;
-			data.teamTID = int.Parse(array[num++]);
-			data.cardTID = int.Parse(array[num++]);
-			data.slotIndex = int.Parse(array[num++]);
-			data.position = (PlayerPosition)int.Parse(array[num++]);
-			data.batterIndex = int.Parse(array[num++]);
-			data.pitcherIndex = int.Parse(array[num++]);
+			int i = 0;
+			data.teamTID = int.Parse(elements[i++]);
+			data.cardTID = int.Parse(elements[i++]);
+			data.slotIndex = int.Parse(elements[i++]);
+			data.position = (PlayerPosition)int.Parse(elements[i++]);
+			data.batterIndex = int.Parse(elements[i++]);
+			data.pitcherIndex = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,16 +14,16 @@ public class QuickMatchTeamTBL : Singleton<QuickMatchTeamTBL>, ITable
 		if (!tableReader.Open("TBL", "QuickMatchTeam", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			QuickMatchTeamData data = new QuickMatchTeamData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.teamTID = int.Parse(array[num++]);
-			data.teamGroupTID = int.Parse(array[num++]);
-			data.isUse = 0 < int.Parse(array[num++]);
-			data.isStart = 0 < int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.teamTID = int.Parse(elements[i++]);
+			data.teamGroupTID = int.Parse(elements[i++]);
+			data.isUse = 0 < int.Parse(elements[i++]);
+			data.isStart = 0 < int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class QuickMatchTimeOptionTBL : Singleton<QuickMatchTimeOptionTBL>, ITabl
 		if (!tableReader.Open("TBL", "QuickMatchTimeOption", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			QuickMatchTimeOptionData data = new QuickMatchTimeOptionData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.timeTID = int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.timeTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

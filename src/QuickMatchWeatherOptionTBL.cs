@@ -14,13 +14,13 @@ public class QuickMatchWeatherOptionTBL : Singleton<QuickMatchWeatherOptionTBL>,
 		if (!tableReader.Open("TBL", "QuickMatchWeatherOption", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			QuickMatchWeatherOptionData data = new QuickMatchWeatherOptionData();
-			int num = 0;
-			data.tID = int.Parse(array[num++]);
-			data.weatherTID = int.Parse(array[num++]);
+			int i = 0;
+			data.tID = int.Parse(elements[i++]);
+			data.weatherTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

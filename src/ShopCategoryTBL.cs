@@ -14,17 +14,17 @@ public class ShopCategoryTBL : Singleton<ShopCategoryTBL>, ITable
 		if (!tableReader.Open("TBL", "ShopCategory", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			ShopCategoryData data = new ShopCategoryData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.kindTID = int.Parse(array[num++]);
-			data.name = array[num++];
-			data.rescName = array[num++];
-			data.isNotification = 0 < int.Parse(array[num++]);
-			data.isDefault = 0 < int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.kindTID = int.Parse(elements[i++]);
+			data.name = elements[i++];
+			data.rescName = elements[i++];
+			data.isNotification = 0 < int.Parse(elements[i++]);
+			data.isDefault = 0 < int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

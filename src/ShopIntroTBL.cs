@@ -14,14 +14,14 @@ public class ShopIntroTBL : Singleton<ShopIntroTBL>, ITable
 		if (!tableReader.Open("TBL", "ShopIntro", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			ShopIntroData data = new ShopIntroData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.shopKind = int.Parse(array[num++]);
-			data.shopCategory = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.shopKind = int.Parse(elements[i++]);
+			data.shopCategory = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,16 +14,16 @@ public class ShopKindTBL : Singleton<ShopKindTBL>, ITable
 		if (!tableReader.Open("TBL", "ShopKind", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			ShopKindData data = new ShopKindData();
-			int num = 0;
-			data.kindTID = int.Parse(array[num++]);
-			data.orderNo = int.Parse(array[num++]);
-			data.name = array[num++];
-			data.rescName = array[num++];
-			data.isNotification = 0 < int.Parse(array[num++]);
+			int i = 0;
+			data.kindTID = int.Parse(elements[i++]);
+			data.orderNo = int.Parse(elements[i++]);
+			data.name = elements[i++];
+			data.rescName = elements[i++];
+			data.isNotification = 0 < int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

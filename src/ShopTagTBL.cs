@@ -14,15 +14,15 @@ public class ShopTagTBL : Singleton<ShopTagTBL>, ITable
 		if (!tableReader.Open("TBL", "ShopTag", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			ShopTagData data = new ShopTagData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.name = array[num++];
-			data.nameColorID = int.Parse(array[num++]);
-			data.backColorID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.name = elements[i++];
+			data.nameColorID = int.Parse(elements[i++]);
+			data.backColorID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class SoundGroupTBL : Singleton<SoundGroupTBL>, ITable
 		if (!tableReader.Open("TBL", "SoundGroup", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			SoundGroupData data = new SoundGroupData();
-			int num = 0;
-			data.groupType = (SoundGroupType)int.Parse(array[num++]);
-			data.volume = float.Parse(array[num++]);
+			int i = 0;
+			data.groupType = (SoundGroupType)int.Parse(elements[i++]);
+			data.volume = float.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

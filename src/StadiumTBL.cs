@@ -14,20 +14,20 @@ public class StadiumTBL : Singleton<StadiumTBL>, ITable
 		if (!tableReader.Open("TBL", "Stadium", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			StadiumData data = new StadiumData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.abbrStringTID = int.Parse(array[num++]);
-			data.icon = array[num++];
-			data.isUsed = 0 < int.Parse(array[num++]);
-			data.info.name = array[num++];
-			data.info.regionName = array[num++];
-			data.info.penceL = int.Parse(array[num++]);
-			data.info.penceC = int.Parse(array[num++]);
-			data.info.seatCount = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.abbrStringTID = int.Parse(elements[i++]);
+			data.icon = elements[i++];
+			data.isUsed = 0 < int.Parse(elements[i++]);
+			data.info.name = elements[i++];
+			data.info.regionName = elements[i++];
+			data.info.penceL = int.Parse(elements[i++]);
+			data.info.penceC = int.Parse(elements[i++]);
+			data.info.seatCount = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

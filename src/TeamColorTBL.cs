@@ -14,15 +14,15 @@ public class TeamColorTBL : Singleton<TeamColorTBL>, ITable
 		if (!tableReader.Open("TBL", "TeamColor", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TeamColorData data = new TeamColorData();
-			int num = 0;
-			data.teamGroupTID = int.Parse(array[num++]);
-			data.mainColorTID = int.Parse(array[num++]);
-			data.subColorTID = int.Parse(array[num++]);
-			data.symbolColorTID = int.Parse(array[num++]);
+			int i = 0;
+			data.teamGroupTID = int.Parse(elements[i++]);
+			data.mainColorTID = int.Parse(elements[i++]);
+			data.subColorTID = int.Parse(elements[i++]);
+			data.symbolColorTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

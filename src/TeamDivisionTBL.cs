@@ -14,14 +14,14 @@ public class TeamDivisionTBL : Singleton<TeamDivisionTBL>, ITable
 		if (!tableReader.Open("TBL", "TeamDivision", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TeamDivisionData data = new TeamDivisionData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.nameStringID = int.Parse(array[num++]);
-			data.teamTID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.nameStringID = int.Parse(elements[i++]);
+			data.teamTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

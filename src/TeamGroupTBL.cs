@@ -14,13 +14,13 @@ public class TeamGroupTBL : Singleton<TeamGroupTBL>, ITable
 		if (!tableReader.Open("TBL", "TeamGroup", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TeamGroupData data = new TeamGroupData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.teamDivision = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.teamDivision = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,19 +14,19 @@ public class TeamListTBL : Singleton<TeamListTBL>, ITable
 		if (!tableReader.Open("TBL", "TeamList", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TeamListData data = new TeamListData();
-			int num = 0;
-			data.teamTID = int.Parse(array[num++]);
-			data.teamGroupTID = int.Parse(array[num++]);
-			data.year = int.Parse(array[num++]);
-			data.stringID = int.Parse(array[num++]);
-			data.teamGround = int.Parse(array[num++]);
-			data.teamUniform = int.Parse(array[num++]);
-			data.foundationYear = int.Parse(array[num++]);
-			data.championshipCount = int.Parse(array[num++]);
+			int i = 0;
+			data.teamTID = int.Parse(elements[i++]);
+			data.teamGroupTID = int.Parse(elements[i++]);
+			data.year = int.Parse(elements[i++]);
+			data.stringID = int.Parse(elements[i++]);
+			data.teamGround = int.Parse(elements[i++]);
+			data.teamUniform = int.Parse(elements[i++]);
+			data.foundationYear = int.Parse(elements[i++]);
+			data.championshipCount = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,24 +14,24 @@ public class TeamResourceTBL : Singleton<TeamResourceTBL>, ITable
 		if (!tableReader.Open("TBL", "TeamResource", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TeamResourceData data = new TeamResourceData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.emblem_64 = array[num++];
-			data.emblem_340 = array[num++];
-			data.emblem_410 = array[num++];
-			data.emblem_430 = array[num++];
-			data.emblem_700 = array[num++];
-			data.emblemBG_410 = array[num++];
-			data.userInfoBG = array[num++];
-			data.userInfoClubBG = array[num++];
-			data.lobbyRescName = array[num++];
-			data.createBG = array[num++];
-			data.mainBatterImage = array[num++];
-			data.mainPitcherImage = array[num++];
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.emblem_64 = elements[i++];
+			data.emblem_340 = elements[i++];
+			data.emblem_410 = elements[i++];
+			data.emblem_430 = elements[i++];
+			data.emblem_700 = elements[i++];
+			data.emblemBG_410 = elements[i++];
+			data.userInfoBG = elements[i++];
+			data.userInfoClubBG = elements[i++];
+			data.lobbyRescName = elements[i++];
+			data.createBG = elements[i++];
+			data.mainBatterImage = elements[i++];
+			data.mainPitcherImage = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,16 +14,16 @@ public class TextUIEffectTBL : Singleton<TextUIEffectTBL>, ITable
 		if (!tableReader.Open("TBL", "TextUIEffect", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TextUIEffectData data = new TextUIEffectData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.defaultColorTID = int.Parse(array[num++]);
-			data.gradientTID = int.Parse(array[num++]);
-			data.outlineTID = int.Parse(array[num++]);
-			data.shadowTID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.defaultColorTID = int.Parse(elements[i++]);
+			data.gradientTID = int.Parse(elements[i++]);
+			data.outlineTID = int.Parse(elements[i++]);
+			data.shadowTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class TimeSettingTBL : Singleton<TimeSettingTBL>, ITable
 		if (!tableReader.Open("TBL", "TimeSetting", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TimeSettingData data = new TimeSettingData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.nameTID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.nameTID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,13 +14,13 @@ public class TutorialGuidStringTBL : Singleton<TutorialGuidStringTBL>, ITable
 		if (!tableReader.Open("TBL", "TutorialGuidString", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			TutorialGuidStringData data = new TutorialGuidStringData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.strings = System.Array.ConvertAll(array[num++].Split('|'), int.Parse);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.strings = System.Array.ConvertAll(elements[i++].Split('|'), int.Parse);
 			lst.Add(data);
 		}
 		tableReader.Close();

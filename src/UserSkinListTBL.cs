@@ -14,14 +14,14 @@ public class UserSkinListTBL : Singleton<UserSkinListTBL>, ITable
 		if (!tableReader.Open("TBL", "UserSkinList", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			UserSkinListData data = new UserSkinListData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.kindTID = int.Parse(array[num++]);
-			data.nameStringID = int.Parse(array[num++]);
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.kindTID = int.Parse(elements[i++]);
+			data.nameStringID = int.Parse(elements[i++]);
 			lst.Add(data);
 		}
 		tableReader.Close();

@@ -14,19 +14,19 @@ public class WeatherSettingTBL : Singleton<WeatherSettingTBL>, ITable
 		if (!tableReader.Open("TBL", "WeatherSetting", false))
 			return false;
 
-		string[] array;
-		while (tableReader.ReadLine(out array))
+		string[] elements;
+		while (tableReader.ReadLine(out elements))
 		{
 			WeatherSettingData data = new WeatherSettingData();
-			int num = 0;
-			data.TID = int.Parse(array[num++]);
-			data.weatherType = (WeatherType)int.Parse(array[num++]);
-			data.nameTID = int.Parse(array[num++]);
-			data.prob = int.Parse(array[num++]);
-			data.temp_Min = int.Parse(array[num++]);
-			data.temp_Max = int.Parse(array[num++]);
-			data.weatherActive = 0 < int.Parse(array[num++]);
-			data.weatherIcon = array[num++];
+			int i = 0;
+			data.TID = int.Parse(elements[i++]);
+			data.weatherType = (WeatherType)int.Parse(elements[i++]);
+			data.nameTID = int.Parse(elements[i++]);
+			data.prob = int.Parse(elements[i++]);
+			data.temp_Min = int.Parse(elements[i++]);
+			data.temp_Max = int.Parse(elements[i++]);
+			data.weatherActive = 0 < int.Parse(elements[i++]);
+			data.weatherIcon = elements[i++];
 			lst.Add(data);
 		}
 		tableReader.Close();
