@@ -198,15 +198,15 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 				// Find and FindUserMatch results are used without a null check. In these states
 				// the schedule must contain the room's current round.
 				Championship.Round round = this.champMgr.schedule.Find(this.roomInfo.roundNo);
-				Championship.RoundMatch roundMatch2 = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.userInfo.roundNo);
+				Championship.RoundMatch userMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.userInfo.roundNo);
 		// A round of two or fewer entries is the final and uses the final page. Larger rounds use
 		// the round page. The same test appears in Refresh, so both methods pick the same page.
-		bool flag = round.Count <= 2;
+		bool isFinal = round.Count <= 2;
 			UIUtil.SetActive(this.ui_Tryout, false);
-				UIUtil.SetActive(this.ui_FinalPage, flag);
-			UIUtil.SetActive(this.ui_RoundPage, !flag);
+				UIUtil.SetActive(this.ui_FinalPage, isFinal);
+			UIUtil.SetActive(this.ui_RoundPage, !isFinal);
 				UIUtil.SetActive(this.ui_ResultPage, false);
-				if (flag)
+				if (isFinal)
 				{
 					this.ui_FinalPage.Apply(this.champMgr.roomInfo, this.champMgr.memberList, round);
 				}
@@ -217,7 +217,7 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 
 				if (null != this.ui_Detail)
 				{
-					this.ui_Detail.Apply(this.champMgr.roomInfo, this.champMgr.userInfo, roundMatch2);
+					this.ui_Detail.Apply(this.champMgr.roomInfo, this.champMgr.userInfo, userMatch);
 				}
 				UIUtil.SetActive(this.button_MatchRec, false);
 				UIUtil.SetActive(this.button_Schedule, true);
@@ -282,13 +282,13 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 			else
 			{
 				Championship.Round round = this.champMgr.schedule.Find(this.roomInfo.roundNo);
-				Championship.RoundMatch roundMatch2 = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.userInfo.roundNo);
-		bool flag = round.Count <= 2;
+				Championship.RoundMatch userMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.userInfo.roundNo);
+		bool isFinal = round.Count <= 2;
 			UIUtil.SetActive(this.ui_Tryout, false);
-				UIUtil.SetActive(this.ui_FinalPage, flag);
-			UIUtil.SetActive(this.ui_RoundPage, !flag);
+				UIUtil.SetActive(this.ui_FinalPage, isFinal);
+			UIUtil.SetActive(this.ui_RoundPage, !isFinal);
 				UIUtil.SetActive(this.ui_ResultPage, false);
-				if (flag)
+				if (isFinal)
 				{
 					this.ui_FinalPage.Refresh(this.champMgr.roomInfo, this.champMgr.memberList, round);
 				}
@@ -299,7 +299,7 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 
 				if (null != this.ui_Detail)
 				{
-					this.ui_Detail.Apply(this.champMgr.roomInfo, this.champMgr.userInfo, roundMatch2);
+					this.ui_Detail.Apply(this.champMgr.roomInfo, this.champMgr.userInfo, userMatch);
 				}
 				UIUtil.SetActive(this.button_MatchRec, false);
 				UIUtil.SetActive(this.button_Schedule, true);
@@ -374,25 +374,25 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 			// point.
 			if (this.roomInfo.isJoinRoom)
 			{
-				bool flag = false;
+				bool isEliminated = false;
 				Championship.RoundMatch roundMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.roomInfo.roundNo);
 				if (roundMatch != null)
 				{
 					// The user counts as eliminated when their match has ended and someone else
 					// won it, or when no match exists for them in this round. Either case swaps
 					// the match button for Exit.
-					flag = (roundMatch.isMatchEnd && roundMatch.winSeedNo != this.userInfo.seedNo);
+					isEliminated = (roundMatch.isMatchEnd && roundMatch.winSeedNo != this.userInfo.seedNo);
 				}
 				else
 				{
-					flag = true;
+					isEliminated = true;
 				}
-				UIUtil.SetActive(this.button_Exit, flag);
-				UIUtil.SetActive(this.button_MatchStart, !flag);
-				if (!flag)
+				UIUtil.SetActive(this.button_Exit, isEliminated);
+				UIUtil.SetActive(this.button_MatchStart, !isEliminated);
+				if (!isEliminated)
 				{
-					bool flag2 = false;
-					int num = 0;
+					bool isButtonEnabled = false;
+					int labelStringID = 0;
 					// A matchState other than Wait, Playing or End keeps the button disabled, and
 					// the label uses string id 0.
 					Championship.MatchState matchState = roundMatch.matchState;
@@ -402,25 +402,25 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 						{
 							if (matchState == Championship.MatchState.End)
 							{
-								flag2 = false;
-								num = 950045;
+								isButtonEnabled = false;
+								labelStringID = 950045;
 							}
 						}
 						else
 						{
-							flag2 = true;
-							num = 950033;
+							isButtonEnabled = true;
+							labelStringID = 950033;
 						}
 					}
 					else
 					{
 						// While waiting, the button is enabled only until the user marks ready.
 						// After that the label changes and the button is disabled.
-						flag2 = !this.userInfo.isReady;
-						num = ((!this.userInfo.isReady) ? 950069 : 950107);
+						isButtonEnabled = !this.userInfo.isReady;
+						labelStringID = ((!this.userInfo.isReady) ? 950069 : 950107);
 					}
-					UIUtil.SetButtonEnabled(this.button_MatchStart, flag2);
-					UIUtil.SetText(this.label_MatchStart, num, new object[]
+					UIUtil.SetButtonEnabled(this.button_MatchStart, isButtonEnabled);
+					UIUtil.SetText(this.label_MatchStart, labelStringID, new object[]
 					{
 						Championship.Utility.GetChampionshipRoundOfName(this.roomInfo.roundOf)
 					});
@@ -430,44 +430,44 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 			return;
 		case Championship.RoomState.PlaySingle:
 		{
-			bool flag3 = false;
-			Championship.RoundMatch roundMatch2 = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.roomInfo.roundNo);
-			if (roundMatch2 != null)
+			bool isEliminated = false;
+			Championship.RoundMatch roundMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.roomInfo.roundNo);
+			if (roundMatch != null)
 			{
-				flag3 = (roundMatch2.isMatchEnd && roundMatch2.winSeedNo != this.userInfo.seedNo);
+				isEliminated = (roundMatch.isMatchEnd && roundMatch.winSeedNo != this.userInfo.seedNo);
 			}
 			else
 			{
-				flag3 = true;
+				isEliminated = true;
 			}
-			UIUtil.SetActive(this.button_Exit, flag3);
-			UIUtil.SetActive(this.button_MatchStart, !flag3);
-			if (!flag3)
+			UIUtil.SetActive(this.button_Exit, isEliminated);
+			UIUtil.SetActive(this.button_MatchStart, !isEliminated);
+			if (!isEliminated)
 			{
 				// In single play, the button stays enabled until the match ends, whatever the
 				// matchState.
-				UIUtil.SetButtonEnabled(this.button_MatchStart, !roundMatch2.isMatchEnd);
-				int num2 = 0;
-				Championship.MatchState matchState2 = roundMatch2.matchState;
-				if (matchState2 != Championship.MatchState.Wait)
+				UIUtil.SetButtonEnabled(this.button_MatchStart, !roundMatch.isMatchEnd);
+				int labelStringID = 0;
+				Championship.MatchState matchState = roundMatch.matchState;
+				if (matchState != Championship.MatchState.Wait)
 				{
-					if (matchState2 != Championship.MatchState.Playing)
+					if (matchState != Championship.MatchState.Playing)
 					{
-						if (matchState2 == Championship.MatchState.End)
+						if (matchState == Championship.MatchState.End)
 						{
-							num2 = 950045;
+							labelStringID = 950045;
 						}
 					}
 					else
 					{
-						num2 = 950033;
+						labelStringID = 950033;
 					}
 				}
 				else
 				{
-					num2 = 950032;
+					labelStringID = 950032;
 				}
-				UIUtil.SetText(this.label_MatchStart, num2, new object[]
+				UIUtil.SetText(this.label_MatchStart, labelStringID, new object[]
 				{
 					Championship.Utility.GetChampionshipRoundOfName(this.roomInfo.roundOf)
 				});
@@ -476,43 +476,43 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 		}
 		case Championship.RoomState.PlayBlock:
 		{
-			bool flag4 = false;
-			Championship.RoundMatch roundMatch3 = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.roomInfo.roundNo);
-			if (roundMatch3 != null)
+			bool isEliminated = false;
+			Championship.RoundMatch roundMatch = this.champMgr.schedule.FindUserMatch(this.userInfo.seedNo, this.roomInfo.roundNo);
+			if (roundMatch != null)
 			{
-				flag4 = (roundMatch3.isMatchEnd && roundMatch3.winSeedNo != this.userInfo.seedNo);
+				isEliminated = (roundMatch.isMatchEnd && roundMatch.winSeedNo != this.userInfo.seedNo);
 			}
 			else
 			{
-				flag4 = true;
+				isEliminated = true;
 			}
-			UIUtil.SetActive(this.button_Exit, flag4);
-			UIUtil.SetActive(this.button_MatchStart, !flag4);
-			if (!flag4)
+			UIUtil.SetActive(this.button_Exit, isEliminated);
+			UIUtil.SetActive(this.button_MatchStart, !isEliminated);
+			if (!isEliminated)
 			{
 				// In block play, the button is enabled only while the match is Playing.
-				UIUtil.SetButtonEnabled(this.button_MatchStart, roundMatch3.matchState == Championship.MatchState.Playing);
-				int num3 = 0;
-				Championship.MatchState matchState3 = roundMatch3.matchState;
-				if (matchState3 != Championship.MatchState.Wait)
+				UIUtil.SetButtonEnabled(this.button_MatchStart, roundMatch.matchState == Championship.MatchState.Playing);
+				int labelStringID = 0;
+				Championship.MatchState matchState = roundMatch.matchState;
+				if (matchState != Championship.MatchState.Wait)
 				{
-					if (matchState3 != Championship.MatchState.Playing)
+					if (matchState != Championship.MatchState.Playing)
 					{
-						if (matchState3 == Championship.MatchState.End)
+						if (matchState == Championship.MatchState.End)
 						{
-							num3 = 950045;
+							labelStringID = 950045;
 						}
 					}
 					else
 					{
-						num3 = 950033;
+						labelStringID = 950033;
 					}
 				}
 				else
 				{
-					num3 = 950067;
+					labelStringID = 950067;
 				}
-				UIUtil.SetText(this.label_MatchStart, num3, new object[]
+				UIUtil.SetText(this.label_MatchStart, labelStringID, new object[]
 				{
 					Championship.Utility.GetChampionshipRoundOfName(this.roomInfo.roundOf)
 				});
@@ -637,42 +637,42 @@ public class ChampionshipOfficialRoomSceneUI : UIBase
 						int roundof = this.champMgr.roomInfo.roundOf;
 						// This is the round-of value for round 2 out of totalRoundNo, shown in the
 						// text as the next round.
-						int roundof2 = Championship.Utility.GetRoundof(2, this.champMgr.roomInfo.totalRoundNo);
+						int nextRoundof = Championship.Utility.GetRoundof(2, this.champMgr.roomInfo.totalRoundNo);
 						DateTime expireTime = this.champMgr.roomInfo.remainTimer.expireTime;
-						bool flag = false;
-						// If the room is neither custom nor official, num stays unassigned and
-						// flag stays false. A define value above 0 turns the interval skip on and
+						bool isIntervalWait = false;
+						// If the room is neither custom nor official, intervalWait stays unassigned and
+						// isIntervalWait stays false. A define value above 0 turns the interval skip on and
 						// selects the other message.
-						int num;
+						int intervalWait;
 						if (this.champMgr.isCustomJoin)
 						{
 							if (0 < ChampionshipDefineTBL.GetData(ChampionshipDefineData.ChampionshipIntervalTimeSkip))
 							{
-								num = 0;
+								intervalWait = 0;
 							}
 							else
 							{
-								num = 1;
+								intervalWait = 1;
 							}
-							flag = (num != 0);
+							isIntervalWait = (intervalWait != 0);
 						}
 						else if (this.champMgr.isOfficialJoin)
 						{
 							if (0 < ChampionshipDefineTBL.GetData(ChampionshipDefineData.IntervalTimeSkipOfficial))
 							{
-								num = 0;
+								intervalWait = 0;
 							}
 							else
 							{
-								num = 1;
+								intervalWait = 1;
 							}
-							flag = (num != 0);
+							isIntervalWait = (intervalWait != 0);
 						}
-						int stringID = (!flag) ? 950615 : 950102;
+						int stringID = (!isIntervalWait) ? 950615 : 950102;
 						MessageBoxUI.Open(MsgType.Ok, Manage.Utility.GetStringFormat(stringID, new object[]
 						{
 							Championship.Utility.GetChampionshipRoundOfName(roundof),
-							Championship.Utility.GetChampionshipRoundOfName(roundof2),
+							Championship.Utility.GetChampionshipRoundOfName(nextRoundof),
 							expireTime.Hour,
 							expireTime.Minute
 						}), 0f, null, null);

@@ -142,12 +142,12 @@ public class ChampionshipOfficialRoomTryoutUI : UIBase
 			infiniteScrollRect.OnStart(7, this.userList.Count);
 		}
 
-		int num = -1;
-		int num2 = -1;
-		bool flag = false;
+		int startRow = -1;
+		int endRow = -1;
+		bool isUserNearEnd = false;
 		if (7 < this.userList.Count)
 		{
-			int num3 = -1;
+			int userRow = -1;
 			for (int i = 0; i < this.userList.Count; i++)
 			{
 				Championship.User user = this.userList.Get(i);
@@ -155,52 +155,52 @@ public class ChampionshipOfficialRoomTryoutUI : UIBase
 				{
 					if (user.isUser)
 					{
-						num3 = i;
+						userRow = i;
 						break;
 					}
 				}
 			}
-			// If no row has isUser, num3 stays -1. The list count minus -1 is then not below 7, so
-			// num becomes -1 and the window is rows -1 to 5.
-			if (this.userList.Count - num3 < 7)
+			// If no row has isUser, userRow stays -1. The list count minus -1 is then not below 7, so
+			// startRow becomes -1 and the window is rows -1 to 5.
+			if (this.userList.Count - userRow < 7)
 			{
-				num = this.userList.Count - 7;
+				startRow = this.userList.Count - 7;
 				// When the user is among the last two rows, for example index 18 or 19 of 20, the
 				// content is pushed to offset 230 and paging starts at the final 7 rows.
-				if (this.userList.Count - 3 < num3)
+				if (this.userList.Count - 3 < userRow)
 				{
-					flag = true;
+					isUserNearEnd = true;
 				}
 			}
 			else
 			{
-				num = num3;
+				startRow = userRow;
 			}
-			num2 = num + 7;
+			endRow = startRow + 7;
 		}
 		else
 		{
-			num = 0;
-			num2 = this.userList.Count;
+			startRow = 0;
+			endRow = this.userList.Count;
 		}
-		int start = num;
+		int start = startRow;
 		for (int j = start; j < start + 7; j++)
 		{
-			Championship.User user2 = this.userList.Get(j);
-			if (user2 != null)
+			Championship.User user = this.userList.Get(j);
+			if (user != null)
 			{
-				if (user2.isUser)
+				if (user.isUser)
 				{
-					num = j;
+					startRow = j;
 				}
-				// num was set to the window start or to the user's row above, so this test passes
-				// whenever num is 0 or more.
-				if (num >= 0 || user2.isUser)
+				// startRow was set to the window start or to the user's row above, so this test passes
+				// whenever startRow is 0 or more.
+				if (startRow >= 0 || user.isUser)
 				{
 					ChampionshipOfficialMemberItemUI championshipOfficialMemberItemUI = this.unit_Scroll.AddItem<ChampionshipOfficialMemberItemUI>();
 					if (null != championshipOfficialMemberItemUI)
 					{
-						championshipOfficialMemberItemUI.Apply(user2);
+						championshipOfficialMemberItemUI.Apply(user);
 						// Odd absolute indices get the alternate background. UpdateItem uses the
 						// same rule, so stripes stay aligned while scrolling.
 						championshipOfficialMemberItemUI.SetBackground((j % 2 == 1));
@@ -211,7 +211,7 @@ public class ChampionshipOfficialRoomTryoutUI : UIBase
 		}
 		if (null != infiniteScrollRect)
 		{
-			if (flag)
+			if (isUserNearEnd)
 			{
 				infiniteScrollRect.content.anchoredPosition = new Vector2(infiniteScrollRect.content.anchoredPosition.x, 230f);
 				infiniteScrollRect.OnStartPage(this.userList.Count - 7, this.userList.Count);
