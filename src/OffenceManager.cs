@@ -348,18 +348,18 @@ public class OffenceManager
 			return;
 		}
 		bool isTurn = false;
-		bool flag = true;
-		if (func.IsAdvancedRun(runner, targetBase, out isTurn, out flag))
+		bool isForward = true;
+		if (func.IsAdvancedRun(runner, targetBase, out isTurn, out isForward))
 		{
 			// This overwrites the direction given by IsAdvancedRun with the direction computed
 			// from the bases.
-			flag = runner.currentBase < targetBase;
-			runner.SetAdvanceRun(flag);
+			isForward = runner.currentBase < targetBase;
+			runner.SetAdvanceRun(isForward);
 			runner.SetTargetBase(targetBase);
 			if (isTurn)
 			{
 				SetAheadBaseRunner(eType, runner.targetBase);
-				SetChangeToBase(runner.player.playerRole, flag, runner.targetBase);
+				SetChangeToBase(runner.player.playerRole, isForward, runner.targetBase);
 				runner.SetRunnerState(runnerState.turn);
 			}
 			else
@@ -508,21 +508,21 @@ public class OffenceManager
 	{
 		if (!isIgnore)
 		{
-			int num = Array.IndexOf(onBaseRunner, position);
+			int oldBase = Array.IndexOf(onBaseRunner, position);
 			if (isReg)
 			{
 				if (((int)targetBase >= 0 && (int)targetBase < onBaseRunner.Length) && onBaseRunner[(int)targetBase] == E_PLAYER_POSITION.ePP_NONE)
 				{
-					if (num != -1)
+					if (oldBase != -1)
 					{
-						onBaseRunner[num] = E_PLAYER_POSITION.ePP_NONE;
+						onBaseRunner[oldBase] = E_PLAYER_POSITION.ePP_NONE;
 					}
 					onBaseRunner[(int)targetBase] = position;
 				}
 			}
-			else if (num != -1)
+			else if (oldBase != -1)
 			{
-				onBaseRunner[num] = E_PLAYER_POSITION.ePP_NONE;
+				onBaseRunner[oldBase] = E_PLAYER_POSITION.ePP_NONE;
 			}
 		}
 	}
@@ -649,14 +649,14 @@ public class OffenceManager
 		}
 		else
 		{
-			// With first base as 1, num is the base offset. Offsets 1, 5 and 9 assume runDirection
-			// lays out three groups of four per base, so for second base (num 1) the states 2, 6
+			// With first base as 1, baseOffset is the base offset. Offsets 1, 5 and 9 assume runDirection
+			// lays out three groups of four per base, so for second base (baseOffset 1) the states 2, 6
 			// and 10 match.
-			int num = (int)currBase - 1;
+			int baseOffset = (int)currBase - 1;
 			for (runnerIndex index = runnerIndex.Batter; (int)index < 4; index++)
 			{
 				RunnerAI runner3 = GetRunner(index);
-				if (runner3 != null && ((int)runner3.runState == 1 + num || (int)runner3.runState == 5 + num || (int)runner3.runState == 9 + num))
+				if (runner3 != null && ((int)runner3.runState == 1 + baseOffset || (int)runner3.runState == 5 + baseOffset || (int)runner3.runState == 9 + baseOffset))
 				{
 					return runner3;
 				}
@@ -840,38 +840,38 @@ public class OffenceManager
 
 	public BaseRunnerState GetBaseRunnerState()
 	{
-		bool flag = null != GetRunner(runnerIndex.Runner1B);
-		bool flag2 = null != GetRunner(runnerIndex.Runner2B);
-		bool flag3 = null != GetRunner(runnerIndex.Runner3B);
-		if (!flag && !flag2 && !flag3)
+		bool has1B = null != GetRunner(runnerIndex.Runner1B);
+		bool has2B = null != GetRunner(runnerIndex.Runner2B);
+		bool has3B = null != GetRunner(runnerIndex.Runner3B);
+		if (!has1B && !has2B && !has3B)
 		{
 			return BaseRunnerState.None;
 		}
-		if (flag && !flag2 && !flag3)
+		if (has1B && !has2B && !has3B)
 		{
 			return BaseRunnerState.Base1B;
 		}
-		if (!flag && flag2 && !flag3)
+		if (!has1B && has2B && !has3B)
 		{
 			return BaseRunnerState.Base2B;
 		}
-		if (!flag && !flag2 && flag3)
+		if (!has1B && !has2B && has3B)
 		{
 			return BaseRunnerState.Base3B;
 		}
-		if (flag && flag2 && !flag3)
+		if (has1B && has2B && !has3B)
 		{
 			return BaseRunnerState.Base1B2B;
 		}
-		if (flag && !flag2 && flag3)
+		if (has1B && !has2B && has3B)
 		{
 			return BaseRunnerState.Base1B3B;
 		}
-		if (!flag && flag2 && flag3)
+		if (!has1B && has2B && has3B)
 		{
 			return BaseRunnerState.Base2B3B;
 		}
-		if (flag && flag2 && flag3)
+		if (has1B && has2B && has3B)
 		{
 			return BaseRunnerState.BaseFull;
 		}
@@ -883,7 +883,7 @@ public class OffenceManager
 	/// </summary>
 	public int GetRunnerCount(runnerCountType type)
 	{
-		int num = 0;
+		int count = 0;
 		runnerIndex index = ((type == runnerCountType.score) ? runnerIndex.Batter : runnerIndex.Runner1B);
 		for (runnerIndex runnerIndex = index; (int)runnerIndex < 4; runnerIndex++)
 		{
@@ -895,29 +895,29 @@ public class OffenceManager
 			switch (type)
 			{
 			case runnerCountType.normal:
-				num++;
+				count++;
 				break;
 			case runnerCountType.alive:
 				if (!runner.isOut && !runner.isScore)
 				{
-					num++;
+					count++;
 				}
 				break;
 			case runnerCountType.dead:
 				if (runner.isOut)
 				{
-					num++;
+					count++;
 				}
 				break;
 			case runnerCountType.score:
 				if (runner.isScore)
 				{
-					num++;
+					count++;
 				}
 				break;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public void UpdateBatterHitStep()
@@ -942,22 +942,22 @@ public class OffenceManager
 			runner.motion.OnBatterHitStepMotion(hitstep);
 		}
 		bool isHomerun = false;
-		float num = 0f;
+		float runDelay = 0f;
 		switch (hitstep)
 		{
 		case batter_hitstep.hit:
 			DInvokeManager.Invoke("offence_OnHit", OnHit, RunnerMotionConstTBL.GetData(RunnerMotionConstType.time_hit_event_delay));
 			// Uses runner without a null check, unlike the motion call above.
-			num = GetHitStepSectionTime(batter_hitstep.hit, batter_hitstep.swing, gameInfo.swingType, gameInfo.isBuntReady, runner.player.isLeftHand);
+			runDelay = GetHitStepSectionTime(batter_hitstep.hit, batter_hitstep.swing, gameInfo.swingType, gameInfo.isBuntReady, runner.player.isLeftHand);
 			break;
 		case batter_hitstep.swing:
-			num = GetHitStepTime(batter_hitstep.swing, gameInfo.swingType, gameInfo.isBuntReady, runner.player.isLeftHand);
+			runDelay = GetHitStepTime(batter_hitstep.swing, gameInfo.swingType, gameInfo.isBuntReady, runner.player.isLeftHand);
 			isHomerun = gameInfo.swingType == batter_swing.hit_homerun_1 || gameInfo.swingType == batter_swing.hit_homerun_2;
 			break;
 		}
 		if (rewind && gameInfo.isHit && !gameInfo.isFoul && !isHomerun)
 		{
-			DInvokeManager.Invoke("offence_OnRun", OnRun, num);
+			DInvokeManager.Invoke("offence_OnRun", OnRun, runDelay);
 		}
 	}
 
@@ -1028,12 +1028,12 @@ public class OffenceManager
 	/// </summary>
 	public float GetHitStepSectionTime(batter_hitstep start, batter_hitstep end, batter_swing swingType, bool bBunt, bool isLeft)
 	{
-		float num = 0f;
+		float totalTime = 0f;
 		for (batter_hitstep batter_hitstep = start; batter_hitstep <= end; batter_hitstep++)
 		{
-			num += GetHitStepTime(batter_hitstep, swingType, bBunt, isLeft);
+			totalTime += GetHitStepTime(batter_hitstep, swingType, bBunt, isLeft);
 		}
-		return num;
+		return totalTime;
 	}
 
 	/// <summary>
