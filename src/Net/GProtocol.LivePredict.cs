@@ -46,8 +46,8 @@ namespace Net
                 // Each count is a single byte, so a section never holds more than 255 entries.
                 // Fields must be read in exactly the order the server writes them, or every later
                 // read is misaligned.
-                int len1 = reader.ReadByte();
-                for (int i = 0; i < len1; i++) {
+                int matchCount = reader.ReadByte();
+                for (int i = 0; i < matchCount; i++) {
                     Today.MatchInfo info = new Today.MatchInfo();
 
                     // A single date is sent for the whole list and copied into every match.
@@ -68,8 +68,8 @@ namespace Net
                 }
 
                 //Custom Matchup Data
-                int len2 = reader.ReadByte();
-                for (int i = 0; i < len2; i++) {
+                int predictCount = reader.ReadByte();
+                for (int i = 0; i < predictCount; i++) {
                     Today.LiveMatchPredictData data = new Today.LiveMatchPredictData();
                     
                     data.matchNumber = reader.ReadInt32();
@@ -238,8 +238,8 @@ namespace Net
             predictResult.Set(len, globalHit);
 
             // H/A Result
-            int len2 = reader.ReadByte();
-            for (int i = 0; i < len2; i++) {
+            int homeAwayCount = reader.ReadByte();
+            for (int i = 0; i < homeAwayCount; i++) {
                 int matchNumber = reader.ReadInt32();
                 int caseHit = reader.ReadInt32();
                 bool isHit = (reader.ReadByte() == 1) ? (true) : (false);
@@ -247,8 +247,8 @@ namespace Net
             }
 
             // Score
-            int len3 = reader.ReadByte();
-            for (int i = 0; i < len3; i++) {
+            int scoreCount = reader.ReadByte();
+            for (int i = 0; i < scoreCount; i++) {
                 int matchNumber = reader.ReadInt32();
                 int caseHit = reader.ReadInt32();
                 int id = reader.ReadInt32();
@@ -655,9 +655,9 @@ namespace Net
                 briefVersusInfo.overall = reader.ReadByte();
                 // The action and highlight rank lists have the same layout. Each is preceded by
                 // its own byte count.
-                int len1 = (int)reader.ReadByte();
+                int actionRankCount = (int)reader.ReadByte();
                 briefVersusInfo.lstActionRankInfo = new List<MyClubBriefVersusInfo.RankInfo>();
-                for (int i = 0; i < len1; i++) {
+                for (int i = 0; i < actionRankCount; i++) {
                     MyClubBriefVersusInfo.RankInfo element = new MyClubBriefVersusInfo.RankInfo();
                     element.gameIndex = reader.ReadInt32();
                     element.userName = reader.ReadString();
@@ -666,9 +666,9 @@ namespace Net
                     briefVersusInfo.lstActionRankInfo.Add(element);
                 }
 
-                int len2 = (int)reader.ReadByte();
+                int highlightRankCount = (int)reader.ReadByte();
                 briefVersusInfo.lstHighlightRankInfo = new List<MyClubBriefVersusInfo.RankInfo>();
-                for (int i = 0; i < len2; i++) {
+                for (int i = 0; i < highlightRankCount; i++) {
                     MyClubBriefVersusInfo.RankInfo element = new MyClubBriefVersusInfo.RankInfo();
                     element.gameIndex = reader.ReadInt32();
                     element.userName = reader.ReadString();
@@ -715,16 +715,16 @@ namespace Net
                 briefInfo.status = reader.ReadInt32();
                 briefInfo.remainTimeSec = reader.ReadInt32();
 
-                int len1 = (int)reader.ReadByte();
-                for (int i = 0; i < len1; i++) {
+                int stadiumCount = (int)reader.ReadByte();
+                for (int i = 0; i < stadiumCount; i++) {
                     Today.TodayBriefInfo.Stadium element = new Today.TodayBriefInfo.Stadium();
                     element.matchNo = reader.ReadInt32();
                     element.stadium = reader.ReadInt32();
                     briefInfo.lstStadium[i] = element;
                 }
 
-                int len2 = (int)reader.ReadByte();
-                for (int i = 0; i < len2; i++) {
+                int predictCount = (int)reader.ReadByte();
+                for (int i = 0; i < predictCount; i++) {
                     Today.TodayBriefInfo.PredictTeam element = new Today.TodayBriefInfo.PredictTeam();
                     element.matchNo = reader.ReadInt32();
                     element.predictTeamID = reader.ReadInt32();

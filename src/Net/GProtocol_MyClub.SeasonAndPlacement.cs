@@ -801,10 +801,10 @@ namespace Net
                 byte seasonState = reader.ReadByte();
                 int resultRank = reader.ReadByte();
                 bool isMyClubStart = (reader.ReadByte() > 0) ? true : false;
-                int level1 = reader.ReadByte();
-                int level2 = reader.ReadByte();
+                int homeScore = reader.ReadByte();
+                int awayScore = reader.ReadByte();
                 byte gameCount = reader.ReadByte();
-                byte nowGame2 = reader.ReadByte();
+                byte currentGameCount = reader.ReadByte();
 
                 LeagueSeason.SeriesType leagueType = (LeagueSeason.SeriesType)seriesType;
 
@@ -815,7 +815,7 @@ namespace Net
                     return new Result(0, 1001);
                 }
 
-                seasonMgr.SetGameCount(gameCount, nowGame2);
+                seasonMgr.SetGameCount(gameCount, currentGameCount);
 
                 LeagueSeason.ScheduleManager scheduleMgr = seasonMgr.scheduleMgr;
                 LeagueSeason.TeamManager teamMgr = seasonMgr.teamMgr;
@@ -826,7 +826,7 @@ namespace Net
                 // all-star values are then cleared to 0.
                 scheduleMgr.Start(currentEnd, state, false);
                 scheduleMgr.Reset(leagueType, nowGame, matchState);
-                scheduleMgr.Result(level1, level2, isMyClubStart);
+                scheduleMgr.Result(homeScore, awayScore, isMyClubStart);
                 scheduleMgr.SetHRDerby(0);
                 scheduleMgr.SetAllStar(0);
 
