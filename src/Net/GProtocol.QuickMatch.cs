@@ -679,17 +679,17 @@ namespace Net
 			{
 				if(gReward == null)
 				{
-					var type1 = PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY;
+					var errorProtocol = PROTOCOL_TYPE.E_NETWORKMATCH_MATCH_END_CHAMP_PRELIMINARY;
 					// Code 1001 marks a missing reward object. Code 1002 marks a failure inside
 					// OnRead_E_MATCH_REWARD.
-					return new Result(type1.ToString(), 1001);
+					return new Result(errorProtocol.ToString(), 1001);
 				}
 
 				// Returning early after a read failure skips gReward.Complete.
 				if(OnRead_E_MATCH_REWARD(reader, ref gReward) == false)
 				{
-					var type2 = PROTOCOL_TYPE.A_QUICKMATCH_AI_MATCH_END;
-					return new Result(type2.ToString(), 1002);
+					var errorProtocol = PROTOCOL_TYPE.A_QUICKMATCH_AI_MATCH_END;
+					return new Result(errorProtocol.ToString(), 1002);
 				}
 
 				long gold	= reader.ReadInt64();

@@ -433,31 +433,31 @@ namespace Net
 
             // player
             writer.Serialize((byte)playerCount);
-            int i1 = 0;
+            int writtenCount = 0;
             // Dictionary enumeration order is not fixed. Each entry carries its own teamTID, so
             // the server can pair players with teams in any order.
             foreach (var d in dicPlayerList)
             {
-                foreach (var obj in d.Value)
+                foreach (var player in d.Value)
                 {
-                    i1++;
+                    writtenCount++;
                     writer.Serialize(d.Key);
-                    writer.Serialize(obj.cardTID);
-                    writer.Serialize((byte)obj.slotIndex);
-                    writer.Serialize((byte)obj.position);
+                    writer.Serialize(player.cardTID);
+                    writer.Serialize((byte)player.slotIndex);
+                    writer.Serialize((byte)player.position);
                 }
             }
 
             // storage
             writer.Serialize((byte)storagerCount);
-            i1 = 0;
+            writtenCount = 0;
             foreach (var d in dicStorageList)
             {
-                foreach (var obj in d.Value)
+                foreach (var player in d.Value)
                 {
-                    i1++;
+                    writtenCount++;
                     writer.Serialize(d.Key);
-                    writer.Serialize(obj.cardTID);
+                    writer.Serialize(player.cardTID);
                 }
             }
 
