@@ -78,7 +78,7 @@ public class Today1PickLobbySceneItemUI : UIBase
         bool isToday = DataCenter.Inst.todayMgr.state.IsToday(data.dateTime);
 
         // 현재 날짜에 대비해 어디인가?
-        int flag = 0;
+        int relativeDay = 0;
         // Compares calendar dates only, so the time of day does not matter. Example: server date
         // the 12th and cell date the 12th gives 0 and counts as past, but that case is already
         // caught as today. The 11th gives -1 and counts as past, and the 13th gives 1 and counts
@@ -88,9 +88,9 @@ public class Today1PickLobbySceneItemUI : UIBase
             // -1  : 이전날 
 
             if ((data.dateTime.Date - DataCenter.Inst.todayMgr.state.serverTime.Date).Days <= 0)
-                flag = -1;      // 이전 
+                relativeDay = -1;      // 이전 
             else
-                flag = 1;       // 이후 
+                relativeDay = 1;       // 이후 
         }
 
         // 휴식일/경기에 따른 자동 상태 변경
@@ -99,12 +99,12 @@ public class Today1PickLobbySceneItemUI : UIBase
             // 휴식일 
             SetState(today1pickState.rest, isToday);
         }
-        else if (flag < 0)
+        else if (relativeDay < 0)
         {
             // 이전 
             SetState((data.player.cardTID != 0 ? today1pickState.last_select : today1pickState.last_none));
         }
-        else if (flag > 0)
+        else if (relativeDay > 0)
         {
             // 이후
             SetState(today1pickState.next_none);

@@ -13,18 +13,18 @@ public class Today1PickRankRewardItemUI : UIBase
 
 	public void Apply(int index, TodayModePickRewardData data)
 	{
-		string text;
+		string rankText;
 
 		// Equal bounds show a single rank and a positive max shows a range. A max of 0 or less
 		// uses the open-ended format with only the min.
 		if (data.sectionMin == data.sectionMax)
-			text = Utility.GetStringFormat(930295, data.sectionMin);	// n위
+			rankText = Utility.GetStringFormat(930295, data.sectionMin);	// n위
 		else if (data.sectionMax > 0)
-			text = Utility.GetStringFormat(930296, data.sectionMin, data.sectionMax);	// n위 ~ m위
+			rankText = Utility.GetStringFormat(930296, data.sectionMin, data.sectionMax);	// n위 ~ m위
 		else
-			text = Utility.GetStringFormat(971011, data.sectionMin);
+			rankText = Utility.GetStringFormat(971011, data.sectionMin);
 
-		UIUtil.SetText(txt_rank, text);
+		UIUtil.SetText(txt_rank, rankText);
 
 		img_bg.SetColorOption( index % 2 == 0 ? ColorUnit.State.Normal : ColorUnit.State.Disabled );
 

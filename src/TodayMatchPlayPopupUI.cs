@@ -455,8 +455,8 @@ public class TodayMatchPlayPopupUI : UIBase
                 float win = playerBaseRecordData.baseRecord[12];
                 float lose = playerBaseRecordData.baseRecord[13];
                 float era = playerBaseRecordData.baseRecord[10];
-                string text = string.Format("{0}-{1}/{2}", win, lose, era);
-                UIUtil.SetText(label_StartPitcherRecord, text);
+                string recordText = string.Format("{0}-{1}/{2}", win, lose, era);
+                UIUtil.SetText(label_StartPitcherRecord, recordText);
             }
 
             // The record label stays as it was when the pitcher has no table entry, but rank, AVG
