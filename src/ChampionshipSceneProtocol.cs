@@ -501,7 +501,7 @@ public class ChampionshipSceneProtocol : IProtocol
             setInfo.onSwapPosition  = scene.OnSwapPosition;
             setInfo.onReloadComplete= scene.OnReloadRoster;
 
-            var obj = ChampionshipLineupBoxUI.Open(setInfo);
+            var lineupBox = ChampionshipLineupBoxUI.Open(setInfo);
         }
         else {
             MessageBoxUI.Open(MsgType.Ok, null, result.GetMessage(), Manage.Utility.GetString(900085));

@@ -36,11 +36,11 @@ public class GuideAttachUI : UIBase
 		{
 			if (null == baseTransform)
 			{
-				GameObject obj = GameObject.Find(p);
-				if (null == obj)
+				GameObject rootObject = GameObject.Find(p);
+				if (null == rootObject)
 					yield break;
 
-				baseTransform = obj.transform;
+				baseTransform = rootObject.transform;
 			}
 			else
 			{

@@ -13,9 +13,9 @@ public class NetworkUpdater : MonoBehaviour
 		if (null != inst)
 			return;
 
-		GameObject obj = new GameObject("NetworkUpdater");
-		DontDestroyOnLoad(obj);
-		inst = obj.AddComponent<NetworkUpdater>();
+		GameObject updaterObject = new GameObject("NetworkUpdater");
+		DontDestroyOnLoad(updaterObject);
+		inst = updaterObject.AddComponent<NetworkUpdater>();
 	}
 
 	void Update()

@@ -28,10 +28,10 @@ public class SelectButtonFrameUI : UIBase
             return;
         }
 
-        GameObject obj = Singleton<AssetManager>.Inst.LoadAssetRes<GameObject>(RESOURCE_TYPE.UI, "Common", "Base/SelectButtonRC");
-        if (null != obj)
+        GameObject prefab = Singleton<AssetManager>.Inst.LoadAssetRes<GameObject>(RESOURCE_TYPE.UI, "Common", "Base/SelectButtonRC");
+        if (null != prefab)
         {
-            frameRC = GameObject.Instantiate(obj).GetComponent<SelectButtonFrameRC>();
+            frameRC = GameObject.Instantiate(prefab).GetComponent<SelectButtonFrameRC>();
             frameRC.transform.SetParent(transform);
             // First sibling renders first, so the selector sits behind this panel's other
             // children.
