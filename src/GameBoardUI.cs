@@ -92,8 +92,8 @@ public class GameBoardUI : UIBase, IGameStateUI
 			{
 				// The offence mark lights the home team in the bottom of an inning and the away
 				// team in the top.
-				bool flag = Match.Instance.gameMgr.gameInfo.inningType == InningType.Bottom;
-				active = (isHomeTeam ? flag : (!flag));
+				bool isBottom = Match.Instance.gameMgr.gameInfo.inningType == InningType.Bottom;
+				active = (isHomeTeam ? isBottom : (!isBottom));
 			}
 			img_OffenceMark.gameObject.SetActive(active);
 		}

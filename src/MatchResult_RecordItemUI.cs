@@ -70,13 +70,13 @@ public class MatchResult_RecordItemUI : MonoBehaviour
 
 		// Inning columns: what the batter did in that inning.
 		int inning = type - MatchResult_RecordUI.RecordType.Inning01 + 1;
-		string text = string.Empty;
+		string inningText = string.Empty;
 		foreach (Match.GameSituationInfo info in situations)
 		{
 			if (info.inning == inning)
-				text = sheetNames.TryGetValue(info.situation, out string name) ? name : MatchResult_RecordUI.GetRecordName(info.situation);
+				inningText = sheetNames.TryGetValue(info.situation, out string name) ? name : MatchResult_RecordUI.GetRecordName(info.situation);
 		}
-		return text;
+		return inningText;
 	}
 
 	static string GetPitcherValue(MatchResult_RecordUI.RecordType type, PitcherRecord.Type resultWL, PitcherRecord record)

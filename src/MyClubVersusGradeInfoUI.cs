@@ -97,11 +97,11 @@ public class MyClubVersusGradeInfoUI : UIBase
 
             // Grade mode shows win points and rank mode shows the rank. Both numbers go through
             // GetMoneyText first.
-            string text = isGrade ?
+            string pointText = isGrade ?
                 Manage.Utility.GetStringFormat(930298, wpValue):
                 Manage.Utility.GetStringFormat(930295, rankValue);
 
-            UIUtil.SetText(this.text_Point, text);
+            UIUtil.SetText(this.text_Point, pointText);
         }
     }
 

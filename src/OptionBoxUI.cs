@@ -592,13 +592,13 @@ public class OptionBoxUI : UIBase
 
             // Any stored value other than 1, including 0 or a default, counts as the first in-game
             // layout. OnV1 only ever writes 0 or 1.
-            bool flag = ( GameSetting.GetSetting_Int( SettingType.PB_ControlType ) != 1 );
+            bool isFirstLayout = ( GameSetting.GetSetting_Int( SettingType.PB_ControlType ) != 1 );
 
             // Assigning Toggle.isOn raises onValueChanged when the value changes. That runs OnV1
             // and writes the normalised 0/1 back to the setting. SetInGameGraphics is still called
             // directly for the case where the toggle was already in this state.
-            SetInGameToggleOn( 0, flag );
-            SetInGameGraphics( flag );
+            SetInGameToggleOn( 0, isFirstLayout );
+            SetInGameGraphics( isFirstLayout );
         }
 
         // 인게임 UI 종류 설정

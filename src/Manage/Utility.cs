@@ -179,14 +179,14 @@ namespace Manage
 				return string.Empty;
 
 			TimeSpan span = timer.remain;
-			string text;
+			string timeText;
 			if (1 <= span.Days)
-				text = string.Format("{0}일", span.Days);
+				timeText = string.Format("{0}일", span.Days);
 			else if (1 <= span.Hours)
-				text = string.Format("{0}시간", span.Hours);
+				timeText = string.Format("{0}시간", span.Hours);
 			else
-				text = string.Format("{0}분", Math.Max(1, span.Minutes));
-			return isRemain ? text + " 남음" : text;
+				timeText = string.Format("{0}분", Math.Max(1, span.Minutes));
+			return isRemain ? timeText + " 남음" : timeText;
 		}
 
 		/// <summary>
