@@ -582,8 +582,7 @@ public class ChampionshipSceneProtocol : IProtocol
     //==============================================================================  
     void OnRecv_E_CHAMP_TOURNAMENT_REWARD_EX(PacketRead reader) {
         Net.TournamentReward reward = null;
-        // The Result from this call is not checked; the box is built from whatever reward was
-        // read.
+        // The call returns no Result; the box is built from the reward it reads.
         GProtocol.OnRecv_E_CHAMP_TOURNAMENT_REWARD_EX(reader, out reward);
 
         var setInfo = ChampionshipCustomEndResultBoxUI.GetSetInfo();
