@@ -822,9 +822,9 @@ public partial class MyClubSceneProtocol : IProtocol {
 					setInfo.avgPrice = info.avgPrice;
 
 					setInfo.onRegist = OnSend_R_AUCTION_REGIST;
+					setInfo.defaultPrice = info.basePrice;
 					setInfo.inputPrice = setInfo.defaultPrice;
 					setInfo.currentInstant = setInfo.defaultPrice;
-					setInfo.defaultPrice = info.basePrice;
 				}
 				else {
 					setInfo.playerBase = PlayerFactory.BuildNewCard(info.cardTID);
