@@ -143,7 +143,7 @@ namespace Net
                 champMgr.userInfo.drawCount = reader.ReadInt32();
                 champMgr.userInfo.loseCount = reader.ReadInt32();
             }
-            return Result.OK;
+            return result;
         }
 
         // 챔피언스리그 가입
