@@ -1057,7 +1057,7 @@ namespace Net
             Championship.User user = champMgr.memberList.FindBySeedNo(a_winner);
             if (user != null) { user.isMatchEnd = true; }
 
-            Championship.User user2 = champMgr.memberList.FindBySeedNo(a_winner);
+            Championship.User user2 = champMgr.memberList.FindBySeedNo(null != matchInfo ? matchInfo.loseSeedNo : 0);
             if (user2 != null) { user2.isMatchEnd = true; }
 
             // #! 비노출
