@@ -270,10 +270,12 @@ namespace Net
             // before ApplyMatchData, so the applied data already includes them.
             MyClub.Utility.OnActiveHeadCoach(awayCoach, ref matchData.awayTeamData.players);
             MyClub.Utility.OnActiveEquip(awayEquipTID1, ref matchData.awayTeamData.players);
+            MyClub.Utility.OnActiveEquip(awayEquipTID2, ref matchData.awayTeamData.players);
             MyClub.Utility.OnActiveEquip(awayEquipTID3, ref matchData.awayTeamData.players);
 
             MyClub.Utility.OnActiveHeadCoach(homeCoach, ref matchData.homeTeamData.players);
             MyClub.Utility.OnActiveEquip(homeEquipTID1, ref matchData.homeTeamData.players);
+            MyClub.Utility.OnActiveEquip(homeEquipTID2, ref matchData.homeTeamData.players);
             MyClub.Utility.OnActiveEquip(homeEquipTID3, ref matchData.homeTeamData.players);
             
             // When ApplyMatchData rejects the data, the game loader is not applied, but the method
