@@ -232,8 +232,8 @@ public class TodayMatchPredictItemUI : UIBase
 
         #region Func
         /// <summary>
-        /// Every group is hidden first so only the set for the current state shows. Any state other
-        /// than Ready shows the cancel group; nothing here fills playGroup or the score label.
+        /// Every group is hidden first so only the set for the current state shows. A match under
+        /// way or over shows its score; any other state than these and Ready shows the cancel group.
         /// </summary>
         public void Apply(Today.MatchInfo matchInfo)
         {
@@ -248,6 +248,13 @@ public class TodayMatchPredictItemUI : UIBase
                 UIUtil.SetActive(readyGroup, true);
 
                 TodayModeUtility.SetMatchTime(label_matchTime, matchInfo);
+            }
+            else if (Today.MatchProgressStatus.Playing == matchInfo.matchState || Today.MatchProgressStatus.End == matchInfo.matchState)
+            {
+                UIUtil.SetActive(nonCancelGroup, true);
+                UIUtil.SetActive(playGroup, true);
+
+                UIUtil.SetText(label_score, string.Format("{0} : {1}", matchInfo.away.score, matchInfo.home.score));
             }
             else
             {

@@ -334,6 +334,8 @@ public class TodayTests
 
 			Assert.Contains("Games in progress", Texts(Shown<TodayModeMatchPredictSceneUI>()));
 			Assert.All(Shown<TodayMatchPredictItemUI>().GetComponentsInChildren<Button>().Where(button => "button_Predict" == button.name), button => Assert.False(button.interactable));
+			// A match under way shows its score.
+			Assert.Contains("label_score \"0 : 0\"", ScreenText.Dump());
 
 			Game.Tap("btnBack");
 			Assert.True(Frames.Until(() => "MainMenuScene" == Game.Scene));
