@@ -104,15 +104,15 @@ namespace Unit
                 }
             }
 
+            //카테고리 초기화
+            prevRootCategoryUI = null;
+
             //index 기반으로 선택
             if (null != tabUIs[startIndex])
             {
                 tabUIs[startIndex].Select(true);
                 prevRootCategoryUI = tabUIs[startIndex];
             }
-            
-            //카테고리 초기화
-            prevRootCategoryUI = null;
         }
 
         /// <summary>
