@@ -505,8 +505,9 @@ public class ChampionshipCustomRoomCreationBoxUI : UIBase
             return;
         }
 
-        // The PIN is stored as an int, and an empty field is stored as 0, so 0 is what marks a
-        // room with no PIN.
+        // The PIN is stored as an int, and an empty field is stored as 0; the secret flag marks a
+        // room with a PIN, so "0000" is a PIN too.
+        setInfo.roomSetInfo.isSecret = passwordLength > 0;
         setInfo.roomSetInfo.password = passwordLength > 0 ? int.Parse(inputField_Password.text) : 0;
 
         // The current balance in the option's currency must be at least guestCost. The lineup box

@@ -311,6 +311,7 @@ namespace Championship
 	public class RoomSetInfo
 	{
 		public string roomName;
+		public bool isSecret;
 		public int password;
 		public int playerTypeTID;
 		public int inningOptionTID;

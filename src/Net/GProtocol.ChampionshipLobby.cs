@@ -402,10 +402,9 @@ namespace Net
 
 			PacketWriter writer = netMgr.PacketEx(PROTOCOL_TYPE.R_CHAMP_CREATE);
 			writer.Serialize(roomSetInfo.roomName);
-			// The secret flag comes from the password alone: any password above zero makes the
-			// room secret, and zero or a negative value makes it public. The password is still
-			// written either way.
-			writer.Serialize((byte)(roomSetInfo.password > 0 ? 1 : 0));
+			// The secret flag is whether a PIN was entered, so a PIN of all zeros is secret too.
+			// The password is written either way.
+			writer.Serialize((byte)(roomSetInfo.isSecret ? 1 : 0));
 			writer.Serialize(roomSetInfo.password);
 			writer.Serialize(roomSetInfo.inningOptionTID);
 			writer.Serialize(roomSetInfo.entryOptionTID);

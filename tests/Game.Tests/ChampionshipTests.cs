@@ -99,6 +99,7 @@ public class ChampionshipTests
 			Pick(2, 1); // Up to 8 players
 			Pick(3, 1); // 1000
 			Type("inputField_Title", "Friday Cup");
+			Type("inputField_Password", "0000");
 			Act("ChampionshipCustomRoomCreationBoxUI", "OnClickCreate");
 			Act("ChampionshipLineupSettingBoxUI", "OnClickRAction");
 			Assert.Contains("Entry fee: 1,000", Message());
@@ -109,7 +110,8 @@ public class ChampionshipTests
 			Assert.Contains("\"4 innings\"", screen);
 			Assert.Contains("\"Waiting Room\"", screen);
 			Assert.Equal(9000, Gold);
-			Assert.Contains(game.server.accounts.champRooms, r => r.name == "Friday Cup" && r.inningOption == 2 && r.entryOption == 2 && r.costOption == 2);
+			// A PIN of zeros locks the room as any other does.
+			Assert.Contains(game.server.accounts.champRooms, r => r.name == "Friday Cup" && r.inningOption == 2 && r.entryOption == 2 && r.costOption == 2 && r.secret && 0 == r.password);
 		}
 	}
 
