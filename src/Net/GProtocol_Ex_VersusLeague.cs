@@ -505,7 +505,6 @@ namespace Net
                 int nTVlcRank = reader.ReadInt32();
                 int nTVlcWinPoint = reader.ReadInt32();
                 gReward.SetReward(GameReward.Type.MyClubRankPoint_Remain, nTVlcWinPoint);
-                myClubMgr.versus.action.curRank.SetRank((byte)VersusType.Action, 0, nTVlcWinPoint);
                 int nVlcPower = reader.ReadInt32();
 
                 // 스태프 경험치 정보
