@@ -265,10 +265,10 @@ namespace Unit
 			switch (check)
 			{
                 case FlowDir.Up:
-                    vecTo.y += -rectText.rect.height;
+                    vecTo.y += rectText.rect.height;
                     break;
 			    case FlowDir.Down:
-                    vecTo.y += rectText.rect.height;
+                    vecTo.y += -rectText.rect.height;
                     break;
                 case FlowDir.Left:
                     vecTo.x += -rectText.rect.width;
